@@ -1,0 +1,24 @@
+using AdjustPAM.Controller;
+using AdjustPAM.Model.PPG2;
+using AdjustPAM.View;
+using AdjustPAM.View.SubControls;
+using Framework;
+using Framework.Param;
+using Framework.UI;
+using ElleVan.View;
+
+namespace AdjustPAM.Controller.PPG2
+{
+    //============================================================================
+    internal class ContAdjustPAM_EmphasisSettingPPG2 : ContAdjustPAM_EmphasisSetting
+    {
+        /// <summary> コンストラクタ </summary>
+        //----------------------------------------------------------------
+        public ContAdjustPAM_EmphasisSettingPPG2(string key)
+            : base(key,
+            (Conts.GetUserControl("UserControlAdjustPAM") as UserControlAdjustPAM).TxControlPPG2,
+            new ModelAdjustPAM_EmphasisSettingPPG2(key), ParamBase.ModType.CDRLoopBack)
+        { }
+
+    }//class ContAdjustPAM_EmphasisSettingPPG2
+}

@@ -1,0 +1,26 @@
+using AdjustPAM.Controller;
+using AdjustPAM.Model.PPG2;
+using AdjustPAM.View;
+using AdjustPAM.View.SubControls;
+using Framework;
+using Framework.Param;
+using Framework.UI;
+using ElleVan.View;
+
+namespace AdjustPAM.Controller.PPG2
+{
+    /// <summary>
+    /// This is the skew controller bound to TxControlPPG2, with its own model and type CDRLoopBack.
+    /// If the user control is not found, the cast gives null and reading TxControlPPG2 throws.
+    /// </summary>
+    internal class ContAdjustPAM_SkewPPG2 : ContAdjustPAM_Skew 
+	{
+        /// <summary> コンストラクタ </summary>
+        //----------------------------------------------------------------
+        public ContAdjustPAM_SkewPPG2(string key)
+            : base(key,
+            (Conts.GetUserControl("UserControlAdjustPAM") as UserControlAdjustPAM).TxControlPPG2,
+            new ModelAdjustPAM_SkewPPG2(key), ParamBase.ModType.CDRLoopBack)
+        { }
+    }
+}

@@ -1,0 +1,25 @@
+using AdjustPAM.Controller;
+using AdjustPAM.Model.PPG2;
+using AdjustPAM.View;
+using AdjustPAM.View.SubControls;
+using Framework;
+using Framework.Param;
+using ElleVan.View;
+
+namespace AdjustPAM.Controller.PPG2
+{
+    /// <summary>
+    /// This is the Tx controller bound to TxControlPPG2, with its own model and type CDRLoopBack.
+    /// If the user control is not found, the cast gives null and reading TxControlPPG2 throws.
+    /// </summary>
+    internal class ContAdjustPAM_TxPPG2 : ContAdjustPAM_Tx
+    {
+        /// <summary> コンストラクタ </summary>
+        //----------------------------------------------------------------
+        public ContAdjustPAM_TxPPG2(string key)
+            : base(key,
+            (Conts.GetUserControl("UserControlAdjustPAM") as UserControlAdjustPAM).TxControlPPG2,
+            new ModelAdjustPAM_TxPPG2(key), ParamBase.ModType.CDRLoopBack)
+        { }
+    }
+}

@@ -1,0 +1,20 @@
+using System.Windows.Forms;
+using Framework.Models;
+
+
+namespace Framework.Param
+{
+  // 整数変数(long型)
+  public class ParamLong : ParamNum
+  {
+    /// <summary>
+    /// The fifth base argument is passed as 0 for every whole-number setting; only default, max,
+    /// min and step come from the caller.
+    /// </summary>
+    public ParamLong(string key, long defval, long maxval, long minval, long step)
+      : base(key, defval, maxval, minval, 0, step)
+    {
+
+    }
+  }
+}

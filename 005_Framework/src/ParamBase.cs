@@ -1,0 +1,653 @@
+using System;
+using System.Collections.Generic;
+using System.Xml;
+namespace Framework {
+  namespace Param {
+    public abstract class ParamBase {
+      private const string _loghead = "Param";
+      protected Object m_Lock = new Object();
+      protected string _m_Text = "";
+      virtual protected string m_Text {
+        get {
+          lock (m_Lock) {
+            return _m_Text;
+          }
+        }
+        set {
+          string oldvalue;
+          lock (m_Lock) { oldvalue = _m_Text; }
+          // Nothing below runs when the new value equals the stored one, so repeated sets do not
+          // refresh the view or notify other models; only m_ForcedSend sends a notice then.
+          if (oldvalue != value) {
+            // A value refused by d_CheckCondition is not stored, but the view update and model
+            // notice further down still run, carrying the old text.
+            if (d_CheckCondition(value)) {
+              lock (m_Lock) { _m_Text = value; }
+              // A clone, or a parameter being changed from inside its own d_SDPC callback, stores
+              // the value and stops here without messages, view updates or notices.
+              if (m_Clone) return;
+              if (m_Model.IsInitializing()) return;
+              // m_Clone is raised around the callback so that a value the callback writes back
+              // into this parameter is stored without starting this chain again. If the callback
+              // throws, m_Clone stays true and later changes are no longer pushed out.
+              if (d_SDPC != null) {
+                m_Clone = true;
+                d_SDPC(this, value);
+                m_Clone = false;
+              }
+              string msg = null;
+              if (m_Message != null) {
+                msg = m_Message;
+              } else if (m_FuncMessage != null) {
+                msg = m_FuncMessage(_m_Text);
+              }
+              if (msg != null) {
+                Conts.ShowMessage(msg);
+              }
+            }
+            // The controller is looked up by model name on first use and cached. If none is found
+            // yet, the lookup is tried again on the next change.
+            if (m_Cont == null) {
+              string modelname = m_Model.GetModelName();
+              m_Cont = Conts.GetCont(modelname);
+            }
+            if (m_Cont != null) {
+              m_Cont.UpdateView(m_Key, _m_Text);
+            }
+            // During Copy the view is still updated, but no change notice goes out to other
+            // models.
+            if (!m_InCopy) {
+              Models.NortifyTextChanged(m_Model.GetModelName(), m_Key, _m_Text);
+            }
+          }
+
+          // 既に同じ値が設定されていても通知を送る
+          else if( m_ForcedSend ){
+          	Models.NortifyTextChanged(m_Model.GetModelName(), m_Key, _m_Text);
+          }
+        }
+      }
+      public ParamBase(PType type, string key) {
+        m_Key = key;
+        m_ScpiCommand = "";
+        m_Sync = true;
+        m_Type = type;
+        m_ModType = ModType.NONE;
+        m_DupModType = ModType.NONE;
+        gq = null;
+        gr = null;
+        m_ScpiQueryCmdArg = null;
+        m_RemoteType = ScpiCmdType.ALL;
+        d_SDPC = null;
+        d_DPC = null;
+        // The default check accepts every value.
+        d_CheckCondition = (thisParameter) => {
+          return true;
+        };
+        m_Model = null;
+        m_Cont = null;
+        m_Clone = false;
+        m_InCopy = false;
+        m_Enable = true;
+        m_StoreEnable = true;
+        m_IgnoreInitialize = false;
+        m_IgnoreDecode = false;
+        m_ScpiSetCommandCondition = null;
+        m_ScpiQueryCommandCondition = null;
+        m_ScpiCommandExceptionFilter = null;
+        m_WaitSec = 0;
+        m_Message = null;
+        m_FuncMessage = null;
+        m_ForcedSend = false;
+        m_DirectModuleSet = null;
+        m_DirectModuleQuery = null;
+      }
+
+      public virtual void SetDefault() { }
+      public abstract string Check();
+      public Func<string, bool> d_CheckCondition { set; get; }
+      public abstract void SetValueAsDefault();
+      public void SetIgnoreInitialize(bool ignore) { m_IgnoreInitialize = ignore; }
+      public void SetIgnoreDecode(bool ignore) { m_IgnoreDecode = ignore; }
+      public void SetForcedSend(bool forced){ m_ForcedSend = forced; }
+
+      /// <summary>
+      /// Copies settings, text and callbacks from src. m_InCopy is true for the whole copy, so
+      /// setting m_Text here updates the view but sends no notice to other models. The
+      /// direct-access maps are copied as new dictionaries so later edits to one do not change the
+      /// other; the delegates and m_Model are shared.
+      /// </summary>
+      virtual internal void Copy(ParamBase src) {
+        lock (m_Lock) {
+          m_InCopy = true;
+          // m_Text is set before m_Model is copied, so the change is checked against this object's
+          // own model, which must not be null. m_Clone is not copied.
+          m_Text = src.m_Text;
+          m_Key = src.m_Key;
+          m_ScpiCommand = src.m_ScpiCommand;
+          m_ScpiQueryCmdArg = src.m_ScpiQueryCmdArg;
+          // SetEnable, not a plain assignment, so a change in enabled state reaches the view.
+          SetEnable(src.m_Enable);
+          m_StoreEnable = src.m_StoreEnable;
+          m_Type = src.m_Type;
+          m_ModType = src.m_ModType;
+          m_DupModType = src.m_DupModType;
+          gq = src.gq;
+          gr = src.gr;
+          m_RemoteType = src.m_RemoteType;
+          d_SDPC = src.d_SDPC;
+          d_DPC = src.d_DPC;
+          d_CheckCondition = src.d_CheckCondition;
+          m_IgnoreInitialize = src.m_IgnoreInitialize;
+          m_IgnoreDecode = src.m_IgnoreDecode;
+          m_ScpiSetCommandCondition = src.m_ScpiSetCommandCondition;
+          m_ScpiQueryCommandCondition = src.m_ScpiQueryCommandCondition;
+          m_ScpiCommandExceptionFilter = src.m_ScpiCommandExceptionFilter;
+          m_DirectModuleSet = (src.m_DirectModuleSet != null) ? new Dictionary<ModType, SqaAccess.DirectModuleAccess>(src.m_DirectModuleSet) : null;
+          m_DirectModuleQuery = (src.m_DirectModuleQuery != null) ? new Dictionary<ModType, SqaAccess.DirectModuleAccess>(src.m_DirectModuleQuery) : null;
+          m_WaitSec = src.m_WaitSec;
+          m_Message = src.m_Message;
+          m_FuncMessage = src.m_FuncMessage;
+          m_Model = src.m_Model;
+          m_Cont = src.m_Cont;
+          m_InCopy = false;
+        }
+      }
+
+      /// <summary>
+      /// A shallow copy marked as clone, so text and enable changes on it stay out of the view and
+      /// other models. Reference fields such as the direct-access dictionaries are shared with the
+      /// original.
+      /// </summary>
+      virtual internal ParamBase DeepClone() {
+        lock (m_Lock) {
+          ParamBase pb = (ParamBase) this.MemberwiseClone();
+          pb.m_Clone = true;
+          return pb;
+        }
+      }
+      internal void SetModel(ModelBase model) { m_Model = model; }
+      public ModelBase GetModel() { return m_Model; }
+      #region ScpiCommandFormat
+      //
+      // SCPI Command
+      //
+      public void SetScpiSetCommandFormat(ScpiCmdType rtype, ModType mod, string f) {
+        lock (m_Lock) {
+          m_RemoteType = rtype;
+          m_ModType = mod;
+          m_ScpiCommand = f;
+        }
+      }
+      /// <summary>
+      /// The second module type is stored before the common fields are set, under a separate lock.
+      /// </summary>
+      public void SetScpiSetCommandFormatDuplicateModType(ScpiCmdType rtype, ModType mod, ModType mod2, string f) {
+        lock (m_Lock) {
+          m_DupModType = mod2;
+        }
+        SetScpiSetCommandFormat(rtype, mod, f);
+      }
+      public void ClearScpiSetCommandFormat() {
+        lock (m_Lock) {
+          m_RemoteType = ScpiCmdType.ALL;
+          m_ModType = ModType.NONE;
+          m_DupModType = ModType.NONE;
+          m_ScpiCommand = "";
+        }
+      }
+      public void SetScpiSetCommandArgFormat(ScpiSetArgFormat saf) {
+        lock (m_Lock) {
+          gq = saf;
+        }
+      }
+      public void SetScpiQueryCommandArgFormat(ScpiQueryArgFormat sqaf) {
+        lock (m_Lock) {
+          gr = sqaf;
+        }
+      }
+
+      public void SetScpiQueryCommandArg(string arg) {
+        lock (m_Lock) {
+          m_ScpiQueryCmdArg = arg;
+        }
+      }
+
+      public int GetScpiWait() {
+        return m_WaitSec;
+      }
+
+      public void SetScpiWait(int t) {
+        m_WaitSec = t;
+      }
+
+      public bool CheckScpiCommand() {
+        lock (m_Lock) {
+          if (m_ScpiCommand == "") return false;
+          return true;
+        }
+      }
+
+      #endregion
+
+      #region Public_Method
+
+      public ScpiCmdType GetScpiCommandType() {
+        lock (m_Lock) {
+          return m_RemoteType;
+        }
+      }
+      public virtual List<ModType> GetModuleTypeList() {
+        lock (m_Lock) {
+          return new List<ModType> { GetModuleType() };
+        }
+      }
+      public virtual List<ModType> GetModuleTypeListDup() {
+        lock (m_Lock) {
+          return new List<ModType> { GetModuleTypeDup() };
+        }
+      }
+
+      public virtual List<string> GetScpiCommandList() {
+        lock (m_Lock) {
+          // Builds "command value", passing the text through gq first when one is set. Example:
+          // command "FREQ" and text "10" give "FREQ 10".
+          return new List<string> { (gq == null) ? m_ScpiCommand + " " + m_Text : m_ScpiCommand + " " + gq(m_Text) };
+        }
+      }
+      public virtual string GetScpiCommand() {
+        lock (m_Lock) {
+          return (gq == null) ? m_ScpiCommand + " " + m_Text : m_ScpiCommand + " " + gq(m_Text);
+        }
+      }
+      public virtual string GetScpiCommandOnly() {
+        lock (m_Lock) {
+          return m_ScpiCommand;
+        }
+      }
+      public virtual List<string> GetScpiQueryCommandList() {
+        lock (m_Lock) {
+          // The query is the command with "?" appended; a query argument is added after one space,
+          // e.g. "FREQ? MAX".
+          return new List<string> { (m_ScpiQueryCmdArg == null) ? m_ScpiCommand + "?" : m_ScpiCommand + "? " + m_ScpiQueryCmdArg };
+        }
+      }
+      public virtual string GetScpiQueryCommand() {
+        lock (m_Lock) {
+          return (m_ScpiQueryCmdArg == null) ? m_ScpiCommand + "?" : m_ScpiCommand + "? " + m_ScpiQueryCmdArg;
+        }
+      }
+      public PType GetParamType() {
+        lock (m_Lock) {
+          return m_Type;
+        }
+      }
+
+      #endregion
+
+      #region Direct_Module_Access
+      public void SetDirectModuleSet(ModType mod, SqaAccess.DirectModuleAccess accessor) {
+        if (m_DirectModuleSet == null) {
+          m_DirectModuleSet = new Dictionary<ModType, SqaAccess.DirectModuleAccess>();
+        }
+        m_DirectModuleSet[mod] = accessor;
+      }
+      public void SetDirectModuleQuery(ModType mod, SqaAccess.DirectModuleAccess accessor) {
+        if (m_DirectModuleQuery == null) {
+          m_DirectModuleQuery = new Dictionary<ModType, SqaAccess.DirectModuleAccess>();
+        }
+        m_DirectModuleQuery[mod] = accessor;
+      }
+      public void SetDirectModuleAccess(ModType mod, SqaAccess.DirectModuleAccess access) {
+        SetDirectModuleSet(mod, access);
+        SetDirectModuleQuery(mod, access);
+      }
+      public void ClearDirectModuleAccess() {
+        m_DirectModuleSet = null;
+        m_DirectModuleQuery = null;
+      }
+      public Dictionary<ModType, SqaAccess.DirectModuleAccess> GetDirectModuleSet() {
+        // An empty map is reported as null, the same as no map, so callers only need a null check.
+        if (m_DirectModuleSet != null && m_DirectModuleSet.Count > 0) {
+          return m_DirectModuleSet;
+        }
+        return null;
+      }
+      public Dictionary<ModType, SqaAccess.DirectModuleAccess> GetDirectModuleQuery() {
+        if (m_DirectModuleQuery != null && m_DirectModuleQuery.Count > 0) {
+          return m_DirectModuleQuery;
+        }
+        return null;
+      }
+      #endregion
+
+      #region Sync_Control
+
+      public void SetSyncEnabled(bool s) {
+        m_Sync = s;
+      }
+
+      public bool GetSyncEnabled() {
+        return m_Sync;
+      }
+
+      #endregion Sync_Control
+
+      #region Public_Text_Access_Method
+
+      virtual public string SetText(string a) {
+        // Goes through the m_Text setter, so condition check, callbacks and notices apply. The
+        // empty string returned means no error.
+        m_Text = a;
+        return "";
+      }
+      /// <summary>
+      /// Writes the stored text directly: no condition check, view update or notice.
+      /// </summary>
+      public void SetTextWithoutDependency(string a) {
+        lock (m_Lock) {
+          _m_Text = a;
+        }
+      }
+      virtual public string SetTextForQuery(string a) {
+        return SetText(a);
+      }
+
+      #endregion Public_Text_Access_Method
+
+      #region Dependent_Param_Methods
+
+      public delegate void SelfDependentParamChanged(ParamBase pb, string text);
+      public delegate bool DependentParamChanged(ParamBase pb, string model, string key, string text);
+      public void SetSelfDependentParamChanged(SelfDependentParamChanged sdpc) {
+        lock (m_Lock) {
+          d_SDPC = sdpc;
+        }
+      }
+      public void SetDependentParamChanged(DependentParamChanged dpc) {
+        lock (m_Lock) {
+          d_DPC = dpc;
+        }
+      }
+      /// <summary>
+      /// d_DPC works on a clone, not on this parameter; the changed clone is returned only when
+      /// d_DPC returns true, otherwise null.
+      /// </summary>
+      internal ParamBase TextChanged(string model, string key, string text) {
+        if (d_DPC == null) return null;
+        ParamBase rc = DeepClone();
+        if (!d_DPC(rc, model, key, text)) return null;
+        return rc;
+      }
+      #endregion Dependent_Param_Methods
+
+      ///////////////////////////////////////////////////////////
+      public override string ToString() {
+        return m_Text;
+      }
+
+      /////////////////////////////////////////////////////////// Key
+
+      public string GetParamKey() {
+        return m_Key;
+      }
+
+      virtual public List<string> GetParamKeyList() {
+        lock (m_Lock) {
+          return new List<string> { m_Key };
+        }
+      }
+
+      ///////////////////////////////////////////////////////////
+      // Encoding XML//
+      ///////////////////////////////////////////////////////////
+      internal virtual XmlElement EncodeXml(XmlDocument xml) {
+        XmlElement paramelem = xml.CreateElement(m_Key);
+        XmlElement valueelem = xml.CreateElement("Value");
+        XmlNode value = xml.CreateNode(XmlNodeType.Text, "", "");
+        value.Value = m_Text;
+        valueelem.AppendChild(value);
+        paramelem.AppendChild(valueelem);
+        return paramelem;
+      }
+
+      internal virtual bool DecodeXml(XmlElement elem) {
+        // Returning false tells the caller nothing was read. With several Value children the last
+        // one wins.
+        if (m_IgnoreDecode) return false;
+        if (!elem.HasChildNodes) return false;
+        // The cast to XmlElement throws if a child is a text or comment node.
+        for (XmlElement c2 = (XmlElement)elem.FirstChild; c2 != null; c2 = (XmlElement)c2.NextSibling) {
+          if (c2.Name == "Value") {
+            m_Text = c2.InnerText;
+          }
+        }
+        return true;
+      }
+
+      ///////////////////////////////////////////////////////////
+      // Encoding CSV//
+      ///////////////////////////////////////////////////////////
+      internal string ToCsv(string txt) {
+        string output = txt;
+        // CSV quoting: a field with a quote or comma is wrapped in quotes and inner quotes are
+        // doubled, e.g. a,"b becomes "a,""b".
+        if (output.IndexOf('\"') >= 0 || output.IndexOf(',') >= 0) {
+          output = "\"" + output.Replace("\"", "\"\"") + "\"";
+        }
+        return output;
+      }
+      internal virtual string EncodeCsv() {
+        return ToCsv(m_Key) + "," + ToCsv(m_Text);
+      }
+
+      #region ModuleType
+      public enum ModType {
+        NONE,
+        PPG,
+        PPG_1ST,
+        PPG_2ND,
+        PPG_3RD,
+        PPG_LN3,
+        PPG_LN4,
+        PPG_LN5,
+        PPG_LN6,
+        PPG_LN7,
+        PPG_LN8,
+        PPG_I1,
+        PPG_I2,
+        ED,
+        ED_I1,
+        ED_I2,
+        JITTER,
+        SYNTHE,
+        EMPHASIS,
+        NOISE,
+        MEASUREMENT,
+        SYSTEM_USC
+      };
+
+      public ModType GetModuleType() {
+        return m_ModType;
+      }
+      public ModType GetModuleTypeDup() {
+        return m_DupModType;
+      }
+      #endregion ModuleType
+
+
+      ///////////////////////////////////////////////////////////
+      // Param.Enable //
+      ///////////////////////////////////////////////////////////
+      #region Param.Enable
+      public void SetEnable(bool enab) {
+        // The view is told only when the enabled state really changes, and never for clones or
+        // while no model or controller is set.
+        if (m_Enable != enab) {
+          m_Enable = enab;
+          if (m_Clone) return;
+          if (m_Model == null) return;
+          if (m_Cont == null) {
+            string modelname = m_Model.GetModelName();
+            m_Cont = Conts.GetCont(modelname);
+            if (m_Cont == null) return;
+          }
+          m_Cont.UpdateView(m_Key, enab);
+        }
+      }
+
+      public bool GetEnable() { return m_Enable; }
+
+      public void StoreEnable() {
+        lock (m_Lock) {
+          m_StoreEnable = m_Enable;
+        }
+      }
+      /// <summary>
+      /// The stored state is applied under the lock, but the view is updated after the lock is
+      /// released.
+      /// </summary>
+      public void RecallEnable() {
+        bool applied = false;
+        lock (m_Lock) {
+          if (m_StoreEnable != m_Enable) {
+            m_Enable = m_StoreEnable;
+            applied = true;
+            // These early returns skip the view update, even though the enabled state has already
+            // changed.
+            if (m_Clone) return;
+            if (m_Model == null) return;
+            if (m_Cont == null) {
+              string modelname = m_Model.GetModelName();
+              m_Cont = Conts.GetCont(modelname);
+              if (m_Cont == null) return;
+            }
+          }
+        }
+        if (applied) {
+          m_Cont.UpdateView(m_Key, m_Enable);
+        }
+      }
+      #endregion Param.Enable
+
+      #region Scpi.Condition
+      public void SetScpiSetCommandCondition(ScpiCommandConditionChecker scpiSetCommandCondition) {
+        m_ScpiSetCommandCondition = scpiSetCommandCondition;
+      }
+      public void SetScpiQueryCommandCondition(ScpiCommandConditionChecker scpiQueryCommandCondition) {
+        m_ScpiQueryCommandCondition = scpiQueryCommandCondition;
+      }
+      /// <summary>
+      /// A null condition always passes. A module type with no connection fails, and so does a
+      /// condition that returns false; both are logged.
+      /// </summary>
+      protected bool CheckScpiCommandCondition(ScpiCommandConditionChecker condition) {
+        if (condition == null) return true;
+        var ckey = Models.ModuleManager.GetConnectKey(GetModuleType());
+        // Compared by reference against the NONE instance, not by value.
+        if (object.ReferenceEquals(ckey, ModuleElements.ConnectKey.NONE)) {
+          Models.Log.WriteLine(_loghead, string.Format(" *** Module Not Found : [{0}] {1},{2},{3}",
+            GetModuleType(), GetModel().GetModelName(), GetParamKey(), ToString()));
+          return false;
+        }
+        var element = Models.ModuleManager.GetModuleElement(ckey);
+        if (!condition(this, element)) {
+          Models.Log.WriteLine(_loghead, string.Format(" *** Condition Unmatch: [{0}] {1},{2},{3}",
+            GetModuleType(), GetModel().GetModelName(), GetParamKey(), ToString()));
+          return false;
+        }
+        return true;
+      }
+      public bool CheckScpiSetCommandCondition() {
+        return CheckScpiCommandCondition(m_ScpiSetCommandCondition);
+      }
+      public bool CheckScpiQueryCommandCondition() {
+        return CheckScpiCommandCondition(m_ScpiQueryCommandCondition);
+      }
+      public void SetScpiCommandExceptionFilter(ScpiCommandExceptionFilter scpiCommandExceptionFilter) {
+        m_ScpiCommandExceptionFilter = scpiCommandExceptionFilter;
+      }
+      public bool CheckScpiCommandException(Remotes.ScpiCommandException e) {
+        // Without a filter no exception is treated as handled.
+        if (m_ScpiCommandExceptionFilter == null) return false;
+        return m_ScpiCommandExceptionFilter(this, e);
+      }
+      #endregion Scpi.Condition
+
+      /// <summary>
+      /// The two message forms exclude each other; setting one clears the other.
+      /// </summary>
+      public void SetMessage(string msg) { m_Message = msg; m_FuncMessage = null; }
+      public delegate string FuncMessage(string txt);
+      public void SetMessage(FuncMessage f) { m_Message = null; m_FuncMessage = f; }
+
+      protected void CallResetControl() {
+        // Clones never reset the view; CallResetControlForce skips this check.
+        if (m_Clone) return;
+        CallResetControlForce();
+      }
+      protected void CallResetControlForce() {
+        if (m_Model == null) return;
+        if (m_Cont == null) {
+          string modelname = m_Model.GetModelName();
+          m_Cont = Conts.GetCont(modelname);
+          if (m_Cont == null) return;
+        }
+        m_Cont.InitializeView(m_Key);
+      }
+
+      #region Protected
+      protected string m_Key;
+
+      protected string m_ScpiCommand;
+      protected bool m_Sync;
+      protected string m_ScpiQueryCmdArg;
+
+      protected PType m_Type;
+      protected ModType m_ModType;
+      protected ModType m_DupModType;
+      protected ScpiSetArgFormat gq;
+      protected ScpiQueryArgFormat gr;
+      protected ScpiCmdType m_RemoteType;
+      protected SelfDependentParamChanged d_SDPC;
+      protected DependentParamChanged d_DPC;
+      protected ModelBase m_Model;
+      protected ContBase m_Cont;
+      protected bool m_Clone;
+      protected bool m_InCopy;
+      protected bool m_Enable;
+      protected bool m_StoreEnable;
+      protected bool m_IgnoreInitialize;
+      protected bool m_IgnoreDecode;
+      protected int m_WaitSec;
+      protected string m_Message;
+      protected FuncMessage m_FuncMessage;
+      protected bool m_ForcedSend;
+      protected ScpiCommandConditionChecker m_ScpiSetCommandCondition;
+      protected ScpiCommandConditionChecker m_ScpiQueryCommandCondition;
+      protected ScpiCommandExceptionFilter m_ScpiCommandExceptionFilter;
+      protected Dictionary<ModType, SqaAccess.DirectModuleAccess> m_DirectModuleSet;
+      protected Dictionary<ModType, SqaAccess.DirectModuleAccess> m_DirectModuleQuery;
+      #endregion
+
+      #region Enum
+      public enum PType  {
+        NUM,
+        STRING,
+        ENUM,
+        LIST,
+      };
+      public enum ScpiCmdType {
+        ALL,       // Execute on All Mode.
+        Q_ONLY,    // Execute on Only Query.
+        S_ONLY,     // Execute on Only SET.
+      };
+      public delegate string ScpiSetArgFormat(string f);
+      public delegate string ScpiQueryArgFormat(string f);
+      public delegate bool ScpiCommandConditionChecker(ParamBase pb, ModuleElements.ModuleElement selectModuleElement);
+      public delegate bool ScpiCommandExceptionFilter(ParamBase pb, Remotes.ScpiCommandException e);
+      #endregion Enum
+
+    }//:DONE:ParamBase
+  }//:DONE:Param//
+}

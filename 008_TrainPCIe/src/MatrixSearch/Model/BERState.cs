@@ -1,0 +1,14 @@
+namespace TrainPCIe.MatrixSearch.Model
+{
+    /// <summary>
+    /// Outcome of one bit error test point; NA is the default value.
+    /// </summary>
+    internal enum BERState
+    {
+        NA,
+        Success,
+        LinkFailed,
+        SyncLoss,
+        ClockLoss,
+    }
+}
