@@ -2191,7 +2191,7 @@ namespace Framework
 
 
         /* after load setting file */
-        public enum UPDATE_ALLPARAMS_EVENT { NONE, INITIALIZE, FILE_LOAD};
+        public enum UPDATE_ALLPARAMS_EVENT { NONE, INITIALIZE, FILE_LOAD, REMOTE_SETTING, LOAD = FILE_LOAD, AFTER_LOAD_SAVEFILE = FILE_LOAD, Normal = INITIALIZE, False_False = NONE };
         internal void UpdateAllParams(UPDATE_ALLPARAMS_EVENT upEvent)
         {
             if (Conts.RequestInvokation() == false)

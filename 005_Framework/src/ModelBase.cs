@@ -2244,7 +2244,19 @@ namespace Framework
             Off = 0,        // 同期しない
             OffExceptInit,  // 初期化時以外は同期しない
             OnExceptInit,   // 初期化時は同期しない
-            On              // 同期する
+            On,             // 同期する
+
+            // The models' own names for these policies.
+            None = Off, NONE = Off, No = Off, NO_SYNC = Off, Ignore = Off, IgnoreUnknown = Off,
+            NotSpecified = Off, Undefined = Off, Default = Off, DEFAULT = Off, Closed = Off,
+            INDEPENDENT = Off, Individual = Off, Group = Off, Queue = Off, Check = Off, REG = Off,
+            IndirectAccess = Off, XitemSet = Off, GetWithoutReset_PreserveResult = Off,
+            CYLATRO = Off, PARAM_SYNC_CHANGED = Off,
+            ONCE = OffExceptInit, INITIAL_AND_EACH_START = OffExceptInit,
+            Both = On, BOTH = On, ALWAYS = On, All = On, All_Input_Output = On, Sync = On,
+            WithUnit = On, ToUnit = On, FromUnit = On, AdjustedUnit = On, UnitAndAdjustedUnit = On,
+            AdjChild = On, Share = On, PowerAfter = On, TX_PARAM = On, USB_FX3 = On,
+            PollingAndExclusive = On, Async = On
         }
     }
 

@@ -172,21 +172,23 @@ namespace Framework {
       //
       // SCPI Command
       //
-      public void SetScpiSetCommandFormat(ScpiCmdType rtype, ModType mod, string f) {
+      public ParamBase SetScpiSetCommandFormat(ScpiCmdType rtype, ModType mod, string f) {
         lock (m_Lock) {
           m_RemoteType = rtype;
           m_ModType = mod;
           m_ScpiCommand = f;
         }
+        return this;
       }
       /// <summary>
       /// The second module type is stored before the common fields are set, under a separate lock.
       /// </summary>
-      public void SetScpiSetCommandFormatDuplicateModType(ScpiCmdType rtype, ModType mod, ModType mod2, string f) {
+      public ParamBase SetScpiSetCommandFormatDuplicateModType(ScpiCmdType rtype, ModType mod, ModType mod2, string f) {
         lock (m_Lock) {
           m_DupModType = mod2;
         }
         SetScpiSetCommandFormat(rtype, mod, f);
+        return this;
       }
       public void ClearScpiSetCommandFormat() {
         lock (m_Lock) {
@@ -207,10 +209,11 @@ namespace Framework {
         }
       }
 
-      public void SetScpiQueryCommandArg(string arg) {
+      public ParamBase SetScpiQueryCommandArg(string arg) {
         lock (m_Lock) {
           m_ScpiQueryCmdArg = arg;
         }
+        return this;
       }
 
       public int GetScpiWait() {
@@ -292,11 +295,12 @@ namespace Framework {
         }
         m_DirectModuleSet[mod] = accessor;
       }
-      public void SetDirectModuleQuery(ModType mod, SqaAccess.DirectModuleAccess accessor) {
+      public ParamBase SetDirectModuleQuery(ModType mod, SqaAccess.DirectModuleAccess accessor) {
         if (m_DirectModuleQuery == null) {
           m_DirectModuleQuery = new Dictionary<ModType, SqaAccess.DirectModuleAccess>();
         }
         m_DirectModuleQuery[mod] = accessor;
+        return this;
       }
       public void SetDirectModuleAccess(ModType mod, SqaAccess.DirectModuleAccess access) {
         SetDirectModuleSet(mod, access);
@@ -364,10 +368,11 @@ namespace Framework {
           d_SDPC = sdpc;
         }
       }
-      public void SetDependentParamChanged(DependentParamChanged dpc) {
+      public ParamBase SetDependentParamChanged(DependentParamChanged dpc) {
         lock (m_Lock) {
           d_DPC = dpc;
         }
+        return this;
       }
       /// <summary>
       /// d_DPC works on a clone, not on this parameter; the changed clone is returned only when
@@ -464,7 +469,29 @@ namespace Framework {
         EMPHASIS,
         NOISE,
         MEASUREMENT,
-        SYSTEM_USC
+        SYSTEM_USC,
+        // Module types the plug-ins name: their own slots, and other names of the ones above.
+        A, ALLOCATION, ALLOCATION_BACKDOOR, ALLOCATION_DI, ALLOCATION_EXT2, ALLOCATION_EXT2_DI,
+        ALLOCATION_EXT3, ALLOCATION_EXT3_DI, ALLOCATION_FAST, ALLOCATION_FAST_DI, ANT_TRAIN_PCIE, ASE,
+        AdjustPAM_PPG1, AdjustPAM_PPG2, AdjustPAM_PPG3, AdjustPAM_PPG4, Agent502CModule, AgentU3M2Module,
+        AgentU3MModule, All, BER, BERT, BERTSCOPE, BitErrorRate_Lane0, BitErrorRate_Lane1, BsaGen,
+        CDRLoopBack, CED, CUR, CYLATRO, Common, DA2M48G55_NG, DA2M48G55_TR55G, DATAIF, DATA_A, DATA_B, DCA,
+        DPM, DRADARA, DataIF3, ED2, EDATA_A, EDATA_B, EML, ERR, EXE, EXGEN1, FIRST, G0376A, I1, I2,
+        INTERNAL_CLOCK, J6841A_PCIE25G, J6841A_PCIE25G_nEDGES, JG_DCSSU, JITTER_SYNTHE, JTOLERANCE, J_BERT,
+        JudgeTool, Lane_0, Lane_1, LinkGen3Module, LinkGen4Dl1Module, MASTER, MG, MJREF,
+        MODTYPE_TRAIN_ED_TR00, MOD_A, MP1800A, MP1900A, MP1900A_ED1, MP1900A_ED2, MP1900A_PPG1, MP1900A_PPG2,
+        MT1810A, MT1811A, MU, MU181500B, MX190000A, Main, Measure10GbE, Module1, Module2, N5106A, NORMAL,
+        NRZwithDeEmphasis, NUM, ONE, OPT1, OPT2, OPT3, OPT4, OPT5, OPT6, PAM4, PATTERN_GEN, PCIe, PPG2, PPG3,
+        PPG4, PPGIF2, PPGIF3, PPGIF4, PPG_TYPE2, PPGa, PPGb, PPGc, PPGd, PPGe, PPGf, PattGen,
+        PatternGenExLane1, RX, RX0, RX1, Remote, RsrAccess, RxLane_0, RxLane_1, SOURCE_PPG_MODULE_1,
+        SOURCE_PPG_MODULE_13, SQA, System, TDE_B, TDE_C, TG, Total, TrainPCIe, TrainPCIeMainAppErrorDetector,
+        TrainPCIeMainAppJitterGenerator, TrainPCIeMainAppNoiseGenerator, TrainPCIeMainAppPatternGenerator,
+        U3M2Module, U3MModule, UINT32, USB3V2, USB3V2_CH0, USB3V2_CH1, USBA, USBFX3, USBFX3_CH0, USBFX3_CH1,
+        UsbProtocolLane0, VIRTEX1E,
+        Ppg = PPG, PPG1 = PPG, MOD_PPG = PPG, MOD_PG = PPG, Ed = ED, ED1 = ED, MOD_ED = ED, JIT = JITTER,
+        Jitter = JITTER, Noise = NOISE, Emphasis = EMPHASIS, SYN = SYNTHE, NULL = NONE, NOTHING = NONE,
+        Ppg2 = PPG2, Ed2 = ED2, DataIF = DATAIF, DATA_IF = DATAIF, DIF = DATAIF, Cylatro = CYLATRO,
+        ERROR = ERR,
       };
 
       public ModType GetModuleType() {
@@ -636,11 +663,24 @@ namespace Framework {
         STRING,
         ENUM,
         LIST,
+        NUMERIC = NUM,
+        NUM_BASE = NUM,
+        NUMBER = NUM,
       };
       public enum ScpiCmdType {
         ALL,       // Execute on All Mode.
         Q_ONLY,    // Execute on Only Query.
         S_ONLY,     // Execute on Only SET.
+        // The parameters' own names for these kinds.
+        Query = Q_ONLY, QUERY = Q_ONLY, QUERY_ONLY = Q_ONLY, QueryCmd = Q_ONLY, SCPI_READ = Q_ONLY,
+        QUERY_WITH_NO_SETTING = Q_ONLY,
+        SETUP_ONLY = S_ONLY, SETTING_WITH_NO_QUERY = S_ONLY, SCPI_WRITE = S_ONLY,
+        Two = ALL, Application = ALL, Common = ALL, Standard = ALL, SystemDefine = ALL, Normal = ALL,
+        Option = ALL, COND_CHECK = ALL, FIRMWARE = ALL, ChSet = ALL, AllChannelInOne = ALL, SCPI = ALL,
+        NORMAL_SET_SCPI = ALL, E5810 = ALL, FORMAT1 = ALL, FORMAT2 = ALL, DIRECT = ALL, USESHORT = ALL,
+        APPEND = ALL, Raw = ALL, SOME_SET = ALL, ONLY = ALL, Other = ALL, Level = ALL, CMD = ALL,
+        WithQueryArg = ALL, ValueAppend = ALL, Type2 = ALL, One = ALL, Local = ALL, Try = ALL,
+        SETUP_QUERY = ALL, ALL_SET = ALL,
       };
       public delegate string ScpiSetArgFormat(string f);
       public delegate string ScpiQueryArgFormat(string f);

@@ -1,9 +1,7 @@
 using System;
 using Framework;
 using Framework.Param;
-using Framework.SystemView;
 using System.Threading;
-using Framework.StateComponent;
 
 
 namespace Framework
@@ -224,7 +222,13 @@ namespace Framework
             PASS,
             FAIL,
             TIMEOUT,
-            CONNECTING
+            CONNECTING,
+
+            Pass = PASS,
+            good = PASS,
+            Fail = FAIL,
+            bad = FAIL,
+            noresult = NONE
         }
 
         /// <summary>

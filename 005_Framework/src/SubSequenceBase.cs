@@ -1,5 +1,4 @@
 using Framework.Param;
-using Framework.Param.XmlClasses;
 
 
 
@@ -28,6 +27,16 @@ namespace Framework {
 			COMPLETE,
 			FAILED,
 			ABORT,
+
+			DONE = COMPLETE,
+			COMPLETED = COMPLETE,
+			Completed = COMPLETE,
+			RUN_STATUS_DONE = COMPLETE,
+			FAIL = FAILED,
+			Error = FAILED,
+			RUN_STATUS_FAILED = FAILED,
+			ABORTED = ABORT,
+			TERMINATED = ABORT,
 		}
 
 		public bool m_FailedDialogDisplayed;

@@ -12,7 +12,9 @@ namespace Framework.Command
 		{
 			START,
 			STOP,
-			UNLINK
+			UNLINK,
+			Start = START, Increment = START, SET = START, SYNC_STRT = START,
+			Stop = STOP, Decrement = STOP, RESET = STOP, SYNC_STOP = STOP,
 		}
 
 		private Type m_StartOrStop;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using System.Windows.Forms;
-using Remotes;
+using static Framework.Remotes;
 
 
 namespace Framework.Command
@@ -26,7 +26,23 @@ namespace Framework.Command
 			RT_E_UNDEFINEDHEADER		= 113,		// Undefined header 
 			RT_E_PARAMERROR				= 220,		// Parameter error 
 			RT_E_SETTINGCONFLICT		= 221,		// Settings conflict
-			RT_E_SYSTEMERROR			= 310		// System error 
+			RT_E_SYSTEMERROR			= 310,		// System error 
+
+			// Names the plug-ins' packs use for the codes above
+			OK = RT_OK, NOERROR = RT_OK, VALID = RT_OK,
+			ARGCOUNT = RT_E_PARAMNOTALLOWED, ARG_COUNT = RT_E_PARAMNOTALLOWED, ERR_108 = RT_E_PARAMNOTALLOWED,
+			SYNTAX_ERR108 = RT_E_PARAMNOTALLOWED, ERR_NUM_ARG = RT_E_PARAMNOTALLOWED, TOO_FEW = RT_E_PARAMNOTALLOWED,
+			NUM = RT_E_PARAMNOTALLOWED, NG_SYNT = RT_E_PARAMNOTALLOWED, ERR_ARGS_CNT = RT_E_PARAMNOTALLOWED,
+			ERR_UNSUPPORTED = RT_E_PARAMNOTALLOWED,
+			TYPEERR = RT_E_DATATYPE, ARG_TYPE = RT_E_DATATYPE, NG_ARG = RT_E_DATATYPE,
+			ERR_113 = RT_E_UNDEFINEDHEADER,
+			INI = RT_E_PARAMERROR, INVALID_ARG = RT_E_PARAMERROR, ERR_PARAM = RT_E_PARAMERROR, ERR220 = RT_E_PARAMERROR,
+			ERR_220 = RT_E_PARAMERROR, RANGE = RT_E_PARAMERROR, ERR_ARG_VAL = RT_E_PARAMERROR, WRONG_SUBCMD = RT_E_PARAMERROR,
+			BADCONDITION = RT_E_SETTINGCONFLICT, ERR221 = RT_E_SETTINGCONFLICT, ERR_221 = RT_E_SETTINGCONFLICT,
+			INVALID = RT_E_SETTINGCONFLICT, ERR_NOT_AVAILABLE = RT_E_SETTINGCONFLICT, NG_ANOT2 = RT_E_SETTINGCONFLICT,
+			ERR_COEXIST_PARAM_VAL = RT_E_SETTINGCONFLICT,
+			EXEC = RT_E_SYSTEMERROR, ERR310 = RT_E_SYSTEMERROR, ERR_310 = RT_E_SYSTEMERROR, NG = RT_E_SYSTEMERROR,
+			UNDEF = RT_E_SYSTEMERROR, ERR_UNKOWN = RT_E_SYSTEMERROR, CTRL_OP = RT_E_SYSTEMERROR, NG_ANOT0 = RT_E_SYSTEMERROR,
 		}
 
 		//Command Restrictions
@@ -35,6 +51,8 @@ namespace Framework.Command
 			S_Idle,
 			S_Measure,
 			S_Set,
+			OFF = S_Idle,
+			ON = S_Measure,
 		}
 
 		public enum L_LIM
@@ -43,6 +61,11 @@ namespace Framework.Command
 			LIM_UNLINKED= 1,
 			LIM_TRAINING= 2,
 			LIM_LINKED	= 3,
+			// Names the plug-ins' packs use for the states above
+			S = LIM_NONE, M = LIM_UNLINKED, L = LIM_TRAINING, XL = LIM_LINKED,
+			UnderBER = LIM_NONE, UnderValue = LIM_UNLINKED, ErrSIG = LIM_TRAINING, ErrSMP = LIM_LINKED,
+			ConnectDUT = LIM_NONE, StartMask = LIM_UNLINKED, Connect = LIM_TRAINING, Disconnect = LIM_LINKED,
+			DCNT = LIM_UNLINKED, SEAR = LIM_TRAINING,
 		}
 
 		public enum J_LIM
@@ -50,6 +73,9 @@ namespace Framework.Command
 			LIM_NONE	= 0,
 			LIM_IDLE	= 1,
 			LIM_MEASURE	= 2,
+			CylatroEdit = LIM_NONE, STRT = LIM_NONE,
+			CylatroResult = LIM_IDLE, CLER = LIM_IDLE,
+			L = LIM_MEASURE, UnderBER = LIM_MEASURE, EquipmentSetting = LIM_MEASURE, COMON = LIM_MEASURE,
 		}
 
 		public enum B_LIM
@@ -57,6 +83,8 @@ namespace Framework.Command
 			LIM_NONE	= 0,
 			LIM_IDLE	= 1,
 			LIM_MEASURE	= 2,
+			M = LIM_IDLE, InMeasInAdj = LIM_IDLE, BERM = LIM_IDLE,
+			L = LIM_MEASURE, NotInStop = LIM_MEASURE, Measure = LIM_MEASURE, BERMM = LIM_MEASURE,
 		}
 		
 		/// <summary>

@@ -63,7 +63,7 @@ namespace Framework.Param
         /// Only grows the number of lists; asking for fewer than exist throws. The default list
         /// index is stored even if the call throws.
         /// </summary>
-        public void SetNumberOfMultiEnum(int num, int defmultival)
+        public ParamEnum SetNumberOfMultiEnum(int num, int defmultival)
         {
             m_DefMultival = defmultival;
             if (m_Items.Count > num)
@@ -75,6 +75,7 @@ namespace Framework.Param
             {
                 m_Items.Add(new List<ITEM>());
             }
+            return this;
         }
 
         public int GetNumberOfMultiEnum()
@@ -82,7 +83,7 @@ namespace Framework.Param
             return m_Items.Count; 
         }
 
-        public void SetIndexOfMultiEnum(int idx)
+        public ParamEnum SetIndexOfMultiEnum(int idx)
         {
             if (idx >= m_Items.Count)
             {
@@ -94,6 +95,7 @@ namespace Framework.Param
                 m_ListIndex = idx;
                 CallResetControlForce();
             }
+            return this;
         }
 
         public void SetIndexOfMultiEnumDefault(int defmultival)
@@ -267,7 +269,7 @@ namespace Framework.Param
                     string arg = m_Items[m_ListIndex].Find(i => i.ItemIndex == m_Index).ScpiArg;
                     // The argument is passed through the conversion delegate when one is set;
                     // either way a space separates it from the command.
-                    cmdlist.Add( (d_CommToEquip == null)? m_ScpiCommand + " " + arg : m_ScpiCommand + " " + d_CommToEquip(arg) );
+                    cmdlist.Add( (gq == null)? m_ScpiCommand + " " + arg : m_ScpiCommand + " " + gq(arg) );
             }
             return cmdlist;
         }
@@ -286,7 +288,7 @@ namespace Framework.Param
             lock (m_Lock)
             {
                 string arg = m_Items[m_ListIndex].Find(i => i.ItemIndex == m_Index).ScpiArg;
-                return (d_CommToEquip == null)? m_ScpiCommand + " " + arg : m_ScpiCommand + " " + d_CommToEquip(arg);
+                return (gq == null)? m_ScpiCommand + " " + arg : m_ScpiCommand + " " + gq(arg);
             }
             
         }
@@ -295,7 +297,7 @@ namespace Framework.Param
             this.m_Index = this.m_Defval;
             this.m_Text = m_Index.ToString();
         }
-        public void AddItem(string txt)
+        public ParamEnum AddItem(string txt)
         {
             lock (m_Lock)
             {
@@ -305,14 +307,16 @@ namespace Framework.Param
                 // repeat an index.
                 m_Items[m_ListIndex].Add(new ITEM(num, txt, num.ToString(), true));
             }
+            return this;
         }
-        public void AddItem(string txt, string scpiarg)
+        public ParamEnum AddItem(string txt, string scpiarg)
         {
             lock (m_Lock)
             {
                 int num = m_Items[m_ListIndex].Count;
                 m_Items[m_ListIndex].Add(new ITEM(num, txt, scpiarg, true));
             }
+            return this;
         }
         public void RemoveItem()
         {

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Framework.Models;
 
 
 namespace Framework.Param

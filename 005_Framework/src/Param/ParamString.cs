@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Framework.Models;
+using static Framework.Models;
 
 
 namespace Framework.Param

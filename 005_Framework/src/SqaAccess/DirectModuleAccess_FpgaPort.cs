@@ -1,7 +1,6 @@
 using System;
 using System.Net;
 using Framework.Param;
-using Framework.Param.IOEO;
 using Framework.SqaAccess;
 using Framework.SqaAccess.Parameter;
 

@@ -1,6 +1,5 @@
 using System;
 using Framework.Param;
-using Framework.Param.IOEO;
 using Framework.SqaAccess;
 using Framework.SqaAccess.Parameter;
 

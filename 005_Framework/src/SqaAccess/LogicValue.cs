@@ -1,5 +1,4 @@
 using Framework.Param;
-using Framework.Param.IOEO;
 using Framework.SqaAccess;
 using Framework.SqaAccess.Parameter;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Framework.Param;
-using Framework.Param.IOEO;
 using Framework.SqaAccess;
 using Framework.SqaAccess.Parameter;
 

@@ -58,7 +58,7 @@ namespace Framework.SqaAccess
 
       SqaServerProxy.EnsureConnected();
       // A failed connect also closes the proxy, so the next attempt starts from a clean state.
-      if (SqaServerProxy.State != SqaServerProxy.StateTag.Connected)
+      if (SqaServerProxy.State != SqaServerProxy.ConnectionState.Connected)
       {
         SqaServerProxy.Disconnect();
         throw new SqaException("Cannot connect to MX190000A.");

@@ -61,6 +61,22 @@ namespace Framework.SqaAccess.Parameter {
 			return value;
 		}
 	}
+	public class ListItem {
+		public ListItem(string name, int value) {
+			Name = name;
+			Value = value;
+		}
+		public string Name { get; set; }
+		public int Value { get; set; }
+	}
+	/// <summary>
+	/// The choices of a list parameter; SelectedIndex is -1 when no item has SelectedValue.
+	/// </summary>
+	public class ListInfo {
+		public List<ListItem> Items { get; private set; } = new List<ListItem>();
+		public int SelectedValue { get; set; }
+		public int SelectedIndex { get; set; }
+	}
 	public class StringInfo {
 		public string Value { get; set; }
 		public int MaxLength { get; set; }

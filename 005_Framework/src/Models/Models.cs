@@ -1,0 +1,216 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.IO;
+using System.Linq;
+
+namespace Framework
+{
+    /// <summary>
+    /// Registry of the models and their parameters, and the program-wide state that goes with them
+    /// (connection, adjust, initializing, dependency), the SCPI packs, paths and settings.
+    /// </summary>
+    public static partial class Models
+    {
+        private static readonly object m_Lock = new object();
+        private static readonly List<ModelBase> m_Models = new List<ModelBase>();
+        private static readonly List<ScpiPackBase> m_ScpiPacks = new List<ScpiPackBase>();
+
+        private static bool m_Connect;
+        private static bool m_AdjustMode;
+        private static bool m_Initializing;
+        private static bool m_DisableDependency;
+        private static bool m_Synchronizing;
+        private static string m_NortifyModelKey = "";
+        private static string m_NortifyParamKey = "";
+        private static Action m_ConnectAction;
+        private static Action m_DisconnectAction;
+        private static string m_CloseMsg;
+        private static string m_FileDialogPath;
+        private static string m_MaskFilePath;
+        private static string m_ReportFilePath;
+
+        /// <summary>
+        /// Global switch for direct module access (MP1900AConts); plug-ins that use it turn it on.
+        /// </summary>
+        public static bool DirectModuleAccessEnabled { get; set; }
+
+        #region Models_And_Params
+        /// <summary>
+        /// Called by the ModelBase constructor. A model registered again under the same name
+        /// replaces the earlier one.
+        /// </summary>
+        public static void AddModel(ModelBase model)
+        {
+            lock (m_Lock)
+            {
+                int i = m_Models.FindIndex(m => m.GetModelName() == model.GetModelName());
+                if (i >= 0) m_Models[i] = model;
+                else m_Models.Add(model);
+            }
+        }
+
+        public static int Size()
+        {
+            lock (m_Lock) { return m_Models.Count; }
+        }
+
+        internal static List<ModelBase> GetModels()
+        {
+            lock (m_Lock) { return new List<ModelBase>(m_Models); }
+        }
+
+        internal static void ClearModels()
+        {
+            lock (m_Lock) { m_Models.Clear(); }
+        }
+
+        public static ModelBase GetModel(string name)
+        {
+            ModelBase m;
+            lock (m_Lock)
+            {
+                m = m_Models.Find(x => x.GetModelName() == name);
+            }
+            if (m == null)
+                throw new KeyNotFoundException("No such a Model key in Models.GetModel(): " + name);
+            return m;
+        }
+
+        public static Param.ParamBase GetParam(string model, string key) { return GetModel(model).GetParam(key); }
+        public static Param.ParamEnum GetParamEnum(string model, string key) { return GetModel(model).GetParamEnum(key); }
+        public static Param.ParamNum GetParamNum(string model, string key) { return GetModel(model).GetParamNum(key); }
+        public static Param.ParamString GetParamString(string model, string key) { return GetModel(model).GetParamString(key); }
+        public static Param.ParamList GetParamList(string model, string key) { return GetModel(model).GetParamList(key); }
+
+        public static void StoreEnableParams(string model) { GetModel(model).StoreEnableParams(); }
+        public static void RecallEnableParams(string model) { GetModel(model).RecallEnableParams(); }
+        public static void SetDisableParams(string model) { GetModel(model).SetDisableParams(); }
+        public static void SendScpiQueryCommands(string model) { GetModel(model).SendScpiQueryCommands(); }
+        #endregion
+
+        #region Dependency
+        /// <summary>
+        /// A parameter's text changed: every parameter with a dependency callback gets a clone to
+        /// change, and a clone its callback accepts is copied back. Nothing happens while
+        /// dependencies are disabled (defaults being set).
+        /// </summary>
+        public static void NortifyTextChanged(string model, string key, string text)
+        {
+            if (m_DisableDependency) return;
+            string lastModel = m_NortifyModelKey, lastKey = m_NortifyParamKey;
+            m_NortifyModelKey = model;
+            m_NortifyParamKey = key;
+            try
+            {
+                foreach (ModelBase m in GetModels())
+                {
+                    for (int i = 0; i < m.Size(); i++)
+                    {
+                        Param.ParamBase p = m.GetParam(i);
+                        if (p == null) continue;
+                        Param.ParamBase changed = p.TextChanged(model, key, text);
+                        if (changed != null) p.Copy(changed);
+                    }
+                }
+            }
+            finally
+            {
+                m_NortifyModelKey = lastModel;
+                m_NortifyParamKey = lastKey;
+            }
+        }
+
+        /// <summary>
+        /// The model and parameter whose change is being passed on, for the callbacks.
+        /// </summary>
+        public static string GetNortifyTextModelKey() { return m_NortifyModelKey; }
+        public static string GetNortifyTextParamKey() { return m_NortifyParamKey; }
+
+        public static bool GetDisableDependency() { return m_DisableDependency; }
+        public static void SetDisableDependency(bool disable) { m_DisableDependency = disable; }
+        public static bool IsInitializing() { return m_Initializing; }
+        public static void SetInitializingState(bool init) { m_Initializing = init; }
+        public static bool IsSynchronizingModelWithUnit() { return m_Synchronizing; }
+        public static void SetSynchronizingModelWithUnitState(bool sync) { m_Synchronizing = sync; }
+        #endregion
+
+        #region Connection_Adjust
+        public static bool GetConnectOrDisconnect() { return m_Connect; }
+        public static void SetConnectOrDisconnect(bool connect) { m_Connect = connect; }
+        public static bool GetAdjustMode() { return m_AdjustMode; }
+        public static void SetAdjustMode(bool adjust) { m_AdjustMode = adjust; }
+
+        /// <summary>
+        /// What a plug-in does when the instrument is connected or disconnected.
+        /// </summary>
+        public static void SetConnectAction(Action connect, Action disconnect)
+        {
+            m_ConnectAction = connect;
+            m_DisconnectAction = disconnect;
+        }
+        internal static Action GetConnectAction() { return m_ConnectAction; }
+        internal static Action GetDisconnectAction() { return m_DisconnectAction; }
+
+        /// <summary>
+        /// The question asked before the main view closes; null means no question.
+        /// </summary>
+        public static void SetCloseMsg(string msg) { m_CloseMsg = msg; }
+        public static string GetCloseMsg() { return m_CloseMsg; }
+        #endregion
+
+        #region ScpiPack
+        public static void AddScpiPack(ScpiPackBase pack)
+        {
+            lock (m_Lock) { m_ScpiPacks.Add(pack); }
+        }
+
+        /// <summary>
+        /// null when no pack has that key.
+        /// </summary>
+        public static ScpiPackBase GetScpiPack(string key)
+        {
+            lock (m_Lock) { return m_ScpiPacks.Find(p => p.GetKey() == key); }
+        }
+
+        public static List<ScpiPackBase> GetScpiPacks()
+        {
+            lock (m_Lock) { return new List<ScpiPackBase>(m_ScpiPacks); }
+        }
+        #endregion
+
+        #region Paths_And_Settings
+        /// <summary>
+        /// The folder of the program, or name inside it.
+        /// </summary>
+        public static string ExePath(string name = null)
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            return string.IsNullOrEmpty(name) ? dir : Path.Combine(dir, name);
+        }
+
+        /// <summary>
+        /// An appSettings value of the program's .config; null when absent.
+        /// </summary>
+        public static string GetAppConfigValue(string key)
+        {
+            return ConfigurationManager.AppSettings[key];
+        }
+
+        public static string GetVersion()
+        {
+            return GetAppConfigValue("Version") ?? "";
+        }
+
+        public static string GetFileDialogPath() { return m_FileDialogPath ?? ExePath(); }
+        /// <summary>
+        /// Remembers the folder of the file last used.
+        /// </summary>
+        public static void SetFileDialogPath(string fileName) { m_FileDialogPath = Path.GetDirectoryName(fileName); }
+        public static string GetMaskFilePath() { return m_MaskFilePath ?? ExePath(); }
+        public static void SetMaskFilePath(string path) { m_MaskFilePath = path; }
+        public static string GetReportFilePath() { return m_ReportFilePath ?? ExePath(); }
+        public static void SetReportFilePath(string path) { m_ReportFilePath = path; }
+        #endregion
+    }
+}

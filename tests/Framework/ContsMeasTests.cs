@@ -1,0 +1,105 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Windows.Forms;
+using Framework;
+using Framework.Param;
+using Xunit;
+
+namespace Tests
+{
+  /// <summary>
+  /// Controllers registered in Conts and measurements run through Meas.
+  /// </summary>
+  public class ContsMeasTests
+  {
+    private class TestModel : ModelBase
+    {
+      public TestModel(string key) : base(false, SyncType.Off, key)
+      {
+        Add(new ParamString("Name", "abc"));
+      }
+    }
+
+    private class TestCont : ContBase
+    {
+      public TextBox m_Text = new TextBox();
+
+      public TestCont(string key) : base(key, new TestModel(key))
+      {
+        AssignControlToParamKey("Name", m_Text);
+      }
+    }
+
+    /// <summary>
+    /// The text box shows the model's default once registered, typing updates the model, and a
+    /// model change reaches the text box through Conts.GetCont.
+    /// </summary>
+    [Fact]
+    public void ControllerBindsTextBoxToParameter()
+    {
+      Form main = new Form();
+      Conts.SetMainView(main);
+      TestCont cont = new TestCont("ContsTest");
+      main.Controls.Add(cont.m_Text);
+      Conts.SetCont(cont);
+      Assert.Same(cont, Conts.GetCont("ContsTest"));
+      Assert.Equal("abc", cont.m_Text.Text);
+
+      cont.m_Text.Text = "typed";
+      Assert.Equal("typed", Models.GetParamString("ContsTest", "Name").GetString());
+
+      Models.GetParamString("ContsTest", "Name").SetText("set");
+      Assert.Equal("set", cont.m_Text.Text);
+    }
+
+    private class TestState : StateBase
+    {
+      public static List<string> Log = new List<string>();
+      private readonly string m_Name;
+      private readonly Action m_OnStart, m_OnWaiting, m_OnSettling;
+
+      public TestState(Meas.State state, string name, Action onStart, Action onWaiting, Action onSettling) : base(state, "Meas_Test")
+      {
+        m_Name = name; m_OnStart = onStart; m_OnWaiting = onWaiting; m_OnSettling = onSettling;
+      }
+      private void Run(Action a, string name) { lock (Log) Log.Add(m_Name + "." + name); if (a != null) a(); }
+      public override void Start() { Run(m_OnStart, "Start"); }
+      public override void Stop() { Run(() => { Meas.StopTimers(); Meas.SetCurrentState(Meas.State.S_Idle); }, "Stop"); }
+      public override void Unlink() { }
+      public override void WaitingTimer() { Run(m_OnWaiting, "Waiting"); }
+      public override void SettlingTimer() { Run(m_OnSettling, "Settling"); }
+      public override void GaitingTimer() { }
+      public override void FourthTimer() { }
+      public override void FifthTimer() { }
+      public override void CustomEvent() { }
+    }
+
+    /// <summary>
+    /// Idle starts Set and its waiting timer; Set moves on to Measure and its settling timer,
+    /// which Measure re-arms until Stop ends the run and its timers.
+    /// </summary>
+    [Fact]
+    public void MeasRunsStatesThroughTimers()
+    {
+      Meas.Add(new TestState(Meas.State.S_Idle, "Idle", () => { Meas.SetCurrentState(Meas.State.S_Set); Meas.StartWaitingTimer(10); }, null, null));
+      Meas.Add(new TestState(Meas.State.S_Set, "Set", null, () => { Meas.SetCurrentState(Meas.State.S_Measure); Meas.StartSettlingTimer(10); }, null));
+      Meas.Add(new TestState(Meas.State.S_Measure, "Measure", null, null, () => Meas.StartSettlingTimer(10)));
+
+      Meas.Start("Meas_Test");
+      for (int i = 0; i < 500; i++) { lock (TestState.Log) if (TestState.Log.Contains("Measure.Settling")) break; Thread.Sleep(10); }
+      Meas.Stop();
+      Meas.FlushTask();
+
+      Assert.Equal(Meas.State.S_Idle, Meas.GetCurrentState());
+      Assert.Equal("Meas_Test", Meas.GetCurrentMeas());
+      Assert.False(Meas.isTaskRemain());
+      string[] log;
+      lock (TestState.Log) log = TestState.Log.ToArray();
+      Assert.Equal(new[] { "Idle.Start", "Set.Waiting", "Measure.Settling" }, new[] { log[0], log[1], log[2] });
+      Assert.Equal("Measure.Stop", log[log.Length - 1]);
+      Thread.Sleep(50);
+      lock (TestState.Log) Assert.Equal(log.Length, TestState.Log.Count);
+    }
+  }
+}
