@@ -66,6 +66,7 @@ namespace Framework.USB6501Ctrl {
 		#region 変数定義
 		public enum RET {
 			SUCCESS = 0,	//成功
+			OK = SUCCESS,	//成功 (the tool's name for it)
 			ERR_PARAM,		//パラメータ不正
 			ERR_INIT,		//初期化エラー
 			ERR_NO_DEVICE,	//デバイスを認識していない
