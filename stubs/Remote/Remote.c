@@ -107,7 +107,11 @@ static void set_id(Inst *in, const char *hdr, const char *val)
 
 static void push_error(Inst *in, const char *err)
 {
-  put(&in->errors, err, err);
+  Entry **at = &in->errors;
+  while (*at) at = &(*at)->next;
+  *at = calloc(1, sizeof **at);
+  (*at)->key = strdup(err);
+  (*at)->val = strdup(err);
 }
 
 static void lib_path(char *buf, size_t size, const char *file)
@@ -158,7 +162,7 @@ static void parse_cmd(char *cmd, char *path, char *hdr, int *query, char **args)
   hdr[0] = 0;
   if (cmd[0] == '*') {
     for (char *q = cmd; *q; q++) *q = toupper((unsigned char)*q);
-    strcpy(hdr, cmd);
+    snprintf(hdr, 1000, "%s", cmd);
     return;
   }
   if (cmd[0] != ':') strcpy(hdr, path);
@@ -169,8 +173,10 @@ static void parse_cmd(char *cmd, char *path, char *hdr, int *query, char **args)
     char node[256];
     if (n > 200) n = 200;
     canon_node(p, n, node);
-    strcat(hdr, ":");
-    strcat(hdr, node);
+    if (strlen(hdr) + strlen(node) + 2 < 1000) {
+      strcat(hdr, ":");
+      strcat(hdr, node);
+    }
     p += n;
   }
   strcpy(path, hdr);
@@ -258,7 +264,7 @@ static void run(Inst *in, Link *l, const char *msg, const char *answer)
     }
     if (!query) {
       if (strcmp(hdr, "*CLS") == 0) clear(&in->errors);
-      else if (strcmp(hdr, "*RST") == 0) { clear(&in->values); clear(&in->route); seed(in); }
+      else if (strcmp(hdr, "*RST") == 0) { if (l) { clear(&in->values); clear(&in->route); seed(in); } }
       else if (is_id(hdr)) set_id(in, hdr, args);
       else {
         make_key(in, route_len(in), hdr, key, sizeof key);
