@@ -7,7 +7,8 @@
  *   else Remote.instrument.txt beside this library (its format is described in that file);
  * - it keeps the value of every setting it is sent and answers each query from what it keeps.
  *   Headers are compared in short form (":SOURce:PATTern" = ":SOUR:PATT" = ":SOURCE:PATTERN"),
- *   ';' joins commands, a header without a leading ':' continues the previous path, and the
+ *   ';' joins commands, a header without a leading ':' continues the previous path, a
+ *   ":NoCondCheck" node addresses the same setting as the header without it, and the
  *   headers ending in ":ID" (module-ID headers) select the module later settings belong to;
  * - *CLS empties the error queue, *RST brings back the seeded state, :SYST:ERR? reads the queue;
  *   a query it holds no value for gets no reply and queues -113.
@@ -20,6 +21,7 @@
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
+#include <strings.h>
 #include <unistd.h>
 
 enum { R_SUCCESS = 0, R_SUCCESS_MAXCNT = 1, R_ERR_TIMEOUT = 2, R_ERR_RECEIVE = 3,
@@ -173,7 +175,8 @@ static void parse_cmd(char *cmd, char *path, char *hdr, int *query, char **args)
     char node[256];
     if (n > 200) n = 200;
     canon_node(p, n, node);
-    if (strlen(hdr) + strlen(node) + 2 < 1000) {
+    if (n == 11 && strncasecmp(p, "NoCondCheck", n) == 0) node[0] = 0;   /* a modifier, no node */
+    if (node[0] && strlen(hdr) + strlen(node) + 2 < 1000) {
       strcat(hdr, ":");
       strcat(hdr, node);
     }
