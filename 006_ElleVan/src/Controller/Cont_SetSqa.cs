@@ -15,7 +15,8 @@ using System.Linq;
 
 namespace    ElleVan.Controller
 {
-    using D_GraphData = ContBase.D_GraphData;
+    using CylatroTableListCol = ElleVan.Model.Param.Param_CylatroTable.ElemPointListType;
+    using ResultDataCol = ElleVan.Model.Param.Param_CylatroResultData.JTLRESULT_DATA_INDEX;
 
     public class Cont_SetSqa : ContBase
     {
