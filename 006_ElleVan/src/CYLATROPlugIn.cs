@@ -52,6 +52,17 @@ namespace ElleVan
             Maybe_Tolerance = 1,
             Use_Tolerance = 2,
             Must_Tolerance = 3,
+            // Plug-ins without the jitter tolerance test
+            General = None_Tolerance,
+            USB = None_Tolerance,
+            MAX1CH = None_Tolerance,
+            // First type that gets the Run Test, Graph and Report tabs
+            Measure = Maybe_Tolerance,
+            Cylatro_SQA = Use_Tolerance,
+            // First type that reads the PAM4 pattern list on connect
+            Use_PAM4 = 4,
+            REQUIRED_ALWAYS = Use_PAM4,
+            BOTH = Use_PAM4,
         }
         // Entry Point for Only Form Creation
         public static void Create(string title, RequiredType requiredType, UserControl uc = null, UserControl uc2 = null)
@@ -138,6 +149,23 @@ namespace ElleVan
         public static EnableEventDelegate GetDisableEventDelegate()
         {
             return _Instance().m_DisableEventDelgate;
+        }
+
+        /// <summary>
+        /// A plug-in's own parameter whose change clears the CYLATRO table results, and the one
+        /// whose change means a new operation bitrate (SJ range and PpgOpeBitrate are updated).
+        /// </summary>
+        public static string ClearCylatroTableDependentModelKey { get; set; }
+        public static string ClearCylatroTableDependentParamKey { get; set; }
+        public static string ChangeBitrateDependentModelKey { get; set; }
+        public static string ChangeBitrateDependentParamKey { get; set; }
+
+        /// <summary>
+        /// True when model/key name the plug-in's bitrate parameter.
+        /// </summary>
+        public static bool IsChangeBitrateKey(string model, string key)
+        {
+            return model != null && model == ChangeBitrateDependentModelKey && key == ChangeBitrateDependentParamKey;
         }
 
         // Entry Point for use Erase Instance Member or Setting

@@ -88,7 +88,8 @@ namespace ElleVan.Model
                     // && binds tighter than ||, so this reads as (SeqPCIe or TrainPCIe changing
                     // PpgOutputBitrateSel) or (USBLinkTraining_Config changing Bitrate).
                     if ((modelname == "SeqPCIe" || modelname == "TrainPCIe") && key2 == "PpgOutputBitrateSel" ||
-                        modelname == "USBLinkTraining_Config" && key2 == "Bitrate")
+                        modelname == "USBLinkTraining_Config" && key2 == "Bitrate" ||
+                        CYLATROPlugIn.IsChangeBitrateKey(modelname, key2))
                     {
                         var list = param as ElleVan.Model.Param.Param_FreqList;
                         this._UpdateSJRange(list);

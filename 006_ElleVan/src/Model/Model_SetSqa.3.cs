@@ -448,6 +448,30 @@ namespace ElleVan.Model
             SendScpiQueryCommand("WNAmplitude");
         }
 
+        /// <summary>
+        /// Reads back the PPG settings a report shows.
+        /// </summary>
+        private void _QueryPPGConditionParameter()
+        {
+            SendScpiQueryCommand("PpgOpeBitrate");
+            SendScpiQueryCommand("PpgTestPattern");
+            SendScpiQueryCommand("PpgPatternLengthPRBS");
+            SendScpiQueryCommand("OutputDataAmplitude");
+            SendScpiQueryCommand("EmphasisOnOff");
+        }
+
+        /// <summary>
+        /// Reads back the ED settings a report shows.
+        /// </summary>
+        private void _QueryEDConditionParameter()
+        {
+            SendScpiQueryCommand("InputClockSelection");
+            SendScpiQueryCommand("InputClockRate");
+            SendScpiQueryCommand("EdTestPattern");
+            SendScpiQueryCommand("EdPatternLengthPRBS");
+            SendScpiQueryCommand("EdAutoSync");
+        }
+
         private void _InitFreqList(Param_FreqList freqList)
         {
             string freqTable_ini_filefilename = Models.ExePath(null) + m_DEFAULT_MASKFILE;
@@ -688,7 +712,8 @@ namespace ElleVan.Model
             // on SeqPCIe or TrainPCIe, or for Bitrate on USBLinkTraining_Config. The method always
             // returns false.
             if (((modelName == "SeqPCIe") || (modelName == "TrainPCIe")) && (paramName == "PpgOutputBitrateSel")
-                || ((modelName == "USBLinkTraining_Config") && (paramName == "Bitrate")))
+                || ((modelName == "USBLinkTraining_Config") && (paramName == "Bitrate"))
+                || CYLATROPlugIn.IsChangeBitrateKey(modelName, paramName))
             {
                 base.SendScpiQueryCommand("PpgOpeBitrate");
             }

@@ -805,7 +805,8 @@ namespace ElleVan.Model
                 ((Cont_SetSqa)Conts.GetCont("SetSQA")).UpdateCYLATROTableView();
                 return true;
             }
-            if((m == "SeqPCIe" || m == "TrainPCIe") && k == "PpgOutputBitrateSel")
+            if((m == "SeqPCIe" || m == "TrainPCIe") && k == "PpgOutputBitrateSel"
+                || m == CYLATROPlugIn.ClearCylatroTableDependentModelKey && k == CYLATROPlugIn.ClearCylatroTableDependentParamKey)
             {
                 // While synchronizing, results are kept and this hook reports not handled.
                 if(!Models.IsSynchronizingModelWithUnit())

@@ -120,17 +120,17 @@ namespace ElleVan.Model
 
         private void AfterChangeAutoSearchSlotCheckBox()
         {
-            base._CheckAutoSearchSlotEnable();
+            this._CheckAutoSearchSlotEnable();
         }
 
         private void AfterChangePpgOPeBitRate()
         {
-            base._QuerySystemConditionParameter();
+            this._QuerySystemConditionParameter();
         }
 
         private void AfterChangePpgAmp()
         {
-            base._QueryFixedJitterParameter();
+            this._QueryFixedJitterParameter();
         }
 
         /// <summary>
@@ -145,7 +145,7 @@ namespace ElleVan.Model
 
         private void AfterChangeChkCylatroAutoNoiseAdapt()
         {
-            base._QueryNoiseConditionParameter();
+            this._QueryNoiseConditionParameter();
         }
 
         /// <summary>
