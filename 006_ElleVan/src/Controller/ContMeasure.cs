@@ -7,7 +7,7 @@ using Framework;
 using Framework.Param;
 using ElleVan.Model;
 using ElleVan.View;
-using CYLATROPlugIn;
+using static ElleVan.CYLATROPlugIn;
 
 namespace ElleVan.Controller
 {

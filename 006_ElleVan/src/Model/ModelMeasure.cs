@@ -6,7 +6,7 @@ using Framework;
 using Framework.Param;
 using Framework.Transaction;
 using Framework.ModuleElements;
-using CYLATROPlugIn;
+using static ElleVan.CYLATROPlugIn;
 using ElleVan.Controller;
 using ElleVan.Model.Transaction;
 using Param = Framework.Param;

@@ -1,11 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Framework;
-using Framework.Layout;
-using Framework.ParamInstance;
 using Framework.Param;
-using Framework.Processor;
-using Framework.Processor2;
 using Framework.Transaction;
 
 

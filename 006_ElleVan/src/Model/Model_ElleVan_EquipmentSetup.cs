@@ -1,10 +1,6 @@
 using System.Windows.Forms;
 using Framework;
-using Framework.Layout;
-using Framework.ParamInstance;
 using Framework.Param;
-using Framework.Processor;
-using Framework.Processor2;
 using Framework.ModuleElements;
 using ElleVan.Model.Transaction;
 using Framework.Transaction;

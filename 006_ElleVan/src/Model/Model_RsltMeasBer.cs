@@ -1,6 +1,6 @@
 using Framework;
 using Framework.Param;
-using ParameterId.MultiLane;
+using static ElleVan.Model.ParameterId.MultiLane;
 using System.Windows.Forms;
 using static Framework.Param.ParamBase.ModType;
 using Framework.SqaAccess;

@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Framework;
-using Framework.Asserter;
-using Framework.Config;
 using Framework.Param;
 using Framework.SqaAccess;
 using Framework.Transaction;

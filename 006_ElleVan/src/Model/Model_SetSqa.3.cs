@@ -1,7 +1,7 @@
 using Framework;
 using Framework.ModuleElements;
 using Framework.Param;
-using Framework.Remotes;
+using static Framework.Remotes;
 using ElleVan.Controller;
 using ElleVan.Model.Param;
 using System;

@@ -7,7 +7,7 @@ using ElleVan.Controller;
 using Framework;
 using Framework.Param;
 using Framework.ModuleElements;
-using Framework.Remotes;
+using static Framework.Remotes;
 
 
 namespace ElleVan.Model

@@ -1,10 +1,6 @@
 using Framework;
-using Framework.CommonGUI;
 using Framework.ModuleElements;
-using Framework.Models;
 using Framework.Param;
-using Framework.ScpiComm;
-using Framework.ScpiComm.Structs;
 using ElleVan.Controller;
 using ElleVan.Model.Param;
 using System;

@@ -1,6 +1,5 @@
 using System;
 using Framework;
-using Framework.Models;
 using Framework.Param;
 using Framework.Transaction;
 

@@ -1,7 +1,6 @@
 using Framework;
 using Framework.Transaction;
 using Framework.Param;
-using Framework.ScpiComm;
 
 namespace ElleVan.Model
 {

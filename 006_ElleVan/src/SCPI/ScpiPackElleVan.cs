@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 using Framework;
-using Framework.Remotes;
+using static Framework.Remotes;
 using Framework.Param;
 
 using ElleVan.Controller;

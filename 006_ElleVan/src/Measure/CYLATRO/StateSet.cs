@@ -4,9 +4,7 @@ using System.Windows.Forms;
 using Framework;
 using Framework.Param;
 using Framework.ModuleElements;
-using Framework.Common;
 using ElleVan.Model;
-using ElleVan.Common;
 using ElleVan.Measure.SUB;
 using State = Framework.Meas.State;
 

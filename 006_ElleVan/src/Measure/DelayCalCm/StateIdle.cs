@@ -1,7 +1,6 @@
 using System;
 using Framework;
 using Framework.Param;
-using Framework.Remotes;
 using Framework.ModuleElements;
 using Param = Framework.Param;
 using Remotes = Framework.Remotes;

@@ -3,7 +3,6 @@ using Framework;
 using Framework.Param;
 using ElleVan.Model;
 using System.Windows.Forms;
-using ElleVan.Common;
 using State = Framework.Meas.State;
 
 namespace ElleVan.Measure.MEASBER

@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
 using Framework;
-using Framework.Common;
 using Framework.Param;
 using ElleVan.Model;
-using ElleVan.Common;
 using State = Framework.Meas.State;
 
 namespace ElleVan.Measure.MEASERRADD

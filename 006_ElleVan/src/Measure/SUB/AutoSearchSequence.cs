@@ -3,7 +3,7 @@ using System.Xml;
 using System.Diagnostics;
 using Framework;
 using Framework.Param;
-using Framework.Remotes;
+using static Framework.Remotes;
 using System.Windows.Forms;
 using Framework.ModuleElements;
 using Param = Framework.Param;

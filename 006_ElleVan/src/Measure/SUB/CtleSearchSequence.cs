@@ -1,7 +1,7 @@
 using System;
 using Framework;
 using Framework.Param;
-using Framework.Remotes;
+using static Framework.Remotes;
 using System.Windows.Forms;
 using Framework.ModuleElements;
 using Param = Framework.Param;

@@ -1,7 +1,6 @@
 using System;
 using Framework;
 using Framework.Param;
-using Framework.Remotes;
 
 namespace ElleVan.Measure.SelfDelayCal
 {

@@ -1,7 +1,6 @@
 using System;
 using Framework;
 using Framework.Param;
-using Framework.Remotes;
 using ElleVan.Measure.SelfDelayCal;
 using Framework.ModuleElements;
 using System.Windows.Forms;

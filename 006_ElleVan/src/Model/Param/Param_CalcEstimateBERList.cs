@@ -1,9 +1,5 @@
 using Framework;
 using Framework.Param;
-using Framework.Param.ParamList;
-using Framework.Parser;
-using Framework.ConstInfo;
-using Framework.ScpiComm.Structs;
 using System;
 using System.Collections.Generic;
 

@@ -1,5 +1,5 @@
 using System;
-using ElleVan.Framework.Param;
+using Framework.Param;
 
 namespace ElleVan.Model.Param
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using ElleVan.Framework.Param;
+using Framework.Param;
 
 namespace ElleVan.Model.Param
 {

@@ -1,4 +1,4 @@
-using ElleVan.Framework.Param;
+using Framework.Param;
 
 namespace ElleVan.Model.Param
 {

@@ -1,5 +1,3 @@
-using Framework.Action;
-using Framework.Config;
 using Framework.ModuleElements;
 using Framework.Param;
 using System;
