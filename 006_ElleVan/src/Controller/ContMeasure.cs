@@ -207,6 +207,7 @@ namespace ElleVan.Controller
             }
 
             if (connect) {
+                m_FormMain.tabControl1.TabPages.Add(m_FormMain.tabPageSignalSetup       );
                 if (m_UCntl != null && Models.GetCurrentScpiMode() != "DECI") {
                     m_FormMain.tabControl1.TabPages.Add(m_FormMain.tabPageSequence          ); 
                 }

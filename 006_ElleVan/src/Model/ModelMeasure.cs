@@ -443,6 +443,12 @@ namespace ElleVan.Model
             param110.SetScpiSetCommandFormat(ParamBase.ScpiCmdType.SOME_SET, ParamBase.ModType.PPG, ":SOUR:OUTP:ASET");
             Add(param110);
 
+            // ExternalToolControlMode: set by a plug-in while its own measurement tool drives the unit
+            Param.ParamEnum paramExtTool = new Param.ParamEnum("ExternalToolControlMode", 0);
+            paramExtTool.AddItem("OFF", "0");
+            paramExtTool.AddItem("ON", "1");
+            Add(paramExtTool);
+
             // DataXDataOutputONOFF
             Param.ParamEnum param120 = new Param.ParamEnum("DataXDataOutputONOFF", 1);
             param120.AddItem("OFF", "0");

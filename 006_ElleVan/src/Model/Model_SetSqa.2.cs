@@ -995,6 +995,9 @@ namespace ElleVan.Model
             ParamLong cylatroMeasureCh2Phase = new ParamLong("MeasBerPhase", 0L, 1000L, -1000L, 2L);
             Add(cylatroMeasureCh2Phase);
 
+            ParamLong measBerVthSngl = new ParamLong("MeasBerVthSngl", 0L, 1000L, -1000L, 1L);
+            Add(measBerVthSngl);
+
             ParamEnum gatingMode = new ParamEnum("GatingMode", 1);
             gatingMode.AddItem("Repeat", "REPeat");
             gatingMode.AddItem("Single", "SING");
