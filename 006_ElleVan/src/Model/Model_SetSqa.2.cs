@@ -10,6 +10,7 @@ using Framework.SqaAccess;
 using Framework.Transaction;
 using Framework.View;
 using ElleVan.Model.Param;
+using ElleVan.Model.Const;
 using ZedGraph;
 
 #endregion
