@@ -39,9 +39,9 @@ namespace ElleVan.Controller
         private void CylatroMeasTypeSelect_SelectedIndexChanged(object sender, EventArgs e)
         {
             ComboBox cb = (ComboBox)sender;
-            var MeasType = (Param.ParamEnum.ITEM)cb.SelectedItem;
+            var MeasType = (Framework.Param.ParamEnum.ITEM)cb.SelectedItem;
 
-            var v = MeasType == Param.ParamEnum.ITEM.PAM;
+            var v = MeasType == Framework.Param.ParamEnum.ITEM.PAM;
             m_FormSetCylatro.panelPAMPattern.Visible = v;
             m_FormSetCylatro.buttonPAMManualSettingOpen.Visible = v;
             // In "APAM" mode both panels are hidden whatever type is selected; the manual-setting

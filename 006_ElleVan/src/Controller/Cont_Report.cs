@@ -100,7 +100,7 @@ namespace ElleVan.Controller
         {
             // The file type comes from the "dispReportKey" parameter, not from the last button
             // pressed. Any key other than "HTML" gets the CSV filter.
-            string SaveReportKey = Models.GetParamString("Report", "dispReportKey");
+            string SaveReportKey = Models.GetParamString("Report", "dispReportKey").ToString();
             using (SaveFileDialog sfd = new SaveFileDialog())
             {
                 // ファイル名関連の初期化

@@ -35,7 +35,8 @@ namespace ElleVan.Model
         public enum MaskFileVersion
         {
             NONE = 0,                                       //version以前のファイル
-            FOR_MX183000A_VER1 = 1                          //version以降のファイル
+            FOR_MX183000A_VER1 = 1,                         //version以降のファイル
+            MX181500A = NONE,
         }
 
         public enum MaskFileIndex

@@ -9,7 +9,6 @@ using Framework.ModuleElements;
 using static ElleVan.CYLATROPlugIn;
 using ElleVan.Controller;
 using ElleVan.Model.Transaction;
-using Param = Framework.Param;
 
 namespace ElleVan.Model
 {
@@ -51,7 +50,7 @@ namespace ElleVan.Model
                 Add(sqaSelectProtocol);
 
                 // SQASearchEnable   探索・接続操作の有効/無効 (常にはtrue, 何番目のユニット(1〜3)かによってなる値が異なる)
-                Param.ParamULong sqaSearchEnable = new Param.ParamULong("SQASearchEnable" + i, (ulong)((i == 1) ? 1 : 0), 1, 0, 1);
+                ParamULong sqaSearchEnable = new ParamULong("SQASearchEnable" + i, (ulong)((i == 1) ? 1 : 0), 1, 0, 1);
                 Add(sqaSearchEnable);
             }
 
@@ -271,23 +270,23 @@ namespace ElleVan.Model
             // SearchConnectUnit (本モデル(ModelMeasure)が持つユニットの名前)
             // 親(メイン)画面の[探索]ボタンか[接続]ボタンを押すことで保存される
             // SearchTransaction.SearchActionの内部で保存する
-            Param.ParamString param0 = new Param.ParamString("SearchConnectUnit", "");
+            ParamString param0 = new ParamString("SearchConnectUnit", "");
             Add(param0);
 
             // SearchUnitNo (探索させたユニット番号)
-            Param.ParamULong param1 = new Param.ParamULong("SearchUnitNo", 2, 4, 1, 1);
+            ParamULong param1 = new ParamULong("SearchUnitNo", 2, 4, 1, 1);
             Add(param1);
 
             // SearchSlotNo (探索するモジュールのスロット番号)
-            Param.ParamULong param2 = new Param.ParamULong("SearchSlotNo", 2, 6, 1, 1);
+            ParamULong param2 = new ParamULong("SearchSlotNo", 2, 6, 1, 1);
             Add(param2);
 
             // SearchUSBNo (探索するモジュールのUSBポート番号)
-            Param.ParamULong param3 = new Param.ParamULong("SearchUSBNo", 2, 14, 1, 1);
+            ParamULong param3 = new ParamULong("SearchUSBNo", 2, 14, 1, 1);
             Add(param3);
 
             // SearchUnitQuery (探索せルユニットの文字列取得コマンド)
-            Param.ParamString param10 = new Param.ParamString("SearchUnitQuery", "");
+            ParamString param10 = new ParamString("SearchUnitQuery", "");
             param10.SetScpiSetCommandFormat(ParamBase.ScpiCmdType.QUERY_ONLY, ParamBase.ModType.A, ":SYSTem:UNIT");
             param10.SetDependentParamChanged(
                 delegate(ParamBase param, string modelName, string key, string newValue)
@@ -304,7 +303,7 @@ namespace ElleVan.Model
             Add(param10);
 
             // SearchSlotQuery (探索するモジュールがスロットいくつのモジュールか取得コマンド)
-            Param.ParamString param11 = new Param.ParamString("SearchSlotQuery", "");
+            ParamString param11 = new ParamString("SearchSlotQuery", "");
             param11.SetScpiSetCommandFormat(ParamBase.ScpiCmdType.QUERY_ONLY, ParamBase.ModType.A, ":SYSTem:MODule");
             param11.SetDependentParamChanged(
                 delegate(ParamBase param, string modelName, string key, string newValue)
@@ -319,13 +318,13 @@ namespace ElleVan.Model
             Add(param11);
 
             // SearchUSBIndexQuery (探索するモジュールがUSBポートいくつのモジュールか取得コマンド)
-            Param.ParamString param12 = new Param.ParamString("SearchUSBIndexQuery", "");
+            ParamString param12 = new ParamString("SearchUSBIndexQuery", "");
             // This query gets no argument from the search numbers.
             param12.SetScpiSetCommandFormat(ParamBase.ScpiCmdType.QUERY_ONLY, ParamBase.ModType.A, ":SYSTem:CONDition:USB");
             Add(param12);
 
             // SearchUSBQuery (探索するモジュールの取得コマンド)
-            Param.ParamString param13 = new Param.ParamString("SearchUSBQuery", "");
+            ParamString param13 = new ParamString("SearchUSBQuery", "");
             param13.SetScpiSetCommandFormat(ParamBase.ScpiCmdType.QUERY_ONLY, ParamBase.ModType.A, ":SYSTem:UNIT");
             param13.SetDependentParamChanged(
                 delegate(ParamBase param, string modelName, string key, string newValue)
@@ -342,7 +341,7 @@ namespace ElleVan.Model
             Add(param13);
 
             // SQAConnectState
-            Param.ParamEnum param20 = new Param.ParamEnum("SQAConnectState", 0);
+            ParamEnum param20 = new ParamEnum("SQAConnectState", 0);
             // The module selectors read "1" from this parameter as Connect.
             param20.AddItem("Disconnect"); //0
             param20.AddItem("Connect"); //1
@@ -350,7 +349,7 @@ namespace ElleVan.Model
 
             // Ppg_SelectClockSource
             // PPGで確認
-            Param.ParamString param30 = new Param.ParamString("Ppg_SelectClockSource", "EXT");
+            ParamString param30 = new ParamString("Ppg_SelectClockSource", "EXT");
             param30.SetScpiSetCommandFormat(ParamBase.ScpiCmdType.QUERY_ONLY, ParamBase.ModType.PPG, ":SYSTem:INPut:CSELect");
             Add(param30);
 
@@ -359,12 +358,12 @@ namespace ElleVan.Model
             // 本当は ":INP:CLOC:SEL?" で確認すれば良いのだが、
             //       接続の仕方によってはおかしな値になるためON/OFFを設定できるコマンドのみ利用している
             //       1)ON  2)OFF 3)他の操作で設定値が自動的に変更されて他の値に。でも結果としては正しくなっている
-            Param.ParamString param40 = new Param.ParamString("Ed_SelectClockSource", "OFF");
+            ParamString param40 = new ParamString("Ed_SelectClockSource", "OFF");
             param40.SetScpiSetCommandFormat(ParamBase.ScpiCmdType.SOME_SET, ParamBase.ModType.ED, ":INP:CLOC:PTR");
             Add(param40);
 
             // Ppg_CombinationCondition
-            Param.ParamEnum param50 = new Param.ParamEnum("Ppg_CombinationCondition", 0);
+            ParamEnum param50 = new ParamEnum("Ppg_CombinationCondition", 0);
             param50.AddItem("No Combination(External Clock)"); //0
             param50.AddItem("PPG-Jitter(External Clock)"); //1
             param50.AddItem("PPG-Synthe(Internal Clock)"); //2
@@ -372,13 +371,13 @@ namespace ElleVan.Model
             Add(param50);
 
             // JitterOption02Condition
-            Param.ParamEnum param60 = new Param.ParamEnum("JitterOption02Condition", 0);
+            ParamEnum param60 = new ParamEnum("JitterOption02Condition", 0);
             param60.AddItem("None"); //0
             param60.AddItem("Exists"); //1
             Add(param60);
 
             // 出力クロックの取り方
-            Param.ParamEnum param70 = new Param.ParamEnum("PpgClockOutputSel", 0);
+            ParamEnum param70 = new ParamEnum("PpgClockOutputSel", 0);
             param70.AddItem("HALF", "HALF");
             param70.AddItem("FULL", "FULL");
             param70.SetScpiSetCommandFormat(ParamBase.ScpiCmdType.SOME_SET, ParamBase.ModType.PPG, ":SYST:OUTP:CRAT");
@@ -390,7 +389,7 @@ namespace ElleVan.Model
             });
             Add(param70);
             // Jitter_DataPatternGenerator
-            Param.ParamEnum param76 = new Param.ParamEnum("Jitter_DataPatternGenerator", 4);
+            ParamEnum param76 = new ParamEnum("Jitter_DataPatternGenerator", 4);
             param76.AddItem("FULLrate", "FULL");
             param76.AddItem("HALFrate", "HALF");
             param76.AddItem("MUXFullrate", "MUXF");
@@ -398,37 +397,37 @@ namespace ElleVan.Model
             param76.AddItem("PPG32", "PPG32");
             param76.AddItem("MUX64", "MUX64");
             param76.AddItem("PPG64", "PPG64");
-            param76.SetScpiSetCommandFormat(Param.ParamBase.ScpiCmdType.QUERY_ONLY, Param.ParamBase.ModType.JITTER, ":SOURce:OUTPut:DATA:SELect");
+            param76.SetScpiSetCommandFormat(ParamBase.ScpiCmdType.QUERY_ONLY, ParamBase.ModType.JITTER, ":SOURce:OUTPut:DATA:SELect");
             Add(param76);
 
             // Jitter ConnectKey
-            Param.ParamString param80 = new Param.ParamString("JitterConnectKeyText", String.Empty);
+            ParamString param80 = new ParamString("JitterConnectKeyText", String.Empty);
             Add(param80);
 
             // PPG ConnectKey
-            Param.ParamString param81 = new Param.ParamString("PPGConnectKeyText", String.Empty);
+            ParamString param81 = new ParamString("PPGConnectKeyText", String.Empty);
             Add(param81);
 
             // ED ConnectKey
-            Param.ParamString param82 = new Param.ParamString("EDConnectKeyText", String.Empty);
+            ParamString param82 = new ParamString("EDConnectKeyText", String.Empty);
             Add(param82);
 
             // Emphasis ConnectKey
-            Param.ParamString param83 = new Param.ParamString("EmphasisConnectKeyText", String.Empty);
+            ParamString param83 = new ParamString("EmphasisConnectKeyText", String.Empty);
             Add(param83);
 
 		    // Noise ConnectKey
-            Param.ParamString param84 = new Param.ParamString("NoiseConnectKeyText", String.Empty);
+            ParamString param84 = new ParamString("NoiseConnectKeyText", String.Empty);
             Add(param84);
 
             // SQAModelName
-            Param.ParamEnum param90 = new Param.ParamEnum("SQAModelName", 0);
+            ParamEnum param90 = new ParamEnum("SQAModelName", 0);
             param90.AddItem("MP1800A");
             param90.AddItem("MP1900A");
             Add(param90);
 
             // ApplicationType
-            Param.ParamEnum param100 = new Param.ParamEnum("ApplicationType", 0);
+            ParamEnum param100 = new ParamEnum("ApplicationType", 0);
             param100.AddItem("JItter Tolerance Test"); // 0
             param100.AddItem("PCIe Link Seqeunce"); // 1
             param100.AddItem("USB Link Seqeunce"); // 2
@@ -437,20 +436,20 @@ namespace ElleVan.Model
             Add(param100);
 
             // SystemDataOutputONOFF
-            Param.ParamEnum param110 = new Param.ParamEnum("SystemDataOutputONOFF", 1);
+            ParamEnum param110 = new ParamEnum("SystemDataOutputONOFF", 1);
             param110.AddItem("OFF", "0");
             param110.AddItem("ON", "1");
             param110.SetScpiSetCommandFormat(ParamBase.ScpiCmdType.SOME_SET, ParamBase.ModType.PPG, ":SOUR:OUTP:ASET");
             Add(param110);
 
             // ExternalToolControlMode: set by a plug-in while its own measurement tool drives the unit
-            Param.ParamEnum paramExtTool = new Param.ParamEnum("ExternalToolControlMode", 0);
+            ParamEnum paramExtTool = new ParamEnum("ExternalToolControlMode", 0);
             paramExtTool.AddItem("OFF", "0");
             paramExtTool.AddItem("ON", "1");
             Add(paramExtTool);
 
             // DataXDataOutputONOFF
-            Param.ParamEnum param120 = new Param.ParamEnum("DataXDataOutputONOFF", 1);
+            ParamEnum param120 = new ParamEnum("DataXDataOutputONOFF", 1);
             param120.AddItem("OFF", "0");
             param120.AddItem("ON", "1");
             param120.SetScpiSetCommandFormat(ParamBase.ScpiCmdType.SOME_SET, ParamBase.ModType.PPG, ":OUTP:DATA:OUTP");
@@ -458,20 +457,20 @@ namespace ElleVan.Model
 
             // ErrorAddition
             // 1 error timesの固定。
-            Param.ParamString param130 = new Param.ParamString("ErrorAddition", "");
+            ParamString param130 = new ParamString("ErrorAddition", "");
             // This sends three commands in one string. The variation and count are set before the
             // single error is inserted, so each insertion adds exactly one error.
-            param130.SetScpiSetCommandFormat(Param.ParamBase.ScpiCmdType.ALL_SET, Param.ParamBase.ModType.PPG, ":SOUR:PATT:EADD:VAR SING;:SOUR:PATT:EADD:SET 1;:SOUR:PATT:EADD:SING");
+            param130.SetScpiSetCommandFormat(ParamBase.ScpiCmdType.ALL_SET, ParamBase.ModType.PPG, ":SOUR:PATT:EADD:VAR SING;:SOUR:PATT:EADD:SET 1;:SOUR:PATT:EADD:SING");
             Add(param130);
 
             // SQARestore
-            Param.ParamEnum param140 = new Param.ParamEnum("SQARestore", 0);
+            ParamEnum param140 = new ParamEnum("SQARestore", 0);
             param140.AddItem("OFF"); //0
             param140.AddItem("ON"); //1
             Add(param140);
 
             // Combination
-            Param.ParamEnum param150 = new Param.ParamEnum("Combination", 0);
+            ParamEnum param150 = new ParamEnum("Combination", 0);
             param150.AddItem("OFF", "0"); //0
             param150.AddItem("ON", "1"); //1
             param150.SetDependentParamChanged(
@@ -507,21 +506,21 @@ namespace ElleVan.Model
             Add(param150);
 
             // ProgessDcal
-            Param.ParamULong param160 = new Param.ParamULong("progressDcal", 0, 100, 0, 1);
+            ParamULong param160 = new ParamULong("progressDcal", 0, 100, 0, 1);
             Add(param160);
 
             // CalibrationStatus
-            Param.ParamString param170 = new Param.ParamString("CalibrationStatus", "Calibrating...");
+            ParamString param170 = new ParamString("CalibrationStatus", "Calibrating...");
             Add(param170);
 
             // isX2ModeAvailable
-            Param.ParamEnum param180 = new Param.ParamEnum("isX2ModeAvailable", 0);
+            ParamEnum param180 = new ParamEnum("isX2ModeAvailable", 0);
             param180.AddItem("Unavailable", "0"); //0
             param180.AddItem("Avaiable", "1"); //1
             Add(param180);
 
             // X2Mode
-            Param.ParamEnum param190 = new Param.ParamEnum("X2Mode", 0);
+            ParamEnum param190 = new ParamEnum("X2Mode", 0);
             param190.AddItem("OFF", "0"); //0
             param190.AddItem("ON", "1"); //1
             param190.SetSelfDependentParamChanged(
@@ -536,7 +535,7 @@ namespace ElleVan.Model
             Add(param190);
 
             // X2ModeBackup
-            Param.ParamEnum param200 = new Param.ParamEnum("X2ModeBackup", 0);
+            ParamEnum param200 = new ParamEnum("X2ModeBackup", 0);
             param200.AddItem("OFF", "0"); //0
             param200.AddItem("ON", "1"); //1
             Add(param200);

@@ -565,6 +565,16 @@ namespace ElleVan.Model
             }
         }
 
+        /// <summary>
+        /// Items of InputClockSelection.
+        /// </summary>
+        private enum _ClockInputSelection
+        {
+            CLOCK_RECOVERY = 0,
+            PRBS = 1,
+            EXT2 = 2,
+        }
+
         private void _changeClockInputSelection()
         {
             ParamEnum clockSel = (ParamEnum)Models.GetModel("SetSQA").GetParam("InputClockSelection");

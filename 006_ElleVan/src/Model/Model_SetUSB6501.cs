@@ -2,6 +2,7 @@ using System;
 using Framework;
 using Framework.Param;
 using Framework.Transaction;
+using Framework.USB6501Ctrl;
 
 namespace ElleVan.Model
 {

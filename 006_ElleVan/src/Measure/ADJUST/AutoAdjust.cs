@@ -77,8 +77,8 @@ namespace ElleVan.Measure.ADJUST
         { 
             String retValueString = "";
 
-            Param.ParamNum amp1 = Models.GetParamNum("SetSQA", "SjAmplitude1");
-            Param.ParamNum amp2 = Models.GetParamNum("SetSQA", "SjAmplitude2");
+            Framework.Param.ParamNum amp1 = Models.GetParamNum("SetSQA", "SjAmplitude1");
+            Framework.Param.ParamNum amp2 = Models.GetParamNum("SetSQA", "SjAmplitude2");
 
             double setAmp1 = amp1.GetValue();
             double setAmp2 = amp2.GetValue();

@@ -238,7 +238,7 @@ namespace ElleVan.Model.Param
         {
             // Out-of-range points are dropped silently, since the result of SetEstimateData is not
             // checked here.
-            foreach (var item in totalBERList.GetBERItems(targetFreq))
+            foreach (Param_CalcTotalBERList.BERItem item in totalBERList.GetBERItems(targetFreq))
             {
                 var targetUIpp = (double)(double)item.GetBER(Param_CalcTotalBERList.BER_POSITION.MeasUI);
                 var targetBERRate = (double)(double)item.GetBER(position);
