@@ -41,9 +41,7 @@ namespace ElleVan.Model.Const
 
     internal static class ConstTestType
     {
-        public const string Rate = "0";     // CylatroDetectionUnit "Error Rate"
-        public const string Errors = "1";   // "Error Count"
-        public const string CwRate = "3";   // "Uncorrectable CW (Rate)"
+        public const string Errors = "1";   // CylatroDetectionUnit "Error Count"
     }
 
     internal static class ConstGatingMode

@@ -29,28 +29,6 @@ namespace ElleVan.Model
 
             ParamEnum modulationType = new ParamEnum("ModulationType", 0);
             modulationType.SetIgnoreInitialize(true);
-            modulationType.SetSelfDependentParamChanged(
-                (paramValue) =>
-                    {
-                        if (modulationType.GetValue() == ConstNrzPam4.Nrz)
-                        {
-                            base.GetParamDouble(
-                                ParameterId.MultiLane.PpgOutputBitrateSelectBase.NameNrz).SetEnable(true);
-                            base.GetParamEnum(ParameterId.MultiLane.EdPpgInputBitrateOption.NameNrz).SetEnable(true);
-                            base.GetParamDouble(
-                                ParameterId.MultiLane.PpgOutputBitrateSelectBase.NamePam4).SetEnable(false);
-                            base.GetParamEnum(ParameterId.MultiLane.EdPpgInputBitrateOption.NamePam4).SetEnable(false);
-                        }
-                        else
-                        {
-                            base.GetParamDouble(
-                                ParameterId.MultiLane.PpgOutputBitrateSelectBase.NameNrz).SetEnable(false);
-                            base.GetParamEnum(ParameterId.MultiLane.EdPpgInputBitrateOption.NameNrz).SetEnable(false);
-                            base.GetParamDouble(
-                                ParameterId.MultiLane.PpgOutputBitrateSelectBase.NamePam4).SetEnable(true);
-                            base.GetParamEnum(ParameterId.MultiLane.EdPpgInputBitrateOption.NamePam4).SetEnable(true);
-                        }
-                    });
             modulationType.AddItem("NRZ");
             modulationType.AddItem("PAM4");
             Add(modulationType);
@@ -67,18 +45,7 @@ namespace ElleVan.Model
                 ParamBase.ModType.Ppg,
                 ":OUTP:DATA:BITR");
             outputBitrate.SetEnable(false);
-            outputBitrate.SetDependentParamChanged(
-                (p) =>
-                    {
-                        // PAM4 side
-                        GetParamDouble(ParameterId.MultiLane.PpgOutputBitrateSelectBase.NamePam4).
-                            SetValue(outputBitrate.GetValue());
-
-                        // Input Clock
-                        GetParamDouble(
-                            ParameterId.MultiLane.BitrateBase.NameInputClockRate).
-                            SetValue(outputBitrate.GetValue());
-                    });
+            outputBitrate.SetDependentParamChanged(UpdateBitrateOpe_PTOut);
             Add(outputBitrate);
 
             ParamDouble outputBitrateMonitor = new ParamDouble("PpgOpeBitrateMonitor", 16d, 64.2, 2.4, 6, 2e-06);
@@ -131,12 +98,11 @@ namespace ElleVan.Model
                 ParamBase.ScpiCmdType.Standard,
                 ParamBase.ModType.Ppg,
                 ":SOURce:PATTern:PRBS:LENGth");
-            patternPrbsLength.SetScpiQueryCommandCondition(
-                (cmdString) => (
+            patternPrbsLength.SetScpiQueryCommandCondition((pb, moduleElement) => (
                     GetParamEnum(ParameterId.MultiLane.PatternList.NamePpg).
-                        GetValueString() == ConstSscPatternSeq.Prbs ||
+                        ToString() == ConstSscPatternSeq.Prbs ||
                     GetParamEnum(ParameterId.MultiLane.PatternList.NamePpg).
-                        GetValueString() == ConstSscPatternSeq.Mixed));
+                        ToString() == ConstSscPatternSeq.Mixed));
             patternPrbsLength.SetDirectModuleQuery(
                 ParamBase.ModType.Ppg,
                 new DirectModuleAccess_Int("PTN_PRBS_LEN"));
@@ -156,10 +122,9 @@ namespace ElleVan.Model
                 ParamBase.ScpiCmdType.Standard,
                 ParamBase.ModType.Ppg,
                 ":SOURce:PATTern:PAM4:PRBS:LENGth");
-            dmMixedlength.SetScpiQueryCommandCondition(
-                     (cmdString) => (
+            dmMixedlength.SetScpiQueryCommandCondition((pb, moduleElement) => (
                     GetParamEnum(ParameterId.MultiLane.PatternList.NamePpg).
-                        GetValueString() == ConstSscPatternSeq.Pam4));
+                        ToString() == ConstSscPatternSeq.Pam4));
             dmMixedlength.SetDirectModuleQuery(
                 ParamBase.ModType.Ppg,
                 new DirectModuleAccess_Int("PTN_PAM4_PN_LEN"));
@@ -186,12 +151,11 @@ namespace ElleVan.Model
                 ParamBase.ScpiCmdType.Standard,
                 ParamBase.ModType.Ppg,
                 ":SOURce:PATTern:ZSUBstitute:LENGth");
-            zeroSubLength.SetScpiQueryCommandCondition(
-                     (cmdString) => (
+            zeroSubLength.SetScpiQueryCommandCondition((pb, moduleElement) => (
                     GetParamEnum(ParameterId.MultiLane.PatternList.NamePpg).
-                        GetValueString() == ConstSscPatternSeq.ZeroSubstitute ||
+                        ToString() == ConstSscPatternSeq.ZeroSubstitute ||
                     GetParamEnum(ParameterId.MultiLane.PatternList.NamePpg).
-                        GetValueString() == ConstSscPatternSeq.Mixed));
+                        ToString() == ConstSscPatternSeq.Mixed));
             zeroSubLength.SetDirectModuleQuery(
                 ParamBase.ModType.Ppg,
                 new DirectModuleAccess_Int("PTN_ZERO_LEN"));
@@ -204,10 +168,9 @@ namespace ElleVan.Model
                 ParamBase.ScpiCmdType.Standard,
                 ParamBase.ModType.Ppg,
                 ":SOURce:PATTern:PAM4:GRAYcode");
-            graycode.SetScpiQueryCommandCondition(
-                     (cmdString) => (
+            graycode.SetScpiQueryCommandCondition((pb, moduleElement) => (
                     GetParamEnum(ParameterId.MultiLane.PatternList.NamePpg).
-                        GetValueString() == ConstSscPatternSeq.Pam4));
+                        ToString() == ConstSscPatternSeq.Pam4));
             graycode.SetDirectModuleQuery(
                     ParamBase.ModType.Ppg,
                     new DirectModuleAccess_Int("PTN_PAM4_GRAY"));
@@ -220,10 +183,9 @@ namespace ElleVan.Model
                 ParamBase.ScpiCmdType.Standard,
                 ParamBase.ModType.Ppg,
                 ":SOURce:PATTern:PAM4:PRECode");
-            precode.SetScpiQueryCommandCondition(
-                     (cmdString) => (
+            precode.SetScpiQueryCommandCondition((pb, moduleElement) => (
                     GetParamEnum(ParameterId.MultiLane.PatternList.NamePpg).
-                        GetValueString() == ConstSscPatternSeq.Pam4));
+                        ToString() == ConstSscPatternSeq.Pam4));
             precode.SetDirectModuleQuery(
                     ParamBase.ModType.Ppg,
                     new DirectModuleAccess_Int("PTN_PAM4_PRECODE"));
@@ -277,30 +239,20 @@ namespace ElleVan.Model
                 ParamBase.ScpiCmdType.SystemDefine,
                 ParamBase.ModType.Emphasis,
                 ":OUTP:DATA:JINP");
-            inputJitter.SetScpiSetCommandCondition(
-                (commandString) => (
+            inputJitter.SetScpiSetCommandCondition((pb, moduleElement) => (
                 licensed || licensed2) ? true : false);
-            inputJitter.SetScpiQueryCommandCondition(
-                (commandString) => (
+            inputJitter.SetScpiQueryCommandCondition((pb, moduleElement) => (
                 licensed || licensed2) ? true : false);
-            inputJitter.SetScpiCommandExceptionFilter(
-                (commandId, ex) =>
-                {
-                    if (ex is SqaScpiTimeOutException)
-                    {
-                        return ErrorFilterType.WarningAndStop;
-                    }
-                    return ErrorFilterType.Error;
-                });
+            inputJitter.SetScpiCommandExceptionFilter(IsSettingConflict);
             Add(inputJitter);
 
             Param_EmphasisLmt dataAmplitude = new Param_EmphasisLmt("DataAmplitude", 0.4, 1.5, 0.1, 3, 0.002);
-            dataAmplitude.SetDependentParamChanged(
-                (p) =>
+            dataAmplitude.SetSelfDependentParamChanged((p, text) =>
                 {
-                    ParamDouble db = GetParamDouble(ParameterId.MultiLane.ApplyAmplitudeLimit.Name);
-                    db.SetMax(dataAmplitude.GetValueString());
+                    ParamNum db = GetParamNum(ParameterId.MultiLane.ApplyAmplitudeLimit.Name);
+                    db.SetMax(dataAmplitude.GetValue());
                 });
+            dataAmplitude.SetDependentParamChanged(cEmphasisLimit);
             Add(dataAmplitude);
 
             ParamEnum presetRfSetting = new ParamEnum("PresetRfSetting", 4);
@@ -321,7 +273,7 @@ namespace ElleVan.Model
             Add(preshoot);
 
             Param_EmphasisLmt deemphasis = new Param_EmphasisLmt("Deemphasis", 0d, 0d, -12d, 1, 0.1);
-            deemphasis.SetDependentParamChanged(DeemphasisChanged);
+            deemphasis.SetDependentParamChanged(cCursor1Limit);
             Add(deemphasis);
 
             ParamLong dataEyeHeigth = new ParamLong("DataEyeHeigth", 50L, 1200L, 0L, 1L);
@@ -344,8 +296,7 @@ namespace ElleVan.Model
                 0d,
                 3,
                 0.002);
-            sjAmplPsPp1.SetDependentParamChanged(
-                (p) => { sjAmplitude1.SetValue(Math.Round(sjAmplPsPp1.GetValueDouble() / (1000.0 / outputBitrateMonitor.GetValueDouble()), 4)); });
+            sjAmplPsPp1.SetSelfDependentParamChanged((p, text) => { sjAmplitude1.SetValue(Math.Round(sjAmplPsPp1.GetValue() / (1000.0 / outputBitrateMonitor.GetValue()), 4)); });
             Add(sjAmplPsPp1);
 
             Param_Freq sjFrequency1 = new Param_Freq("SjFrequency1", 10ul, 250000000ul, 10ul, 1ul);
@@ -390,7 +341,7 @@ namespace ElleVan.Model
             sjAmplitude2.SetScpiSetCommandArgFormat(
                 (value) =>
                 {
-                    if (this.GetParamString(ParameterId.MultiLane.OutputUnit.Name).GetValueString() == "UI")
+                    if (this.GetParamString(ParameterId.MultiLane.OutputUnit.Name).ToString() == "UI")
                     {
                         return Convert.ToString(Math.Round(Convert.ToDouble(value), 4));
                     }
@@ -405,8 +356,7 @@ namespace ElleVan.Model
                 0d,
                 3,
                 0.002);
-            sjAmplPsPp2.SetDependentParamChanged(
-                (p) => { sjAmplitude2.SetValue(Math.Round(sjAmplPsPp2.GetValueDouble() / (1000.0 / outputBitrateMonitor.GetValueDouble()), 4)); });
+            sjAmplPsPp2.SetSelfDependentParamChanged((p, text) => { sjAmplitude2.SetValue(Math.Round(sjAmplPsPp2.GetValue() / (1000.0 / outputBitrateMonitor.GetValue()), 4)); });
             Add(sjAmplPsPp2);
 
             Param_Freq sjFrequency2 = new Param_Freq("SjFrequency2", 100000000ul, 250000000ul, 10ul, 1ul);
@@ -459,9 +409,8 @@ namespace ElleVan.Model
                 ParamBase.ScpiCmdType.Standard,
                 ParamBase.ModType.Cylatro,
                 ":SOUR:JITT:RJ:LFAM");
-            rjAmplitudeLF.SetScpiQueryCommandCondition(
-                (commandString) => (
-                GetParamString(ParameterId.MultiLane.OutputUnit.NameCylatro).GetValueString() != ConstMeasUnit.UI));
+            rjAmplitudeLF.SetScpiQueryCommandCondition((pb, moduleElement) => (
+                GetParamString(ParameterId.MultiLane.OutputUnit.NameCylatro).ToString() != ConstMeasUnit.UI));
             Add(rjAmplitudeLF);
 
             ParamDouble rjAmplitudeHF = new ParamDouble("RjAmplitudeHF", 4.2, 8.8, 0d, 1, 0.1);
@@ -469,9 +418,8 @@ namespace ElleVan.Model
                 ParamBase.ScpiCmdType.Standard,
                 ParamBase.ModType.Cylatro,
                 ":SOUR:JITT:RJ:HFAM");
-            rjAmplitudeHF.SetScpiQueryCommandCondition(
-                (commandString) => (
-                GetParamString(ParameterId.MultiLane.OutputUnit.NameCylatro).GetValueString() != ConstMeasUnit.UI));
+            rjAmplitudeHF.SetScpiQueryCommandCondition((pb, moduleElement) => (
+                GetParamString(ParameterId.MultiLane.OutputUnit.NameCylatro).ToString() != ConstMeasUnit.UI));
             Add(rjAmplitudeHF);
 
             ParamDouble rjAmplitude = new ParamDouble("RjAmplitude", 0d, 0.5, 0d, 3, 0.002);
@@ -479,9 +427,8 @@ namespace ElleVan.Model
                 ParamBase.ScpiCmdType.Standard,
                 ParamBase.ModType.Cylatro,
                 ":SOUR:JITT:RJ:AMPL");
-            rjAmplitude.SetScpiQueryCommandCondition(
-                (commandString) => (
-                GetParamString(ParameterId.MultiLane.OutputUnit.NameCylatro).GetValueString() != ConstMeasUnit.UI));
+            rjAmplitude.SetScpiQueryCommandCondition((pb, moduleElement) => (
+                GetParamString(ParameterId.MultiLane.OutputUnit.NameCylatro).ToString() != ConstMeasUnit.UI));
             Add(rjAmplitude);
 
             ParamDouble rjAmplitudePsSigma = new ParamDouble(
@@ -491,13 +438,12 @@ namespace ElleVan.Model
                 0d,
                 3,
                 1e-06);
-            rjAmplitudePsSigma.SetDependentParamChanged(
-                (p) =>
+            rjAmplitudePsSigma.SetSelfDependentParamChanged((p, text) =>
                 {
                     // Calculate BER 10^(-12) Random jitter coefficient
                     double bitRate = outputBitrateMonitor.GetDefault(); /* Gbit/s unit */
                     double bitPeriod = (1000.0 / bitRate); /* [ps] */
-                    double ui = rjAmplitudePsSigma.GetValueDouble() / bitPeriod;
+                    double ui = rjAmplitudePsSigma.GetValue() / bitPeriod;
                     rjAmplitude.SetValue(ui * 14.069);
                 });
             Add(rjAmplitudePsSigma);
@@ -545,9 +491,8 @@ namespace ElleVan.Model
                 ParamBase.ScpiCmdType.Standard,
                 ParamBase.ModType.Cylatro,
                 ":SOUR:JITT:SSC:STAT");
-            sscStarted.SetScpiQueryCommandCondition(
-                (commandString) => (
-                GetParamEnum(ParameterId.MultiLane.ModulationType.Name).GetValueString() == ConstSscSetting.Nrz ? true : false));
+            sscStarted.SetScpiQueryCommandCondition((pb, moduleElement) => (
+                GetParamEnum(ParameterId.MultiLane.ModulationType.Name).ToString() == ConstSscSetting.Nrz ? true : false));
             Add(sscStarted);
 
             ParamEnum sscStateOnOff = new ParamEnum("SscStateOnOff", 0);
@@ -591,8 +536,7 @@ namespace ElleVan.Model
                 0d,
                 3,
                 0.001);
-            bujAmplPsPp.SetDependentParamChanged(
-                (p) => { bujAmplitude.SetValue(Math.Round(bujAmplPsPp.GetValueDouble() / (1000.0 / outputBitrateMonitor.GetValueDouble()), 4)); });
+            bujAmplPsPp.SetSelfDependentParamChanged((p, text) => { bujAmplitude.SetValue(Math.Round(bujAmplPsPp.GetValue() / (1000.0 / outputBitrateMonitor.GetValue()), 4)); });
             Add(bujAmplPsPp);
 
             ParamDouble bujBitrate = new ParamDouble("BujBitrate", 6.25, 12.5, 0.1, 6, 1e-06);
@@ -635,13 +579,12 @@ namespace ElleVan.Model
             Add(cylatroSettlingTimer);
 
             ParamULong cylatroGatingTimer = new ParamULong("CylatroGaitingTimer", 1ul, 86400ul, 1ul, 1ul);
-            cylatroGatingTimer.SetDependentParamChanged(
-                (p) =>
+            cylatroGatingTimer.SetSelfDependentParamChanged((p, text) =>
                     {
-                        SetSqaAccess.SendAndWaitStandardCommand(
-                            ParamBase.ModType.Ed,
-                            StandardCommand.ErrorDetectorSetting.GatingTime,
-                            Convert.ToInt32(cylatroGatingTimer.GetValueString()));
+                        // ED gating time as "days,hours,minutes,seconds"
+                        long sec = Convert.ToInt64(text);
+                        GetParamString(ParameterId.MultiLane.EdGatingCycleTime.NameEdPpg).SetText(
+                            string.Format("{0},{1},{2},{3}", sec / 86400, sec % 86400 / 3600, sec % 3600 / 60, sec % 60));
                     });
             Add(cylatroGatingTimer);
 
@@ -655,21 +598,12 @@ namespace ElleVan.Model
                     ParamBase.ScpiCmdType.SystemDefine,
                     ParamBase.ModType.Ed,
                     ":INP:CLOC:JINP");
-                jitterInputEd.SetScpiSetCommandCondition(
-                    (commandString) => (
-                        GetParamString(ParameterId.MultiLane.OutputUnit.Name).GetValueString() == "UI" ||
+                jitterInputEd.SetScpiSetCommandCondition((pb, moduleElement) => (
+                        GetParamString(ParameterId.MultiLane.OutputUnit.Name).ToString() == "UI" ||
                         GetParamEnum(
-                            ParameterId.MultiLane.ModulationType.Name).GetValueString() ==
+                            ParameterId.MultiLane.ModulationType.Name).ToString() ==
                         ConstNrzPam4.Pam4) ? true : false);
-                jitterInputEd.SetScpiCommandExceptionFilter(
-                    (commandId, ex) =>
-                    {
-                        if (ex is SqaScpiTimeOutException)
-                        {
-                            return ErrorFilterType.WarningAndStop;
-                        }
-                        return ErrorFilterType.Error;
-                    });
+                jitterInputEd.SetScpiCommandExceptionFilter(IsSettingConflict);
             }
             jitterInputEd.SetDirectModuleAccess(
                 ParamBase.ModType.Ed,
@@ -682,150 +616,18 @@ namespace ElleVan.Model
             cylatroAutoSearchOnOff.AddItem("COARSE", "COAR");
             cylatroAutoSearchOnOff.AddItem("PAM4 Fine", "PAMF");
             cylatroAutoSearchOnOff.AddItem("PAM4 Coarse", "PAMC");
-            cylatroAutoSearchOnOff.SetDependentParamChanged(
-                (p) =>
-                    {
-                        SetupModuleSetting();
-
-                        if (p.IsSelected(0))
-                        {
-                            if (p.IsPrevSelected(0))
-                            {
-                                return;
-                            }
-
-                            /* It should be changed to either 1 or Disable to prevent invalid behavior. */
-                            if (this.GetParamString(ParameterId.MultiLane.Lane1.CH2.NrzActiveCDR.NameN1).GetValueString() == "-1")
-                            {
-                                this.GetParamString(ParameterId.MultiLane.Lane1.CH2.NrzActiveCDR.NameN1).SetValue(1);
-                            }
-
-                            /* Restore "FreqSettings" parameters for Lane1.CH2 from the backup */
-                            if (this.GetParamList(ParameterId.MultiLane.Lane1.CH2.NrzActiveCDR.NameBackUp) != null)
-                            {
-                                Model_CmnFreqSetting.UpdatePeakValue(
-                                    this.GetParamList(ParameterId.MultiLane.Lane1.CH2.NrzActiveCDR.NameBackUp));
-                            }
-
-                            /* Save Backup from Lane1.I2 */
-                            ParamList backupLane1CH2NRZ = SaveFreqSettingBackup(
-                                this.GetParamList(ParameterId.MultiLane.Lane1.CH2.ActiveCDR.NameMegasamples));
-
-                            /* Restore Backup from Lane1.I2 to Lane1.CH2 */
-                            ParamList frequencyListLane1CH2NRZ = this.GetParamList(
-                                ParameterId.MultiLane.Lane1.CH2.NrzActiveCDR.NameFreqSettingList);
-                            if (frequencyListLane1CH2NRZ != null)
-                            {
-                                Model_CmnFreqSetting.UpdatePeakValue(
-                                    this.GetParamList(ParameterId.MultiLane.Lane1.CH2.ActiveCDR.NameMegasamples));
-                                RestoreFreqSettingBackup(backupLane1CH2NRZ, frequencyListLane1CH2NRZ);
-                            }
-
-                            /* Restore "FreqSettings" parameters for Lane0.CH1 from the backup */
-                            if (this.GetParamList(ParameterId.MultiLane.Lane0.CH1.NrzActiveCDR.NameBackUp) != null)
-                            {
-                                Model_CmnFreqSetting.UpdatePeakValue(
-                                    this.GetParamList(ParameterId.MultiLane.Lane0.CH1.NrzActiveCDR.NameBackUp));
-                            }
-
-                            /* Save Backup from Lane0.I1 */
-                            ParamList backupLane0CH1NRZ = SaveFreqSettingBackup(
-                                this.GetParamList(ParameterId.MultiLane.Lane0.CH1.ActiveCDR.NameMegasamples));
-
-                            /* Restore Backup from Lane0.I1 to Lane0.CH1 */
-                            ParamList frequencyListLane0CH1NRZ = this.GetParamList(
-                                ParameterId.MultiLane.Lane0.CH1.NrzActiveCDR.NameFreqSettingList);
-                            if (frequencyListLane0CH1NRZ != null)
-                            {
-                                Model_CmnFreqSetting.UpdatePeakValue(
-                                    this.GetParamList(ParameterId.MultiLane.Lane0.CH1.ActiveCDR.NameMegasamples));
-                                RestoreFreqSettingBackup(backupLane0CH1NRZ, frequencyListLane0CH1NRZ);
-                            }
-
-                            /* Change Advanced Panel */
-                            UpdateAdvancedPanel(false, true);
-                        }
-                        else
-                        {
-                            if (p.IsPrevSelected(0) == false)
-                            {
-                                return;
-                            }
-
-                            /* It should be changed to 0 regardless of the current value. */
-                            this.GetParamString(ParameterId.MultiLane.Lane1.CH2.NrzActiveCDR.NameN1).SetValue(0);
-
-                            /* Restore "FreqSettings" parameters for Lane1.CH2 from the backup */
-                            if (this.GetParamList(ParameterId.MultiLane.Lane1.CH2.NrzActiveCDR.NameBackUp) != null)
-                            {
-                                Model_CmnFreqSetting.UpdatePeakValue(
-                                    this.GetParamList(ParameterId.MultiLane.Lane1.CH2.NrzActiveCDR.NameBackUp));
-                            }
-
-                            /* Save Backup from Lane1.CH2 */
-                            SaveFreqSettingBackup(this.GetParamList(ParameterId.MultiLane.Lane1.CH2.NrzActiveCDR.NameBackUp));
-
-                            /* Restore Backup from Lane1.I2 to Lane1.CH2 */
-                            ParamList backupLane1I2 = this.GetParamList(
-                                ParameterId.MultiLane.Lane1.ActiveCDR.NameBackUp);
-                            ParamList frequencyListLane1CH2NRZ = this.GetParamList(
-                                ParameterId.MultiLane.Lane1.CH2.NrzActiveCDR.NameFreqSettingList);
-
-                            if (frequencyListLane1CH2NRZ != null && backupLane1I2 != null)
-                            {
-                                Model_CmnFreqSetting.UpdatePeakValue(
-                                    this.GetParamList(ParameterId.MultiLane.Lane1.CH2.ActiveCDR.NameMegasamples));
-                                RestoreFreqSettingBackup(backupLane1I2, frequencyListLane1CH2NRZ);
-                            }
-
-                            /* Restore "FreqSettings" parameters for Lane0.CH1 from the backup */
-                            if (this.GetParamList(ParameterId.MultiLane.Lane0.CH1.NrzActiveCDR.NameBackUp) != null)
-                            {
-                                Model_CmnFreqSetting.UpdatePeakValue(
-                                    this.GetParamList(ParameterId.MultiLane.Lane0.CH1.NrzActiveCDR.NameBackUp));
-                            }
-
-                            /* Save Backup from Lane0.CH1 */
-                            SaveFreqSettingBackup(this.GetParamList(ParameterId.MultiLane.Lane0.CH1.NrzActiveCDR.NameBackUp));
-
-                            /* Restore Backup from Lane0.I1 to Lane0.CH1 */
-                            ParamList backupLane0I1 = this.GetParamList(ParameterId.MultiLane.Lane0.ActiveCDR.NameBackUp);
-                            ParamList frequencyListLane0CH1NRZ = this.GetParamList(
-                                ParameterId.MultiLane.Lane0.CH1.NrzActiveCDR.NameFreqSettingList);
-
-                            if (frequencyListLane0CH1NRZ != null && backupLane0I1 != null)
-                            {
-                                Model_CmnFreqSetting.UpdatePeakValue(
-                                    this.GetParamList(ParameterId.MultiLane.Lane0.CH1.ActiveCDR.NameMegasamples));
-                                RestoreFreqSettingBackup(backupLane0I1, frequencyListLane0CH1NRZ);
-                            }
-
-                            /* Change Advanced Panel */
-                            UpdateAdvancedPanel();
-                        }
-                    });
+            cylatroAutoSearchOnOff.SetSelfDependentParamChanged((p, text) => AfterChangeAutoSearchSlotCheckBox());
             Add(cylatroAutoSearchOnOff);
 
             ParamEnum cylatroResultTpye = new ParamEnum("CylatroMeasTypeSelect", 0);
             cylatroResultTpye.AddItem("NRZ", "NRZ");
             cylatroResultTpye.AddItem("PAM4", "PAM4");
+            cylatroResultTpye.SetSelfDependentParamChanged(UpdateCYLATROBitrateUnit);
             Add(cylatroResultTpye);
 
             ParamEnum cylatroTestSequenceOnOff = new ParamEnum("CylatroTestSequenceOnOff", 0);
             cylatroTestSequenceOnOff.AddItem("OFF", "0");
             cylatroTestSequenceOnOff.AddItem("ON", "1");
-            cylatroTestSequenceOnOff.SetDependentParamChanged(
-                (p) =>
-                    {
-                        if (this.GetParamEnum(ParameterId.MultiLane.DisplayOtherResult.Name).IsSelected(1))
-                        {
-                            base.GetParamEnum(ParameterId.MultiLane.DisplayOtherResultPage.Name).SetEnable(true);
-                        }
-                        else
-                        {
-                            base.GetParamEnum(ParameterId.MultiLane.DisplayOtherResultPage.Name).SetEnable(false);
-                        }
-                    });
             Add(cylatroTestSequenceOnOff);
 
             ParamEnum operationRefClock = new ParamEnum("OperationRefClock", 0);
@@ -849,8 +651,7 @@ namespace ElleVan.Model
                     ":INP:CLOC:SEL");
             }
 
-            inputClockSelection.SetScpiSetCommandCondition(
-                (commandString) => (
+            inputClockSelection.SetScpiSetCommandCondition((pb, moduleElement) => (
                 Models.GetCurrentScpiMode() == "PCIT" ||
                 Models.GetCurrentScpiMode() == "USBT") ? false : true);
 
@@ -867,23 +668,7 @@ namespace ElleVan.Model
             cylatroJudgeTarget.AddItem("Bit", "BIT");
             cylatroJudgeTarget.AddItem("MSB", "MSB");
             cylatroJudgeTarget.AddItem("LSB", "LSB");
-            cylatroJudgeTarget.SetDependentParamChanged(
-                (p) =>
-                    {
-                        if (GetParamEnum(ParameterId.MultiLane.CylatroJudgeTarget.Name).IsSelected(3))
-                        {
-                            base.GetParamEnum(ParameterId.MultiLane.AdvanceResultType.NamePam4).SetSelect(1);
-                            base.GetParamEnum(ParameterId.MultiLane.AdvanceResultType.NamePam4).SetEnable(false);
-
-                            base.GetParamEnum(ParameterId.MultiLane.ResultType.NamePam4).SetEnable(false);
-                        }
-                        else
-                        {
-                            base.GetParamEnum(ParameterId.MultiLane.AdvanceResultType.NamePam4).SetEnable(true);
-
-                            base.GetParamEnum(ParameterId.MultiLane.ResultType.NamePam4).SetEnable(true);
-                        }
-                    });
+            cylatroJudgeTarget.SetDependentParamChanged(OnModulationTypeChanged);
             Add(cylatroJudgeTarget);
 
             ParamEnum edInputClockPreset = new ParamEnum("EDInputClockPreset", 0);
@@ -902,12 +687,9 @@ namespace ElleVan.Model
                 }
             }
 
-            edInputClockPreset.SetDependentParamChanged(
-                (p) => { ChangeClockPhasePresetValue(); });
-            edInputClockPreset.SetScpiSetCommandCondition(
-                (commandString) => (
+            edInputClockPreset.SetScpiSetCommandCondition((pb, moduleElement) => (
                     GetParamEnum(
-                        ParameterId.MultiLane.EDInputClockPreset.Name).GetValueString() !=
+                        ParameterId.MultiLane.EDInputClockPreset.Name).ToString() !=
                       ConstEdInputClockPreset.Variable) ? true : false);
 
             Add(edInputClockPreset);
@@ -921,23 +703,9 @@ namespace ElleVan.Model
                     ParamBase.ModType.Ed,
                     ":INP:CLOC:CRFR");
             }
-            inputClockRate.SetDependentParamChanged(
-                (pea) =>
-                {
-                    GetParamDouble(ParameterId.MultiLane.PpgOutputBitrateSelectBase.NameNrz).
-                           SetValue(inputClockRate.GetValue());
-                });
-            inputClockRate.SetScpiSetCommandCondition(
-                (commandString) =>
-                {
-                    ParamEnum paramEnum = GetParamEnum(ParameterId.MultiLane.InputClockSelection.Name);
-                    if (paramEnum == null || paramEnum.GetValue() == "1")
-                    {
-                        return true;
-                    }
-
-                    return false;
-                });
+            inputClockRate.SetDependentParamChanged(LinkInputClockPreset);
+            inputClockRate.SetScpiSetCommandCondition(IsInputClockFrequencyInRange);
+            inputClockRate.SetScpiQueryCommandCondition(CanSendInputClockFrequency);
 
             Add(inputClockRate);
 
@@ -952,27 +720,7 @@ namespace ElleVan.Model
                     ParamBase.ModType.Ed,
                     ":INP:CLOC:LBW");
             }
-            edLoopBandWidthDivideRatio.SetDependentParamChanged(
-                (p) =>
-                    {
-                        if (p.IsSelected(0))
-                        {
-                            this.GetParamDouble(ParameterId.MultiLane.EDLoopBandwidthDivideRatio.Name).SetValue(169.8);
-                            this.GetParamDouble(ParameterId.MultiLane.EDLoopBandwidthDivideRatio.Name).
-                                SetScpiSetCommandCondition((commandString) => (false));
-
-                            explainLabel.Text = "(f = Bitrate / divide ratio (169.8))";
-                        }
-                        else
-                        {
-                            explainLabel.Text = string.Empty;
-                            this.GetParamDouble(ParameterId.MultiLane.EDLoopBandwidthDivideRatio.Name).
-                                SetScpiSetCommandCondition((commandString) => (true));
-                        }
-                    });
-
-            edLoopBandWidthDivideRatio.SetScpiSetCommandCondition(
-                (commandString) => (
+            edLoopBandWidthDivideRatio.SetScpiSetCommandCondition((pb, moduleElement) => (
                     Models.IsLicensed(ParameterId.MultiLane.InputClockSelection.MyLicense) &&
                     Models.GetCurrentScpiMode() != "PCIT" &&
                     Models.GetCurrentScpiMode() != "USBT") ? true : false);
@@ -1019,19 +767,18 @@ namespace ElleVan.Model
             cylatroDirectionSearch.AddItem("Upwards Linear", "ULIN");
             cylatroDirectionSearch.AddItem("Upwards Log", "ULOG");
             cylatroDirectionSearch.AddItem("Binary+Linear", "BINL");
-            cylatroDirectionSearch.SetDependentParamChanged(
-                (p) =>
+            cylatroDirectionSearch.SetSelfDependentParamChanged((p, text) =>
                     {
-                        if (p.GetValue() == "2" || p.GetValue() == "4")
+                        if (text == "2" || text == "4")
                         {
                             GetParamEnum(
-                                ParameterId.MultiLane.CylatroStepResolution.NameCylatro).SetSelect(
+                                ParameterId.MultiLane.CylatroStepResolution.NameCylatro).SetText(
                                     ConstResolutionMenu.FineValue);
                         }
                         else
                         {
                             GetParamEnum(
-                                ParameterId.MultiLane.CylatroStepResolution.NameCylatro).SetSelect(
+                                ParameterId.MultiLane.CylatroStepResolution.NameCylatro).SetText(
                                     ConstResolutionMenu.MinValue);
                         }
                     });
@@ -1041,21 +788,20 @@ namespace ElleVan.Model
             cylatroDirectionSearchForEstimate.AddItem("Binary", "BIN");
             cylatroDirectionSearchForEstimate.AddItem("Downwards Linear", "DLIN");
             cylatroDirectionSearchForEstimate.AddItem("Upwards Linear", "ULIN");
-            cylatroDirectionSearchForEstimate.SetDependentParamChanged(
-                (p) =>
+            cylatroDirectionSearchForEstimate.SetSelfDependentParamChanged((p, text) =>
                     {
-                        if (p.GetValue() == ConstDirection.DownwardsLinearValue ||
-                            p.GetValue() == ConstDirection.UpwardsLinearValue)
+                        if (text == ConstDirection.DownwardsLinearValue ||
+                            text == ConstDirection.UpwardsLinearValue)
                         {
                             GetParamEnum(
                                 ParameterId.MultiLane.CylatroStepResolution.NameCylatro)
-                            .SetSelect(ConstResolutionMenu.FineValue);
+                            .SetText(ConstResolutionMenu.FineValue);
                         }
                         else
                         {
                             GetParamEnum(
                                 ParameterId.MultiLane.CylatroStepResolution.NameCylatro)
-                            .SetSelect(ConstResolutionMenu.MinValue);
+                            .SetText(ConstResolutionMenu.MinValue);
                         }
                     });
             Add(cylatroDirectionSearchForEstimate);
@@ -1066,27 +812,15 @@ namespace ElleVan.Model
             cylatroDetectionUnit.AddItem("Estimate", "EST");
             cylatroDetectionUnit.AddItem("Uncorrectable CW (Rate)", "CWRA");
             cylatroDetectionUnit.AddItem("Uncorrectable CW (Count)", "CWCO");
-            cylatroDetectionUnit.SetDependentParamChanged(
-                (p) =>
+            cylatroDetectionUnit.SetSelfDependentParamChanged((p, text) =>
                     {
-                        if (cylatroDetectionUnit.GetValueString() != ConstTestType.Errors &&
+                        if (cylatroDetectionUnit.ToString() != ConstTestType.Errors &&
                             (Models.IsLicensed("L_APAM") ||
                             Models.IsLicensed("L_MDPA")))
                         {
                             GetParamEnum(
                                 ParameterId.MultiLane.CylatroDirectionSearchForEstimate.NameCylatro).
-                                SetSelect(ConstDirection.DownwardsLinearValue);
-                        }
-
-                        if (!Models.IsLicensed("L_CYLATRO"))
-                        {
-                            return;
-                        }
-
-                        if (cylatroDetectionUnit.GetValueString() == ConstTestType.Rate ||
-                             cylatroDetectionUnit.GetValueString() == ConstTestType.CwRate)
-                        {
-                            DoLinkageBerChange();
+                                SetText(ConstDirection.DownwardsLinearValue);
                         }
                     });
             Add(cylatroDetectionUnit);
@@ -1102,20 +836,6 @@ namespace ElleVan.Model
             cylatroThresholdBer.AddItem("1.0E-10", "10");
             cylatroThresholdBer.AddItem("1.0E-11", "11");
             cylatroThresholdBer.AddItem("1.0E-12", "12");
-            cylatroThresholdBer.SetDependentParamChanged(
-                (p) =>
-                    {
-                        if (!Models.IsLicensed("L_CYLATRO"))
-                        {
-                            return;
-                        }
-
-                        if (cylatroDetectionUnit.GetValueString() == ConstTestType.Rate ||
-                            cylatroDetectionUnit.GetValueString() == ConstTestType.CwRate)
-                        {
-                            DoLinkageBerChange();
-                        }
-                    });
             Add(cylatroThresholdBer);
 
             ParamNum cylatroMeasureErrors = new ParamNum("CylatroErrorCount", 2d, 1e+07, 0d, 0, 1d);
@@ -1172,56 +892,52 @@ namespace ElleVan.Model
             Add(cylatroBinSjStepResVlow);
 
             ParamDouble cylatroLinSjStepHigh = new ParamDouble("CylatroLinStepHigh", 0.01, 1d, 0.001, 3, 0.001);
-            cylatroLinSjStepHigh.SetDependentParamChanged(
-                (pea) =>
+            cylatroLinSjStepHigh.SetSelfDependentParamChanged((pea, text) =>
                     {
-                        ParamDouble stepMid = GetParamDouble("CylatroLinStepMid");
-                        if (stepMid.GetValueDouble() < cylatroLinSjStepHigh.GetValueDouble())
+                        ParamNum stepMid = GetParamNum("CylatroLinStepMid");
+                        if (stepMid.GetValue() < cylatroLinSjStepHigh.GetValue())
                         {
-                            stepMid.SetValue(cylatroLinSjStepHigh.GetValueDouble());
+                            stepMid.SetValue(cylatroLinSjStepHigh.GetValue());
                         }
                     });
             Add(cylatroLinSjStepHigh);
 
             ParamDouble cylatroLinSjStepMid = new ParamDouble("CylatroLinStepMid", 0.1, 16d, 0.001, 3, 0.001);
-            cylatroLinSjStepMid.SetDependentParamChanged(
-                (pea) =>
+            cylatroLinSjStepMid.SetSelfDependentParamChanged((pea, text) =>
                     {
-                        ParamDouble stepLow = GetParamDouble("CylatroLinStepLow");
-                        if (cylatroLinSjStepMid.GetValueDouble() < cylatroLinSjStepHigh.GetValueDouble())
+                        ParamNum stepLow = GetParamNum("CylatroLinStepLow");
+                        if (cylatroLinSjStepMid.GetValue() < cylatroLinSjStepHigh.GetValue())
                         {
-                            cylatroLinSjStepHigh.SetValue(cylatroLinSjStepMid.GetValueDouble());
+                            cylatroLinSjStepHigh.SetValue(cylatroLinSjStepMid.GetValue());
                         }
-                        if (stepLow.GetValueDouble() < cylatroLinSjStepMid.GetValueDouble())
+                        if (stepLow.GetValue() < cylatroLinSjStepMid.GetValue())
                         {
-                            stepLow.SetValue(cylatroLinSjStepMid.GetValueDouble());
+                            stepLow.SetValue(cylatroLinSjStepMid.GetValue());
                         }
                     });
             Add(cylatroLinSjStepMid);
 
             ParamDouble cylatroLinSjStepLow = new ParamDouble("CylatroLinStepLow", 1d, 200d, 0.001, 3, 0.001);
-            cylatroLinSjStepLow.SetDependentParamChanged(
-                 (pea) =>
+            cylatroLinSjStepLow.SetSelfDependentParamChanged((pea, text) =>
                      {
-                         ParamDouble stepVlow = GetParamDouble("CylatroLinStepVlow");
-                         if (cylatroLinSjStepLow.GetValueDouble() < cylatroLinSjStepMid.GetValueDouble())
+                         ParamNum stepVlow = GetParamNum("CylatroLinStepVlow");
+                         if (cylatroLinSjStepLow.GetValue() < cylatroLinSjStepMid.GetValue())
                          {
-                             cylatroLinSjStepMid.SetValue(cylatroLinSjStepLow.GetValueDouble());
+                             cylatroLinSjStepMid.SetValue(cylatroLinSjStepLow.GetValue());
                          }
-                         if (stepVlow.GetValueDouble() < cylatroLinSjStepLow.GetValueDouble())
+                         if (stepVlow.GetValue() < cylatroLinSjStepLow.GetValue())
                          {
-                             stepVlow.SetValue(cylatroLinSjStepLow.GetValueDouble());
+                             stepVlow.SetValue(cylatroLinSjStepLow.GetValue());
                          }
                      });
             Add(cylatroLinSjStepLow);
 
             ParamDouble cylatroLinSjStepVlow = new ParamDouble("CylatroLinStepVlow", 1d, 2000d, 0.001, 3, 0.001);
-            cylatroLinSjStepVlow.SetDependentParamChanged(
-                (pea) =>
+            cylatroLinSjStepVlow.SetSelfDependentParamChanged((pea, text) =>
                     {
-                        if (cylatroLinSjStepVlow.GetValueDouble() < cylatroLinSjStepLow.GetValueDouble())
+                        if (cylatroLinSjStepVlow.GetValue() < cylatroLinSjStepLow.GetValue())
                         {
-                            cylatroLinSjStepLow.SetValue(cylatroLinSjStepVlow.GetValueDouble());
+                            cylatroLinSjStepLow.SetValue(cylatroLinSjStepVlow.GetValue());
                         }
                     });
             Add(cylatroLinSjStepVlow);
@@ -1245,27 +961,17 @@ namespace ElleVan.Model
                 ParamBase.ScpiCmdType.SystemDefine,
                 ParamBase.ModType.Ppg,
                 ":OUTP:DATA:JINP");
-            jitterInputPpg.SetScpiSetCommandCondition(
-                (commandString) => (
-                GetParamString(ParameterId.MultiLane.OutputUnit.Name).GetValueString() == "UI" ||
+            jitterInputPpg.SetScpiSetCommandCondition((pb, moduleElement) => (
+                GetParamString(ParameterId.MultiLane.OutputUnit.Name).ToString() == "UI" ||
                 GetParamEnum(
-                ParameterId.MultiLane.ModulationType.Name).GetValueString() ==
+                ParameterId.MultiLane.ModulationType.Name).ToString() ==
                 ConstNrzPam4.Pam4) ? true : false);
-            jitterInputPpg.SetScpiQueryCommandCondition(
-                (commandString) => (
-                GetParamString(ParameterId.MultiLane.OutputUnit.Name).GetValueString() == "UI" ||
+            jitterInputPpg.SetScpiQueryCommandCondition((pb, moduleElement) => (
+                GetParamString(ParameterId.MultiLane.OutputUnit.Name).ToString() == "UI" ||
                 GetParamEnum(
-                ParameterId.MultiLane.ModulationType.Name).GetValueString() ==
+                ParameterId.MultiLane.ModulationType.Name).ToString() ==
                 ConstNrzPam4.Pam4) ? true : false);
-            jitterInputPpg.SetScpiCommandExceptionFilter(
-                (commandId, ex) =>
-                {
-                    if (ex is SqaScpiTimeOutException)
-                    {
-                        return ErrorFilterType.WarningAndStop;
-                    }
-                    return ErrorFilterType.Error;
-                });
+            jitterInputPpg.SetScpiCommandExceptionFilter(IsSettingConflict);
             jitterInputPpg.SetDirectModuleAccess(
                 ParamBase.ModType.Ppg,
                 new DirectModuleAccess_Int("OUT_JITTERINPUT"));
@@ -1291,11 +997,7 @@ namespace ElleVan.Model
             Param_CylatroTable paramType = new Param_CylatroTable("CylatroTable");
             paramType.Sortable(0);
             paramType.SortDescendingOrder(true);
-            paramType.SetDependentParamChanged(
-                (p) =>
-                {
-                    Update_UUI();
-                });
+            paramType.SetDependentParamChanged(OnCylatroTableHook);
 
             _InitFreqList(paramType);
             Add(paramType);
@@ -1303,22 +1005,14 @@ namespace ElleVan.Model
             Param_CylatroResultData paramType2 = new Param_CylatroResultData("CylatroResultData");
             paramType2.Sortable(0);
             paramType2.SortDescendingOrder(false);
-            paramType2.SetDependentParamChanged(
-                (p) =>
-                {
-                    Update_UUI();
-                });
+            paramType2.SetDependentParamChanged(OnCylatroResultDataHook);
             Add(paramType2);
 
             Param_CylatroDetailData paramType3 = new Param_CylatroDetailData("CylatroDetailData");
             Add(paramType3);
 
             Param_CylatroDetailTable paramType4 = new Param_CylatroDetailTable("CylatroDetailTable");
-            paramType4.SetDependentParamChanged(
-                (p) =>
-                {
-                    Update_UUI();
-                });
+            paramType4.SetDependentParamChanged(OnChangeModulationTypeCylatroMeasTypeSelect);
             Add(paramType4);
 
             ParamEnum cylatroResultType = new ParamEnum("CylatroDetectionUnitBackup", 0);
@@ -1388,21 +1082,6 @@ namespace ElleVan.Model
 
             testerLimitTable.SetDefaultList(calcTesterLimitDefaultList);
 
-            ParamBase.DependentParamChanged param = new ParamBase.DependentParamChanged(
-                 (pt) =>
-                 {
-                     if (this.GetParamList(
-                         ParameterId.CalcTesterLimit.NameCalcTesterLimitTable).
-                         GetValueString().GetHashCode() !=
-                         calcTesterLimitDefaultList.GetHashCode())
-                     {
-                         this.GetParamEnum(
-                             ParameterId.CalcTesterLimit.NameCalcJudgeMethodSeting).
-                             SetSelect("MinmaxMargin");
-                     }
-                 });
-
-            testerLimitTable.SetDependentParamChanged(param);
             Add(testerLimitTable);
    
             ParamList paramList = new ParamList("Lst_ActiveMeasurementLine");
@@ -1427,10 +1106,9 @@ namespace ElleVan.Model
                 ParamBase.ScpiCmdType.SystemDefine,
                 ParamBase.ModType.Common,
                 ":OUTPut:SYNC:GATing:SOURce");
-            paramEnum2.SetScpiSetCommandCondition(
-                (commandString) =>
+            paramEnum2.SetScpiSetCommandCondition((pb, moduleElement) =>
                 {
-                    if (GetParamEnum(ParameterId.MultiLane.GatingMode.NameEd).GetValueString() == ConstGatingMode.UntimedValue)
+                    if (GetParamEnum(ParameterId.MultiLane.GatingMode.NameEd).ToString() == ConstGatingMode.UntimedValue)
                     {
                         return true;
                     }
@@ -1602,40 +1280,12 @@ namespace ElleVan.Model
 
             ParamDouble confidenceLevelViewer = new ParamDouble("ConfidenceLevelViewer", 0d, 100d, 0d, 3, 0.001);
             confidenceLevelViewer.SetEnable(false);
-            confidenceLevelViewer.SetDependentParamChanged(
-                (p) =>
-                {
-                    Update_UUI();
-                });
+            confidenceLevelViewer.SetDependentParamChanged(OnChangeNumOfErrorsCylatroGaitingTime);
             Add(confidenceLevelViewer);
 
             ParamEnum selectLane = new ParamEnum("SelectLane", 0);
             selectLane.AddItem("Lane 0", "0");
             selectLane.AddItem("Lane 1", "1");
-            selectLane.SetSelfDependentParamChanged(
-                (paramValue) =>
-                    {
-                        StopAllTask();
-                        int selectedLane = Convert.ToInt32(selectLane.GetValueString());
-
-                        this.GetParamNatural(ParameterId.FuncMode.SingleMachine.
-                            ModNumber.NameReadOnlyPpg).SetSelect(selectedLane);
-
-                        this.GetParamNatural(ParameterId.FuncMode.SingleMachine.
-                            ModNumber.NameReadOnlyEd) ?.SetSelect(selectedLane);
-
-                        this.GetParamNatural(ParameterId.FuncMode.SingleMachine.
-                            ModNumber.NameReadOnlyI1) ?.SetSelect(selectedLane);
-
-                        this.GetParamNatural(ParameterId.FuncMode.SingleMachine.
-                            ModNumber.NameReadOnlyI2) ?.SetSelect(selectedLane);
-
-                        /* Just to update 'Association' -> 'Sort by Association' -> 'Sort by Freq' */
-                        GetParamList(ParameterId.MeasResult.CylatroTable.NameCylatro).UpdateItems(
-                            GetParamList(ParameterId.MeasResult.CylatroTable.Name).GetListItem(0));
-
-                        Update_UUI();
-                    });
             Add(selectLane);
 
             ParamEnum selectLaneBackup = new ParamEnum("SelectLaneBackup", 0);
