@@ -297,6 +297,7 @@ namespace ElleVan.Model
                 3,
                 0.002);
             sjAmplPsPp1.SetSelfDependentParamChanged((p, text) => { sjAmplitude1.SetValue(Math.Round(sjAmplPsPp1.GetValue() / (1000.0 / outputBitrateMonitor.GetValue()), 4)); });
+            sjAmplPsPp1.SetDependentParamChanged(cSynchronousSjAmp);
             Add(sjAmplPsPp1);
 
             Param_Freq sjFrequency1 = new Param_Freq("SjFrequency1", 10ul, 250000000ul, 10ul, 1ul);
@@ -357,6 +358,7 @@ namespace ElleVan.Model
                 3,
                 0.002);
             sjAmplPsPp2.SetSelfDependentParamChanged((p, text) => { sjAmplitude2.SetValue(Math.Round(sjAmplPsPp2.GetValue() / (1000.0 / outputBitrateMonitor.GetValue()), 4)); });
+            sjAmplPsPp2.SetDependentParamChanged(OnSjAmplitude2Changed);
             Add(sjAmplPsPp2);
 
             Param_Freq sjFrequency2 = new Param_Freq("SjFrequency2", 100000000ul, 250000000ul, 10ul, 1ul);
@@ -446,6 +448,7 @@ namespace ElleVan.Model
                     double ui = rjAmplitudePsSigma.GetValue() / bitPeriod;
                     rjAmplitude.SetValue(ui * 14.069);
                 });
+            rjAmplitudePsSigma.SetDependentParamChanged(OnRjAmplitudeChanged);
             Add(rjAmplitudePsSigma);
 
             ParamULong sscDeviation = new ParamULong("SscDeviation", 0ul, 7000ul, 0ul, 1ul);
@@ -537,6 +540,7 @@ namespace ElleVan.Model
                 3,
                 0.001);
             bujAmplPsPp.SetSelfDependentParamChanged((p, text) => { bujAmplitude.SetValue(Math.Round(bujAmplPsPp.GetValue() / (1000.0 / outputBitrateMonitor.GetValue()), 4)); });
+            bujAmplPsPp.SetDependentParamChanged(OnBujAmplitudeChanged);
             Add(bujAmplPsPp);
 
             ParamDouble bujBitrate = new ParamDouble("BujBitrate", 6.25, 12.5, 0.1, 6, 1e-06);
