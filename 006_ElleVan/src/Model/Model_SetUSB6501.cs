@@ -1,8 +1,8 @@
 using System;
 using Framework;
-using Framework.Models;
 using Framework.Param;
 using Framework.Transaction;
+using Framework.USB6501Ctrl;
 
 namespace ElleVan.Model
 {

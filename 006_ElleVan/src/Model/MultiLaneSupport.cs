@@ -29,6 +29,17 @@ namespace ElleVan.Model
             public static readonly MultiLaneParam EdGatingUnit = new MultiLaneParam("EdGatingUnit", "EdI1GatingUnit", "EdI2GatingUnit");
             public static readonly MultiLaneParam EdGatingCycleTime = new MultiLaneParam("EdGatingCycleTime", "EdI1GatingCycleTime", "EdI2GatingCycleTime");
             public static readonly MultiLaneParam EdGatingCycle = new MultiLaneParam("EdGatingCycle", "EdI1GatingCycle", "EdI2GatingCycle");
+
+            // Keys of the SetSQA parameters that Model_SetSqa reaches through these names.
+            public static class ModulationType { public const string Name = "ModulationType"; }
+            public static class OutputUnit { public const string Name = "CylatroMeasUnit"; public const string NameCylatro = "CylatroMeasUnit"; }
+            public static class PatternList { public const string NamePpg = "Ppg_SelectTestPattern"; }
+            public static class InputClockSelection { public const string MyLicense = "L_CYLATRO"; }
+            public static class EDInputClockPreset { public const string Name = "EDInputClockPreset"; }
+            public static class GatingMode { public const string NameEd = "GatingMode"; }
+            public static class CylatroStepResolution { public const string NameCylatro = "CylatroStepResolution"; }
+            public static class CylatroDirectionSearchForEstimate { public const string NameCylatro = "CylatroDirectionSearchForEstimate"; }
+            public static class ApplyAmplitudeLimit { public const string Name = "OutputDataAmplitude"; }
         }
     }
 }
