@@ -303,6 +303,12 @@ namespace Framework
         public static void StartGaitingTimer(int interval) { StartTimer(2, interval); }
         public static void StartFourthTimer(int interval) { StartTimer(3, interval); }
         public static void StartFifthTimer(int interval) { StartTimer(4, interval); }
+        // The same, for callers that keep their intervals as uint.
+        public static void StartWaitingTimer(uint interval) { StartTimer(0, (int)interval); }
+        public static void StartSettlingTimer(uint interval) { StartTimer(1, (int)interval); }
+        public static void StartGaitingTimer(uint interval) { StartTimer(2, (int)interval); }
+        public static void StartFourthTimer(uint interval) { StartTimer(3, (int)interval); }
+        public static void StartFifthTimer(uint interval) { StartTimer(4, (int)interval); }
 
         /// <summary>
         /// Stops all five timers; a tick already queued but not yet run is dropped too.

@@ -961,6 +961,42 @@ namespace Framework
         /// </summary>
         /// <param name="key">指定されたキー</param>
         /// <returns>ParamNum型</returns>
+        public Param.ParamDouble GetParamDouble(string key)
+        {
+            return GetParam(key) as Param.ParamDouble;
+        }
+
+        /// <summary>
+        /// A parameter holding a natural number (a count or a selection number).
+        /// </summary>
+        public Param.ParamULong GetParamNatural(string key)
+        {
+            return GetParam(key) as Param.ParamULong;
+        }
+
+        private readonly List<ErrorRecord> m_ErrorRecords = new List<ErrorRecord>();
+
+        /// <summary>
+        /// Keeps an error or notice of this model and writes it to the log.
+        /// </summary>
+        public void Record(ErrorRecord record)
+        {
+            lock (m_ErrorRecords)
+            {
+                m_ErrorRecords.Add(record);
+            }
+            Models.Log.WriteLine(GetModelName(), record.ToString());
+        }
+
+        /// <summary>
+        /// Stops the running measurement and its timers.
+        /// </summary>
+        public void StopAllTask()
+        {
+            Meas.StopTimers();
+            Meas.Stop();
+        }
+
         public Param.ParamNum GetParamNum(string key)
         {
             Param.ParamNum ret;

@@ -22,7 +22,7 @@ namespace Framework {
             // A value refused by d_CheckCondition is not stored, but the view update and model
             // notice further down still run, carrying the old text.
             if (d_CheckCondition(value)) {
-              lock (m_Lock) { _m_Text = value; }
+              lock (m_Lock) { m_PrevText = oldvalue; _m_Text = value; }
               // A clone, or a parameter being changed from inside its own d_SDPC callback, stores
               // the value and stops here without messages, view updates or notices.
               if (m_Clone) return;
@@ -34,6 +34,10 @@ namespace Framework {
                 m_Clone = true;
                 d_SDPC(this, value);
                 m_Clone = false;
+              }
+              if (d_PC != null) {
+                m_Clone = true;
+                try { d_PC(this); } finally { m_Clone = false; }
               }
               string msg = null;
               if (m_Message != null) {
@@ -384,7 +388,47 @@ namespace Framework {
         if (!d_DPC(rc, model, key, text)) return null;
         return rc;
       }
+
+      // One-argument forms: the handler gets this parameter after its own value changed.
+      public delegate void ParamChanged(ParamBase p);
+      public ParamBase SetDependentParamChanged(ParamChanged pc) {
+        lock (m_Lock) {
+          d_PC = pc;
+        }
+        return this;
+      }
+      public void SetSelfDependentParamChanged(Action<string> sdpc) {
+        SetSelfDependentParamChanged((pb, text) => sdpc(text));
+      }
       #endregion Dependent_Param_Methods
+
+      #region Value_Access
+      /// <summary>
+      /// The value as text (an enum gives its item index).
+      /// </summary>
+      public string GetValue() { return ToString(); }
+      public string GetValueString() { return ToString(); }
+      public void SetValue(object value) { SetText(Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture)); }
+      /// <summary>
+      /// Sets the value and tells other models even when it does not change.
+      /// </summary>
+      public void ForceSetValue(string value) {
+        bool forced = m_ForcedSend;
+        m_ForcedSend = true;
+        try { SetText(value); } finally { m_ForcedSend = forced; }
+      }
+      public bool IsSelected(int index) { return ToString() == index.ToString(); }
+      /// <summary>
+      /// The value before the last change was this index.
+      /// </summary>
+      public bool IsPrevSelected(int index) { lock (m_Lock) { return m_PrevText == index.ToString(); } }
+      public void SetSelect(int index) { SetText(index.ToString()); }
+      public virtual void SetSelect(string value) { SetText(value); }
+      /// <summary>
+      /// Reads this parameter back from the instrument and waits for the reply.
+      /// </summary>
+      public void SendAndWait() { m_Model.SendScpiQueryCommand(m_Key); }
+      #endregion Value_Access
 
       ///////////////////////////////////////////////////////////
       public override string ToString() {
@@ -476,7 +520,7 @@ namespace Framework {
         AdjustPAM_PPG1, AdjustPAM_PPG2, AdjustPAM_PPG3, AdjustPAM_PPG4, Agent502CModule, AgentU3M2Module,
         AgentU3MModule, All, BER, BERT, BERTSCOPE, BitErrorRate_Lane0, BitErrorRate_Lane1, BsaGen,
         CDRLoopBack, CED, CUR, CYLATRO, Common, DA2M48G55_NG, DA2M48G55_TR55G, DATAIF, DATA_A, DATA_B, DCA,
-        DPM, DRADARA, DataIF3, ED2, EDATA_A, EDATA_B, EML, ERR, EXE, EXGEN1, FIRST, G0376A, I1, I2,
+        DPM, DRADARA, DataIF3, ED2, EDATA_A, EDATA_B, EML, ERR, EXE, EXGEN1, FIRST, G0376A,
         INTERNAL_CLOCK, J6841A_PCIE25G, J6841A_PCIE25G_nEDGES, JG_DCSSU, JITTER_SYNTHE, JTOLERANCE, J_BERT,
         JudgeTool, Lane_0, Lane_1, LinkGen3Module, LinkGen4Dl1Module, MASTER, MG, MJREF,
         MODTYPE_TRAIN_ED_TR00, MOD_A, MP1800A, MP1900A, MP1900A_ED1, MP1900A_ED2, MP1900A_PPG1, MP1900A_PPG2,
@@ -492,6 +536,14 @@ namespace Framework {
         Jitter = JITTER, Noise = NOISE, Emphasis = EMPHASIS, SYN = SYNTHE, NULL = NONE, NOTHING = NONE,
         Ppg2 = PPG2, Ed2 = ED2, DataIF = DATAIF, DATA_IF = DATAIF, DIF = DATAIF, Cylatro = CYLATRO,
         ERROR = ERR,
+        // ElleVan's names: the ED lanes (main, I1, I2), the PPG data of each lane, the modules of
+        // one job that get their own connect key, and the modules a query sends to whole.
+        PPG1CLK, PPGCR, PPG_TR, PPG_DATA1, PPG_DATA2, ED_CR, ED_TR, MPG, MPGVTHRESH, MPG1CLK,
+        EmphasisON, SyntheON, NoiseOFF,
+        I1 = ED_I1, I2 = ED_I2, MAIN = ED, AXIA = ED_I1, HPGA = ED_I2,
+        ED_LANE1 = ED, ED_LANE2 = ED_I1, ED_LANE3 = ED_I2,
+        PPG_INTERNAL_DATA = PPG, PPG_INTERNAL_DATA_LANE2 = PPG_I1, PPG_INTERNAL_DATA_LANE3 = PPG_I2,
+        Synthe = SYNTHE, ALL = All,
       };
 
       public ModType GetModuleType() {
@@ -563,6 +615,25 @@ namespace Framework {
       }
       public void SetScpiQueryCommandCondition(ScpiCommandConditionChecker scpiQueryCommandCondition) {
         m_ScpiQueryCommandCondition = scpiQueryCommandCondition;
+      }
+      // Conditions that look only at the command text.
+      public void SetScpiSetCommandCondition(Func<string, bool> condition) {
+        SetScpiSetCommandCondition((pb, element) => condition(pb.GetScpiCommandOnly()));
+      }
+      public void SetScpiQueryCommandCondition(Func<string, bool> condition) {
+        SetScpiQueryCommandCondition((pb, element) => condition(pb.GetScpiCommandOnly()));
+      }
+      /// <summary>
+      /// A filter that grades the error of a command: anything but Error lets the parameter
+      /// pass (logged as a warning).
+      /// </summary>
+      public void SetScpiCommandExceptionFilter(ScpiCommandErrorFilter filter) {
+        SetScpiCommandExceptionFilter((pb, e) => {
+          ErrorFilterType type = filter(pb.GetScpiCommandOnly(), e);
+          if (type == ErrorFilterType.Error) return false;
+          Models.Log.WriteLine(_loghead, string.Format(" *** {0}: {1},{2} {3}", type, pb.GetModel().GetModelName(), pb.GetParamKey(), e.Message));
+          return true;
+        });
       }
       /// <summary>
       /// A null condition always passes. A module type with no connection fails, and so does a
@@ -638,6 +709,8 @@ namespace Framework {
       protected ScpiCmdType m_RemoteType;
       protected SelfDependentParamChanged d_SDPC;
       protected DependentParamChanged d_DPC;
+      protected ParamChanged d_PC;
+      protected string m_PrevText;
       protected ModelBase m_Model;
       protected ContBase m_Cont;
       protected bool m_Clone;
@@ -686,8 +759,17 @@ namespace Framework {
       public delegate string ScpiQueryArgFormat(string f);
       public delegate bool ScpiCommandConditionChecker(ParamBase pb, ModuleElements.ModuleElement selectModuleElement);
       public delegate bool ScpiCommandExceptionFilter(ParamBase pb, Remotes.ScpiCommandException e);
+      public delegate ErrorFilterType ScpiCommandErrorFilter(string commandId, Exception e);
       #endregion Enum
 
     }//:DONE:ParamBase
+
+    /// <summary>
+    /// How a command error of a parameter is taken.
+    /// </summary>
+    public enum ErrorFilterType {
+      Error,
+      WarningAndStop,
+    }
   }//:DONE:Param//
 }

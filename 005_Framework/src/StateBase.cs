@@ -364,7 +364,7 @@ namespace Framework
             Send(":SENS:MEAS:EAL:PER 0,0,0,1", edModType);
         }
 
-        public void QueryClockSyncLossInterval(out string clocklossInterval, out string synclossInterval, ParamBase.ModType edModType = ParamBase.ModType.ED)
+        public void QueryClockSyncLossInterval(ref string clocklossInterval, ref string synclossInterval, ParamBase.ModType edModType = ParamBase.ModType.ED)
         {
             // The PAM4 check comes first, so Combination is consulted only for other modulation
             // types.

@@ -197,6 +197,26 @@ namespace Framework
             return ConfigurationManager.AppSettings[key];
         }
 
+        /// <summary>
+        /// A machine setting: the SCPI mode, else the model's parameter of that name, else the
+        /// appSettings value; default when none has it.
+        /// </summary>
+        public static T SearchMachineSetting<T>(ModelBase model, string name)
+        {
+            string text;
+            if (name == Config.MachineParam.SCPI_MODE)
+            {
+                text = GetCurrentScpiMode();
+            }
+            else
+            {
+                Param.ParamBase p = model.GetParam(name);
+                text = (p != null) ? p.ToString() : GetAppConfigValue(name);
+            }
+            if (text == null) return default(T);
+            return (T)Convert.ChangeType(text, typeof(T), System.Globalization.CultureInfo.InvariantCulture);
+        }
+
         public static string GetVersion()
         {
             return GetAppConfigValue("Version") ?? "";

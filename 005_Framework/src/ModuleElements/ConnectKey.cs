@@ -114,7 +114,7 @@ namespace Framework.ModuleElements
     /// </summary>
     public class ConnectKeyPAM4Module : ConnectKeyDataIFModule
     {
-        public enum ModulationType { NRZ, PAM4, PAM4Low, PAM4High, Data1 };
+        public enum ModulationType { NRZ, PAM4, PAM4Low, PAM4High, Data1, PAM4_PRECODER_ON };
 
         public ModulationType Port { get; private set; }
 

@@ -34,6 +34,19 @@ namespace Framework.Param
             m_UpdateEnumItems = false;
         }
 
+        public ParamEnum(string key, ulong defval)
+            : this(key, (int)defval)
+        {
+        }
+
+        /// <summary>
+        /// Selects by item text, or by index text when no item has that text.
+        /// </summary>
+        public override void SetSelect(string value)
+        {
+            SetText(GetItemIndexFromItemText(value) ?? value);
+        }
+
         public ParamEnum(string key, int defval)
             :base(PType.ENUM, key)
         {
@@ -642,6 +655,10 @@ namespace Framework.Param
 #region IInternal Class
         public class ITEM
         {
+            // Index of the PAM4 item of a measurement-type list (NRZ, PAM4); compares with an
+            // ITEM through its index.
+            public const int PAM = 1;
+
             private int m_ItemIndex;
             private string m_ItemText;
             private string m_ScpiArg;

@@ -26,6 +26,7 @@ namespace Framework.Param
       public int m_Decimals;
       public double m_Step;
       public int m_Length;          // longest text of a STRING column
+      public bool m_ThousandsSeparator;   // shown with thousands separators
       public List<string> m_Items = new List<string>();
     }
 
@@ -34,6 +35,8 @@ namespace Framework.Param
     protected List<Elm> m_ListElm = new List<Elm>();
     protected DisplayListMaker m_CurrentDisplayListMaker;
     private int m_MaxElmNum;
+    private bool m_SortDescending;
+    private List<List<string>> m_DefaultList;
 
     public ParamList(string key)
       : this(key, int.MaxValue)
@@ -241,9 +244,45 @@ namespace Framework.Param
         double x, y;
         double.TryParse(items[i], NumberStyles.Float, CultureInfo.InvariantCulture, out x);
         double.TryParse(m_ListElm[i].m_Items[row], NumberStyles.Float, CultureInfo.InvariantCulture, out y);
-        if (x != y) return x.CompareTo(y);
+        if (x != y) return m_SortDescending ? y.CompareTo(x) : x.CompareTo(y);
       }
       return 0;
+    }
+
+    /// <summary>
+    /// Rows are kept in order of this column.
+    /// </summary>
+    public void Sortable(int elmNo) { lock (m_Lock) { m_ListElm[elmNo].m_Sort = true; } }
+    public void SortDescendingOrder(bool descending) { lock (m_Lock) { m_SortDescending = descending; } }
+
+    /// <summary>
+    /// Puts the rows in the order of the sort columns again (after the order changed).
+    /// </summary>
+    public void SortItems()
+    {
+      lock (m_Lock)
+      {
+        List<List<string>> rows = GetListItems();
+        foreach (Elm e in m_ListElm) e.m_Items.Clear();
+        foreach (List<string> row in rows)
+        {
+          int pos = GetItemsSize();
+          for (int r = 0; r < GetItemsSize(); r++)
+          {
+            if (CompareRow(row, r) < 0) { pos = r; break; }
+          }
+          for (int i = 0; i < m_ListElm.Count; i++) m_ListElm[i].m_Items.Insert(pos, row[i]);
+        }
+      }
+      Changed();
+    }
+
+    /// <summary>
+    /// The rows SetDefault puts back (instead of an empty list).
+    /// </summary>
+    public void SetDefaultList(List<List<string>> rows)
+    {
+      m_DefaultList = rows.Select(r => new List<string>(r)).ToList();
     }
 
     public virtual void RemoveItem(int index)
@@ -274,6 +313,7 @@ namespace Framework.Param
       if (m_Cont == null) m_Cont = Conts.GetCont(m_Model.GetModelName());
       if (m_Cont != null) m_Cont.UpdateListView(m_Key);
       Models.NortifyTextChanged(m_Model.GetModelName(), m_Key, GetItemsSize().ToString());
+      if (d_PC != null) d_PC(this);
     }
     #endregion
 
@@ -354,7 +394,13 @@ namespace Framework.Param
 
     public override string Check() { return ""; }
     public override void SetValueAsDefault() { lock (m_Lock) { foreach (Elm e in m_ListElm) e.m_Items.Clear(); } }
-    public override void SetDefault() { if (!m_IgnoreInitialize) RemoveAllItems(); }
+    public override void SetDefault()
+    {
+      if (m_IgnoreInitialize) return;
+      RemoveAllItems();
+      if (m_DefaultList == null) return;
+      foreach (List<string> row in m_DefaultList) AddItem(row.ToArray());
+    }
     public override string ToString() { return GetItemsSize().ToString(); }
     public override string SetText(string a) { return ""; }
     #endregion
@@ -385,7 +431,16 @@ namespace Framework.Param
         {
           DisplayList.DisplayRecord r = new DisplayList.DisplayRecord();
           r.m_MasterIndex = i;
-          r.AddItem(pl.GetListItem(i).ToArray());
+          List<string> row = pl.GetListItem(i);
+          for (int c = 0; c < row.Count; c++)
+          {
+            long n;
+            if (pl.m_ListElm[c].m_ThousandsSeparator && long.TryParse(row[c], NumberStyles.Integer, CultureInfo.InvariantCulture, out n))
+            {
+              row[c] = n.ToString("#,0", CultureInfo.InvariantCulture);
+            }
+          }
+          r.AddItem(row.ToArray());
           recs.Add(r);
         }
         dl.m_Records = recs.ToArray();

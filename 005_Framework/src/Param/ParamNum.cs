@@ -96,7 +96,9 @@ namespace Framework.Param
       }
     }
 
-    public double GetValue()
+    public double GetValueDouble() { return GetValue(); }
+
+    public new double GetValue()
     {
       lock (m_Lock)
       {
@@ -144,6 +146,24 @@ namespace Framework.Param
       return true;
     }
 
+    /// <summary>
+    /// For a remote set: true when the argument is a number inside min..max; nothing changes.
+    /// </summary>
+    public bool CheckArgValue(string arg)
+    {
+      double v;
+      if (!double.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out v)) return false;
+      return v <= GetMax() && v >= GetMin();
+    }
+
+    /// <summary>
+    /// Snaps the stored value to the present step, decimals and range (after they changed).
+    /// </summary>
+    public void RoundTo()
+    {
+      SetValue(GetValue());
+    }
+
     public override string Check()
     {
       double v = GetValue();
@@ -179,6 +199,7 @@ namespace Framework.Param
     public int GetDecimals() { lock (m_Lock) { return m_Decimals; } }
 
     // Range changes redraw the bound control.
+    public void SetMax(string v) { SetMax(double.Parse(v, NumberStyles.Float, CultureInfo.InvariantCulture)); }
     public void SetMax(double v) { lock (m_Lock) { m_MaxValue = v; } CallResetControl(); }
     public void SetMin(double v) { lock (m_Lock) { m_MinValue = v; } CallResetControl(); }
     public void SetDefault(double v) { lock (m_Lock) { m_Default = v; } }

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using Framework;
 using ElleVan.Model;
-using ElleVan.Model.Const;
 using ElleVan.Model.Param;
 using ElleVan.View;
 using Framework.Param;

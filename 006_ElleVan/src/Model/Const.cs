@@ -1,4 +1,4 @@
-namespace ElleVan.Model.Const
+namespace ElleVan.Model
 {
     // Values that Model_SetSqa compares parameter values with. Enum values are item indices as
     // text (what ParamEnum.ToString() gives); unit values are the unit text.
@@ -25,6 +25,11 @@ namespace ElleVan.Model.Const
     internal static class ConstMeasUnit
     {
         public const string UI = "UI";
+        public const string UILabel = "UI";
+        public const string Ps = "ps";
+        // The label of a ps unit names the bit rate the UI stands for.
+        public const string BitrateKeyContents = "<BITRATE>";
+        public const string Label = "ps (<BITRATE> Gbit/s)";
     }
 
     internal static class ConstDirection
@@ -41,7 +46,9 @@ namespace ElleVan.Model.Const
 
     internal static class ConstTestType
     {
-        public const string Errors = "1";   // CylatroDetectionUnit "Error Count"
+        public const string Rate = "0";     // CylatroDetectionUnit "Error Rate"
+        public const string Errors = "1";   // "Error Count"
+        public const string CwRate = "3";   // "Uncorrectable CW (Rate)"
     }
 
     internal static class ConstGatingMode
@@ -52,5 +59,33 @@ namespace ElleVan.Model.Const
     internal static class ConstEdInputClockPreset
     {
         public const string Variable = "0";     // EDInputClockPreset "Variable"
+    }
+
+    internal static class ConstAutoSearch
+    {
+        public const string Off = "OFF";        // CylatroAutoSearchOnOff item text
+        public const string OffValue = "0";
+    }
+
+    internal static class ConstOnOff
+    {
+        public const string OffExtNoiseValue = "0";     // ExtNoise "OFF"
+    }
+
+    internal static class ConstModApp
+    {
+        public const string Digital = "0";      // ModApp "Digital"
+    }
+
+    internal static class ConstTable
+    {
+        // Columns of the CylatroTable rows.
+        public const int ElementFreq = (int)Param.Param_CylatroTable.ElemPointListType.Freq;
+        public const int ElementTesterLimit = (int)Param.Param_CylatroTable.ElemPointListType.LowerLimit;
+    }
+
+    internal static class ErrorContents
+    {
+        public const string AutoSearchDisableInSlot2 = "Auto Search is disabled for a module in slot 3 or higher.";
     }
 }

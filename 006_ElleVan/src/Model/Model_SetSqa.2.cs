@@ -5,12 +5,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Framework;
+using Framework.Config;
 using Framework.Param;
 using Framework.SqaAccess;
 using Framework.Transaction;
 using Framework.View;
 using ElleVan.Model.Param;
-using ElleVan.Model.Const;
 using ZedGraph;
 
 #endregion
@@ -24,11 +24,34 @@ namespace ElleVan.Model
         public Model_SetSqa(string key)
             : base(true, SyncType.Async, key)
         {
+            AddQueryTransactions();
             bool licensed = Models.IsLicensed("L_CYLATRO");
             bool licensed2 = Models.IsLicensed("L_APAM");
 
             ParamEnum modulationType = new ParamEnum("ModulationType", 0);
             modulationType.SetIgnoreInitialize(true);
+            modulationType.SetSelfDependentParamChanged(
+                (paramValue) =>
+                    {
+                        if (modulationType.GetValue() == ConstNrzPam4.Nrz)
+                        {
+                            base.GetParamDouble(
+                                ParameterId.MultiLane.PpgOutputBitrateSelectBase.NameNrz).SetEnable(true);
+                            base.GetParamEnum(ParameterId.MultiLane.EdPpgInputBitrateOption.NameNrz).SetEnable(true);
+                            base.GetParamDouble(
+                                ParameterId.MultiLane.PpgOutputBitrateSelectBase.NamePam4).SetEnable(false);
+                            base.GetParamEnum(ParameterId.MultiLane.EdPpgInputBitrateOption.NamePam4).SetEnable(false);
+                        }
+                        else
+                        {
+                            base.GetParamDouble(
+                                ParameterId.MultiLane.PpgOutputBitrateSelectBase.NameNrz).SetEnable(false);
+                            base.GetParamEnum(ParameterId.MultiLane.EdPpgInputBitrateOption.NameNrz).SetEnable(false);
+                            base.GetParamDouble(
+                                ParameterId.MultiLane.PpgOutputBitrateSelectBase.NamePam4).SetEnable(true);
+                            base.GetParamEnum(ParameterId.MultiLane.EdPpgInputBitrateOption.NamePam4).SetEnable(true);
+                        }
+                    });
             modulationType.AddItem("NRZ");
             modulationType.AddItem("PAM4");
             Add(modulationType);
@@ -45,7 +68,18 @@ namespace ElleVan.Model
                 ParamBase.ModType.Ppg,
                 ":OUTP:DATA:BITR");
             outputBitrate.SetEnable(false);
-            outputBitrate.SetDependentParamChanged(UpdateBitrateOpe_PTOut);
+            outputBitrate.SetDependentParamChanged(
+                (p) =>
+                    {
+                        // PAM4 side
+                        GetParamDouble(ParameterId.MultiLane.PpgOutputBitrateSelectBase.NamePam4).
+                            SetValue(outputBitrate.GetValue());
+
+                        // Input Clock
+                        GetParamDouble(
+                            ParameterId.MultiLane.BitrateBase.NameInputClockRate).
+                            SetValue(outputBitrate.GetValue());
+                    });
             Add(outputBitrate);
 
             ParamDouble outputBitrateMonitor = new ParamDouble("PpgOpeBitrateMonitor", 16d, 64.2, 2.4, 6, 2e-06);
@@ -98,11 +132,12 @@ namespace ElleVan.Model
                 ParamBase.ScpiCmdType.Standard,
                 ParamBase.ModType.Ppg,
                 ":SOURce:PATTern:PRBS:LENGth");
-            patternPrbsLength.SetScpiQueryCommandCondition((pb, moduleElement) => (
+            patternPrbsLength.SetScpiQueryCommandCondition(
+                (cmdString) => (
                     GetParamEnum(ParameterId.MultiLane.PatternList.NamePpg).
-                        ToString() == ConstSscPatternSeq.Prbs ||
+                        GetValueString() == ConstSscPatternSeq.Prbs ||
                     GetParamEnum(ParameterId.MultiLane.PatternList.NamePpg).
-                        ToString() == ConstSscPatternSeq.Mixed));
+                        GetValueString() == ConstSscPatternSeq.Mixed));
             patternPrbsLength.SetDirectModuleQuery(
                 ParamBase.ModType.Ppg,
                 new DirectModuleAccess_Int("PTN_PRBS_LEN"));
@@ -122,9 +157,10 @@ namespace ElleVan.Model
                 ParamBase.ScpiCmdType.Standard,
                 ParamBase.ModType.Ppg,
                 ":SOURce:PATTern:PAM4:PRBS:LENGth");
-            dmMixedlength.SetScpiQueryCommandCondition((pb, moduleElement) => (
+            dmMixedlength.SetScpiQueryCommandCondition(
+                     (cmdString) => (
                     GetParamEnum(ParameterId.MultiLane.PatternList.NamePpg).
-                        ToString() == ConstSscPatternSeq.Pam4));
+                        GetValueString() == ConstSscPatternSeq.Pam4));
             dmMixedlength.SetDirectModuleQuery(
                 ParamBase.ModType.Ppg,
                 new DirectModuleAccess_Int("PTN_PAM4_PN_LEN"));
@@ -151,11 +187,12 @@ namespace ElleVan.Model
                 ParamBase.ScpiCmdType.Standard,
                 ParamBase.ModType.Ppg,
                 ":SOURce:PATTern:ZSUBstitute:LENGth");
-            zeroSubLength.SetScpiQueryCommandCondition((pb, moduleElement) => (
+            zeroSubLength.SetScpiQueryCommandCondition(
+                     (cmdString) => (
                     GetParamEnum(ParameterId.MultiLane.PatternList.NamePpg).
-                        ToString() == ConstSscPatternSeq.ZeroSubstitute ||
+                        GetValueString() == ConstSscPatternSeq.ZeroSubstitute ||
                     GetParamEnum(ParameterId.MultiLane.PatternList.NamePpg).
-                        ToString() == ConstSscPatternSeq.Mixed));
+                        GetValueString() == ConstSscPatternSeq.Mixed));
             zeroSubLength.SetDirectModuleQuery(
                 ParamBase.ModType.Ppg,
                 new DirectModuleAccess_Int("PTN_ZERO_LEN"));
@@ -168,9 +205,10 @@ namespace ElleVan.Model
                 ParamBase.ScpiCmdType.Standard,
                 ParamBase.ModType.Ppg,
                 ":SOURce:PATTern:PAM4:GRAYcode");
-            graycode.SetScpiQueryCommandCondition((pb, moduleElement) => (
+            graycode.SetScpiQueryCommandCondition(
+                     (cmdString) => (
                     GetParamEnum(ParameterId.MultiLane.PatternList.NamePpg).
-                        ToString() == ConstSscPatternSeq.Pam4));
+                        GetValueString() == ConstSscPatternSeq.Pam4));
             graycode.SetDirectModuleQuery(
                     ParamBase.ModType.Ppg,
                     new DirectModuleAccess_Int("PTN_PAM4_GRAY"));
@@ -183,9 +221,10 @@ namespace ElleVan.Model
                 ParamBase.ScpiCmdType.Standard,
                 ParamBase.ModType.Ppg,
                 ":SOURce:PATTern:PAM4:PRECode");
-            precode.SetScpiQueryCommandCondition((pb, moduleElement) => (
+            precode.SetScpiQueryCommandCondition(
+                     (cmdString) => (
                     GetParamEnum(ParameterId.MultiLane.PatternList.NamePpg).
-                        ToString() == ConstSscPatternSeq.Pam4));
+                        GetValueString() == ConstSscPatternSeq.Pam4));
             precode.SetDirectModuleQuery(
                     ParamBase.ModType.Ppg,
                     new DirectModuleAccess_Int("PTN_PAM4_PRECODE"));
@@ -239,20 +278,30 @@ namespace ElleVan.Model
                 ParamBase.ScpiCmdType.SystemDefine,
                 ParamBase.ModType.Emphasis,
                 ":OUTP:DATA:JINP");
-            inputJitter.SetScpiSetCommandCondition((pb, moduleElement) => (
+            inputJitter.SetScpiSetCommandCondition(
+                (commandString) => (
                 licensed || licensed2) ? true : false);
-            inputJitter.SetScpiQueryCommandCondition((pb, moduleElement) => (
+            inputJitter.SetScpiQueryCommandCondition(
+                (commandString) => (
                 licensed || licensed2) ? true : false);
-            inputJitter.SetScpiCommandExceptionFilter(IsSettingConflict);
+            inputJitter.SetScpiCommandExceptionFilter(
+                (commandId, ex) =>
+                {
+                    if (ex is SqaScpiTimeOutException)
+                    {
+                        return ErrorFilterType.WarningAndStop;
+                    }
+                    return ErrorFilterType.Error;
+                });
             Add(inputJitter);
 
             Param_EmphasisLmt dataAmplitude = new Param_EmphasisLmt("DataAmplitude", 0.4, 1.5, 0.1, 3, 0.002);
-            dataAmplitude.SetSelfDependentParamChanged((p, text) =>
+            dataAmplitude.SetDependentParamChanged(
+                (p) =>
                 {
-                    ParamNum db = GetParamNum(ParameterId.MultiLane.ApplyAmplitudeLimit.Name);
-                    db.SetMax(dataAmplitude.GetValue());
+                    ParamDouble db = GetParamDouble(ParameterId.MultiLane.ApplyAmplitudeLimit.Name);
+                    db.SetMax(dataAmplitude.GetValueString());
                 });
-            dataAmplitude.SetDependentParamChanged(cEmphasisLimit);
             Add(dataAmplitude);
 
             ParamEnum presetRfSetting = new ParamEnum("PresetRfSetting", 4);
@@ -273,7 +322,7 @@ namespace ElleVan.Model
             Add(preshoot);
 
             Param_EmphasisLmt deemphasis = new Param_EmphasisLmt("Deemphasis", 0d, 0d, -12d, 1, 0.1);
-            deemphasis.SetDependentParamChanged(cCursor1Limit);
+            deemphasis.SetDependentParamChanged(DeemphasisChanged);
             Add(deemphasis);
 
             ParamLong dataEyeHeigth = new ParamLong("DataEyeHeigth", 50L, 1200L, 0L, 1L);
@@ -296,8 +345,8 @@ namespace ElleVan.Model
                 0d,
                 3,
                 0.002);
-            sjAmplPsPp1.SetSelfDependentParamChanged((p, text) => { sjAmplitude1.SetValue(Math.Round(sjAmplPsPp1.GetValue() / (1000.0 / outputBitrateMonitor.GetValue()), 4)); });
-            sjAmplPsPp1.SetDependentParamChanged(cSynchronousSjAmp);
+            sjAmplPsPp1.SetDependentParamChanged(
+                (p) => { sjAmplitude1.SetValue(Math.Round(sjAmplPsPp1.GetValueDouble() / (1000.0 / outputBitrateMonitor.GetValueDouble()), 4)); });
             Add(sjAmplPsPp1);
 
             Param_Freq sjFrequency1 = new Param_Freq("SjFrequency1", 10ul, 250000000ul, 10ul, 1ul);
@@ -342,7 +391,7 @@ namespace ElleVan.Model
             sjAmplitude2.SetScpiSetCommandArgFormat(
                 (value) =>
                 {
-                    if (this.GetParamString(ParameterId.MultiLane.OutputUnit.Name).ToString() == "UI")
+                    if (this.GetParamString(ParameterId.MultiLane.OutputUnit.Name).GetValueString() == "UI")
                     {
                         return Convert.ToString(Math.Round(Convert.ToDouble(value), 4));
                     }
@@ -357,8 +406,8 @@ namespace ElleVan.Model
                 0d,
                 3,
                 0.002);
-            sjAmplPsPp2.SetSelfDependentParamChanged((p, text) => { sjAmplitude2.SetValue(Math.Round(sjAmplPsPp2.GetValue() / (1000.0 / outputBitrateMonitor.GetValue()), 4)); });
-            sjAmplPsPp2.SetDependentParamChanged(OnSjAmplitude2Changed);
+            sjAmplPsPp2.SetDependentParamChanged(
+                (p) => { sjAmplitude2.SetValue(Math.Round(sjAmplPsPp2.GetValueDouble() / (1000.0 / outputBitrateMonitor.GetValueDouble()), 4)); });
             Add(sjAmplPsPp2);
 
             Param_Freq sjFrequency2 = new Param_Freq("SjFrequency2", 100000000ul, 250000000ul, 10ul, 1ul);
@@ -411,8 +460,9 @@ namespace ElleVan.Model
                 ParamBase.ScpiCmdType.Standard,
                 ParamBase.ModType.Cylatro,
                 ":SOUR:JITT:RJ:LFAM");
-            rjAmplitudeLF.SetScpiQueryCommandCondition((pb, moduleElement) => (
-                GetParamString(ParameterId.MultiLane.OutputUnit.NameCylatro).ToString() != ConstMeasUnit.UI));
+            rjAmplitudeLF.SetScpiQueryCommandCondition(
+                (commandString) => (
+                GetParamString(ParameterId.MultiLane.OutputUnit.NameCylatro).GetValueString() != ConstMeasUnit.UI));
             Add(rjAmplitudeLF);
 
             ParamDouble rjAmplitudeHF = new ParamDouble("RjAmplitudeHF", 4.2, 8.8, 0d, 1, 0.1);
@@ -420,8 +470,9 @@ namespace ElleVan.Model
                 ParamBase.ScpiCmdType.Standard,
                 ParamBase.ModType.Cylatro,
                 ":SOUR:JITT:RJ:HFAM");
-            rjAmplitudeHF.SetScpiQueryCommandCondition((pb, moduleElement) => (
-                GetParamString(ParameterId.MultiLane.OutputUnit.NameCylatro).ToString() != ConstMeasUnit.UI));
+            rjAmplitudeHF.SetScpiQueryCommandCondition(
+                (commandString) => (
+                GetParamString(ParameterId.MultiLane.OutputUnit.NameCylatro).GetValueString() != ConstMeasUnit.UI));
             Add(rjAmplitudeHF);
 
             ParamDouble rjAmplitude = new ParamDouble("RjAmplitude", 0d, 0.5, 0d, 3, 0.002);
@@ -429,8 +480,9 @@ namespace ElleVan.Model
                 ParamBase.ScpiCmdType.Standard,
                 ParamBase.ModType.Cylatro,
                 ":SOUR:JITT:RJ:AMPL");
-            rjAmplitude.SetScpiQueryCommandCondition((pb, moduleElement) => (
-                GetParamString(ParameterId.MultiLane.OutputUnit.NameCylatro).ToString() != ConstMeasUnit.UI));
+            rjAmplitude.SetScpiQueryCommandCondition(
+                (commandString) => (
+                GetParamString(ParameterId.MultiLane.OutputUnit.NameCylatro).GetValueString() != ConstMeasUnit.UI));
             Add(rjAmplitude);
 
             ParamDouble rjAmplitudePsSigma = new ParamDouble(
@@ -440,15 +492,15 @@ namespace ElleVan.Model
                 0d,
                 3,
                 1e-06);
-            rjAmplitudePsSigma.SetSelfDependentParamChanged((p, text) =>
+            rjAmplitudePsSigma.SetDependentParamChanged(
+                (p) =>
                 {
                     // Calculate BER 10^(-12) Random jitter coefficient
                     double bitRate = outputBitrateMonitor.GetDefault(); /* Gbit/s unit */
                     double bitPeriod = (1000.0 / bitRate); /* [ps] */
-                    double ui = rjAmplitudePsSigma.GetValue() / bitPeriod;
+                    double ui = rjAmplitudePsSigma.GetValueDouble() / bitPeriod;
                     rjAmplitude.SetValue(ui * 14.069);
                 });
-            rjAmplitudePsSigma.SetDependentParamChanged(OnRjAmplitudeChanged);
             Add(rjAmplitudePsSigma);
 
             ParamULong sscDeviation = new ParamULong("SscDeviation", 0ul, 7000ul, 0ul, 1ul);
@@ -494,8 +546,9 @@ namespace ElleVan.Model
                 ParamBase.ScpiCmdType.Standard,
                 ParamBase.ModType.Cylatro,
                 ":SOUR:JITT:SSC:STAT");
-            sscStarted.SetScpiQueryCommandCondition((pb, moduleElement) => (
-                GetParamEnum(ParameterId.MultiLane.ModulationType.Name).ToString() == ConstSscSetting.Nrz ? true : false));
+            sscStarted.SetScpiQueryCommandCondition(
+                (commandString) => (
+                GetParamEnum(ParameterId.MultiLane.ModulationType.Name).GetValueString() == ConstSscSetting.Nrz ? true : false));
             Add(sscStarted);
 
             ParamEnum sscStateOnOff = new ParamEnum("SscStateOnOff", 0);
@@ -539,8 +592,8 @@ namespace ElleVan.Model
                 0d,
                 3,
                 0.001);
-            bujAmplPsPp.SetSelfDependentParamChanged((p, text) => { bujAmplitude.SetValue(Math.Round(bujAmplPsPp.GetValue() / (1000.0 / outputBitrateMonitor.GetValue()), 4)); });
-            bujAmplPsPp.SetDependentParamChanged(OnBujAmplitudeChanged);
+            bujAmplPsPp.SetDependentParamChanged(
+                (p) => { bujAmplitude.SetValue(Math.Round(bujAmplPsPp.GetValueDouble() / (1000.0 / outputBitrateMonitor.GetValueDouble()), 4)); });
             Add(bujAmplPsPp);
 
             ParamDouble bujBitrate = new ParamDouble("BujBitrate", 6.25, 12.5, 0.1, 6, 1e-06);
@@ -583,12 +636,13 @@ namespace ElleVan.Model
             Add(cylatroSettlingTimer);
 
             ParamULong cylatroGatingTimer = new ParamULong("CylatroGaitingTimer", 1ul, 86400ul, 1ul, 1ul);
-            cylatroGatingTimer.SetSelfDependentParamChanged((p, text) =>
+            cylatroGatingTimer.SetDependentParamChanged(
+                (p) =>
                     {
-                        // ED gating time as "days,hours,minutes,seconds"
-                        long sec = Convert.ToInt64(text);
-                        GetParamString(ParameterId.MultiLane.EdGatingCycleTime.NameEdPpg).SetText(
-                            string.Format("{0},{1},{2},{3}", sec / 86400, sec % 86400 / 3600, sec % 3600 / 60, sec % 60));
+                        SetSqaAccess.SendAndWaitStandardCommand(
+                            ParamBase.ModType.Ed,
+                            StandardCommand.ErrorDetectorSetting.GatingTime,
+                            Convert.ToInt32(cylatroGatingTimer.GetValueString()));
                     });
             Add(cylatroGatingTimer);
 
@@ -602,12 +656,21 @@ namespace ElleVan.Model
                     ParamBase.ScpiCmdType.SystemDefine,
                     ParamBase.ModType.Ed,
                     ":INP:CLOC:JINP");
-                jitterInputEd.SetScpiSetCommandCondition((pb, moduleElement) => (
-                        GetParamString(ParameterId.MultiLane.OutputUnit.Name).ToString() == "UI" ||
+                jitterInputEd.SetScpiSetCommandCondition(
+                    (commandString) => (
+                        GetParamString(ParameterId.MultiLane.OutputUnit.Name).GetValueString() == "UI" ||
                         GetParamEnum(
-                            ParameterId.MultiLane.ModulationType.Name).ToString() ==
+                            ParameterId.MultiLane.ModulationType.Name).GetValueString() ==
                         ConstNrzPam4.Pam4) ? true : false);
-                jitterInputEd.SetScpiCommandExceptionFilter(IsSettingConflict);
+                jitterInputEd.SetScpiCommandExceptionFilter(
+                    (commandId, ex) =>
+                    {
+                        if (ex is SqaScpiTimeOutException)
+                        {
+                            return ErrorFilterType.WarningAndStop;
+                        }
+                        return ErrorFilterType.Error;
+                    });
             }
             jitterInputEd.SetDirectModuleAccess(
                 ParamBase.ModType.Ed,
@@ -620,18 +683,150 @@ namespace ElleVan.Model
             cylatroAutoSearchOnOff.AddItem("COARSE", "COAR");
             cylatroAutoSearchOnOff.AddItem("PAM4 Fine", "PAMF");
             cylatroAutoSearchOnOff.AddItem("PAM4 Coarse", "PAMC");
-            cylatroAutoSearchOnOff.SetSelfDependentParamChanged((p, text) => AfterChangeAutoSearchSlotCheckBox());
+            cylatroAutoSearchOnOff.SetDependentParamChanged(
+                (p) =>
+                    {
+                        SetupModuleSetting();
+
+                        if (p.IsSelected(0))
+                        {
+                            if (p.IsPrevSelected(0))
+                            {
+                                return;
+                            }
+
+                            /* It should be changed to either 1 or Disable to prevent invalid behavior. */
+                            if (this.GetParamString(ParameterId.MultiLane.Lane1.CH2.NrzActiveCDR.NameN1).GetValueString() == "-1")
+                            {
+                                this.GetParamString(ParameterId.MultiLane.Lane1.CH2.NrzActiveCDR.NameN1).SetValue(1);
+                            }
+
+                            /* Restore "FreqSettings" parameters for Lane1.CH2 from the backup */
+                            if (this.GetParamList(ParameterId.MultiLane.Lane1.CH2.NrzActiveCDR.NameBackUp) != null)
+                            {
+                                Model_CmnFreqSetting.UpdatePeakValue(
+                                    this.GetParamList(ParameterId.MultiLane.Lane1.CH2.NrzActiveCDR.NameBackUp));
+                            }
+
+                            /* Save Backup from Lane1.I2 */
+                            ParamList backupLane1CH2NRZ = SaveFreqSettingBackup(
+                                this.GetParamList(ParameterId.MultiLane.Lane1.CH2.ActiveCDR.NameMegasamples));
+
+                            /* Restore Backup from Lane1.I2 to Lane1.CH2 */
+                            ParamList frequencyListLane1CH2NRZ = this.GetParamList(
+                                ParameterId.MultiLane.Lane1.CH2.NrzActiveCDR.NameFreqSettingList);
+                            if (frequencyListLane1CH2NRZ != null)
+                            {
+                                Model_CmnFreqSetting.UpdatePeakValue(
+                                    this.GetParamList(ParameterId.MultiLane.Lane1.CH2.ActiveCDR.NameMegasamples));
+                                RestoreFreqSettingBackup(backupLane1CH2NRZ, frequencyListLane1CH2NRZ);
+                            }
+
+                            /* Restore "FreqSettings" parameters for Lane0.CH1 from the backup */
+                            if (this.GetParamList(ParameterId.MultiLane.Lane0.CH1.NrzActiveCDR.NameBackUp) != null)
+                            {
+                                Model_CmnFreqSetting.UpdatePeakValue(
+                                    this.GetParamList(ParameterId.MultiLane.Lane0.CH1.NrzActiveCDR.NameBackUp));
+                            }
+
+                            /* Save Backup from Lane0.I1 */
+                            ParamList backupLane0CH1NRZ = SaveFreqSettingBackup(
+                                this.GetParamList(ParameterId.MultiLane.Lane0.CH1.ActiveCDR.NameMegasamples));
+
+                            /* Restore Backup from Lane0.I1 to Lane0.CH1 */
+                            ParamList frequencyListLane0CH1NRZ = this.GetParamList(
+                                ParameterId.MultiLane.Lane0.CH1.NrzActiveCDR.NameFreqSettingList);
+                            if (frequencyListLane0CH1NRZ != null)
+                            {
+                                Model_CmnFreqSetting.UpdatePeakValue(
+                                    this.GetParamList(ParameterId.MultiLane.Lane0.CH1.ActiveCDR.NameMegasamples));
+                                RestoreFreqSettingBackup(backupLane0CH1NRZ, frequencyListLane0CH1NRZ);
+                            }
+
+                            /* Change Advanced Panel */
+                            UpdateAdvancedPanel(false, true);
+                        }
+                        else
+                        {
+                            if (p.IsPrevSelected(0) == false)
+                            {
+                                return;
+                            }
+
+                            /* It should be changed to 0 regardless of the current value. */
+                            this.GetParamString(ParameterId.MultiLane.Lane1.CH2.NrzActiveCDR.NameN1).SetValue(0);
+
+                            /* Restore "FreqSettings" parameters for Lane1.CH2 from the backup */
+                            if (this.GetParamList(ParameterId.MultiLane.Lane1.CH2.NrzActiveCDR.NameBackUp) != null)
+                            {
+                                Model_CmnFreqSetting.UpdatePeakValue(
+                                    this.GetParamList(ParameterId.MultiLane.Lane1.CH2.NrzActiveCDR.NameBackUp));
+                            }
+
+                            /* Save Backup from Lane1.CH2 */
+                            SaveFreqSettingBackup(this.GetParamList(ParameterId.MultiLane.Lane1.CH2.NrzActiveCDR.NameBackUp));
+
+                            /* Restore Backup from Lane1.I2 to Lane1.CH2 */
+                            ParamList backupLane1I2 = this.GetParamList(
+                                ParameterId.MultiLane.Lane1.ActiveCDR.NameBackUp);
+                            ParamList frequencyListLane1CH2NRZ = this.GetParamList(
+                                ParameterId.MultiLane.Lane1.CH2.NrzActiveCDR.NameFreqSettingList);
+
+                            if (frequencyListLane1CH2NRZ != null && backupLane1I2 != null)
+                            {
+                                Model_CmnFreqSetting.UpdatePeakValue(
+                                    this.GetParamList(ParameterId.MultiLane.Lane1.CH2.ActiveCDR.NameMegasamples));
+                                RestoreFreqSettingBackup(backupLane1I2, frequencyListLane1CH2NRZ);
+                            }
+
+                            /* Restore "FreqSettings" parameters for Lane0.CH1 from the backup */
+                            if (this.GetParamList(ParameterId.MultiLane.Lane0.CH1.NrzActiveCDR.NameBackUp) != null)
+                            {
+                                Model_CmnFreqSetting.UpdatePeakValue(
+                                    this.GetParamList(ParameterId.MultiLane.Lane0.CH1.NrzActiveCDR.NameBackUp));
+                            }
+
+                            /* Save Backup from Lane0.CH1 */
+                            SaveFreqSettingBackup(this.GetParamList(ParameterId.MultiLane.Lane0.CH1.NrzActiveCDR.NameBackUp));
+
+                            /* Restore Backup from Lane0.I1 to Lane0.CH1 */
+                            ParamList backupLane0I1 = this.GetParamList(ParameterId.MultiLane.Lane0.ActiveCDR.NameBackUp);
+                            ParamList frequencyListLane0CH1NRZ = this.GetParamList(
+                                ParameterId.MultiLane.Lane0.CH1.NrzActiveCDR.NameFreqSettingList);
+
+                            if (frequencyListLane0CH1NRZ != null && backupLane0I1 != null)
+                            {
+                                Model_CmnFreqSetting.UpdatePeakValue(
+                                    this.GetParamList(ParameterId.MultiLane.Lane0.CH1.ActiveCDR.NameMegasamples));
+                                RestoreFreqSettingBackup(backupLane0I1, frequencyListLane0CH1NRZ);
+                            }
+
+                            /* Change Advanced Panel */
+                            UpdateAdvancedPanel();
+                        }
+                    });
             Add(cylatroAutoSearchOnOff);
 
             ParamEnum cylatroResultTpye = new ParamEnum("CylatroMeasTypeSelect", 0);
             cylatroResultTpye.AddItem("NRZ", "NRZ");
             cylatroResultTpye.AddItem("PAM4", "PAM4");
-            cylatroResultTpye.SetSelfDependentParamChanged(UpdateCYLATROBitrateUnit);
             Add(cylatroResultTpye);
 
             ParamEnum cylatroTestSequenceOnOff = new ParamEnum("CylatroTestSequenceOnOff", 0);
             cylatroTestSequenceOnOff.AddItem("OFF", "0");
             cylatroTestSequenceOnOff.AddItem("ON", "1");
+            cylatroTestSequenceOnOff.SetDependentParamChanged(
+                (p) =>
+                    {
+                        if (this.GetParamEnum(ParameterId.MultiLane.DisplayOtherResult.Name).IsSelected(1))
+                        {
+                            base.GetParamEnum(ParameterId.MultiLane.DisplayOtherResultPage.Name).SetEnable(true);
+                        }
+                        else
+                        {
+                            base.GetParamEnum(ParameterId.MultiLane.DisplayOtherResultPage.Name).SetEnable(false);
+                        }
+                    });
             Add(cylatroTestSequenceOnOff);
 
             ParamEnum operationRefClock = new ParamEnum("OperationRefClock", 0);
@@ -655,7 +850,8 @@ namespace ElleVan.Model
                     ":INP:CLOC:SEL");
             }
 
-            inputClockSelection.SetScpiSetCommandCondition((pb, moduleElement) => (
+            inputClockSelection.SetScpiSetCommandCondition(
+                (commandString) => (
                 Models.GetCurrentScpiMode() == "PCIT" ||
                 Models.GetCurrentScpiMode() == "USBT") ? false : true);
 
@@ -672,7 +868,23 @@ namespace ElleVan.Model
             cylatroJudgeTarget.AddItem("Bit", "BIT");
             cylatroJudgeTarget.AddItem("MSB", "MSB");
             cylatroJudgeTarget.AddItem("LSB", "LSB");
-            cylatroJudgeTarget.SetDependentParamChanged(OnModulationTypeChanged);
+            cylatroJudgeTarget.SetDependentParamChanged(
+                (p) =>
+                    {
+                        if (GetParamEnum(ParameterId.MultiLane.CylatroJudgeTarget.Name).IsSelected(3))
+                        {
+                            base.GetParamEnum(ParameterId.MultiLane.AdvanceResultType.NamePam4).SetSelect(1);
+                            base.GetParamEnum(ParameterId.MultiLane.AdvanceResultType.NamePam4).SetEnable(false);
+
+                            base.GetParamEnum(ParameterId.MultiLane.ResultType.NamePam4).SetEnable(false);
+                        }
+                        else
+                        {
+                            base.GetParamEnum(ParameterId.MultiLane.AdvanceResultType.NamePam4).SetEnable(true);
+
+                            base.GetParamEnum(ParameterId.MultiLane.ResultType.NamePam4).SetEnable(true);
+                        }
+                    });
             Add(cylatroJudgeTarget);
 
             ParamEnum edInputClockPreset = new ParamEnum("EDInputClockPreset", 0);
@@ -691,9 +903,12 @@ namespace ElleVan.Model
                 }
             }
 
-            edInputClockPreset.SetScpiSetCommandCondition((pb, moduleElement) => (
+            edInputClockPreset.SetDependentParamChanged(
+                (p) => { ChangeClockPhasePresetValue(); });
+            edInputClockPreset.SetScpiSetCommandCondition(
+                (commandString) => (
                     GetParamEnum(
-                        ParameterId.MultiLane.EDInputClockPreset.Name).ToString() !=
+                        ParameterId.MultiLane.EDInputClockPreset.Name).GetValueString() !=
                       ConstEdInputClockPreset.Variable) ? true : false);
 
             Add(edInputClockPreset);
@@ -707,9 +922,23 @@ namespace ElleVan.Model
                     ParamBase.ModType.Ed,
                     ":INP:CLOC:CRFR");
             }
-            inputClockRate.SetDependentParamChanged(LinkInputClockPreset);
-            inputClockRate.SetScpiSetCommandCondition(IsInputClockFrequencyInRange);
-            inputClockRate.SetScpiQueryCommandCondition(CanSendInputClockFrequency);
+            inputClockRate.SetDependentParamChanged(
+                (pea) =>
+                {
+                    GetParamDouble(ParameterId.MultiLane.PpgOutputBitrateSelectBase.NameNrz).
+                           SetValue(inputClockRate.GetValue());
+                });
+            inputClockRate.SetScpiSetCommandCondition(
+                (commandString) =>
+                {
+                    ParamEnum paramEnum = GetParamEnum(ParameterId.MultiLane.InputClockSelection.Name);
+                    if (paramEnum == null || paramEnum.GetValue() == "1")
+                    {
+                        return true;
+                    }
+
+                    return false;
+                });
 
             Add(inputClockRate);
 
@@ -724,7 +953,27 @@ namespace ElleVan.Model
                     ParamBase.ModType.Ed,
                     ":INP:CLOC:LBW");
             }
-            edLoopBandWidthDivideRatio.SetScpiSetCommandCondition((pb, moduleElement) => (
+            edLoopBandWidthDivideRatio.SetDependentParamChanged(
+                (p) =>
+                    {
+                        if (p.IsSelected(0))
+                        {
+                            this.GetParamDouble(ParameterId.MultiLane.EDLoopBandwidthDivideRatio.Name).SetValue(169.8);
+                            this.GetParamDouble(ParameterId.MultiLane.EDLoopBandwidthDivideRatio.Name).
+                                SetScpiSetCommandCondition((commandString) => (false));
+
+                            explainLabel.Text = "(f = Bitrate / divide ratio (169.8))";
+                        }
+                        else
+                        {
+                            explainLabel.Text = string.Empty;
+                            this.GetParamDouble(ParameterId.MultiLane.EDLoopBandwidthDivideRatio.Name).
+                                SetScpiSetCommandCondition((commandString) => (true));
+                        }
+                    });
+
+            edLoopBandWidthDivideRatio.SetScpiSetCommandCondition(
+                (commandString) => (
                     Models.IsLicensed(ParameterId.MultiLane.InputClockSelection.MyLicense) &&
                     Models.GetCurrentScpiMode() != "PCIT" &&
                     Models.GetCurrentScpiMode() != "USBT") ? true : false);
@@ -748,9 +997,6 @@ namespace ElleVan.Model
             ParamLong cylatroMeasureCh2Phase = new ParamLong("MeasBerPhase", 0L, 1000L, -1000L, 2L);
             Add(cylatroMeasureCh2Phase);
 
-            ParamLong measBerVthSngl = new ParamLong("MeasBerVthSngl", 0L, 1000L, -1000L, 1L);
-            Add(measBerVthSngl);
-
             ParamEnum gatingMode = new ParamEnum("GatingMode", 1);
             gatingMode.AddItem("Repeat", "REPeat");
             gatingMode.AddItem("Single", "SING");
@@ -771,18 +1017,19 @@ namespace ElleVan.Model
             cylatroDirectionSearch.AddItem("Upwards Linear", "ULIN");
             cylatroDirectionSearch.AddItem("Upwards Log", "ULOG");
             cylatroDirectionSearch.AddItem("Binary+Linear", "BINL");
-            cylatroDirectionSearch.SetSelfDependentParamChanged((p, text) =>
+            cylatroDirectionSearch.SetDependentParamChanged(
+                (p) =>
                     {
-                        if (text == "2" || text == "4")
+                        if (p.GetValue() == "2" || p.GetValue() == "4")
                         {
                             GetParamEnum(
-                                ParameterId.MultiLane.CylatroStepResolution.NameCylatro).SetText(
+                                ParameterId.MultiLane.CylatroStepResolution.NameCylatro).SetSelect(
                                     ConstResolutionMenu.FineValue);
                         }
                         else
                         {
                             GetParamEnum(
-                                ParameterId.MultiLane.CylatroStepResolution.NameCylatro).SetText(
+                                ParameterId.MultiLane.CylatroStepResolution.NameCylatro).SetSelect(
                                     ConstResolutionMenu.MinValue);
                         }
                     });
@@ -792,20 +1039,21 @@ namespace ElleVan.Model
             cylatroDirectionSearchForEstimate.AddItem("Binary", "BIN");
             cylatroDirectionSearchForEstimate.AddItem("Downwards Linear", "DLIN");
             cylatroDirectionSearchForEstimate.AddItem("Upwards Linear", "ULIN");
-            cylatroDirectionSearchForEstimate.SetSelfDependentParamChanged((p, text) =>
+            cylatroDirectionSearchForEstimate.SetDependentParamChanged(
+                (p) =>
                     {
-                        if (text == ConstDirection.DownwardsLinearValue ||
-                            text == ConstDirection.UpwardsLinearValue)
+                        if (p.GetValue() == ConstDirection.DownwardsLinearValue ||
+                            p.GetValue() == ConstDirection.UpwardsLinearValue)
                         {
                             GetParamEnum(
                                 ParameterId.MultiLane.CylatroStepResolution.NameCylatro)
-                            .SetText(ConstResolutionMenu.FineValue);
+                            .SetSelect(ConstResolutionMenu.FineValue);
                         }
                         else
                         {
                             GetParamEnum(
                                 ParameterId.MultiLane.CylatroStepResolution.NameCylatro)
-                            .SetText(ConstResolutionMenu.MinValue);
+                            .SetSelect(ConstResolutionMenu.MinValue);
                         }
                     });
             Add(cylatroDirectionSearchForEstimate);
@@ -816,15 +1064,27 @@ namespace ElleVan.Model
             cylatroDetectionUnit.AddItem("Estimate", "EST");
             cylatroDetectionUnit.AddItem("Uncorrectable CW (Rate)", "CWRA");
             cylatroDetectionUnit.AddItem("Uncorrectable CW (Count)", "CWCO");
-            cylatroDetectionUnit.SetSelfDependentParamChanged((p, text) =>
+            cylatroDetectionUnit.SetDependentParamChanged(
+                (p) =>
                     {
-                        if (cylatroDetectionUnit.ToString() != ConstTestType.Errors &&
+                        if (cylatroDetectionUnit.GetValueString() != ConstTestType.Errors &&
                             (Models.IsLicensed("L_APAM") ||
                             Models.IsLicensed("L_MDPA")))
                         {
                             GetParamEnum(
                                 ParameterId.MultiLane.CylatroDirectionSearchForEstimate.NameCylatro).
-                                SetText(ConstDirection.DownwardsLinearValue);
+                                SetSelect(ConstDirection.DownwardsLinearValue);
+                        }
+
+                        if (!Models.IsLicensed("L_CYLATRO"))
+                        {
+                            return;
+                        }
+
+                        if (cylatroDetectionUnit.GetValueString() == ConstTestType.Rate ||
+                             cylatroDetectionUnit.GetValueString() == ConstTestType.CwRate)
+                        {
+                            DoLinkageBerChange();
                         }
                     });
             Add(cylatroDetectionUnit);
@@ -840,6 +1100,20 @@ namespace ElleVan.Model
             cylatroThresholdBer.AddItem("1.0E-10", "10");
             cylatroThresholdBer.AddItem("1.0E-11", "11");
             cylatroThresholdBer.AddItem("1.0E-12", "12");
+            cylatroThresholdBer.SetDependentParamChanged(
+                (p) =>
+                    {
+                        if (!Models.IsLicensed("L_CYLATRO"))
+                        {
+                            return;
+                        }
+
+                        if (cylatroDetectionUnit.GetValueString() == ConstTestType.Rate ||
+                            cylatroDetectionUnit.GetValueString() == ConstTestType.CwRate)
+                        {
+                            DoLinkageBerChange();
+                        }
+                    });
             Add(cylatroThresholdBer);
 
             ParamNum cylatroMeasureErrors = new ParamNum("CylatroErrorCount", 2d, 1e+07, 0d, 0, 1d);
@@ -896,52 +1170,56 @@ namespace ElleVan.Model
             Add(cylatroBinSjStepResVlow);
 
             ParamDouble cylatroLinSjStepHigh = new ParamDouble("CylatroLinStepHigh", 0.01, 1d, 0.001, 3, 0.001);
-            cylatroLinSjStepHigh.SetSelfDependentParamChanged((pea, text) =>
+            cylatroLinSjStepHigh.SetDependentParamChanged(
+                (pea) =>
                     {
-                        ParamNum stepMid = GetParamNum("CylatroLinStepMid");
-                        if (stepMid.GetValue() < cylatroLinSjStepHigh.GetValue())
+                        ParamDouble stepMid = GetParamDouble("CylatroLinStepMid");
+                        if (stepMid.GetValueDouble() < cylatroLinSjStepHigh.GetValueDouble())
                         {
-                            stepMid.SetValue(cylatroLinSjStepHigh.GetValue());
+                            stepMid.SetValue(cylatroLinSjStepHigh.GetValueDouble());
                         }
                     });
             Add(cylatroLinSjStepHigh);
 
             ParamDouble cylatroLinSjStepMid = new ParamDouble("CylatroLinStepMid", 0.1, 16d, 0.001, 3, 0.001);
-            cylatroLinSjStepMid.SetSelfDependentParamChanged((pea, text) =>
+            cylatroLinSjStepMid.SetDependentParamChanged(
+                (pea) =>
                     {
-                        ParamNum stepLow = GetParamNum("CylatroLinStepLow");
-                        if (cylatroLinSjStepMid.GetValue() < cylatroLinSjStepHigh.GetValue())
+                        ParamDouble stepLow = GetParamDouble("CylatroLinStepLow");
+                        if (cylatroLinSjStepMid.GetValueDouble() < cylatroLinSjStepHigh.GetValueDouble())
                         {
-                            cylatroLinSjStepHigh.SetValue(cylatroLinSjStepMid.GetValue());
+                            cylatroLinSjStepHigh.SetValue(cylatroLinSjStepMid.GetValueDouble());
                         }
-                        if (stepLow.GetValue() < cylatroLinSjStepMid.GetValue())
+                        if (stepLow.GetValueDouble() < cylatroLinSjStepMid.GetValueDouble())
                         {
-                            stepLow.SetValue(cylatroLinSjStepMid.GetValue());
+                            stepLow.SetValue(cylatroLinSjStepMid.GetValueDouble());
                         }
                     });
             Add(cylatroLinSjStepMid);
 
             ParamDouble cylatroLinSjStepLow = new ParamDouble("CylatroLinStepLow", 1d, 200d, 0.001, 3, 0.001);
-            cylatroLinSjStepLow.SetSelfDependentParamChanged((pea, text) =>
+            cylatroLinSjStepLow.SetDependentParamChanged(
+                 (pea) =>
                      {
-                         ParamNum stepVlow = GetParamNum("CylatroLinStepVlow");
-                         if (cylatroLinSjStepLow.GetValue() < cylatroLinSjStepMid.GetValue())
+                         ParamDouble stepVlow = GetParamDouble("CylatroLinStepVlow");
+                         if (cylatroLinSjStepLow.GetValueDouble() < cylatroLinSjStepMid.GetValueDouble())
                          {
-                             cylatroLinSjStepMid.SetValue(cylatroLinSjStepLow.GetValue());
+                             cylatroLinSjStepMid.SetValue(cylatroLinSjStepLow.GetValueDouble());
                          }
-                         if (stepVlow.GetValue() < cylatroLinSjStepLow.GetValue())
+                         if (stepVlow.GetValueDouble() < cylatroLinSjStepLow.GetValueDouble())
                          {
-                             stepVlow.SetValue(cylatroLinSjStepLow.GetValue());
+                             stepVlow.SetValue(cylatroLinSjStepLow.GetValueDouble());
                          }
                      });
             Add(cylatroLinSjStepLow);
 
             ParamDouble cylatroLinSjStepVlow = new ParamDouble("CylatroLinStepVlow", 1d, 2000d, 0.001, 3, 0.001);
-            cylatroLinSjStepVlow.SetSelfDependentParamChanged((pea, text) =>
+            cylatroLinSjStepVlow.SetDependentParamChanged(
+                (pea) =>
                     {
-                        if (cylatroLinSjStepVlow.GetValue() < cylatroLinSjStepLow.GetValue())
+                        if (cylatroLinSjStepVlow.GetValueDouble() < cylatroLinSjStepLow.GetValueDouble())
                         {
-                            cylatroLinSjStepLow.SetValue(cylatroLinSjStepVlow.GetValue());
+                            cylatroLinSjStepLow.SetValue(cylatroLinSjStepVlow.GetValueDouble());
                         }
                     });
             Add(cylatroLinSjStepVlow);
@@ -965,17 +1243,27 @@ namespace ElleVan.Model
                 ParamBase.ScpiCmdType.SystemDefine,
                 ParamBase.ModType.Ppg,
                 ":OUTP:DATA:JINP");
-            jitterInputPpg.SetScpiSetCommandCondition((pb, moduleElement) => (
-                GetParamString(ParameterId.MultiLane.OutputUnit.Name).ToString() == "UI" ||
+            jitterInputPpg.SetScpiSetCommandCondition(
+                (commandString) => (
+                GetParamString(ParameterId.MultiLane.OutputUnit.Name).GetValueString() == "UI" ||
                 GetParamEnum(
-                ParameterId.MultiLane.ModulationType.Name).ToString() ==
+                ParameterId.MultiLane.ModulationType.Name).GetValueString() ==
                 ConstNrzPam4.Pam4) ? true : false);
-            jitterInputPpg.SetScpiQueryCommandCondition((pb, moduleElement) => (
-                GetParamString(ParameterId.MultiLane.OutputUnit.Name).ToString() == "UI" ||
+            jitterInputPpg.SetScpiQueryCommandCondition(
+                (commandString) => (
+                GetParamString(ParameterId.MultiLane.OutputUnit.Name).GetValueString() == "UI" ||
                 GetParamEnum(
-                ParameterId.MultiLane.ModulationType.Name).ToString() ==
+                ParameterId.MultiLane.ModulationType.Name).GetValueString() ==
                 ConstNrzPam4.Pam4) ? true : false);
-            jitterInputPpg.SetScpiCommandExceptionFilter(IsSettingConflict);
+            jitterInputPpg.SetScpiCommandExceptionFilter(
+                (commandId, ex) =>
+                {
+                    if (ex is SqaScpiTimeOutException)
+                    {
+                        return ErrorFilterType.WarningAndStop;
+                    }
+                    return ErrorFilterType.Error;
+                });
             jitterInputPpg.SetDirectModuleAccess(
                 ParamBase.ModType.Ppg,
                 new DirectModuleAccess_Int("OUT_JITTERINPUT"));
@@ -1001,7 +1289,11 @@ namespace ElleVan.Model
             Param_CylatroTable paramType = new Param_CylatroTable("CylatroTable");
             paramType.Sortable(0);
             paramType.SortDescendingOrder(true);
-            paramType.SetDependentParamChanged(OnCylatroTableHook);
+            paramType.SetDependentParamChanged(
+                (p) =>
+                {
+                    Update_UUI();
+                });
 
             _InitFreqList(paramType);
             Add(paramType);
@@ -1009,14 +1301,22 @@ namespace ElleVan.Model
             Param_CylatroResultData paramType2 = new Param_CylatroResultData("CylatroResultData");
             paramType2.Sortable(0);
             paramType2.SortDescendingOrder(false);
-            paramType2.SetDependentParamChanged(OnCylatroResultDataHook);
+            paramType2.SetDependentParamChanged(
+                (p) =>
+                {
+                    Update_UUI();
+                });
             Add(paramType2);
 
             Param_CylatroDetailData paramType3 = new Param_CylatroDetailData("CylatroDetailData");
             Add(paramType3);
 
             Param_CylatroDetailTable paramType4 = new Param_CylatroDetailTable("CylatroDetailTable");
-            paramType4.SetDependentParamChanged(OnChangeModulationTypeCylatroMeasTypeSelect);
+            paramType4.SetDependentParamChanged(
+                (p) =>
+                {
+                    Update_UUI();
+                });
             Add(paramType4);
 
             ParamEnum cylatroResultType = new ParamEnum("CylatroDetectionUnitBackup", 0);
@@ -1086,6 +1386,21 @@ namespace ElleVan.Model
 
             testerLimitTable.SetDefaultList(calcTesterLimitDefaultList);
 
+            ParamBase.ParamChanged param = new ParamBase.ParamChanged(
+                 (pt) =>
+                 {
+                     if (this.GetParamList(
+                         ParameterId.CalcTesterLimit.NameCalcTesterLimitTable).
+                         GetValueString().GetHashCode() !=
+                         calcTesterLimitDefaultList.GetHashCode())
+                     {
+                         this.GetParamEnum(
+                             ParameterId.CalcTesterLimit.NameCalcJudgeMethodSeting).
+                             SetSelect("MinmaxMargin");
+                     }
+                 });
+
+            testerLimitTable.SetDependentParamChanged(param);
             Add(testerLimitTable);
    
             ParamList paramList = new ParamList("Lst_ActiveMeasurementLine");
@@ -1110,9 +1425,10 @@ namespace ElleVan.Model
                 ParamBase.ScpiCmdType.SystemDefine,
                 ParamBase.ModType.Common,
                 ":OUTPut:SYNC:GATing:SOURce");
-            paramEnum2.SetScpiSetCommandCondition((pb, moduleElement) =>
+            paramEnum2.SetScpiSetCommandCondition(
+                (commandString) =>
                 {
-                    if (GetParamEnum(ParameterId.MultiLane.GatingMode.NameEd).ToString() == ConstGatingMode.UntimedValue)
+                    if (GetParamEnum(ParameterId.MultiLane.GatingMode.NameEd).GetValueString() == ConstGatingMode.UntimedValue)
                     {
                         return true;
                     }
@@ -1257,14 +1573,244 @@ namespace ElleVan.Model
             jtolFirst.AddItem("ON", "1");
             Add(jtolFirst);
 
-            /* Transactions (their logic is in Model_SetSqa.3.cs) */
-            this.AddTransaction(new TransactionLogic(this, "CheckAutoSearchSlotEnable") { Logic = _CheckAutoSearchSlotEnable });
-            this.AddTransaction(new TransactionLogic(this, "QuerySystemConditionParameter") { Logic = _QuerySystemConditionParameter });
-            this.AddTransaction(new TransactionLogic(this, "QueryFixedJitterParameter") { Logic = _QueryFixedJitterParameter });
-            this.AddTransaction(new TransactionLogic(this, "UpdateCylatroTableLimitFromRatioParameter") { Logic = TargetBer });
-            this.AddTransaction(new TransactionLogic(this, "QueryNoiseConditionParameter") { Logic = _QueryNoiseConditionParameter });
-            this.AddTransaction(new TransactionLogic(this, "QueryPPGConditionParameter") { Logic = _QueryPPGConditionParameter });
-            this.AddTransaction(new TransactionLogic(this, "QueryEDConditionParameter") { Logic = _QueryEDConditionParameter });
+            /* Slot-Auto search Enable/Disable Transaction */
+            this.AddTransaction(
+                new TransactionLogic(this, "CheckAutoSearchSlotEnable")
+                {
+                    Logic = (t) =>
+                    {
+                        //disable the auto search menu in the case of using Slot 2 or Higher
+                        if ((int)this.GetParamNatural(
+                            ParameterId.MeasuredMachine.MyMachine.Name).GetValue() <= 2)
+                        {
+                            return TaskResult.Success;
+                        }
+
+                        if (this.GetParamEnum(
+                            ParameterId.MultiLane.CylatroAutoSearchOnOff.Name).GetValue() ==
+                            ConstAutoSearch.OffValue)
+                        {
+                            return TaskResult.Success;
+                        }
+
+                        this.GetParamEnum(
+                            ParameterId.MultiLane.CylatroAutoSearchOnOff.Name).SetSelect(ConstAutoSearch.Off);
+
+                        ErrorRecord errorRecord = new ErrorRecord(
+                            this,
+                            ErrorLevel.Normal,
+                            null,
+                            null,
+                            ErrorContents.AutoSearchDisableInSlot2);
+                        base.Record(errorRecord);
+                        return TaskResult.Warning;
+                    }
+                });
+
+            /* Query System Condition */
+            this.AddTransaction(
+                new TransactionLogic(this, "QuerySystemConditionParameter")
+                {
+                    Logic = (t) =>
+                    {
+                        if (t.TaskRunningMode == TaskRunningMode.Remote)
+                        {
+                            return TaskResult.Success;
+                        }
+
+                        ParamList mdsList;
+                        mdsList = this.GetParamList(ParameterId.Cmn.ModFilter.MydsList);
+
+                        ParamString mydsties;
+                        mydsties = this.GetParamString(ParameterId.Cmn.MydsPathType.Name);
+
+                        string mydsPathType = this.GetParamString(ParameterId.Cmn.MydsPathType.Name).GetValueString();
+                        string pathSelected = Models.SearchMachineSetting<string>(this, MachineParam.MYDS_PATH);
+
+                        if (mydsties.GetValueString() == pathSelected)
+                        {
+                            return TaskResult.Success;
+                        }
+                        mydsties.SetValue(pathSelected);
+
+                        ModelList.MyDS = Try2Connect(out bool isOnlineMyDS);
+
+                        if (isOnlineMyDS == false)
+                        {
+                            return TaskResult.Success;
+                        }
+
+                        mdsList.SetValue(ModelList.MyDS);
+
+                        string measuredMachine = Models.SearchMachineSetting<string>(this, MachineParam.MEASURED_INSTRUMENT);
+
+                        string currentModeId = Models.SearchMachineSetting<string>(this, MachineParam.SCPI_MODE);
+                        string catOption;
+                        Model_SetSqa.Model_CmnFreqSetting.RequestMachinePlatform(
+                            out catOption, currentModeId, measuredMachine, ModelList.MyDS.GetValueString().Split(','));
+
+                        if (this.GetParamEnum(ParameterId.FuncMode.UserFilter.ModApp.Name).GetValueString() == ConstModApp.Digital)
+                        {
+                            this.GetParamString(ParameterId.Cmn.MyMachineArray.NameMachineArray).SetValue(
+                                this.GetParamString(ParameterId.Cmn.MyMachineCatDecoded.Name).GetValueString());
+
+                            if (this.GetParamString(ParameterId.Cmn.MyMachineCatDecoded.Name).GetValueString().Contains(measuredMachine))
+                            {
+#if ELLEVAN_SIMULATION
+#else
+                                this.GetParamString(ParameterId.Cmn.MyMachineAnalyzed.Name).ForceSetValue(catOption);
+#endif
+                            }
+                            else if (this.GetParamString(ParameterId.Cmn.MyMachineCatDecoded.Name).GetValueString().Contains(this.GetParamString(ParameterId.Cmn.MyMachineAnalyzed.Name).GetValueString()))
+                            {
+                                /* Would not change the MyMachineAnalyzed value */
+                            }
+                            else
+                            {
+                                ModelsConfig.ConfigErrorCode errorCode = ModelsConfig.ConfigErrorCode.EC_Config_Unknown_Error;
+                                Exception exception = null;
+                                var config = ModelsConfig.Instance.LoadConfig(ModelList.MyDS.ToString(), out errorCode, out exception);
+                                this.GetParamString(ParameterId.Cmn.MyMachineAnalyzed.Name).ForceSetValue(
+                                    Model_PowerModule.Configure(this, this.GetParamString(ParameterId.Cmn.MyMachineArray.NameMachineArray).GetValueString(), ref config));
+                            }
+                        }
+
+                        if (mydsPathType == Framework.Config.MachineParam.MYDS_WSP_PATH)
+                        {
+                            string catFull = this.GetParamString(ParameterId.Cmn.MyMachineCatDecoded.Name).GetValueString();
+                            this.GetParamString(ParameterId.Cmn.MyMachineIdCatFull.Name).ForceSetValue(catFull);
+                        }
+                        else
+                        {
+                            this.GetParamString(ParameterId.Cmn.MyMachineIdCatFull.Name).ForceSetValue(mdsList.GetValueString());
+                        }
+
+                        return TaskResult.Success;
+                    }
+                });
+
+            /* Query Fixed Jitter Parameter */
+            this.AddTransaction(
+                new TransactionLogic(this, "QueryFixedJitterParameter")
+                {
+                    Logic = (t) =>
+                    {
+                        if (t.TaskRunningMode == TaskRunningMode.Remote)
+                        {
+                            return TaskResult.Success;
+                        }
+
+                        if (this.GetParamString(
+                            ParameterId.MultiLane.OutputUnit.NameCylatro).GetValueString() == ConstMeasUnit.UI)
+                        {
+                            ParamString unitLabel = this.GetParamString(
+                                ParameterId.MultiLane.OutputUnitLabel.NameCylatro);
+
+                            if (unitLabel.GetValueString() == ConstMeasUnit.UILabel)
+                            {
+                                return TaskResult.Success;
+                            }
+
+                            unitLabel.SetValue(ConstMeasUnit.UILabel);
+
+                            this.GetParamString(ParameterId.MultiLane.OutputUnit.NameCylatro).SetValue(ConstMeasUnit.UI);
+
+                            return TaskResult.Success;
+                        }
+
+                        string outputUnitLabelValueString = this.GetParamString(
+                            ParameterId.MultiLane.OutputUnitLabel.NameCylatro).GetValueString();
+                        string bitrateRate = Convert.ToString(SetSqaAccess.SaveToParamFromFetchMeasure(
+                            this.GetParamDouble(
+                            ParameterId.MultiLane.OutputBitrateMonitor.NameCylatro)));
+                        outputUnitLabelValueString = ConstMeasUnit.Label.Replace(
+                            ConstMeasUnit.BitrateKeyContents, bitrateRate);
+
+                        this.GetParamString(ParameterId.MultiLane.OutputUnitLabel.Name).
+                            ForceSetValue(outputUnitLabelValueString);
+                        this.GetParamString(ParameterId.MultiLane.OutputUnit.Name).SetValue(ConstMeasUnit.Ps);
+                        return TaskResult.Success;
+                    }
+                });
+
+            /* Update Cylatro Table Limit From Ratio Parameter */
+            this.AddTransaction(
+                new TransactionLogic(this, "UpdateCylatroTableLimitFromRatioParameter")
+                {
+                    Logic = (t) =>
+                    {
+                        if (t.TaskRunningMode == TaskRunningMode.Remote)
+                        {
+                            return TaskResult.Success;
+                        }
+
+                        /* get up ratio */
+                        string upRateStrVal = this.GetParamDouble(
+                            ParameterId.MultiLane.CylatroUpperRatio.Name).GetValueString();
+                        int upRateIntVal = (int)Math.Round(Convert.ToDouble(upRateStrVal) * 100.0);
+
+                        /* get low ratio */
+                        string lowRateStrVal = this.GetParamDouble(
+                            ParameterId.MultiLane.CylatroLowerRatio.Name).GetValueString();
+                        int lowRateIntVal = (int)Math.Round(Convert.ToDouble(lowRateStrVal) * 100.0);
+
+                        /* get jtol table */
+                        ParamList jtolTable = this.GetParamList(ParameterId.MeasResult.CylatroTable.Name);
+
+                        for (int lineCount = 0; lineCount < jtolTable.GetItemsSize(); ++lineCount)
+                        {
+                            List<string> lineData = jtolTable.GetListItem(lineCount);
+                            long baseFreq = Convert.ToInt64(RemoverUtil.GetRemovedComma(lineData[ConstTable.ElementFreq]));
+
+                            /* calc upper value */
+                            long maxHz = (baseFreq * upRateIntVal + 50) / 100;
+
+                            /* calc lower value */
+                            long limit = (baseFreq * lowRateIntVal + 50) / 100;
+                            lineData[ConstTable.ElementTesterLimit] = Convert.ToString(limit);
+                            jtolTable.UpdateItems(lineData);
+                        }
+
+                        /* Just to update 'Association' -> 'Sort by Association' -> 'Sort by Freq' */
+                        jtolTable.UpdateItems(jtolTable.GetListItem(0));
+                        return TaskResult.Success;
+                    }
+                });
+
+            /* Query Noise Condition */
+            this.AddTransaction(
+                new TransactionLogic(this, "QueryNoiseConditionParameter")
+                {
+                    Logic = (t) =>
+                    {
+                        if (t.TaskRunningMode == TaskRunningMode.Remote)
+                        {
+                            return TaskResult.Success;
+                        }
+
+                        this.GetParamEnum(ParameterId.Option.ExtNoise.NameExtNoise).SendAndWait();
+                        string getextonoffstatus = this.GetParamEnum(ParameterId.Option.ExtNoise.NameExtNoise).GetValue();
+                        if (getextonoffstatus == ConstOnOff.OffExtNoiseValue)
+                        {
+                            return TaskResult.Success;
+                        }
+                        this.GetParamEnum(ParameterId.Option.NoiseMod.NameExtNoise).SendAndWait();
+                        this.GetParamEnum(ParameterId.Option.CMNoise.NameExtNoise).SendAndWait();
+                        this.GetParamEnum(ParameterId.Option.CMPresets.NameExtNoise).SendAndWait();
+                        this.GetParamDouble(ParameterId.Option.CMAmplitude.NameExtNoise).SendAndWait();
+                        this.GetParamDouble(ParameterId.Option.CMFrequencyL.NameExtNoise).SendAndWait();
+                        this.GetParamDouble(ParameterId.Option.CMFrequencyH.NameExtNoise).SendAndWait();
+                        this.GetParamEnum(ParameterId.Option.CMBand.NameExtNoise).SendAndWait();
+                        this.GetParamEnum(ParameterId.Option.DMNoise.NameExtNoise).SendAndWait();
+                        this.GetParamEnum(ParameterId.Option.DMPresets.NameExtNoise).SendAndWait();
+                        this.GetParamDouble(ParameterId.Option.DMAmplitude.NameExtNoise).SendAndWait();
+                        this.GetParamDouble(ParameterId.Option.DMFrequency.NameExtNoise).SendAndWait();
+                        this.GetParamEnum(ParameterId.Option.WhiteNoise.NameExtNoise).SendAndWait();
+                        this.GetParamDouble(ParameterId.Option.WNAmplitude.NameExtNoise).SendAndWait();
+                        this.GetParamEnum(ParameterId.Option.UsbGateOutSel.NameExtNoise).SendAndWait();
+                        return TaskResult.Success;
+                    }
+                });
 
             ParamEnum targetBer = new ParamEnum("TargetBer", 9);
             targetBer.AddItem("1.0E-3", "3");
@@ -1284,12 +1830,40 @@ namespace ElleVan.Model
 
             ParamDouble confidenceLevelViewer = new ParamDouble("ConfidenceLevelViewer", 0d, 100d, 0d, 3, 0.001);
             confidenceLevelViewer.SetEnable(false);
-            confidenceLevelViewer.SetDependentParamChanged(OnChangeNumOfErrorsCylatroGaitingTime);
+            confidenceLevelViewer.SetDependentParamChanged(
+                (p) =>
+                {
+                    Update_UUI();
+                });
             Add(confidenceLevelViewer);
 
             ParamEnum selectLane = new ParamEnum("SelectLane", 0);
             selectLane.AddItem("Lane 0", "0");
             selectLane.AddItem("Lane 1", "1");
+            selectLane.SetSelfDependentParamChanged(
+                (paramValue) =>
+                    {
+                        StopAllTask();
+                        int selectedLane = Convert.ToInt32(selectLane.GetValueString());
+
+                        this.GetParamNatural(ParameterId.FuncMode.SingleMachine.
+                            ModNumber.NameReadOnlyPpg).SetSelect(selectedLane);
+
+                        this.GetParamNatural(ParameterId.FuncMode.SingleMachine.
+                            ModNumber.NameReadOnlyEd) ?.SetSelect(selectedLane);
+
+                        this.GetParamNatural(ParameterId.FuncMode.SingleMachine.
+                            ModNumber.NameReadOnlyI1) ?.SetSelect(selectedLane);
+
+                        this.GetParamNatural(ParameterId.FuncMode.SingleMachine.
+                            ModNumber.NameReadOnlyI2) ?.SetSelect(selectedLane);
+
+                        /* Just to update 'Association' -> 'Sort by Association' -> 'Sort by Freq' */
+                        GetParamList(ParameterId.MeasResult.CylatroTable.NameCylatro).UpdateItems(
+                            GetParamList(ParameterId.MeasResult.CylatroTable.Name).GetListItem(0));
+
+                        Update_UUI();
+                    });
             Add(selectLane);
 
             ParamEnum selectLaneBackup = new ParamEnum("SelectLaneBackup", 0);
@@ -1861,6 +2435,8 @@ namespace ElleVan.Model
                 ParamBase.ModType.Ed,
                 new DirectModuleAccess_Int("INPUT_CLOCK_CLOCKPHASE_UI"));
             Add(paramClockDelay);
+
+            AddReferencedParams();
         }
     }
 }
