@@ -164,7 +164,7 @@ namespace Framework
                 using (StreamWriter w = new StreamWriter(fileName))
                 {
                     if (!string.IsNullOrEmpty(header)) w.WriteLine(header);
-                    foreach (List<string> row in list.GetListItems())
+                    foreach (List<string> row in list.GetListRows())
                     {
                         w.WriteLine(string.Join(",", row.Select(s => list.ToCsv(s))));
                     }

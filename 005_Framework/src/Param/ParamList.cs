@@ -138,7 +138,21 @@ namespace Framework.Param
         return m_ListElm.Select(e => e.m_Items[index]).ToList();
       }
     }
+    /// <summary>
+    /// A copy of the cells by column: [column][row].
+    /// </summary>
     public List<List<string>> GetListItems()
+    {
+      lock (m_Lock)
+      {
+        return m_ListElm.Select(e => new List<string>(e.m_Items)).ToList();
+      }
+    }
+
+    /// <summary>
+    /// A copy of the cells by row: [row][column].
+    /// </summary>
+    public List<List<string>> GetListRows()
     {
       lock (m_Lock)
       {
@@ -171,8 +185,14 @@ namespace Framework.Param
     /// </summary>
     public bool AddListItem(List<string> items)
     {
-      if (items == null || CheckItems(items) != string.Empty) return false;
-      items = RoundListItems(items);
+      if (items == null) return false;
+      // The rules may read other parameters of the model, so a list that is filled before it
+      // joins its model takes its rows unchecked.
+      if (m_Model != null)
+      {
+        if (CheckItems(items) != string.Empty) return false;
+        items = RoundListItems(items);
+      }
       lock (m_Lock)
       {
         int rows = GetItemsSize();
@@ -262,7 +282,7 @@ namespace Framework.Param
     {
       lock (m_Lock)
       {
-        List<List<string>> rows = GetListItems();
+        List<List<string>> rows = GetListRows();
         foreach (Elm e in m_ListElm) e.m_Items.Clear();
         foreach (List<string> row in rows)
         {
@@ -393,7 +413,21 @@ namespace Framework.Param
     }
 
     public override string Check() { return ""; }
-    public override void SetValueAsDefault() { lock (m_Lock) { foreach (Elm e in m_ListElm) e.m_Items.Clear(); } }
+    /// <summary>
+    /// Back to the default rows (none unless SetDefaultList gave some), without notices.
+    /// </summary>
+    public override void SetValueAsDefault()
+    {
+      lock (m_Lock)
+      {
+        foreach (Elm e in m_ListElm) e.m_Items.Clear();
+        if (m_DefaultList == null) return;
+        foreach (List<string> row in m_DefaultList)
+        {
+          for (int i = 0; i < m_ListElm.Count; i++) m_ListElm[i].m_Items.Add(i < row.Count ? row[i] : m_ListElm[i].m_Default);
+        }
+      }
+    }
     public override void SetDefault()
     {
       if (m_IgnoreInitialize) return;

@@ -14,8 +14,6 @@ using System.Linq;
 
 namespace    ElleVan.Controller
 {
-    using CylatroTableListCol = ElleVan.Model.Param.Param_CylatroTable.ElemPointListType;
-    using ResultDataCol = ElleVan.Model.Param.Param_CylatroResultData.JTLRESULT_DATA_INDEX;
 
     public class Cont_SetSqa : ContBase
     {

@@ -157,7 +157,7 @@ namespace ElleVan.Model
             ParamList table = Models.GetParamList("SetSQA", "CylatroTable");
             m_TableColumns = new List<string>(TABLE_COLUMNS);
             m_TableRows = new List<List<string>>();
-            foreach (List<string> row in table.GetListItems())
+            foreach (List<string> row in table.GetListRows())
             {
                 m_TableRows.Add(new List<string>(row));
             }

@@ -150,7 +150,7 @@ namespace ElleVan.Model
         private ParamList SaveFreqSettingBackup(ParamList list)
         {
             ParamList backup = NewFreqSettingList(list.GetParamKey());
-            foreach (List<string> row in list.GetListItems())
+            foreach (List<string> row in list.GetListRows())
             {
                 backup.AddItem(row.ToArray());
             }
@@ -163,7 +163,7 @@ namespace ElleVan.Model
         private void RestoreFreqSettingBackup(ParamList backup, ParamList target)
         {
             target.RemoveAllItems();
-            foreach (List<string> row in backup.GetListItems())
+            foreach (List<string> row in backup.GetListRows())
             {
                 target.AddItem(row.ToArray());
             }

@@ -208,7 +208,7 @@ namespace ElleVan.Model.Param
                 for (int i = startIndex; i <= endIndex; ++i)
                 {
                     //　部分表示の判定
-                    bool isImage = Boolean.Parse(param_cylatroTable.GetItem((int)Param_CylatroTable.ElemPointListType.Image, i));
+                    bool isImage = Boolean.Parse(param_cylatroTable.GetItem((int)Param_Prbs.PROPERTY_INDEX.Image, i));
                     // When the SPC check is on, rows whose Image flag is false are left out. The
                     // No. column still counts from i + 1, so the shown numbers can have gaps.
                     if (detailTable.m_IsSelectCheck && !isImage)
@@ -221,16 +221,16 @@ namespace ElleVan.Model.Param
                         error, measUI, judge, flow;
                     //
                     no = (i + 1).ToString(); // 一列目の番号を表示用に1から数える
-                    freq = param_cylatroTable.GetItem((int)Param_CylatroTable.ElemPointListType.Freq, i);
-                    mask = param_cylatroTable.GetItem((int)Param_CylatroTable.ElemPointListType.Mask, i);
-                    upLimit = param_cylatroTable.GetItem((int)Param_CylatroTable.ElemPointListType.UpLimit, i);
-                    lowLimit = param_cylatroTable.GetItem((int)Param_CylatroTable.ElemPointListType.LowLimit, i);
+                    freq = param_cylatroTable.GetItem((int)Param_Prbs.PROPERTY_INDEX.Freq, i);
+                    mask = param_cylatroTable.GetItem((int)Param_Prbs.PROPERTY_INDEX.Mask, i);
+                    upLimit = param_cylatroTable.GetItem((int)Param_Prbs.PROPERTY_INDEX.UpLimit, i);
+                    lowLimit = param_cylatroTable.GetItem((int)Param_Prbs.PROPERTY_INDEX.LowLimit, i);
                     // "----" is used only for the placeholder row when a frequency has no detail
                     // records.
                     error = MEASUI_NON_BAR;
-                    measUI = param_cylatroTable.GetItem((int)Param_CylatroTable.ElemPointListType.MeasUI, i);
-                    judge = param_cylatroTable.GetItem((int)Param_CylatroTable.ElemPointListType.Jdg, i);
-                    flow = param_cylatroTable.GetItem((int)Param_CylatroTable.ElemPointListType.MeasStop, i);
+                    measUI = param_cylatroTable.GetItem((int)Param_Prbs.PROPERTY_INDEX.MeasUI, i);
+                    judge = param_cylatroTable.GetItem((int)Param_Prbs.PROPERTY_INDEX.Jdg, i);
+                    flow = param_cylatroTable.GetItem((int)Param_Prbs.PROPERTY_INDEX.MeasStop, i);
 
                     // 各番号毎の処理を行う
                     int resultStartIdx = dispRecords.Count;
@@ -456,7 +456,7 @@ namespace ElleVan.Model.Param
                 for (int i = startIndex; i <= endIndex; ++i)
                 {
                     //　部分表示の判定
-                    bool isImage = Boolean.Parse(param_cylatroTable.GetItem((int)Param_CylatroTable.ElemPointListType.Image, i));
+                    bool isImage = Boolean.Parse(param_cylatroTable.GetItem((int)Param_Prbs.PROPERTY_INDEX.Image, i));
                     if (detailTable.m_IsSelectCheck && !isImage)
                     {
                         // スキップ
@@ -468,14 +468,14 @@ namespace ElleVan.Model.Param
                         error, measUI, judge, flow;
                     //
                     no = (i + 1).ToString(); // 一列目の番号を表示用に1から数える
-                    freq = param_cylatroTable.GetItem((int)Param_CylatroTable.ElemPointListType.Freq, i);
-                    mask = param_cylatroTable.GetItem((int)Param_CylatroTable.ElemPointListType.Mask, i);
-                    upLimit = param_cylatroTable.GetItem((int)Param_CylatroTable.ElemPointListType.UpLimit, i);
-                    lowLimit = param_cylatroTable.GetItem((int)Param_CylatroTable.ElemPointListType.LowLimit, i);
+                    freq = param_cylatroTable.GetItem((int)Param_Prbs.PROPERTY_INDEX.Freq, i);
+                    mask = param_cylatroTable.GetItem((int)Param_Prbs.PROPERTY_INDEX.Mask, i);
+                    upLimit = param_cylatroTable.GetItem((int)Param_Prbs.PROPERTY_INDEX.UpLimit, i);
+                    lowLimit = param_cylatroTable.GetItem((int)Param_Prbs.PROPERTY_INDEX.LowLimit, i);
                     error = MEASUI_NON_BAR;
-                    measUI = param_cylatroTable.GetItem((int)Param_CylatroTable.ElemPointListType.MeasUI, i);
-                    judge = param_cylatroTable.GetItem((int)Param_CylatroTable.ElemPointListType.Jdg, i);
-                    flow = param_cylatroTable.GetItem((int)Param_CylatroTable.ElemPointListType.MeasStop, i);
+                    measUI = param_cylatroTable.GetItem((int)Param_Prbs.PROPERTY_INDEX.MeasUI, i);
+                    judge = param_cylatroTable.GetItem((int)Param_Prbs.PROPERTY_INDEX.Jdg, i);
+                    flow = param_cylatroTable.GetItem((int)Param_Prbs.PROPERTY_INDEX.MeasStop, i);
 
                     // 各番号毎の処理を行う
                     int resultStartIdx = dispRecords.Count;
@@ -695,7 +695,7 @@ namespace ElleVan.Model.Param
                 for (int i = startIndex; i <= endIndex; ++i)
                 {
                     //　部分表示の判定
-                    bool isImage = Boolean.Parse(param_cylatroTable.GetItem((int)Param_CylatroTable.ElemPointListType.Image, i));
+                    bool isImage = Boolean.Parse(param_cylatroTable.GetItem((int)Param_Prbs.PROPERTY_INDEX.Image, i));
                     if (detailTable.m_IsSelectCheck && !isImage)
                     {
                         // スキップ
@@ -707,14 +707,14 @@ namespace ElleVan.Model.Param
                         error, measUI, judge, flow;
                     //
                     no = (i + 1).ToString(); // 一列目の番号を表示用に1から数える
-                    freq = param_cylatroTable.GetItem((int)Param_CylatroTable.ElemPointListType.Freq, i);
-                    mask = param_cylatroTable.GetItem((int)Param_CylatroTable.ElemPointListType.Mask, i);
-                    upLimit = param_cylatroTable.GetItem((int)Param_CylatroTable.ElemPointListType.UpLimit, i);
-                    lowLimit = param_cylatroTable.GetItem((int)Param_CylatroTable.ElemPointListType.LowLimit, i);
+                    freq = param_cylatroTable.GetItem((int)Param_Prbs.PROPERTY_INDEX.Freq, i);
+                    mask = param_cylatroTable.GetItem((int)Param_Prbs.PROPERTY_INDEX.Mask, i);
+                    upLimit = param_cylatroTable.GetItem((int)Param_Prbs.PROPERTY_INDEX.UpLimit, i);
+                    lowLimit = param_cylatroTable.GetItem((int)Param_Prbs.PROPERTY_INDEX.LowLimit, i);
                     error = MEASUI_NON_BAR;
-                    measUI = param_cylatroTable.GetItem((int)Param_CylatroTable.ElemPointListType.MeasUI, i);
-                    judge = param_cylatroTable.GetItem((int)Param_CylatroTable.ElemPointListType.Jdg, i);
-                    flow = param_cylatroTable.GetItem((int)Param_CylatroTable.ElemPointListType.MeasStop, i);
+                    measUI = param_cylatroTable.GetItem((int)Param_Prbs.PROPERTY_INDEX.MeasUI, i);
+                    judge = param_cylatroTable.GetItem((int)Param_Prbs.PROPERTY_INDEX.Jdg, i);
+                    flow = param_cylatroTable.GetItem((int)Param_Prbs.PROPERTY_INDEX.MeasStop, i);
 
                     // 各番号毎の処理を行う
                     int resultStartIdx = dispRecords.Count;

@@ -21,9 +21,6 @@ namespace ElleVan.Model.Param
             EstimateR2 = 5,
             EstimateJudge = 6,
             Flow = 7,
-            EYE = Position,
-            MEAS_JUDGE = Judge,
-            ESTIMATE = EstimateJudge,
         };
 
         /// <summary>

@@ -45,18 +45,6 @@ namespace ElleVan.Model.Param
             EstimateJudge,
             Flow,
             CheckBox,
-            FREQ = Freq,
-            MASK = Mask,
-            MAXLIMIT = UpperLimit,
-            MINLIMIT = LowerLimit,
-            UI = MeasUI,
-            UI_ESTIMATED = EstimateUI,
-            CHKBOX = CheckBox,
-            UpLimit = UpperLimit,
-            LowLimit = LowerLimit,
-            Jdg = Judge,
-            MeasStop = Flow,
-            Image = CheckBox,
         }
         private const string S_UCW = "Uncorrectable CW";
         #endregion

@@ -1,5 +1,3 @@
-// Draft: becomes IniFileTests.cs once ElleVan compiles, is referenced by the tests and lets them
-// see its internals ([assembly: InternalsVisibleTo("Tests")]).
 using System.Collections.Generic;
 using System.IO;
 using ElleVan.Model;
