@@ -527,7 +527,7 @@ namespace Framework {
         MT1810A, MT1811A, MU, MU181500B, MX190000A, Main, Measure10GbE, Module1, Module2, N5106A, NORMAL,
         NRZwithDeEmphasis, NUM, ONE, OPT1, OPT2, OPT3, OPT4, OPT5, OPT6, PAM4, PATTERN_GEN, PCIe, PPG2, PPG3,
         PPG4, PPGIF2, PPGIF3, PPGIF4, PPG_TYPE2, PPGa, PPGb, PPGc, PPGd, PPGe, PPGf, PattGen,
-        PatternGenExLane1, RX, RX0, RX1, Remote, RsrAccess, RxLane_0, RxLane_1, SOURCE_PPG_MODULE_1,
+        PatternGenExLane1, RX0, RX1, Remote, RsrAccess, RxLane_0, RxLane_1, SOURCE_PPG_MODULE_1,
         SOURCE_PPG_MODULE_13, SQA, System, TDE_B, TDE_C, TG, Total, TrainPCIe, TrainPCIeMainAppErrorDetector,
         TrainPCIeMainAppJitterGenerator, TrainPCIeMainAppNoiseGenerator, TrainPCIeMainAppPatternGenerator,
         U3M2Module, U3MModule, UINT32, USB3V2, USB3V2_CH0, USB3V2_CH1, USBA, USBFX3, USBFX3_CH0, USBFX3_CH1,
@@ -543,7 +543,7 @@ namespace Framework {
         I1 = ED_I1, I2 = ED_I2, MAIN = ED, AXIA = ED_I1, HPGA = ED_I2,
         ED_LANE1 = ED, ED_LANE2 = ED_I1, ED_LANE3 = ED_I2,
         PPG_INTERNAL_DATA = PPG, PPG_INTERNAL_DATA_LANE2 = PPG_I1, PPG_INTERNAL_DATA_LANE3 = PPG_I2,
-        Synthe = SYNTHE, ALL = All,
+        Synthe = SYNTHE, ALL = All, RX = ED,
       };
 
       public ModType GetModuleType() {

@@ -131,11 +131,14 @@ namespace Framework.Param
     }
     public void SetItem(string elmKey, int index, string value) { SetItem(GetElmNo(elmKey), index, value); }
 
+    /// <summary>
+    /// The cells of a row; a row past the end gives the column defaults.
+    /// </summary>
     public List<string> GetListItem(int index)
     {
       lock (m_Lock)
       {
-        return m_ListElm.Select(e => e.m_Items[index]).ToList();
+        return m_ListElm.Select(e => (index >= 0 && index < e.m_Items.Count) ? e.m_Items[index] : e.m_Default).ToList();
       }
     }
     /// <summary>

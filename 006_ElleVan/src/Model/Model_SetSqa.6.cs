@@ -126,7 +126,6 @@ namespace ElleVan.Model
             GetParam("SjAmplPsPp2").SetDependentParamChanged(OnSjAmplitude2Changed);
             GetParam("RjAmplPsRms").SetDependentParamChanged(OnRjAmplitudeChanged);
             GetParam("BujAmplPsPp").SetDependentParamChanged(OnBujAmplitudeChanged);
-            GetParam("CylatroJudgeTarget").SetDependentParamChanged(OnModulationTypeChanged);
             GetParam("InputClockRate").SetDependentParamChanged(LinkInputClockPreset);
             GetParam("InputClockRate").SetScpiQueryCommandCondition(CanSendInputClockFrequency);
             GetParam("CylatroTable").SetDependentParamChanged(OnCylatroTableHook);
