@@ -22,7 +22,7 @@ namespace Framework {
             // A value refused by d_CheckCondition is not stored, but the view update and model
             // notice further down still run, carrying the old text.
             if (d_CheckCondition(value)) {
-              lock (m_Lock) { m_PrevText = oldvalue; _m_Text = value; }
+              lock (m_Lock) { m_PrevText = oldvalue; _m_Text = value; TextStored(); }
               // A clone, or a parameter being changed from inside its own d_SDPC callback, stores
               // the value and stops here without messages, view updates or notices.
               if (m_Clone) return;
@@ -108,6 +108,10 @@ namespace Framework {
       }
 
       public virtual void SetDefault() { }
+      /// <summary>
+      /// Called under the lock when a new text is stored, before any handler runs.
+      /// </summary>
+      protected virtual void TextStored() { }
       public abstract string Check();
       public Func<string, bool> d_CheckCondition { set; get; }
       public abstract void SetValueAsDefault();

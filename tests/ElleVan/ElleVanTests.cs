@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using ElleVan;
@@ -33,35 +34,79 @@ namespace Tests
     }
 
     /// <summary>
-    /// Create builds FormMain with its File menu and the Connections tab; the other tabs wait
-    /// for a connection, and the sequence control sits in its tab. Stopping forgets the models.
+    /// Starts the shell plug-in, runs the check, stops it and lets its main view close on this
+    /// (the UI) thread, as the program's message loop would.
     /// </summary>
-    [Fact]
-    public void CreateOpensMainWindowWithTabs()
+    private static void WithShell(Action<FormMain> check)
     {
       int i = 0;
-      FormMain main = null;
       while (Models.GetPlugInScpiName(i) != "JTOL") i++;
+      FormMain main = null;
       try
       {
         Models.StartPlugIn(i);
         main = Assert.IsType<FormMain>(Conts.GetMainView());
-        Assert.Equal("Shell Test", main.Text);
-        Assert.Equal(new[] { main.tabPageConnections }, main.tabControl1.TabPages.Cast<TabPage>().ToArray());
-        Assert.Contains(ShellPlugIn.Sequence, main.tabPageSequence.Controls.Cast<Control>());
-        Assert.NotNull(Models.GetModel("SetSQA"));
-        Assert.NotNull(Models.GetScpiPack("ElleVan"));
-        main.Show();
-        Assert.True(main.Visible);
+        check(main);
       }
       finally
       {
         Models.StopPlugIn(false);
-        // The main view closes on the UI thread, as the program's message loop would do it.
         while (main != null && !main.IsDisposed && main.Visible) Application.DoEvents();
       }
+    }
+
+    /// <summary>
+    /// Create builds FormMain with its File menu and the Connections tab; the other tabs wait
+    /// for a connection, and the sequence control sits in its tab. Stopping closes it.
+    /// </summary>
+    [Fact]
+    public void CreateOpensMainWindowWithTabs()
+    {
+      FormMain shown = null;
+      WithShell(main =>
+      {
+        shown = main;
+        Assert.Equal("Shell Test", main.Text);
+        Assert.Equal(new[] { main.tabPageConnections }, main.tabControl1.TabPages.Cast<TabPage>().ToArray());
+        Assert.Contains(ShellPlugIn.Sequence, main.tabPageSequence.Controls.Cast<Control>());
+        Assert.NotNull(Models.GetScpiPack("ElleVan"));
+        main.Show();
+        Assert.True(main.Visible);
+      });
+      Assert.False(shown.Visible);
       Assert.Throws<System.Collections.Generic.KeyNotFoundException>(() => Models.GetModel("SetSQA"));
-      Assert.False(main.Visible);
+    }
+
+    /// <summary>
+    /// The settings model's own handlers follow a change: the SJ amplitude in UI follows its ps
+    /// value, a linear search picks the fine step, linear steps stay ordered, and the table
+    /// limits follow the ratio through their transaction.
+    /// </summary>
+    [Fact]
+    public void SettingsModelHandlersFollowChanges()
+    {
+      WithShell(main =>
+      {
+        ModelBase m = Models.GetModel("SetSQA");
+        double bitrate = m.GetParamDouble("PpgOpeBitrateMonitor").GetValue();
+        m.GetParamDouble("SjAmplPsPp1").SetValue(50);
+        Assert.Equal(Math.Round(50 / (1000.0 / bitrate), 3), m.GetParamDouble("SjAmplitude1").GetValue(), 3);
+
+        m.GetParamEnum("CylatroDirectionSearch").SetText("2");
+        Assert.Equal("1", m.GetParamEnum("CylatroStepResolution").ToString());
+        m.GetParamEnum("CylatroDirectionSearch").SetText("0");
+        Assert.Equal("0", m.GetParamEnum("CylatroStepResolution").ToString());
+
+        m.GetParamDouble("CylatroLinStepHigh").SetValue(0.5);
+        Assert.Equal(0.5, m.GetParamDouble("CylatroLinStepMid").GetValue());
+
+        var table = m.GetParamList("CylatroTable");
+        double mask = double.Parse(table.GetItem("Mask", 0));
+        m.GetParamDouble("CylatroUpperRatio").SetValue(3);
+        m.ExecuteTransaction("UpdateCylatroTableLimitFromRatioParameter");
+        int row = Enumerable.Range(0, table.GetItemsSize()).First(r => double.Parse(table.GetItem("Mask", r)) == mask);
+        Assert.Equal(mask * 3, double.Parse(table.GetItem("UpperLimit", row)), 3);
+      });
     }
   }
 }

@@ -143,7 +143,9 @@ namespace Framework.Param
                     if (d_CheckCondition(value) ) {
                         lock (m_Lock)
                         {
+                            m_PrevText = old;
                             this._m_Text = value;
+                            TextStored();
                         }
                         if (m_Clone) return;	//if cloned, do not send to equipment even when changed.
                         if (m_Model.IsInitializing() ) return;	//In case of initializing, do not send.
@@ -154,6 +156,10 @@ namespace Framework.Param
                             m_Clone = true;
                             d_SDPC(this, value);
                             m_Clone = false;
+                        }
+                        if (d_PC != null) {
+                            m_Clone = true;
+                            try { d_PC(this); } finally { m_Clone = false; }
                         }
                         string msg = null;
                         if (m_Message != null) {

@@ -34,20 +34,13 @@ namespace Framework.Param
     }
 
     /// <summary>
-    /// m_Value follows every accepted text, whichever way it came in (SetText, XML, Copy).
+    /// m_Value follows every accepted text, whichever way it came in (SetText, XML, Copy), before
+    /// the change handlers run, so they read the new value.
     /// </summary>
-    protected override string m_Text
+    protected override void TextStored()
     {
-      get { return base.m_Text; }
-      set
-      {
-        base.m_Text = value;
-        double v;
-        lock (m_Lock)
-        {
-          if (double.TryParse(_m_Text, NumberStyles.Float, CultureInfo.InvariantCulture, out v)) m_Value = v;
-        }
-      }
+      double v;
+      if (double.TryParse(_m_Text, NumberStyles.Float, CultureInfo.InvariantCulture, out v)) m_Value = v;
     }
 
     internal override void Copy(ParamBase src)
