@@ -2292,7 +2292,7 @@ namespace Framework
             Both = On, BOTH = On, ALWAYS = On, All = On, All_Input_Output = On, Sync = On,
             WithUnit = On, ToUnit = On, FromUnit = On, AdjustedUnit = On, UnitAndAdjustedUnit = On,
             AdjChild = On, Share = On, PowerAfter = On, TX_PARAM = On, USB_FX3 = On,
-            PollingAndExclusive = On, Async = On
+            PollingAndExclusive = On, Async = On, BothWay = On, CommonChild = On
         }
     }
 

@@ -115,7 +115,7 @@ namespace Framework {
       public abstract string Check();
       public Func<string, bool> d_CheckCondition { set; get; }
       public abstract void SetValueAsDefault();
-      public void SetIgnoreInitialize(bool ignore) { m_IgnoreInitialize = ignore; }
+      public ParamBase SetIgnoreInitialize(bool ignore) { m_IgnoreInitialize = ignore; return this; }
       public void SetIgnoreDecode(bool ignore) { m_IgnoreDecode = ignore; }
       public void SetForcedSend(bool forced){ m_ForcedSend = forced; }
 
@@ -371,10 +371,11 @@ namespace Framework {
 
       public delegate void SelfDependentParamChanged(ParamBase pb, string text);
       public delegate bool DependentParamChanged(ParamBase pb, string model, string key, string text);
-      public void SetSelfDependentParamChanged(SelfDependentParamChanged sdpc) {
+      public ParamBase SetSelfDependentParamChanged(SelfDependentParamChanged sdpc) {
         lock (m_Lock) {
           d_SDPC = sdpc;
         }
+        return this;
       }
       public ParamBase SetDependentParamChanged(DependentParamChanged dpc) {
         lock (m_Lock) {
@@ -401,8 +402,8 @@ namespace Framework {
         }
         return this;
       }
-      public void SetSelfDependentParamChanged(Action<string> sdpc) {
-        SetSelfDependentParamChanged((pb, text) => sdpc(text));
+      public ParamBase SetSelfDependentParamChanged(Action<string> sdpc) {
+        return SetSelfDependentParamChanged((pb, text) => sdpc(text));
       }
       #endregion Dependent_Param_Methods
 
@@ -548,6 +549,8 @@ namespace Framework {
         ED_LANE1 = ED, ED_LANE2 = ED_I1, ED_LANE3 = ED_I2,
         PPG_INTERNAL_DATA = PPG, PPG_INTERNAL_DATA_LANE2 = PPG_I1, PPG_INTERNAL_DATA_LANE3 = PPG_I2,
         Synthe = SYNTHE, ALL = All, RX = ED,
+        // TrainPCIe's: the DUT, the driver of a Gen5-only link, the instrument's own link, the scope.
+        DUT, DRIVER_ONLY_GEN5, Native, Infiniium,
       };
 
       public ModType GetModuleType() {

@@ -34,6 +34,19 @@ namespace Framework.Param
             m_UpdateEnumItems = false;
         }
 
+        // The chain forms keep the enum type, so items can follow.
+        public new ParamEnum SetIgnoreInitialize(bool ignore)
+        {
+            base.SetIgnoreInitialize(ignore);
+            return this;
+        }
+
+        public new ParamEnum SetSelfDependentParamChanged(SelfDependentParamChanged sdpc)
+        {
+            base.SetSelfDependentParamChanged(sdpc);
+            return this;
+        }
+
         public ParamEnum(string key, ulong defval)
             : this(key, (int)defval)
         {
@@ -76,6 +89,11 @@ namespace Framework.Param
         /// Only grows the number of lists; asking for fewer than exist throws. The default list
         /// index is stored even if the call throws.
         /// </summary>
+        public ParamEnum SetNumberOfMultiEnum(int num)
+        {
+            return SetNumberOfMultiEnum(num, 0);
+        }
+
         public ParamEnum SetNumberOfMultiEnum(int num, int defmultival)
         {
             m_DefMultival = defmultival;

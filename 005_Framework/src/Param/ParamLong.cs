@@ -15,5 +15,16 @@ namespace Framework.Param
     {
 
     }
+
+    // Step 1, and a minimum of 0 when none is given.
+    public ParamLong(string key, long defval, long maxval, long minval)
+      : this(key, defval, maxval, minval, 1)
+    {
+    }
+
+    public ParamLong(string key, long defval, long maxval)
+      : this(key, defval, maxval, 0, 1)
+    {
+    }
   }
 }

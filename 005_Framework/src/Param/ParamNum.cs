@@ -91,6 +91,16 @@ namespace Framework.Param
 
     public double GetValueDouble() { return GetValue(); }
 
+    // Formats that take the value as a number.
+    public void SetScpiSetCommandArgFormat(Func<double, string> format)
+    {
+      SetScpiSetCommandArgFormat(text => format(double.Parse(text, NumberStyles.Float, CultureInfo.InvariantCulture)));
+    }
+    public void SetScpiQueryCommandArgFormat(Func<double, string> format)
+    {
+      SetScpiQueryCommandArgFormat(text => format(double.Parse(text, NumberStyles.Float, CultureInfo.InvariantCulture)));
+    }
+
     public new double GetValue()
     {
       lock (m_Lock)

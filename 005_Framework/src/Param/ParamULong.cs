@@ -14,5 +14,16 @@ namespace Framework.Param
     {
 
     }
+
+    // Step 1, and a minimum of 0 when none is given.
+    public ParamULong(string key, ulong defval, ulong maxval, ulong minval)
+      : this(key, defval, maxval, minval, 1)
+    {
+    }
+
+    public ParamULong(string key, ulong defval, ulong maxval)
+      : this(key, defval, maxval, 0, 1)
+    {
+    }
   }
 }

@@ -29,6 +29,14 @@ namespace ElleVan.Model.Param
         /// <param name="minval">パラメータの最小値</param>
         /// <param name="decimals">パラメータの小数点以下桁数</param>
         /// <param name="step">パラメータのスライドバー移動時最小単位</param>
+        /// <summary>
+        /// The step is one unit of the last decimal.
+        /// </summary>
+        public ParamPreserveDefaultNum(String key, double defval, double maxval, double minval, int decimals)
+            : this(key, defval, maxval, minval, decimals, Math.Pow(10, -decimals))
+        {
+        }
+
         public ParamPreserveDefaultNum(String key, double defval, double maxval, double minval, int decimals, double step)
             : base(key, defval, maxval, minval, decimals, step)
         {

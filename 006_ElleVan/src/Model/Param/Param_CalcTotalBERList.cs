@@ -165,6 +165,9 @@ namespace ElleVan.Model.Param
             CW_Count_29,
             CW_Count_30,
             CW_Count_31,
+            // The error rate and count under the names of the DUT error import.
+            BER_PRE_FEC = Error_Rate,
+            BER_POST_FEC = Error_Count,
             END
         }
         /// <summary>

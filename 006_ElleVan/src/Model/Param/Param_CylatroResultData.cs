@@ -11,6 +11,14 @@ namespace ElleVan.Model.Param
         /// These values are column numbers and must match the order of the AddElement calls in the
         /// constructor.
         /// </summary>
+        // Columns under the names of the DUT error import.
+        public enum Column
+        {
+            measured_ui = JTLRESULT_DATA_INDEX.MeasUI,
+            judge = JTLRESULT_DATA_INDEX.Judge,
+            flows = JTLRESULT_DATA_INDEX.Flow,
+        }
+
         public enum JTLRESULT_DATA_INDEX
         {
             Freq = 0,

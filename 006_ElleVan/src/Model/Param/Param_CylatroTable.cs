@@ -31,6 +31,15 @@ namespace ElleVan.Model.Param
         /// These values are used directly as element numbers. Their order must match the order of
         /// the Add calls in the constructor, or every indexed access reads the wrong column.
         /// </summary>
+        // Columns under the names of the DUT error import.
+        public enum Column
+        {
+            measured_ui = ElemPointListType.MeasUI,
+            judge = ElemPointListType.Judge,
+            notation_unit = ElemPointListType.Item,
+            flows = ElemPointListType.Flow,
+        }
+
         public enum ElemPointListType
         {
             Freq = 0,

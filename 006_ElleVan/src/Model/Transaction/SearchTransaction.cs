@@ -12,7 +12,11 @@ namespace ElleVan.Model.Transaction
         public enum FileNameType
         {
             Share,
-            SCPI
+            SCPI,
+            // The plug-ins' names: one file per mode, or the one shared file.
+            Name = SCPI,
+            INSTANCE_NAME = SCPI,
+            OFF = Share,
         }
         public SearchTransaction(FileNameType fileNameType)
             : base(null, "SearchFunction")
