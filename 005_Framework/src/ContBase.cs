@@ -413,6 +413,11 @@ namespace Framework
 
 
         /* Set View Controls for ListView */
+        protected void AssignControlToParamKey(String key, System.Windows.Forms.ListView listview)
+        {
+            AssignControlToParamKey(key, listview, null, null, null, null);
+        }
+
         protected void AssignControlToParamKey(String key, System.Windows.Forms.ListView listview, System.Windows.Forms.Button addButton, System.Windows.Forms.Button delButton, System.Windows.Forms.Button allButton, ListViewEditFunctionDelegate editFunction)
         {
             if (addButton != null) {

@@ -36,6 +36,7 @@ namespace Framework.Param
     protected DisplayListMaker m_CurrentDisplayListMaker;
     private int m_MaxElmNum;
     private bool m_SortDescending;
+    private bool m_Zebra;
     private List<List<string>> m_DefaultList;
 
     public ParamList(string key)
@@ -84,6 +85,10 @@ namespace Framework.Param
       AddElement(key, ElmType.BOOL, duplicate, def.ToString());
     }
     public void SetMaxElmNum(int num) { m_MaxElmNum = num; }
+    /// <summary>
+    /// Every other row is shown on a stripe colour.
+    /// </summary>
+    public void SetZebra() { m_Zebra = true; }
     public int GetMaxElmNum() { return m_MaxElmNum; }
     public int GetElmCount() { lock (m_Lock) { return m_ListElm.Count; } }
     public string GetElmKey(int elmNo) { lock (m_Lock) { return m_ListElm[elmNo].m_Key; } }
@@ -468,6 +473,7 @@ namespace Framework.Param
         {
           DisplayList.DisplayRecord r = new DisplayList.DisplayRecord();
           r.m_MasterIndex = i;
+          if (pl.m_Zebra) r.BackColorStripe = System.Drawing.Color.WhiteSmoke;
           List<string> row = pl.GetListItem(i);
           for (int c = 0; c < row.Count; c++)
           {

@@ -86,21 +86,21 @@ namespace Framework.SqaAccess
         /// </summary>
         public DirectModuleAccess_XItem(
             IModuleItemCodeProvider code_provider,
-            Func<string, uint> param_to_value = null,
-            Func<uint, string> value_to_param = null)
+            Func<string, uint> valueConverter4CorbaResItemGetValue = null,
+            Func<uint, string> valueConverter4GuiValueDisplay = null)
         {
             CodeProvider = code_provider;
-            ParamToValue = param_to_value ??
+            ParamToValue = valueConverter4CorbaResItemGetValue ??
                 (text => uint.Parse(text));
-            ValueToParam = value_to_param ??
+            ValueToParam = valueConverter4GuiValueDisplay ??
                 (value => value.ToString());
         }
 
         public DirectModuleAccess_XItem(
             ushort code,
-            Func<string, uint> param_to_value = null,
-            Func<uint, string> value_to_param = null)
-        : this(new ModuleItemCode(code), param_to_value, value_to_param)
+            Func<string, uint> valueConverter4CorbaResItemGetValue = null,
+            Func<uint, string> valueConverter4GuiValueDisplay = null)
+        : this(new ModuleItemCode(code), valueConverter4CorbaResItemGetValue, valueConverter4GuiValueDisplay)
         {
         }
 
