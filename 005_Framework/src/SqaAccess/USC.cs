@@ -303,6 +303,22 @@ namespace Framework.SqaAccess
             DataIf = initial_dataif;
         }
 
+        /// <summary>
+        /// The interfaces of a module by role: the whole module (data interface 0), the data
+        /// output, and the state interface.
+        /// </summary>
+        public enum ChangableInterface
+        {
+            IGlobal = 0,
+            IOut = 1,
+            IState = 2,
+        }
+
+        public DataIfChanger(IUSCProvider source, ChangableInterface changable)
+            : this(source, (int)changable)
+        {
+        }
+
         public int DataIf { get; set; }
         public IUSCProvider Source { get; private set; }
 
