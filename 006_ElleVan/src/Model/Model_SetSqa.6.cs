@@ -119,6 +119,13 @@ namespace ElleVan.Model
             ParamLong measBerVthSngl = new ParamLong("MeasBerVthSngl", 0L, 1000L, -1000L, 1L);
             Add(measBerVthSngl);
 
+            // The PPG data output, switched on by the adjust state.
+            ParamEnum dataOutput = new ParamEnum("DataOutputOnOff", 0);
+            dataOutput.AddItem("OFF", "0");
+            dataOutput.AddItem("ON", "1");
+            dataOutput.SetScpiSetCommandFormat(ParamBase.ScpiCmdType.Standard, ParamBase.ModType.Ppg, ":OUTP:DATA:OUTP");
+            Add(dataOutput);
+
             // Handlers of the other parts, on the parameters they are written for.
             GetParam("PpgOpeBitrate").SetDependentParamChanged(UpdateBitrateOpe_PTOut);
             GetParam("DataAmplitude").SetDependentParamChanged(cEmphasisLimit);
