@@ -288,6 +288,12 @@ namespace Framework.Param
     /// </summary>
     public void SortItems()
     {
+      SortRows();
+      Changed();
+    }
+
+    private void SortRows()
+    {
       lock (m_Lock)
       {
         List<List<string>> rows = GetListRows();
@@ -302,7 +308,6 @@ namespace Framework.Param
           for (int i = 0; i < m_ListElm.Count; i++) m_ListElm[i].m_Items.Insert(pos, row[i]);
         }
       }
-      Changed();
     }
 
     /// <summary>
@@ -434,6 +439,7 @@ namespace Framework.Param
         {
           for (int i = 0; i < m_ListElm.Count; i++) m_ListElm[i].m_Items.Add(i < row.Count ? row[i] : m_ListElm[i].m_Default);
         }
+        SortRows();
       }
     }
     public override void SetDefault()
@@ -442,6 +448,7 @@ namespace Framework.Param
       RemoveAllItems();
       if (m_DefaultList == null) return;
       foreach (List<string> row in m_DefaultList) AddItem(row.ToArray());
+      SortItems();
     }
     public override string ToString() { return GetItemsSize().ToString(); }
     public override string SetText(string a) { return ""; }
