@@ -56,8 +56,8 @@ namespace Tests
     }
 
     /// <summary>
-    /// Create builds FormMain with its File menu and the Connections tab; the other tabs wait
-    /// for a connection, and the sequence control sits in its tab. Stopping closes it.
+    /// Create builds FormMain with the Connections tab; the other tabs wait for a connection
+    /// and the licence, and the sequence control sits in its tab. Stopping closes it.
     /// </summary>
     [Fact]
     public void CreateOpensMainWindowWithTabs()
@@ -70,6 +70,12 @@ namespace Tests
         Assert.Equal(new[] { main.tabPageConnections }, main.tabControl1.TabPages.Cast<TabPage>().ToArray());
         Assert.Contains(ShellPlugIn.Sequence, main.tabPageSequence.Controls.Cast<Control>());
         Assert.NotNull(Models.GetScpiPack("ElleVan"));
+        // Connected: Signal Setup and Sequence join; Run Test, Graph and Report need the
+        // jitter tolerance licence, which nothing here holds.
+        Conts.GetCont("Measure").UpdateConnect(true);
+        Assert.Equal(new[] { main.tabPageConnections, main.tabPageSignalSetup, main.tabPageSequence },
+          main.tabControl1.TabPages.Cast<TabPage>().ToArray());
+        Conts.GetCont("Measure").UpdateConnect(false);
         main.Show();
         Assert.True(main.Visible);
       });
