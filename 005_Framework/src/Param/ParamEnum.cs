@@ -34,6 +34,32 @@ namespace Framework.Param
             m_UpdateEnumItems = false;
         }
 
+        // The chain forms keep the enum type, so items can follow.
+        public new ParamEnum SetIgnoreInitialize(bool ignore)
+        {
+            base.SetIgnoreInitialize(ignore);
+            return this;
+        }
+
+        public new ParamEnum SetSelfDependentParamChanged(SelfDependentParamChanged sdpc)
+        {
+            base.SetSelfDependentParamChanged(sdpc);
+            return this;
+        }
+
+        public ParamEnum(string key, ulong defval)
+            : this(key, (int)defval)
+        {
+        }
+
+        /// <summary>
+        /// Selects by item text, or by index text when no item has that text.
+        /// </summary>
+        public override void SetSelect(string value)
+        {
+            SetText(GetItemIndexFromItemText(value) ?? value);
+        }
+
         public ParamEnum(string key, int defval)
             :base(PType.ENUM, key)
         {
@@ -63,6 +89,11 @@ namespace Framework.Param
         /// Only grows the number of lists; asking for fewer than exist throws. The default list
         /// index is stored even if the call throws.
         /// </summary>
+        public ParamEnum SetNumberOfMultiEnum(int num)
+        {
+            return SetNumberOfMultiEnum(num, 0);
+        }
+
         public ParamEnum SetNumberOfMultiEnum(int num, int defmultival)
         {
             m_DefMultival = defmultival;
@@ -130,7 +161,9 @@ namespace Framework.Param
                     if (d_CheckCondition(value) ) {
                         lock (m_Lock)
                         {
+                            m_PrevText = old;
                             this._m_Text = value;
+                            TextStored();
                         }
                         if (m_Clone) return;	//if cloned, do not send to equipment even when changed.
                         if (m_Model.IsInitializing() ) return;	//In case of initializing, do not send.
@@ -141,6 +174,10 @@ namespace Framework.Param
                             m_Clone = true;
                             d_SDPC(this, value);
                             m_Clone = false;
+                        }
+                        if (d_PC != null) {
+                            m_Clone = true;
+                            try { d_PC(this); } finally { m_Clone = false; }
                         }
                         string msg = null;
                         if (m_Message != null) {
@@ -642,6 +679,10 @@ namespace Framework.Param
 #region IInternal Class
         public class ITEM
         {
+            // Index of the PAM4 item of a measurement-type list (NRZ, PAM4); compares with an
+            // ITEM through its index.
+            public const int PAM = 1;
+
             private int m_ItemIndex;
             private string m_ItemText;
             private string m_ScpiArg;
