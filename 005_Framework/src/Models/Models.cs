@@ -92,8 +92,8 @@ namespace Framework
         #region Dependency
         /// <summary>
         /// A parameter's text changed: every parameter with a dependency callback gets a clone to
-        /// change, and a clone its callback accepts is copied back. Nothing happens while
-        /// dependencies are disabled (defaults being set).
+        /// change, and a clone its callback accepts is copied back, its change passed on in turn.
+        /// Nothing happens while dependencies are disabled (defaults being set).
         /// </summary>
         public static void NortifyTextChanged(string model, string key, string text)
         {
@@ -110,7 +110,11 @@ namespace Framework
                         Param.ParamBase p = m.GetParam(i);
                         if (p == null) continue;
                         Param.ParamBase changed = p.TextChanged(model, key, text);
-                        if (changed != null) p.Copy(changed);
+                        if (changed == null) continue;
+                        string before = p.ToString();
+                        p.Copy(changed);
+                        // A parameter changed by its dependency passes its own change on.
+                        if (p.ToString() != before) NortifyTextChanged(m.GetModelName(), p.GetParamKey(), p.ToString());
                     }
                 }
             }
