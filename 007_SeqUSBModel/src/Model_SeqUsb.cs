@@ -5,14 +5,9 @@ using System.Windows.Forms;
 
 using Framework;
 using Framework.Param;
-using Framework.Layout;
 using Framework.ModuleElements;
-using Framework.Meas;
-using Framework.UIConfiguration;
-using Framework.Fpga;
 
 using SeqUSB.Measure;
-using SeqUSB.Document;
 
 namespace SeqUSB.Model
 {
