@@ -80,8 +80,9 @@ namespace Tests
       {
         Assert.True(control.Visible);
         Assert.Equal(2, control.comboBoxSequenceStartSel.Items.Count);
-        Assert.Contains(control.Controls.Find("tableLayoutPanelParams", false)[0].Controls.Cast<Control>(),
-          c => c is ComboBox && ((ComboBox)c).Items.Count == 9);
+        Control rows = control.Controls.Find("tableLayoutPanelParams", false)[0];
+        Assert.Equal(2 * model.Size(), rows.Controls.Count);
+        Assert.Contains(rows.Controls.Cast<Control>(), c => c is ComboBox && ((ComboBox)c).Items.Count == 9);
       });
     }
 
