@@ -239,6 +239,37 @@ namespace Framework
             return m_SelectorView;
         }
 
+        /// <summary>
+        /// The program: the system commands and the remote server on the port of the appSettings
+        /// key "Remote Port", the log window while logging is on (kept for the life of the program,
+        /// refreshed by its Update button), and the selector as the UI thread until it is closed.
+        /// </summary>
+        public static void Run()
+        {
+            Application.EnableVisualStyles();
+            Form selector = GetSelectorView();
+            StartRemote(ushort.Parse(Models.GetAppConfigValue("Remote Port")));
+            if (Models.Log.IsLoggingOn()) {
+                View.Form_Log log = new View.Form_Log();
+                log.ShowUpdateButton();
+                log.Show();
+            }
+            Application.Run(selector);
+            Models.StopPlugIn(true);
+            ScpiPackBase.Finish();
+        }
+
+        /// <summary>
+        /// Registers the system commands once and starts the remote server on this machine.
+        /// </summary>
+        public static bool StartRemote(ushort port)
+        {
+            if (Models.GetScpiPack("System") == null) {
+                Models.AddScpiPack(new ScpiPackSystem());
+            }
+            return ScpiPackBase.Start(ScpiPackBase.ScpiIf.Ether, port, 0);
+        }
+
         public static void HideSelectorView()
         {
             if (m_SelectorView != null) {
@@ -292,7 +323,18 @@ namespace Framework
         public static void SetInitSettingButton(ToolStripItem item) { item.Click += InitSetting_Click; }
         public static void SetInitializeSettingButton(ToolStripItem item) { item.Click += InitSetting_Click; }
         public static void SetInitializeAllSettingButton(ToolStripItem item) { item.Click += InitSetting_Click; }
-        public static void SetVersionButton(ToolStripItem item) { item.Click += Version_Click; }
+        /// <summary>
+        /// The service dialog for raw firmware access is added beside the version item, as it
+        /// works on the modules of the running plug-in.
+        /// </summary>
+        public static void SetVersionButton(ToolStripItem item)
+        {
+            item.Click += Version_Click;
+            if (item.Owner != null) {
+                item.Owner.Items.Insert(item.Owner.Items.IndexOf(item) + 1, new ToolStripMenuItem("Firmware/FPGA Access", null,
+                    delegate { new View.Form_FirmAccess().Show(m_MainView); }));
+            }
+        }
         public static void SetPDFManualButton(ToolStripItem item) { item.Click += PDFManual_Click; }
         public static void Set_SetRemoteButton(ToolStripItem item) { item.Click += delegate { IntoRemote(); }; }
         public static void SetExitButton(ToolStripItem item)
