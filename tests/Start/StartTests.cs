@@ -75,6 +75,8 @@ namespace Tests
       finally
       {
         ScpiPackBase.Finish();
+        // Later tests invoke remote commands from other threads: no selector may stay bound to this one.
+        Conts.GetSelectorView().Dispose();
       }
     }
 
