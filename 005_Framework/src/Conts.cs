@@ -66,6 +66,17 @@ namespace Framework
             }
         }
 
+        /// <summary>
+        /// Tells every controller, on the UI thread, that the instrument was connected or
+        /// disconnected.
+        /// </summary>
+        internal static void UpdateConnect(bool connect)
+        {
+            RunOnUI(delegate {
+                foreach (ContBase cont in GetConts()) cont.UpdateConnect(connect);
+            });
+        }
+
         internal static List<ContBase> GetConts()
         {
             lock (m_Lock) {

@@ -2,6 +2,8 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using ElleVan;
+using ElleVan.Model;
+using ElleVan.Model.Transaction;
 using ElleVan.View;
 using Framework;
 using Xunit;
@@ -25,6 +27,8 @@ namespace Tests
         Sequence = new UserControl();
         Extra = new UserControl();
         CYLATROPlugIn.Create("Shell Test", CYLATROPlugIn.RequiredType.Cylatro_SQA, Sequence, Extra);
+        Model_ElleVan_EquipmentSetup.SetSearchConnectTransaction(
+          new SearchTransaction(SearchTransaction.FileNameType.OFF), new ConnectTransaction());
       }
       public void FinishPlugin()
       {
@@ -112,6 +116,30 @@ namespace Tests
         m.ExecuteTransaction("UpdateCylatroTableLimitFromRatioParameter");
         int row = Enumerable.Range(0, table.GetItemsSize()).First(r => double.Parse(table.GetItem("Mask", r)) == mask);
         Assert.Equal(mask * 3, double.Parse(table.GetItem("UpperLimit", row)), 3);
+      });
+    }
+  
+    /// <summary>
+    /// Search Start finds the stand-in instrument's modules on unit 1, Connect connects to the
+    /// picked modules and Disconnect ends it.
+    /// </summary>
+    [Fact]
+    public void SearchAndConnectFromConnectionsTab()
+    {
+      WithShell(main =>
+      {
+        main.Show();
+        main.checkBoxSQASearchEnable1.Checked = true;
+        main.buttonSearchStart.PerformClick();
+        Assert.Equal("Select MP1900A", main.buttonSearchStart.Text);
+        ModelBase m = Models.GetModel("Measure");
+        Assert.NotEmpty(m.GetParamEnum("SQASelectPPG").GetItems());
+        Assert.NotEmpty(m.GetParamEnum("SQASelectED").GetItems());
+        main.buttonConnect.PerformClick();
+        Assert.True(Models.GetConnectOrDisconnect());
+        Assert.Equal("Disconnect", main.buttonConnect.Text);
+        main.buttonConnect.PerformClick();
+        Assert.False(Models.GetConnectOrDisconnect());
       });
     }
   }

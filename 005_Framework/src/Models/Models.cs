@@ -137,7 +137,11 @@ namespace Framework
 
         #region Connection_Adjust
         public static bool GetConnectOrDisconnect() { return m_Connect; }
-        public static void SetConnectOrDisconnect(bool connect) { m_Connect = connect; }
+        public static void SetConnectOrDisconnect(bool connect)
+        {
+            m_Connect = connect;
+            Conts.UpdateConnect(connect);
+        }
         public static bool GetAdjustMode() { return m_AdjustMode; }
         public static void SetAdjustMode(bool adjust) { m_AdjustMode = adjust; }
 
