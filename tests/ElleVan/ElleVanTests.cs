@@ -142,5 +142,27 @@ namespace Tests
         Assert.False(Models.GetConnectOrDisconnect());
       });
     }
+  
+    /// <summary>
+    /// The ElleVan SCPI pack over the remote server: search and connect, then a settings store.
+    /// </summary>
+    [Fact]
+    public void RemoteCommandsSearchConnectAndStore()
+    {
+      WithShell(main =>
+      {
+        main.Show();
+        // The program's start builds the selector, whose thread runs remote commands.
+        Assert.NotEqual(IntPtr.Zero, Conts.GetSelectorView().Handle);
+        string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ellevan") + "\\remote";
+        var replies = ScpiTests.Talk(":SYST:EQU:SEAR:ENAB ON,1;:SYST:EQU:SEAR:STAR;:SYST:EQU:CONN", ":SYST:ERR?",
+          ":SYST:EQU:SEAR:ENAB? 1", ":SYST:MMEM:SETT:STOR \"" + file + "\"", ":SYST:ERR?");
+        Assert.True(Models.GetConnectOrDisconnect());
+        Assert.Equal("Disconnect", main.buttonConnect.Text);
+        Assert.Equal(new[] { "0,\"No error\"", "1", "0,\"No error\"" }, replies);
+        Assert.True(System.IO.File.Exists(file.Replace('\\', '/') + ".xml"));
+        System.IO.File.Delete(file.Replace('\\', '/') + ".xml");
+      });
+    }
   }
 }

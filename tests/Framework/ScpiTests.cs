@@ -49,9 +49,10 @@ namespace Tests
 
     /// <summary>
     /// Starts the server on a free port, sends each line and returns the reply lines read after
-    /// each query.
+    /// each query. The calling (UI) thread keeps its messages going meanwhile, as the program's
+    /// message loop would, for commands that run on the UI thread.
     /// </summary>
-    private static List<string> Talk(params string[] lines)
+    internal static List<string> Talk(params string[] lines)
     {
       TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
       probe.Start();
@@ -61,6 +62,8 @@ namespace Tests
       try
       {
         List<string> replies = new List<string>();
+        var talk = System.Threading.Tasks.Task.Run(() =>
+        {
         using (TcpClient client = new TcpClient("127.0.0.1", port))
         {
           client.ReceiveTimeout = 10000;
@@ -73,6 +76,9 @@ namespace Tests
             if (line.Contains("?")) replies.Add(reader.ReadLine());
           }
         }
+        });
+        while (!talk.IsCompleted) System.Windows.Forms.Application.DoEvents();
+        talk.Wait();
         return replies;
       }
       finally
