@@ -524,7 +524,7 @@ namespace Framework {
         ALLOCATION_EXT3, ALLOCATION_EXT3_DI, ALLOCATION_FAST, ALLOCATION_FAST_DI, ANT_TRAIN_PCIE, ASE,
         AdjustPAM_PPG1, AdjustPAM_PPG2, AdjustPAM_PPG3, AdjustPAM_PPG4, Agent502CModule, AgentU3M2Module,
         AgentU3MModule, All, BER, BERT, BERTSCOPE, BitErrorRate_Lane0, BitErrorRate_Lane1, BsaGen,
-        CDRLoopBack, CED, CUR, CYLATRO, Common, DA2M48G55_NG, DA2M48G55_TR55G, DATAIF, DATA_A, DATA_B, DCA,
+        CDRLoopBack, CED, CUR, Common, DA2M48G55_NG, DA2M48G55_TR55G, DATAIF, DATA_A, DATA_B, DCA,
         DPM, DRADARA, DataIF3, ED2, EDATA_A, EDATA_B, EML, ERR, EXE, EXGEN1, FIRST, G0376A,
         INTERNAL_CLOCK, J6841A_PCIE25G, J6841A_PCIE25G_nEDGES, JG_DCSSU, JITTER_SYNTHE, JTOLERANCE, J_BERT,
         JudgeTool, Lane_0, Lane_1, LinkGen3Module, LinkGen4Dl1Module, MASTER, MG, MJREF,
@@ -533,7 +533,7 @@ namespace Framework {
         NRZwithDeEmphasis, NUM, ONE, OPT1, OPT2, OPT3, OPT4, OPT5, OPT6, PAM4, PATTERN_GEN, PCIe, PPG2, PPG3,
         PPG4, PPGIF2, PPGIF3, PPGIF4, PPG_TYPE2, PPGa, PPGb, PPGc, PPGd, PPGe, PPGf, PattGen,
         PatternGenExLane1, RX0, RX1, Remote, RsrAccess, RxLane_0, RxLane_1, SOURCE_PPG_MODULE_1,
-        SOURCE_PPG_MODULE_13, SQA, System, TDE_B, TDE_C, TG, Total, TrainPCIe, TrainPCIeMainAppErrorDetector,
+        SOURCE_PPG_MODULE_13, SQA, System, TDE_B, TDE_C, Total, TrainPCIe, TrainPCIeMainAppErrorDetector,
         TrainPCIeMainAppJitterGenerator, TrainPCIeMainAppNoiseGenerator, TrainPCIeMainAppPatternGenerator,
         U3M2Module, U3MModule, UINT32, USB3V2, USB3V2_CH0, USB3V2_CH1, USBA, USBFX3, USBFX3_CH0, USBFX3_CH1,
         UsbProtocolLane0, VIRTEX1E,
@@ -542,14 +542,16 @@ namespace Framework {
         Ppg2 = PPG2, Ed2 = ED2, DataIF = DATAIF, DATA_IF = DATAIF, DIF = DATAIF, Cylatro = CYLATRO,
         ERROR = ERR,
         // ElleVan's names: the ED lanes (main, I1, I2), the PPG data of each lane, the modules of
-        // one job that get their own connect key, the modules a query sends to whole, and the
-        // search queries on the unit being searched (A).
+        // one job that get their own connect key, the modules a query sends to whole, the
+        // search queries on the unit being searched (A), and the jitter module under its
+        // jitter tolerance names.
         PPG1CLK, PPGCR, PPG_TR, PPG_DATA1, PPG_DATA2, ED_CR, ED_TR, MPG, MPGVTHRESH, MPG1CLK,
         EmphasisON, SyntheON, NoiseOFF,
         I1 = ED_I1, I2 = ED_I2, MAIN = ED, AXIA = ED_I1, HPGA = ED_I2,
         ED_LANE1 = ED, ED_LANE2 = ED_I1, ED_LANE3 = ED_I2,
         PPG_INTERNAL_DATA = PPG, PPG_INTERNAL_DATA_LANE2 = PPG_I1, PPG_INTERNAL_DATA_LANE3 = PPG_I2,
         Synthe = SYNTHE, ALL = All, RX = ED, A = Remote,
+        CYLATRO = JITTER, TG = JITTER,
         // TrainPCIe's: the DUT, the driver of a Gen5-only link, the instrument's own link, the scope.
         DUT, DRIVER_ONLY_GEN5, Native, Infiniium,
       };
