@@ -55,10 +55,11 @@ namespace Framework
             CONFIGURE = S_Measure,
             STATE_REMOTE = S_Measure,
             Measure_DelayCalibrationCm = S_Measure,
+            // The jitter tolerance idle state hands its start on to the measure state under this name.
+            Preparing = S_Measure,
 
             Set = S_Set,
             SETTING = S_Set,
-            Preparing = S_Set,
             PREPARE = S_Set,
             WaitingPatternLoading = S_Set,
             Baking = S_Set,

@@ -152,8 +152,9 @@ namespace Tests
       WithShell(main =>
       {
         main.Show();
-        // The program's start builds the selector, whose thread runs remote commands.
-        Assert.NotEqual(IntPtr.Zero, Conts.GetSelectorView().Handle);
+        // The program's start builds the selector on the UI thread; remote commands run there.
+        Form selector = Conts.GetSelectorView();
+        Assert.NotEqual(IntPtr.Zero, selector.Handle);
         string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ellevan") + "\\remote";
         var replies = ScpiTests.Talk(":SYST:EQU:SEAR:ENAB ON,1;:SYST:EQU:SEAR:STAR;:SYST:EQU:CONN", ":SYST:ERR?",
           ":SYST:EQU:SEAR:ENAB? 1", ":SYST:MMEM:SETT:STOR \"" + file + "\"", ":SYST:ERR?");
@@ -162,6 +163,7 @@ namespace Tests
         Assert.Equal(new[] { "0,\"No error\"", "1", "0,\"No error\"" }, replies);
         Assert.True(System.IO.File.Exists(file.Replace('\\', '/') + ".xml"));
         System.IO.File.Delete(file.Replace('\\', '/') + ".xml");
+        selector.Dispose();
       });
     }
   }
