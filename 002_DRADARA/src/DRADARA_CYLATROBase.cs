@@ -7,8 +7,6 @@ using ElleVan.SCPI;
 using DRADARA.Controller;
 using DRADARA.SCPI;
 
-using ElleVan.CYLATROPlugIn;
-
 namespace DRADARA
 {
     /// <summary>

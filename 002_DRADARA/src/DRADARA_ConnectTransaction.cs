@@ -4,7 +4,7 @@ using ElleVan;
 using ElleVan.Model.Transaction;
 using DRADARA.Controller;
 using Framework;
-using Framework.Remotes;
+using static Framework.Remotes;
 
 namespace DRADARA
 {

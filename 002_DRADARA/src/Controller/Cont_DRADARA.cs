@@ -1,7 +1,6 @@
 using DRADARA.Model;
 using DRADARA.View;
 using Framework;
-using ElleVan.Gen;
 using ElleVan.View;
 using System;
 using System.Collections.Generic;

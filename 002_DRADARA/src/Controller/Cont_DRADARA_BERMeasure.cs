@@ -2,7 +2,6 @@ using DRADARA.Model;
 using DRADARA.Model.Param;
 using DRADARA.View;
 using Framework;
-using ElleVan.Gen;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -1,6 +1,5 @@
 using DRADARA.View.SubControls;
 using Framework;
-using ElleVan.Gen;
 using ElleVan.View;
 using System;
 using System.Windows.Forms;

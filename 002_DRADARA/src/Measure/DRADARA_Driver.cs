@@ -6,7 +6,7 @@ using System.IO;
 using System.Windows.Forms;
 using DRADARA.Model;
 using Framework;
-using Framework.Models;
+using static Framework.Models;
 
 namespace DRADARA.Measure
 {
@@ -77,6 +77,7 @@ namespace DRADARA.Measure
             m_ReadLineHandler = _rlhandler;
             m_proc.OutputDataReceived += m_ReadLineHandler;
             m_proc.Exited += ProcessExited;
+            m_proc.EnableRaisingEvents = true;
             m_proc.StartInfo.FileName = prgName;
             m_proc.StartInfo.Arguments = args;
 

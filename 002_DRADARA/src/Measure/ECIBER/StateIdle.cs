@@ -1,6 +1,5 @@
 using Framework;
-using Framework.Meas;
-using Framework.Models;
+using static Framework.Meas;
 using DRADARA.Model.Param;
 using DRADARA.Controller;
 
@@ -18,7 +17,7 @@ namespace DRADARA.Measure.ECIBER
         // Method
         public override void Start()
         {
-            Meas.SetBerMeasState(BState.Stop);
+            Meas.SetBerMeasState(BState.ACTIVE);
             Meas.SetCurrentState(State.Measure);
             Cont_DRADARA cont = (Cont_DRADARA)Conts.GetCont("UserControlDRADARA");
             cont.SetEnableDisableForDRADARA(false);

@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Text.RegularExpressions;
 using Framework;
-using Framework.Meas;
-using Framework.Models;
+using static Framework.Meas;
 using DRADARA.Model;
 using DRADARA.Model.Param;
 using DRADARA.Controller;
@@ -124,9 +123,9 @@ namespace DRADARA.Measure.ECIBER
                 }
                 // NAME and COLOR are reset to "@NA" first, so a line without them does not keep
                 // the previous line's label or colour.
-                target.SetItem(ParamPRIVILIXList.Result, target.GetPRIVILIXItemIndex(targetKey), parsedData[targetKey]);
-                target.SetItem(ParamPRIVILIXList.NAME, target.GetPRIVILIXItemIndex(targetKey), "@NA");
-                target.SetItem(ParamPRIVILIXList.COLOR, target.GetPRIVILIXItemIndex(targetKey), "@NA");
+                target.SetItem((int)Param_DRADARAList.DUTParamType.E_VALUE, target.GetPRIVILIXItemIndex(targetKey), parsedData[targetKey]);
+                target.SetItem((int)Param_DRADARAList.DUTParamType.E_NAME, target.GetPRIVILIXItemIndex(targetKey), "@NA");
+                target.SetItem((int)Param_DRADARAList.DUTParamType.E_COLOR, target.GetPRIVILIXItemIndex(targetKey), "@NA");
                 string namestring;
                 string colorstring;
                 foreach (string checker in keys)
@@ -135,13 +134,13 @@ namespace DRADARA.Measure.ECIBER
                     {
                         targetIndex = keys.IndexOf(checker);
                         namestring = keys[targetIndex];
-                        target.SetItem(ParamPRIVILIXList.NAME, target.GetPRIVILIXItemIndex(targetKey), parsedData[namestring]);
+                        target.SetItem((int)Param_DRADARAList.DUTParamType.E_NAME, target.GetPRIVILIXItemIndex(targetKey), parsedData[namestring]);
                     }
                     if (Regex.IsMatch((checker).ToUpper(), @"@COLOR"))
                     {
                         targetIndex = keys.IndexOf(checker);
                         colorstring = keys[targetIndex];
-                        target.SetItem(ParamPRIVILIXList.COLOR, target.GetPRIVILIXItemIndex(targetKey), parsedData[colorstring]);
+                        target.SetItem((int)Param_DRADARAList.DUTParamType.E_COLOR, target.GetPRIVILIXItemIndex(targetKey), parsedData[colorstring]);
                     }
                 }
             }

@@ -2,8 +2,7 @@ using System;
 using DRADARA.Controller;
 using DRADARA.Model;
 using Framework;
-using Framework.Models;
-using Framework.Meas;
+using static Framework.Meas;
 using Framework.Param;
 
 namespace DRADARA.Measure.ECIJTL
@@ -34,7 +33,7 @@ namespace DRADARA.Measure.ECIJTL
             Models.GetParamString("Report", "EndTime").SetText(string.Empty);
 
             Meas.SetCurrentState(State.Measure);
-            Meas.SetJtolState(JState.Stop);
+            Meas.SetJtolState(JState.JtolStart);
             Meas.Start(GetMeasType());
 
             Cont_DRADARA cont_DRADARA;

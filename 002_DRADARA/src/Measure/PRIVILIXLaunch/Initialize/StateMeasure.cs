@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using ElleVan.Util;
 using DRADARA.Model;
 
 namespace DRADARA.Measure.PRIVILIXLaunch.Initialize {
