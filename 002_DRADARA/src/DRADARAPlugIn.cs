@@ -4,6 +4,8 @@ using Framework;
 using ElleVan.Controller;
 using ElleVan.View;
 using DRADARA.Controller;
+using DRADARA.Model;
+using DRADARA.View;
 using DRADARA.SCPI;
 
 namespace DRADARA

@@ -5,6 +5,7 @@ using ElleVan.Model.Transaction;
 using DRADARA.Controller;
 using Framework;
 using static Framework.Remotes;
+using ModuleElements = Framework.ModuleElements;
 
 namespace DRADARA
 {
