@@ -77,7 +77,6 @@ namespace DRADARA.Measure
             m_ReadLineHandler = _rlhandler;
             m_proc.OutputDataReceived += m_ReadLineHandler;
             m_proc.Exited += ProcessExited;
-            m_proc.EnableRaisingEvents = true;
             m_proc.StartInfo.FileName = prgName;
             m_proc.StartInfo.Arguments = args;
 
@@ -150,7 +149,15 @@ namespace DRADARA.Measure
             }
             try
             {
-                return m_proc.HasExited;
+                // The exit handler runs once the exit is seen here, so a completed run has its last
+                // lines and its exit code. Exited raised on its own (EnableRaisingEvents) could
+                // dispose a quick program before StartReadLine and lose its lines.
+                if (m_proc.HasExited)
+                {
+                    ProcessExited(m_proc, EventArgs.Empty);
+                    return true;
+                }
+                return false;
             }
             catch (NullReferenceException)
             {
