@@ -12,6 +12,8 @@
 //             the last line repeats. The run count is kept in PATH.run.
 // wait=MS     sleeps after printing, before exiting
 // exit=CODE   exit code (0 by default)
+// It builds into the output folder, marked executable, so it can also be named without a folder
+// from there (the remote program commands refuse '/').
 using System;
 using System.Collections.Generic;
 using System.Globalization;
