@@ -26,6 +26,7 @@ namespace Framework.Param
       public int m_Decimals;
       public double m_Step;
       public int m_Length;          // longest text of a STRING column
+      public bool m_ThousandsSeparator;   // shown with thousands separators
       public List<string> m_Items = new List<string>();
     }
 
@@ -34,6 +35,9 @@ namespace Framework.Param
     protected List<Elm> m_ListElm = new List<Elm>();
     protected DisplayListMaker m_CurrentDisplayListMaker;
     private int m_MaxElmNum;
+    private bool m_SortDescending;
+    private bool m_Zebra;
+    private List<List<string>> m_DefaultList;
 
     public ParamList(string key)
       : this(key, int.MaxValue)
@@ -81,6 +85,10 @@ namespace Framework.Param
       AddElement(key, ElmType.BOOL, duplicate, def.ToString());
     }
     public void SetMaxElmNum(int num) { m_MaxElmNum = num; }
+    /// <summary>
+    /// Every other row is shown on a stripe colour.
+    /// </summary>
+    public void SetZebra() { m_Zebra = true; }
     public int GetMaxElmNum() { return m_MaxElmNum; }
     public int GetElmCount() { lock (m_Lock) { return m_ListElm.Count; } }
     public string GetElmKey(int elmNo) { lock (m_Lock) { return m_ListElm[elmNo].m_Key; } }
@@ -128,14 +136,31 @@ namespace Framework.Param
     }
     public void SetItem(string elmKey, int index, string value) { SetItem(GetElmNo(elmKey), index, value); }
 
+    /// <summary>
+    /// The cells of a row; a row past the end gives the column defaults.
+    /// </summary>
     public List<string> GetListItem(int index)
     {
       lock (m_Lock)
       {
-        return m_ListElm.Select(e => e.m_Items[index]).ToList();
+        return m_ListElm.Select(e => (index >= 0 && index < e.m_Items.Count) ? e.m_Items[index] : e.m_Default).ToList();
       }
     }
+    /// <summary>
+    /// A copy of the cells by column: [column][row].
+    /// </summary>
     public List<List<string>> GetListItems()
+    {
+      lock (m_Lock)
+      {
+        return m_ListElm.Select(e => new List<string>(e.m_Items)).ToList();
+      }
+    }
+
+    /// <summary>
+    /// A copy of the cells by row: [row][column].
+    /// </summary>
+    public List<List<string>> GetListRows()
     {
       lock (m_Lock)
       {
@@ -168,8 +193,14 @@ namespace Framework.Param
     /// </summary>
     public bool AddListItem(List<string> items)
     {
-      if (items == null || CheckItems(items) != string.Empty) return false;
-      items = RoundListItems(items);
+      if (items == null) return false;
+      // The rules may read other parameters of the model, so a list that is filled before it
+      // joins its model takes its rows unchecked.
+      if (m_Model != null)
+      {
+        if (CheckItems(items) != string.Empty) return false;
+        items = RoundListItems(items);
+      }
       lock (m_Lock)
       {
         int rows = GetItemsSize();
@@ -241,9 +272,50 @@ namespace Framework.Param
         double x, y;
         double.TryParse(items[i], NumberStyles.Float, CultureInfo.InvariantCulture, out x);
         double.TryParse(m_ListElm[i].m_Items[row], NumberStyles.Float, CultureInfo.InvariantCulture, out y);
-        if (x != y) return x.CompareTo(y);
+        if (x != y) return m_SortDescending ? y.CompareTo(x) : x.CompareTo(y);
       }
       return 0;
+    }
+
+    /// <summary>
+    /// Rows are kept in order of this column.
+    /// </summary>
+    public void Sortable(int elmNo) { lock (m_Lock) { m_ListElm[elmNo].m_Sort = true; } }
+    public void SortDescendingOrder(bool descending) { lock (m_Lock) { m_SortDescending = descending; } }
+
+    /// <summary>
+    /// Puts the rows in the order of the sort columns again (after the order changed).
+    /// </summary>
+    public void SortItems()
+    {
+      SortRows();
+      Changed();
+    }
+
+    private void SortRows()
+    {
+      lock (m_Lock)
+      {
+        List<List<string>> rows = GetListRows();
+        foreach (Elm e in m_ListElm) e.m_Items.Clear();
+        foreach (List<string> row in rows)
+        {
+          int pos = GetItemsSize();
+          for (int r = 0; r < GetItemsSize(); r++)
+          {
+            if (CompareRow(row, r) < 0) { pos = r; break; }
+          }
+          for (int i = 0; i < m_ListElm.Count; i++) m_ListElm[i].m_Items.Insert(pos, row[i]);
+        }
+      }
+    }
+
+    /// <summary>
+    /// The rows SetDefault puts back (instead of an empty list).
+    /// </summary>
+    public void SetDefaultList(List<List<string>> rows)
+    {
+      m_DefaultList = rows.Select(r => new List<string>(r)).ToList();
     }
 
     public virtual void RemoveItem(int index)
@@ -274,6 +346,7 @@ namespace Framework.Param
       if (m_Cont == null) m_Cont = Conts.GetCont(m_Model.GetModelName());
       if (m_Cont != null) m_Cont.UpdateListView(m_Key);
       Models.NortifyTextChanged(m_Model.GetModelName(), m_Key, GetItemsSize().ToString());
+      if (d_PC != null) d_PC(this);
     }
     #endregion
 
@@ -353,8 +426,30 @@ namespace Framework.Param
     }
 
     public override string Check() { return ""; }
-    public override void SetValueAsDefault() { lock (m_Lock) { foreach (Elm e in m_ListElm) e.m_Items.Clear(); } }
-    public override void SetDefault() { if (!m_IgnoreInitialize) RemoveAllItems(); }
+    /// <summary>
+    /// Back to the default rows (none unless SetDefaultList gave some), without notices.
+    /// </summary>
+    public override void SetValueAsDefault()
+    {
+      lock (m_Lock)
+      {
+        foreach (Elm e in m_ListElm) e.m_Items.Clear();
+        if (m_DefaultList == null) return;
+        foreach (List<string> row in m_DefaultList)
+        {
+          for (int i = 0; i < m_ListElm.Count; i++) m_ListElm[i].m_Items.Add(i < row.Count ? row[i] : m_ListElm[i].m_Default);
+        }
+        SortRows();
+      }
+    }
+    public override void SetDefault()
+    {
+      if (m_IgnoreInitialize) return;
+      RemoveAllItems();
+      if (m_DefaultList == null) return;
+      foreach (List<string> row in m_DefaultList) AddItem(row.ToArray());
+      SortItems();
+    }
     public override string ToString() { return GetItemsSize().ToString(); }
     public override string SetText(string a) { return ""; }
     #endregion
@@ -385,7 +480,17 @@ namespace Framework.Param
         {
           DisplayList.DisplayRecord r = new DisplayList.DisplayRecord();
           r.m_MasterIndex = i;
-          r.AddItem(pl.GetListItem(i).ToArray());
+          if (pl.m_Zebra) r.BackColorStripe = System.Drawing.Color.WhiteSmoke;
+          List<string> row = pl.GetListItem(i);
+          for (int c = 0; c < row.Count; c++)
+          {
+            long n;
+            if (pl.m_ListElm[c].m_ThousandsSeparator && long.TryParse(row[c], NumberStyles.Integer, CultureInfo.InvariantCulture, out n))
+            {
+              row[c] = n.ToString("#,0", CultureInfo.InvariantCulture);
+            }
+          }
+          r.AddItem(row.ToArray());
           recs.Add(r);
         }
         dl.m_Records = recs.ToArray();
