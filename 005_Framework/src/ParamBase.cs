@@ -525,12 +525,12 @@ namespace Framework {
         AdjustPAM_PPG1, AdjustPAM_PPG2, AdjustPAM_PPG3, AdjustPAM_PPG4, Agent502CModule, AgentU3M2Module,
         AgentU3MModule, All, BER, BERT, BERTSCOPE, BitErrorRate_Lane0, BitErrorRate_Lane1, BsaGen,
         CDRLoopBack, CED, CUR, CYLATRO, Common, DA2M48G55_NG, DA2M48G55_TR55G, DATAIF, DATA_A, DATA_B, DCA,
-        DPM, DRADARA, DataIF3, ED2, EDATA_A, EDATA_B, EML, ERR, EXE, EXGEN1, FIRST, G0376A,
-        INTERNAL_CLOCK, J6841A_PCIE25G, J6841A_PCIE25G_nEDGES, JG_DCSSU, JITTER_SYNTHE, JTOLERANCE, J_BERT,
+        DPM, DataIF3, ED2, EDATA_A, EDATA_B, EML, ERR, EXGEN1, FIRST, G0376A,
+        INTERNAL_CLOCK, J6841A_PCIE25G, J6841A_PCIE25G_nEDGES, JG_DCSSU, JITTER_SYNTHE, J_BERT,
         JudgeTool, Lane_0, Lane_1, LinkGen3Module, LinkGen4Dl1Module, MASTER, MG, MJREF,
         MODTYPE_TRAIN_ED_TR00, MOD_A, MP1800A, MP1900A, MP1900A_ED1, MP1900A_ED2, MP1900A_PPG1, MP1900A_PPG2,
-        MT1810A, MT1811A, MU, MU181500B, MX190000A, Main, Measure10GbE, Module1, Module2, N5106A, NORMAL,
-        NRZwithDeEmphasis, NUM, ONE, OPT1, OPT2, OPT3, OPT4, OPT5, OPT6, PAM4, PATTERN_GEN, PCIe, PPG2, PPG3,
+        MT1810A, MT1811A, MU181500B, MX190000A, Main, Measure10GbE, Module1, Module2, N5106A, NORMAL,
+        NRZwithDeEmphasis, ONE, OPT1, OPT2, OPT3, OPT4, OPT5, OPT6, PAM4, PATTERN_GEN, PCIe, PPG2, PPG3,
         PPG4, PPGIF2, PPGIF3, PPGIF4, PPG_TYPE2, PPGa, PPGb, PPGc, PPGd, PPGe, PPGf, PattGen,
         PatternGenExLane1, RX0, RX1, Remote, RsrAccess, RxLane_0, RxLane_1, SOURCE_PPG_MODULE_1,
         SOURCE_PPG_MODULE_13, SQA, System, TDE_B, TDE_C, TG, Total, TrainPCIe, TrainPCIeMainAppErrorDetector,
@@ -549,6 +549,8 @@ namespace Framework {
         ED_LANE1 = ED, ED_LANE2 = ED_I1, ED_LANE3 = ED_I2,
         PPG_INTERNAL_DATA = PPG, PPG_INTERNAL_DATA_LANE2 = PPG_I1, PPG_INTERNAL_DATA_LANE3 = PPG_I2,
         Synthe = SYNTHE, ALL = All, RX = ED,
+        // DRADARA's: the PPG, the noise generator, and the jitter source it sets SJ on.
+        MU = PPG, NUM = NOISE, EXE = JITTER, DRADARA = JITTER, JTOLERANCE = JITTER,
         // TrainPCIe's: the DUT, the driver of a Gen5-only link, the instrument's own link, the scope.
         DUT, DRIVER_ONLY_GEN5, Native, Infiniium,
       };

@@ -5,7 +5,7 @@
 //              [wait=MS] [exit=CODE]
 //
 // @line       printed as it is, e.g. @ER2=1E-12,@NAME="Lane 2",@COLOR=@RED
-// errors/bits prints @ECn=errors and @ERn=errors/bits (n = lane, 1 by default)
+// errors/bits prints @ECn=errors and @ERn=errors/bits on two lines (n = lane, 1 by default)
 // alarm=N     prints @ALn=1
 // log=TEXT    prints @LOG=TEXT
 // file=PATH   prints one line of PATH per run: the first run line 1, the next run line 2, ...;
@@ -46,7 +46,9 @@ class DutProgram
             double bits = double.Parse(Get(opt, "bits", "1"), CultureInfo.InvariantCulture);
             double rate = errors / bits;
             string er = (errors == 0) ? "0" : rate.ToString("0.0000E+00", CultureInfo.InvariantCulture);
-            Console.WriteLine("@EC" + lane + "=" + errors + ",@ER" + lane + "=" + er);
+            // One line each: the plug-in writes only one result key of a line.
+            Console.WriteLine("@EC" + lane + "=" + errors);
+            Console.WriteLine("@ER" + lane + "=" + er);
         }
         if (opt.ContainsKey("alarm"))
         {

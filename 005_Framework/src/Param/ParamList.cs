@@ -427,13 +427,14 @@ namespace Framework.Param
 
     public override string Check() { return ""; }
     /// <summary>
-    /// Back to the default rows (none unless SetDefaultList gave some), without notices.
+    /// Back to the default rows (none unless SetDefaultList gave some). The rows go through
+    /// RemoveAllItems, so a list that keeps fixed rows keeps them.
     /// </summary>
     public override void SetValueAsDefault()
     {
+      RemoveAllItems();
       lock (m_Lock)
       {
-        foreach (Elm e in m_ListElm) e.m_Items.Clear();
         if (m_DefaultList == null) return;
         foreach (List<string> row in m_DefaultList)
         {

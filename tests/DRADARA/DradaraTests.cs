@@ -1,0 +1,164 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using DRADARA.View;
+using ElleVan.View;
+using Framework;
+using Xunit;
+
+namespace Tests
+{
+  /// <summary>
+  /// The DUT Error Counts Import plug-in with the stand-in DUT program (bin/DutProgram.exe).
+  /// </summary>
+  public class DradaraTests
+  {
+    /// <summary>
+    /// Starts the plug-in behind its licence check (L_DRADARA, which nothing here holds):
+    /// listed under its SCPI name without the licence, it is created as StartPlugIn does after
+    /// the check.
+    /// </summary>
+    public class DeciPlugIn : PlugInInterface
+    {
+      private readonly PlugInInterface m_PlugIn = new DRADARA.DRADARAPlugIn();
+      public void CreatePlugIn() { m_PlugIn.CreatePlugIn(); }
+      public void FinishPlugin() { m_PlugIn.FinishPlugin(); }
+    }
+
+    /// <summary>
+    /// Runs the check with the plug-in started and the output folder as working folder (the
+    /// remote commands name programs without a folder); the settings file it rewrites is put back.
+    /// </summary>
+    private static void WithPlugIn(Action<FormMain> check)
+    {
+      string cfg = Models.ExePath("DRADARA.cfg"), saved = File.ReadAllText(cfg), cwd = Environment.CurrentDirectory;
+      int i = 0;
+      while (Models.GetPlugInScpiName(i) != "DECI") i++;
+      FormMain main = null;
+      try
+      {
+        Environment.CurrentDirectory = Path.GetDirectoryName(cfg);
+        Models.StartPlugIn(i);
+        main = Assert.IsType<FormMain>(Conts.GetMainView());
+        check(main);
+      }
+      finally
+      {
+        Models.StopPlugIn(false);
+        while (main != null && !main.IsDisposed && main.Visible) Application.DoEvents();
+        Environment.CurrentDirectory = cwd;
+        File.WriteAllText(cfg, saved);
+      }
+    }
+
+    /// <summary>
+    /// Pumps the UI thread until the condition holds (the states update the views through it).
+    /// </summary>
+    private static void Until(Func<bool> done)
+    {
+      DateTime end = DateTime.Now.AddSeconds(30);
+      while (!done())
+      {
+        Assert.True(DateTime.Now < end, "timed out");
+        Application.DoEvents();
+        System.Threading.Thread.Sleep(10);
+      }
+    }
+
+    /// <summary>
+    /// Sends the lines over the remote server on loopback and returns the replies to queries,
+    /// while this (the UI) thread keeps pumping.
+    /// </summary>
+    private static List<string> Scpi(params string[] lines)
+    {
+      TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+      probe.Start();
+      ushort port = (ushort)((IPEndPoint)probe.LocalEndpoint).Port;
+      probe.Stop();
+      Assert.True(ScpiPackBase.Start(ScpiPackBase.ScpiIf.Ether, port, 0));
+      try
+      {
+        Task<List<string>> talk = Task.Run(() =>
+        {
+          List<string> replies = new List<string>();
+          using (TcpClient client = new TcpClient("127.0.0.1", port))
+          {
+            client.ReceiveTimeout = 20000;
+            StreamWriter writer = new StreamWriter(client.GetStream()) { NewLine = "\n", AutoFlush = true };
+            StreamReader reader = new StreamReader(client.GetStream());
+            foreach (string line in lines)
+            {
+              writer.WriteLine(line);
+              if (line.Contains("?")) replies.Add(reader.ReadLine());
+            }
+          }
+          return replies;
+        });
+        Until(() => talk.IsCompleted);
+        return talk.Result;
+      }
+      finally
+      {
+        ScpiPackBase.Finish();
+      }
+    }
+
+    private static string Query(string line) { return Scpi(line)[0]; }
+
+    /// <summary>
+    /// The plug-in opens FormMain with the DUT Control and Measurement tabs, the result lists
+    /// hold their fixed rows, and the close prompt follows the Initialize run state.
+    /// </summary>
+    [Fact]
+    public void StartOpensDutControlAndMeasurementTabs()
+    {
+      FormMain shown = null;
+      WithPlugIn(main =>
+      {
+        shown = main;
+        Assert.Equal("MX183000A - DUT Error Counts Import", main.Text);
+        Assert.Equal(new[] { "DUT Control", "Measurement" }, main.tabControl1.TabPages.Cast<TabPage>().Select(t => t.Text).ToArray());
+        Assert.IsType<UserControlDRADARA>(main.tabPageSequence.Controls[0]);
+        Assert.IsType<UserControlBERMeasure>(main.tabPageUserControl.Controls[0]);
+        Assert.Equal(new[] { 8, 8, 4 }, new[] { "ListViewER", "ListViewEC", "ListViewAlarm" }
+          .Select(k => Models.GetParamList("UserControlBERMeasure", k).GetItemsSize()).ToArray());
+        Models.GetParamEnum("UserControlDRADARA", "ExecutedInitialize").SetText("1");
+        Assert.StartsWith("Finalize program", Models.GetCloseMsg());
+        main.Show();
+        Assert.True(main.Visible);
+      });
+      Assert.False(shown.Visible);
+    }
+
+    /// <summary>
+    /// A single BER run from the Run button: the program's @EC/@ER/@AL lines fill the lists,
+    /// and :CALC:DATA:EAL? reads them back with their @NAME.
+    /// </summary>
+    [Fact]
+    public void BerRunFillsListsFromDutProgram()
+    {
+      string lines = Path.GetTempFileName();
+      File.WriteAllText(lines, "@AL3=1,@NAME=\"Loss\",@COLOR=@RED\n");
+      WithPlugIn(main =>
+      {
+        Models.GetParamString("UserControlDRADARA", "MeasurementProgram").SetText(Models.ExePath("DutProgram.exe"));
+        Models.GetParamString("UserControlDRADARA", "MeasurementArgument").SetText("errors=3 bits=1000 lane=2 file=" + lines);
+        main.Show();
+        main.tabControl1.SelectedTab = main.tabPageUserControl;
+        var ber = (UserControlBERMeasure)main.tabPageUserControl.Controls[0];
+        ber.buttonStart.PerformClick();
+        Until(() => Meas.GetBerMeasState() == Meas.BState.COMPLETE);
+        Assert.Equal(new[] { "\"EC2,3\"", "\"ER2,3.0000E-03\"", "\"Loss,1\"", "\"EC1,-------\"" },
+          Scpi(":CALC:DATA:EAL? EC2", ":CALC:DATA:EAL? ER2", ":CALC:DATA:EAL? AL3", ":CALC:DATA:EAL? EC1").ToArray());
+        Assert.Equal("@RED", Models.GetParamList("UserControlBERMeasure", "ListViewAlarm").GetItem("Color", 2));
+      });
+      File.Delete(lines);
+      File.Delete(lines + ".run");
+    }
+  }
+}
