@@ -51,6 +51,8 @@ namespace Tests
       {
         Models.StopPlugIn(false);
         while (main != null && !main.IsDisposed && main.Visible) Application.DoEvents();
+        // The selector the close showed goes too, so later remote commands need no pumping.
+        Conts.GetSelectorView().Dispose();
         Environment.CurrentDirectory = cwd;
         File.WriteAllText(cfg, saved);
       }
@@ -159,6 +161,84 @@ namespace Tests
       });
       File.Delete(lines);
       File.Delete(lines + ".run");
+    }
+
+    /// <summary>
+    /// Waits for the measurement a remote start queued to run to its end.
+    /// </summary>
+    private static void UntilIdle()
+    {
+      Meas.FlushTask();
+      Until(() => Meas.GetCurrentState() == Meas.State.IDLE);
+    }
+
+    /// <summary>
+    /// The Initialize and Finalize programs named and run over the remote commands: a clean
+    /// exit marks Initialize done, a non-zero exit leaves Finalize undone.
+    /// </summary>
+    [Fact]
+    public void InitializeAndFinalizeRunOverRemote()
+    {
+      WithPlugIn(main =>
+      {
+        main.Show();
+        Assert.Equal(new[] { "0", "0" }, Scpi(":SYST:EQU:DUT:INIT \"DutProgram.exe\",\"log=init\"",
+          ":SYST:EQU:DUT:FIN \"DutProgram.exe\",\"exit=2\"", ":SYST:EQU:DUT:INIT:STAR", ":SYST:EQU:DUT:INIT:COND?",
+          ":SYST:EQU:DUT:FIN:COND?").ToArray());
+        UntilIdle();
+        Assert.Equal("1", Query(":SYST:EQU:DUT:INIT:COND?"));
+        Assert.StartsWith("Finalize program", Models.GetCloseMsg());
+        Scpi(":SYST:EQU:DUT:FIN:STAR", ":SYST:EQU:DUT:FIN:STAT?");
+        UntilIdle();
+        Assert.Equal(new[] { "1", "0", "0" }, Scpi(":SYST:EQU:DUT:INIT:COND?", ":SYST:EQU:DUT:FIN:COND?", ":SYST:EQU:DUT:FIN:STAT?").ToArray());
+      });
+    }
+
+    /// <summary>
+    /// Program settings and the BER mode stored to a .cfg file, initialized, and recalled;
+    /// a program name with a folder is refused.
+    /// </summary>
+    [Fact]
+    public void SettingsStoreInitializeAndRecall()
+    {
+      string dir = Path.Combine(Path.GetTempPath(), "dradara-cfg");
+      string file = dir.Replace('/', '\\') + "\\dut";
+      WithPlugIn(main =>
+      {
+        Assert.Equal(new[] { "REP" }, Scpi(":SYST:EQU:DUT:MEAS \"DutProgram.exe\",\"errors=1\"", ":SENS:MEAS:BER:MODE REP",
+          ":SYST:EQU:DUT:SETT:STOR \"" + file + "\"", ":SENS:MEAS:BER:MODE?").ToArray());
+        Assert.True(File.Exists(Path.Combine(dir, "dut.cfg")));
+        Assert.Equal(new[] { "SING" }, Scpi(":SYST:EQU:DUT:SETT:INIT", ":SENS:MEAS:BER:MODE?").ToArray());
+        Assert.Equal("", Models.GetParamString("UserControlDRADARA", "MeasurementProgram").ToString());
+        Assert.Equal(new[] { "REP", "0,\"No error\"" }, Scpi(":SYST:EQU:DUT:SETT:REC \"" + file + "\"", ":SENS:MEAS:BER:MODE?",
+          ":SYST:ERR?").ToArray());
+        Assert.Equal("DutProgram.exe", Models.GetParamString("UserControlDRADARA", "MeasurementProgram").ToString());
+        Assert.NotEqual("0,\"No error\"", Scpi(":SYST:EQU:DUT:MEAS \"bin/DutProgram.exe\",\"\"", ":SYST:ERR?")[0]);
+      });
+      Directory.Delete(dir, true);
+    }
+
+    /// <summary>
+    /// The log viewer shows what a run writes, and Clear empties it.
+    /// </summary>
+    [Fact]
+    public void LogViewerShowsRunAndClears()
+    {
+      WithPlugIn(main =>
+      {
+        main.Show();
+        var dut = (UserControlDRADARA)main.tabPageSequence.Controls[0];
+        dut.buttonLogViewer.PerformClick();
+        Form_DRADARA_Log log = Application.OpenForms.OfType<Form_DRADARA_Log>().Single();
+        Assert.True(log.Visible);
+        Models.GetParamString("UserControlDRADARA", "InitializeProgram").SetText(Models.ExePath("DutProgram.exe"));
+        Models.GetParamString("UserControlDRADARA", "InitializeArgument").SetText("log=hello");
+        dut.buttonInitialize.PerformClick();
+        UntilIdle();
+        Until(() => log.listViewLog.Items.Cast<ListViewItem>().Any(it => it.Text.Contains("hello")));
+        ((Button)log.Controls.Find("buttonLogClear", true)[0]).PerformClick();
+        Assert.Empty(log.listViewLog.Items);
+      });
     }
   }
 }
