@@ -31,7 +31,7 @@ namespace Tests
     }
 
     /// <summary>
-    /// Runs the check with the plug-in started and the output folder as working folder (the
+    /// Runs the check with the plug-in started, its main view shown, and the output folder as working folder (the
     /// remote commands name programs without a folder); the settings file it rewrites is put back.
     /// </summary>
     private static void WithPlugIn(Action<FormMain> check)
@@ -43,15 +43,18 @@ namespace Tests
       try
       {
         Environment.CurrentDirectory = Path.GetDirectoryName(cfg);
+        // As in the program, remote commands run on the thread of the selector view: this one.
+        Assert.NotEqual(IntPtr.Zero, Conts.GetSelectorView().Handle);
         Models.StartPlugIn(i);
         main = Assert.IsType<FormMain>(Conts.GetMainView());
+        main.Show();
         check(main);
       }
       finally
       {
         Models.StopPlugIn(false);
         while (main != null && !main.IsDisposed && main.Visible) Application.DoEvents();
-        // The selector the close showed goes too, so later remote commands need no pumping.
+        // The selector goes too, so later remote commands need no pumping.
         Conts.GetSelectorView().Dispose();
         Environment.CurrentDirectory = cwd;
         File.WriteAllText(cfg, saved);
@@ -131,7 +134,6 @@ namespace Tests
           .Select(k => Models.GetParamList("UserControlBERMeasure", k).GetItemsSize()).ToArray());
         Models.GetParamEnum("UserControlDRADARA", "ExecutedInitialize").SetText("1");
         Assert.StartsWith("Finalize program", Models.GetCloseMsg());
-        main.Show();
         Assert.True(main.Visible);
       });
       Assert.False(shown.Visible);
@@ -150,7 +152,6 @@ namespace Tests
       {
         Models.GetParamString("UserControlDRADARA", "MeasurementProgram").SetText(Models.ExePath("DutProgram.exe"));
         Models.GetParamString("UserControlDRADARA", "MeasurementArgument").SetText("errors=3 bits=1000 lane=2 file=" + lines);
-        main.Show();
         main.tabControl1.SelectedTab = main.tabPageUserControl;
         var ber = (UserControlBERMeasure)main.tabPageUserControl.Controls[0];
         ber.buttonStart.PerformClick();
@@ -181,7 +182,6 @@ namespace Tests
     {
       WithPlugIn(main =>
       {
-        main.Show();
         Assert.Equal(new[] { "0", "0" }, Scpi(":SYST:EQU:DUT:INIT \"DutProgram.exe\",\"log=init\"",
           ":SYST:EQU:DUT:FIN \"DutProgram.exe\",\"exit=2\"", ":SYST:EQU:DUT:INIT:STAR", ":SYST:EQU:DUT:INIT:COND?",
           ":SYST:EQU:DUT:FIN:COND?").ToArray());
@@ -226,7 +226,6 @@ namespace Tests
     {
       WithPlugIn(main =>
       {
-        main.Show();
         var dut = (UserControlDRADARA)main.tabPageSequence.Controls[0];
         dut.buttonLogViewer.PerformClick();
         Form_DRADARA_Log log = Application.OpenForms.OfType<Form_DRADARA_Log>().Single();
@@ -238,6 +237,23 @@ namespace Tests
         Until(() => log.listViewLog.Items.Cast<ListViewItem>().Any(it => it.Text.Contains("hello")));
         ((Button)log.Controls.Find("buttonLogClear", true)[0]).PerformClick();
         Assert.Empty(log.listViewLog.Items);
+      });
+    }
+
+    /// <summary>
+    /// The noise generator choice made over the remote command switches the connection guide.
+    /// </summary>
+    [Fact]
+    public void NoiseGeneratorChoiceSwitchesConnectionGuide()
+    {
+      WithPlugIn(main =>
+      {
+        var guide = ((Form_Connection)Conts.GetView("Form_Connection")).richTextBox_Instruction;
+        Assert.DoesNotContain("noise generator", guide.Text);
+        Assert.Equal(new[] { "1" }, Scpi(":SYST:EQU:USEN ON", ":SYST:EQU:USEN?").ToArray());
+        Assert.Contains("noise generator", guide.Text);
+        Assert.Equal(new[] { "0" }, Scpi(":SYST:EQU:USEN OFF", ":SYST:EQU:USEN?").ToArray());
+        Assert.DoesNotContain("noise generator", guide.Text);
       });
     }
   }
