@@ -31,8 +31,9 @@ namespace Tests
     }
 
     /// <summary>
-    /// Runs the check with the plug-in started, its main view shown, and the output folder as working folder (the
-    /// remote commands name programs without a folder); the settings file it rewrites is put back.
+    /// Runs the check with the plug-in started, its main view shown and the output folder as
+    /// working folder (the remote commands name programs without a folder); the settings file it
+    /// rewrites is put back.
     /// </summary>
     private static void WithPlugIn(Action<FormMain> check)
     {
