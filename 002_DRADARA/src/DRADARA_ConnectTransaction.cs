@@ -4,7 +4,8 @@ using ElleVan;
 using ElleVan.Model.Transaction;
 using DRADARA.Controller;
 using Framework;
-using Framework.Remotes;
+using static Framework.Remotes;
+using ModuleElements = Framework.ModuleElements;
 
 namespace DRADARA
 {

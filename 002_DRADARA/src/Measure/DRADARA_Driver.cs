@@ -6,7 +6,7 @@ using System.IO;
 using System.Windows.Forms;
 using DRADARA.Model;
 using Framework;
-using Framework.Models;
+using static Framework.Models;
 
 namespace DRADARA.Measure
 {
@@ -149,7 +149,15 @@ namespace DRADARA.Measure
             }
             try
             {
-                return m_proc.HasExited;
+                // The exit handler runs once the exit is seen here, so a completed run has its last
+                // lines and its exit code. Exited raised on its own (EnableRaisingEvents) could
+                // dispose a quick program before StartReadLine and lose its lines.
+                if (m_proc.HasExited)
+                {
+                    ProcessExited(m_proc, EventArgs.Empty);
+                    return true;
+                }
+                return false;
             }
             catch (NullReferenceException)
             {
