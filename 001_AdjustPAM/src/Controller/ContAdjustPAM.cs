@@ -3,7 +3,6 @@ using System;
 using System.Windows.Forms;
 using Framework;
 using Framework.Param;
-using Framework.Meas;
 using Framework.ModuleElements;
 using AdjustPAM.Model;
 using AdjustPAM.Model.Converter;

@@ -7,6 +7,7 @@ using AdjustPAM.Model;
 using AdjustPAM.View;
 using AdjustPAM.View.SubControls;
 using Framework.ModuleElements;
+using Param = Framework.Param;
 namespace AdjustPAM.Controller
 {
     /// <summary>

@@ -10,6 +10,7 @@ using AdjustPAM.View.SubControls;
 using ElleVan.View;
 using ElleVan.Controller;
 using Framework.ModuleElements;
+using Param = Framework.Param;
 
 namespace AdjustPAM.Controller
 {

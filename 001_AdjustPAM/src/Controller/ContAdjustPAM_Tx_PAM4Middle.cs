@@ -1,17 +1,9 @@
-using Framework.Util;
-using Framework.Util.Win;
 
-using ElleVan.Util;
-using ElleVan.Util.Win;
 
 
 using Framework;
 
-using MetaData;
 using Framework.Param;
-using UtilForm;
-using Framework.Comm;
-using Framework.UI;
 using AdjustPAM.View.SubControls;
 using AdjustPAM.View;
 using AdjustPAM.Model;

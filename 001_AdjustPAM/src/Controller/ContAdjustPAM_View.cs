@@ -1,7 +1,6 @@
 using AdjustPAM.Model;
 using AdjustPAM.View;
 using Framework;
-using Framework.UI;
 using ElleVan.View;
 using System;
 using System.Drawing;

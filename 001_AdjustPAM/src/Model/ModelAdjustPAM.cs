@@ -1,6 +1,5 @@
 using Framework;
 using Framework.Param;
-using Framework.Remotes;
 using System;
 using System.Linq;
 

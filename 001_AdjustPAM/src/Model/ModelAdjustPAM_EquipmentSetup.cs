@@ -9,7 +9,6 @@ using System.IO.Ports;
 using Framework.Transaction;
 using ElleVan.Model.Transaction;
 using AdjustPAM.Model.Transaction;
-using Framework.Gui.Concrete;
 
 namespace AdjustPAM.Model
 {

@@ -1,6 +1,5 @@
 using Framework;
 using Framework.Param;
-using Framework.Util;
 
 using System;
 

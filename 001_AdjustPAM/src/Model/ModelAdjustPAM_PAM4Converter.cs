@@ -8,7 +8,6 @@ using System.IO;
 using Framework;
 using Framework.Param;
 using Framework.ModuleElements;
-using Framework.Remotes;
 using AdjustPAM.Model;
 using AdjustPAM.Controller;
 

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Framework;
 using Framework.Param;
-using Framework.Models;
 using AdjustPAM.Model;
 using AdjustPAM.Model.AmplitudeCalc;
 using ElleVan.Model.Param;

@@ -1,8 +1,6 @@
 using Framework;
 using Framework.Param;
-using Framework.Parallel;
 using Framework.Transaction;
-using ElleVan.Algorithm.Algorithm;
 using System;
 using System.Linq;
 using AdjustPAM.Model.AmplitudeCalc;

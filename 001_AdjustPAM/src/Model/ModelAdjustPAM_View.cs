@@ -1,10 +1,6 @@
 using Framework;
 using Framework.Param;
 using Framework.Transaction;
-using Framework.Utility;
-using ElleVan.AskResult;
-using ElleVan.Data;
-using ElleVan.LogOutput;
 using ElleVan.Model;
 using System;
 

@@ -3,7 +3,6 @@ using AdjustPAM.Model;
 using Framework;
 using Framework.Command;
 using Framework.Param;
-using Framework.Util;
 using System;
 using System.Collections.Generic;
 using System.Linq;

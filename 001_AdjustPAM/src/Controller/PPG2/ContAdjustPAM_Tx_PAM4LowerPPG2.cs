@@ -4,7 +4,6 @@ using AdjustPAM.View;
 using AdjustPAM.View.SubControls;
 using Framework;
 using Framework.Param;
-using Framework.UI;
 using ElleVan.View;
 
 namespace AdjustPAM.Controller.PPG2

@@ -1,6 +1,5 @@
 using Framework;
 using Framework.Param;
-using Framework.ScpiPack;
 
 
 namespace AdjustPAM.Measure.SubAdjust

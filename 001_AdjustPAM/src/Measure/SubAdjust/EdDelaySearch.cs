@@ -2,7 +2,7 @@ using Framework;
 using System;
 using System.Diagnostics;
 using System.Xml;
-using AdjustPAM.Param;
+using AdjustPAM.Model.Param;
 using AdjustPAM.Measure;
 
 

@@ -1,5 +1,5 @@
 using AdjustPAM.Model.Param;
-using AdjustPAM.Param;
+using AdjustPAM.Model.Param;
 using Framework;
 using System;
 using System.Diagnostics;

@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Xml;
-using AdjustPAM.Param;
+using AdjustPAM.Model.Param;
 using AdjustPAM.Measure;
 
 namespace AdjustPAM.Measure.SubAdjust

@@ -7,7 +7,6 @@ using Framework.Param;
 using Framework.ModuleElements;
 using ElleVan.Controller;
 using ElleVan.Model.Transaction;
-using ElleVan.CYLATROPlugIn;
 using System.Windows.Forms;
 using AdjustPAM.Controller;
 using AdjustPAM.Model.Converter;

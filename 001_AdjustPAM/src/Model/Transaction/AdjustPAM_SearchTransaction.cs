@@ -3,11 +3,9 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Framework;
-using Framework.Conts;
 using Framework.ModuleElements;
 using Framework.Param;
 using ElleVan.Model.Transaction;
-using Framework.UI.Commands;
 using AdjustPAM.Model;
 
 namespace AdjustPAM.Model.Transaction
