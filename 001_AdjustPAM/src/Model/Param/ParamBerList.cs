@@ -28,6 +28,8 @@ namespace AdjustPAM.Model.Param
 
         #endregion
 
+        private Dictionary<decimal, decimal> myDictionary;
+
         #region パブリック メソッド
 
         /// <summary>
