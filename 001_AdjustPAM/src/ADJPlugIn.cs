@@ -108,7 +108,7 @@ namespace AdjustPAM
             {
                 Meas.Stop();
                 Meas.FlushTask();
-                ModelAdjustPAM.Converter.G0376ACtrl.CloseAll();
+                Model.Converter.G0376ACtrl.CloseAll();
             }
             //Since Remote.Send will be destroyed when the program ends, it ends in a state in which an exception occurs.
             catch (Remotes.RemoteElementException)

@@ -109,7 +109,7 @@ namespace AdjustPAM.Controller
         private delegate void UpdateSNViewDelegate(string txt);
         private void UpdateSNViewPrivate(string txt)
         {
-            UpdateView("LtssmLogTable", txt);
+            UpdateView("G0376ASN", txt);
         }
 
         public override void AfterLoadSettingFile(UPDATE_ALLPARAMS_EVENT upEvent)
