@@ -1,5 +1,7 @@
 using Framework;
 using Framework.Param;
+using static Framework.Remotes;
+using ModuleElements = Framework.ModuleElements;
 using System;
 using System.Linq;
 

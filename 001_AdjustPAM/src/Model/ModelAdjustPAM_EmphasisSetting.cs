@@ -1,5 +1,6 @@
 using Framework;
 using Framework.Param;
+using ModuleElements = Framework.ModuleElements;
 using System.Windows.Forms;
 
 namespace AdjustPAM.Model

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using Framework;
 using Framework.Param;
+using ModuleElements = Framework.ModuleElements;
 using AdjustPAM.Controller;
 using ElleVan.Model;
 using AdjustPAM.Model.Converter;

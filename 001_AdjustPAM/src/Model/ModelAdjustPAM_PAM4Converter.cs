@@ -7,6 +7,7 @@ using System.IO;
 
 using Framework;
 using Framework.Param;
+using static Framework.Remotes;
 using Framework.ModuleElements;
 using AdjustPAM.Model;
 using AdjustPAM.Controller;

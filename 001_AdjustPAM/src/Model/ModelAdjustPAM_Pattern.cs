@@ -509,7 +509,7 @@ namespace AdjustPAM.Model
         /// Rebuilds the item lists of all five selections from the instrument, adds PRBS23/PRBS31
         /// and the built-in entries, then selects slot 0 or 1 according to EyeAperture.
         /// </summary>
-        public void GetPAMPatternList(string EyeAperture)
+        public List<string> GetPAMPatternList(string EyeAperture)
         {
             ParamEnum patternSelect = GetParamEnum("PAMPatternSelect");
             ParamEnum patternSelectPPG2 = GetParamEnum("PAMPatternSelectPPG2");
@@ -692,6 +692,7 @@ namespace AdjustPAM.Model
             this.Add(patternSelectPPG3);
             this.Add(patternSelectPPG4);
             this.Add(patternSelectED);
+            return patternSelect.GetItems().Select(item => item.ToString()).ToList();
         }
 
         /// <summary>

@@ -18,6 +18,7 @@ namespace AdjustPAM.Measure.SubAdjust
         public enum EyeSelect { Upper, Middle, Lower, LsbTracking, LsbBoth }
 
         protected const uint SCPI_TIMEOUT = 30000;
+        protected const string ADJUSTPAM_SEARCH_RESULT = "AdjustPAM_SearchResult";
 
         protected SignificantBit m_SB;
         protected EyeSelect m_EyeSelect;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 namespace AdjustPAM.Model.Param
 {
@@ -63,6 +64,14 @@ namespace AdjustPAM.Model.Param
         public void Clear()
         {
             myDictionary.Clear();
+        }
+
+        /// <summary>
+        /// The delay (or voltage) of the lowest BER kept; of equal BERs, the first one set.
+        /// </summary>
+        public double GetMinBerPoint()
+        {
+            return (double)myDictionary.OrderBy(item => item.Value).First().Key;
         }
 
         public Dictionary<decimal, decimal> GetBERList()

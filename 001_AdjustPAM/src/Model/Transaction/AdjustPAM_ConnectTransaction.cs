@@ -7,6 +7,7 @@ using Framework.Param;
 using Framework.ModuleElements;
 using ElleVan.Controller;
 using ElleVan.Model.Transaction;
+using static ElleVan.CYLATROPlugIn;
 using System.Windows.Forms;
 using AdjustPAM.Controller;
 using AdjustPAM.Model.Converter;
