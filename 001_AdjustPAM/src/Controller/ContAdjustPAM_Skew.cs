@@ -51,7 +51,6 @@ namespace AdjustPAM.Controller
         public void SetEnableEyeSkew()
         {
             bool enable = Models.ModuleManager.GetConnectKey(ParamBase.ModType.DataIF) is ConnectKeyDataIFModule;
-            UpdateView("GlobalSkew", enable);
             m_TxControl.CheckBoxSkewAdjustment.Enabled = enable;
             if (!enable)
             {
