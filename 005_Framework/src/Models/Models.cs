@@ -92,8 +92,8 @@ namespace Framework
         #region Dependency
         /// <summary>
         /// A parameter's text changed: every parameter with a dependency callback gets a clone to
-        /// change, and a clone its callback accepts is copied back. Nothing happens while
-        /// dependencies are disabled (defaults being set).
+        /// change, and a clone its callback accepts is copied back, its change passed on in turn.
+        /// Nothing happens while dependencies are disabled (defaults being set).
         /// </summary>
         public static void NortifyTextChanged(string model, string key, string text)
         {
@@ -110,7 +110,11 @@ namespace Framework
                         Param.ParamBase p = m.GetParam(i);
                         if (p == null) continue;
                         Param.ParamBase changed = p.TextChanged(model, key, text);
-                        if (changed != null) p.Copy(changed);
+                        if (changed == null) continue;
+                        string before = p.ToString();
+                        p.Copy(changed);
+                        // A parameter changed by its dependency passes its own change on.
+                        if (p.ToString() != before) NortifyTextChanged(m.GetModelName(), p.GetParamKey(), p.ToString());
                     }
                 }
             }
@@ -195,6 +199,26 @@ namespace Framework
         public static string GetAppConfigValue(string key)
         {
             return ConfigurationManager.AppSettings[key];
+        }
+
+        /// <summary>
+        /// A machine setting: the SCPI mode, else the model's parameter of that name, else the
+        /// appSettings value; default when none has it.
+        /// </summary>
+        public static T SearchMachineSetting<T>(ModelBase model, string name)
+        {
+            string text;
+            if (name == Config.MachineParam.SCPI_MODE)
+            {
+                text = GetCurrentScpiMode();
+            }
+            else
+            {
+                Param.ParamBase p = model.GetParam(name);
+                text = (p != null) ? p.ToString() : GetAppConfigValue(name);
+            }
+            if (text == null) return default(T);
+            return (T)Convert.ChangeType(text, typeof(T), System.Globalization.CultureInfo.InvariantCulture);
         }
 
         public static string GetVersion()

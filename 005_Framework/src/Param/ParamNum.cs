@@ -34,20 +34,13 @@ namespace Framework.Param
     }
 
     /// <summary>
-    /// m_Value follows every accepted text, whichever way it came in (SetText, XML, Copy).
+    /// m_Value follows every accepted text, whichever way it came in (SetText, XML, Copy), before
+    /// the change handlers run, so they read the new value.
     /// </summary>
-    protected override string m_Text
+    protected override void TextStored()
     {
-      get { return base.m_Text; }
-      set
-      {
-        base.m_Text = value;
-        double v;
-        lock (m_Lock)
-        {
-          if (double.TryParse(_m_Text, NumberStyles.Float, CultureInfo.InvariantCulture, out v)) m_Value = v;
-        }
-      }
+      double v;
+      if (double.TryParse(_m_Text, NumberStyles.Float, CultureInfo.InvariantCulture, out v)) m_Value = v;
     }
 
     internal override void Copy(ParamBase src)
@@ -96,7 +89,19 @@ namespace Framework.Param
       }
     }
 
-    public double GetValue()
+    public double GetValueDouble() { return GetValue(); }
+
+    // Formats that take the value as a number.
+    public void SetScpiSetCommandArgFormat(Func<double, string> format)
+    {
+      SetScpiSetCommandArgFormat(text => format(double.Parse(text, NumberStyles.Float, CultureInfo.InvariantCulture)));
+    }
+    public void SetScpiQueryCommandArgFormat(Func<double, string> format)
+    {
+      SetScpiQueryCommandArgFormat(text => format(double.Parse(text, NumberStyles.Float, CultureInfo.InvariantCulture)));
+    }
+
+    public new double GetValue()
     {
       lock (m_Lock)
       {
@@ -144,6 +149,24 @@ namespace Framework.Param
       return true;
     }
 
+    /// <summary>
+    /// For a remote set: true when the argument is a number inside min..max; nothing changes.
+    /// </summary>
+    public bool CheckArgValue(string arg)
+    {
+      double v;
+      if (!double.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out v)) return false;
+      return v <= GetMax() && v >= GetMin();
+    }
+
+    /// <summary>
+    /// Snaps the stored value to the present step, decimals and range (after they changed).
+    /// </summary>
+    public void RoundTo()
+    {
+      SetValue(GetValue());
+    }
+
     public override string Check()
     {
       double v = GetValue();
@@ -179,6 +202,7 @@ namespace Framework.Param
     public int GetDecimals() { lock (m_Lock) { return m_Decimals; } }
 
     // Range changes redraw the bound control.
+    public void SetMax(string v) { SetMax(double.Parse(v, NumberStyles.Float, CultureInfo.InvariantCulture)); }
     public void SetMax(double v) { lock (m_Lock) { m_MaxValue = v; } CallResetControl(); }
     public void SetMin(double v) { lock (m_Lock) { m_MinValue = v; } CallResetControl(); }
     public void SetDefault(double v) { lock (m_Lock) { m_Default = v; } }

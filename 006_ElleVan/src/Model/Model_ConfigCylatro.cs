@@ -1,11 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Framework;
-using Framework.Layout;
-using Framework.ParamInstance;
 using Framework.Param;
-using Framework.Processor;
-using Framework.Processor2;
 using Framework.Transaction;
 
 
@@ -88,7 +84,8 @@ namespace ElleVan.Model
                     // && binds tighter than ||, so this reads as (SeqPCIe or TrainPCIe changing
                     // PpgOutputBitrateSel) or (USBLinkTraining_Config changing Bitrate).
                     if ((modelname == "SeqPCIe" || modelname == "TrainPCIe") && key2 == "PpgOutputBitrateSel" ||
-                        modelname == "USBLinkTraining_Config" && key2 == "Bitrate")
+                        modelname == "USBLinkTraining_Config" && key2 == "Bitrate" ||
+                        CYLATROPlugIn.IsChangeBitrateKey(modelname, key2))
                     {
                         var list = param as ElleVan.Model.Param.Param_FreqList;
                         this._UpdateSJRange(list);

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Framework;
-using Framework.Asserter;
 using Framework.Config;
 using Framework.Param;
 using Framework.SqaAccess;
@@ -25,6 +24,7 @@ namespace ElleVan.Model
         public Model_SetSqa(string key)
             : base(true, SyncType.Async, key)
         {
+            AddQueryTransactions();
             bool licensed = Models.IsLicensed("L_CYLATRO");
             bool licensed2 = Models.IsLicensed("L_APAM");
 
@@ -1386,7 +1386,7 @@ namespace ElleVan.Model
 
             testerLimitTable.SetDefaultList(calcTesterLimitDefaultList);
 
-            ParamBase.DependentParamChanged param = new ParamBase.DependentParamChanged(
+            ParamBase.ParamChanged param = new ParamBase.ParamChanged(
                  (pt) =>
                  {
                      if (this.GetParamList(
@@ -2435,6 +2435,8 @@ namespace ElleVan.Model
                 ParamBase.ModType.Ed,
                 new DirectModuleAccess_Int("INPUT_CLOCK_CLOCKPHASE_UI"));
             Add(paramClockDelay);
+
+            AddReferencedParams();
         }
     }
 }

@@ -1,10 +1,6 @@
 using Framework;
-using Framework.CommonGUI;
 using Framework.ModuleElements;
-using Framework.Models;
 using Framework.Param;
-using Framework.ScpiComm;
-using Framework.ScpiComm.Structs;
 using ElleVan.Controller;
 using ElleVan.Model.Param;
 using System;
@@ -120,17 +116,17 @@ namespace ElleVan.Model
 
         private void AfterChangeAutoSearchSlotCheckBox()
         {
-            base._CheckAutoSearchSlotEnable();
+            this._CheckAutoSearchSlotEnable();
         }
 
         private void AfterChangePpgOPeBitRate()
         {
-            base._QuerySystemConditionParameter();
+            this._QuerySystemConditionParameter();
         }
 
         private void AfterChangePpgAmp()
         {
-            base._QueryFixedJitterParameter();
+            this._QueryFixedJitterParameter();
         }
 
         /// <summary>
@@ -145,7 +141,7 @@ namespace ElleVan.Model
 
         private void AfterChangeChkCylatroAutoNoiseAdapt()
         {
-            base._QueryNoiseConditionParameter();
+            this._QueryNoiseConditionParameter();
         }
 
         /// <summary>
