@@ -29,6 +29,17 @@ namespace Framework.ModuleElements
         }
 
         /// <summary>
+        /// FPGA types that options give a module. PAD: the emphasis-capable FPGA, options 11 and
+        /// 21 (the options the emphasis settings are sent for).
+        /// </summary>
+        public enum FPGATYPE { PAD }
+
+        public bool IsOption(FPGATYPE type)
+        {
+            return IsOption(11) || IsOption(21);
+        }
+
+        /// <summary>
         /// Linear scan of the option list; a null option array throws here rather than returning
         /// false.
         /// </summary>

@@ -25,7 +25,9 @@ namespace ElleVan.Measure.SUB
             NONE,
             I1,
             I2,
-            BOTH
+            BOTH,
+            // AdjustPAM: the ED input that takes the decoder's MSB, the connected data interface.
+            id_msb = NONE
         }
 
         public enum ASMode
@@ -33,7 +35,10 @@ namespace ElleVan.Measure.SUB
             FINE,
             COARSE,
             PAM_Fine,
-            PAM_Coarse
+            PAM_Coarse,
+            // AdjustPAM: the NRZ search of the ED behind the decoder; no mode is sent, so the ED
+            // searches in the mode *RST leaves.
+            mode_ed
         }
 
         public enum ASDirection
