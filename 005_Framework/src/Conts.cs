@@ -636,7 +636,7 @@ namespace Framework
         /// main view). From another thread it is dropped while the plug-in is stopping, as the UI
         /// thread may be waiting for that thread.
         /// </summary>
-        private static void RunOnUI(MethodInvoker action)
+        internal static void RunOnUI(MethodInvoker action)
         {
             Control ui = (m_MainView != null && !m_MainView.IsDisposed) ? m_MainView : m_SelectorView;
             if (ui != null && !ui.IsDisposed && ui.InvokeRequired) {

@@ -522,7 +522,7 @@ namespace Framework {
         MEASUREMENT,
         SYSTEM_USC,
         // Module types the plug-ins name: their own slots, and other names of the ones above.
-        A, ALLOCATION_BACKDOOR, ALLOCATION_EXT2, ALLOCATION_EXT2_DI,
+        ALLOCATION_BACKDOOR, ALLOCATION_EXT2, ALLOCATION_EXT2_DI,
         ALLOCATION_EXT3, ALLOCATION_EXT3_DI, ALLOCATION_FAST, ALLOCATION_FAST_DI, ANT_TRAIN_PCIE, ASE,
         Agent502CModule, AgentU3M2Module,
         AgentU3MModule, All, BER, BERT, BERTSCOPE, BitErrorRate_Lane0, BitErrorRate_Lane1, BsaGen,
@@ -544,13 +544,14 @@ namespace Framework {
         Ppg2 = PPG2, Ed2 = ED2, DataIF = DATAIF, DATA_IF = DATAIF, DIF = DATAIF, Cylatro = CYLATRO,
         ERROR = ERR,
         // ElleVan's names: the ED lanes (main, I1, I2), the PPG data of each lane, the modules of
-        // one job that get their own connect key, and the modules a query sends to whole.
+        // one job that get their own connect key, the modules a query sends to whole, and the
+        // search queries on the unit being searched (A).
         PPG1CLK, PPGCR, PPG_TR, PPG_DATA1, PPG_DATA2, ED_CR, ED_TR, MPG, MPGVTHRESH, MPG1CLK,
         EmphasisON, SyntheON, NoiseOFF,
         I1 = ED_I1, I2 = ED_I2, MAIN = ED, AXIA = ED_I1, HPGA = ED_I2,
         ED_LANE1 = ED, ED_LANE2 = ED_I1, ED_LANE3 = ED_I2,
         PPG_INTERNAL_DATA = PPG, PPG_INTERNAL_DATA_LANE2 = PPG_I1, PPG_INTERNAL_DATA_LANE3 = PPG_I2,
-        Synthe = SYNTHE, ALL = All, RX = ED,
+        Synthe = SYNTHE, ALL = All, RX = ED, A = Remote,
         // TrainPCIe's: the DUT, the driver of a Gen5-only link, the instrument's own link, the scope.
         DUT, DRIVER_ONLY_GEN5, Native, Infiniium,
         // AdjustPAM's PPG panels 1-4: the connection sets their keys (ALLOCATION, _FAST, _EXT2,

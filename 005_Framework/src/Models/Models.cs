@@ -141,7 +141,16 @@ namespace Framework
 
         #region Connection_Adjust
         public static bool GetConnectOrDisconnect() { return m_Connect; }
-        public static void SetConnectOrDisconnect(bool connect) { m_Connect = connect; }
+        /// <summary>
+        /// Publishes the connection: every controller's UpdateConnect, then the plug-in's own
+        /// connect or disconnect action.
+        /// </summary>
+        public static void SetConnectOrDisconnect(bool connect)
+        {
+            m_Connect = connect;
+            Conts.GetConts().ForEach(c => Conts.RunOnUI(() => c.UpdateConnect(connect)));
+            (connect ? m_ConnectAction : m_DisconnectAction)?.Invoke();
+        }
         public static bool GetAdjustMode() { return m_AdjustMode; }
         public static void SetAdjustMode(bool adjust) { m_AdjustMode = adjust; }
 

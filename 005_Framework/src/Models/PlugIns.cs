@@ -160,7 +160,7 @@ namespace Framework
                 }
                 ModuleManager.Clear();
                 ModuleManager.ClearSearchModule();
-                SetConnectOrDisconnect(false);
+                m_Connect = false;
                 SetAdjustMode(false);
                 m_ConnectAction = m_DisconnectAction = null;
                 m_CloseMsg = null;

@@ -1,0 +1,116 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using AdjustPAM.Model.Converter;
+using ElleVan.View;
+using Framework;
+using Framework.Param;
+using Xunit;
+
+namespace Tests
+{
+  /// <summary>
+  /// The PAM4 Control plug-in, started from the configured list (it needs no licence), and its
+  /// jobs on the stand-ins.
+  /// </summary>
+  public class AdjustPAMTests : IClassFixture<AdjustPAMTests.DecoderStandIn>
+  {
+    /// <summary>
+    /// The decoder stand-in (stubs/G0376A) on its serial port while the tests run; the plug-in
+    /// lists the port when it starts.
+    /// </summary>
+    public class DecoderStandIn : IDisposable
+    {
+      public const string Port = "/dev/ttyUSB-G0376A";
+      private readonly Process m_Process;
+      public DecoderStandIn()
+      {
+        string exe = Path.Combine(Path.GetDirectoryName(typeof(DecoderStandIn).Assembly.Location), "G0376A");
+        m_Process = Process.Start(new ProcessStartInfo(exe, Port) { UseShellExecute = false, RedirectStandardOutput = true });
+        m_Process.StandardOutput.ReadLine();
+      }
+      public void Dispose()
+      {
+        G0376ACtrl.CloseAll();
+        m_Process.Kill();
+        m_Process.WaitForExit();
+        File.Delete(Port);
+      }
+    }
+
+    /// <summary>
+    /// Starts the plug-in from the configured list; with connect, selects the decoder, searches
+    /// the stand-in instrument and connects.
+    /// </summary>
+    private static void WithAdjustPAM(Action<FormMain> check, bool connect = true)
+    {
+      int i = 0;
+      while (Models.GetPlugInScpiName(i) != "APAM") i++;
+      FormMain main = null;
+      try
+      {
+        Models.StartPlugIn(i);
+        main = Assert.IsType<FormMain>(Conts.GetMainView());
+        if (connect)
+        {
+          main.Show();
+          ParamEnum decoder = Models.GetParamEnum("AdjustPAM_EquipmentSetup", "G0376ASelect");
+          decoder.SetText(decoder.GetItemIndexFromItemText(DecoderStandIn.Port));
+          main.checkBoxSQASearchEnable1.Checked = true;
+          main.buttonSearchStart.PerformClick();
+          main.buttonConnect.PerformClick();
+          Assert.True(Models.GetConnectOrDisconnect());
+        }
+        check(main);
+      }
+      finally
+      {
+        Models.StopPlugIn(false);
+        while (main != null && !main.IsDisposed && main.Visible) Application.DoEvents();
+      }
+    }
+
+    /// <summary>
+    /// The start opens FormMain; search and connect show the PAM4 Control tab and open the
+    /// decoder, whose serial number is shown; disconnect ends it.
+    /// </summary>
+    [Fact]
+    public void StartAndConnectShowPam4ControlTab()
+    {
+      WithAdjustPAM(main =>
+      {
+        Assert.Equal("MX183000A - PAM4 Control (with G0375/6A)", main.Text);
+        Assert.Contains(main.tabPageSequence, main.tabControl1.TabPages.Cast<TabPage>());
+        Assert.Equal("PAM4 Control", main.tabPageSequence.Text);
+        Assert.Equal("SN : AI14000-001", Models.GetParamEnum("AdjustPAM_G0376A", "G0376ASN").GetItemText());
+        main.buttonConnect.PerformClick();
+        Assert.False(Models.GetConnectOrDisconnect());
+      });
+    }
+
+    /// <summary>
+    /// CTLE gain, a reference voltage and DFF reach the decoder as its own values.
+    /// </summary>
+    [Fact]
+    public void DecoderTakesCtleVrefAndDff()
+    {
+      WithAdjustPAM(main =>
+      {
+        ModelBase m = Models.GetModel("AdjustPAM_G0376A");
+        G0376ACtrl decoder = G0376ACtrl.GetInstance(DecoderStandIn.Port);
+        m.GetParamNum("CTLEGain").SetValue(-6);
+        Assert.Equal(m.GetParamNum("DecorderCTLEControlVoltageData").GetValue(), decoder.CTLEControlVoltage, 3);
+        Assert.NotEqual(0, decoder.CTLEControlVoltage);
+        m.GetParamNum("MiddleRefVolt").SetValue(0.1);
+        Assert.Equal(m.GetParamNum("DecorderMiddleRefVolt").GetValue(), decoder.MiddleRefVoltage, 3);
+        Assert.NotEqual(0, decoder.MiddleRefVoltage);
+        m.GetParamEnum("DFF").SetText("0");
+        Assert.False(decoder.DFF);
+        m.GetParamEnum("DFF").SetText("1");
+        Assert.True(decoder.DFF);
+      });
+    }
+  }
+}
