@@ -2,6 +2,8 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Windows.Forms;
 using AdjustPAM.Model.Converter;
 using ElleVan.View;
@@ -41,10 +43,10 @@ namespace Tests
     }
 
     /// <summary>
-    /// Starts the plug-in from the configured list; with connect, selects the decoder, searches
-    /// the stand-in instrument and connects.
+    /// Starts the plug-in from the configured list, selects the decoder, searches the stand-in
+    /// instrument and connects.
     /// </summary>
-    private static void WithAdjustPAM(Action<FormMain> check, bool connect = true)
+    private static void WithAdjustPAM(Action<FormMain> check)
     {
       int i = 0;
       while (Models.GetPlugInScpiName(i) != "APAM") i++;
@@ -53,16 +55,13 @@ namespace Tests
       {
         Models.StartPlugIn(i);
         main = Assert.IsType<FormMain>(Conts.GetMainView());
-        if (connect)
-        {
-          main.Show();
-          ParamEnum decoder = Models.GetParamEnum("AdjustPAM_EquipmentSetup", "G0376ASelect");
-          decoder.SetText(decoder.GetItemIndexFromItemText(DecoderStandIn.Port));
-          main.checkBoxSQASearchEnable1.Checked = true;
-          main.buttonSearchStart.PerformClick();
-          main.buttonConnect.PerformClick();
-          Assert.True(Models.GetConnectOrDisconnect());
-        }
+        main.Show();
+        ParamEnum decoder = Models.GetParamEnum("AdjustPAM_EquipmentSetup", "G0376ASelect");
+        decoder.SetText(decoder.GetItemIndexFromItemText(DecoderStandIn.Port));
+        main.checkBoxSQASearchEnable1.Checked = true;
+        main.buttonSearchStart.PerformClick();
+        main.buttonConnect.PerformClick();
+        Assert.True(Models.GetConnectOrDisconnect());
         check(main);
       }
       finally
@@ -110,6 +109,45 @@ namespace Tests
         Assert.False(decoder.DFF);
         m.GetParamEnum("DFF").SetText("1");
         Assert.True(decoder.DFF);
+      });
+    }
+
+    /// <summary>
+    /// The "AdjustPAM" commands answer on the remote server: the view size takes any half and
+    /// reads back HALF; the auto search reports it is not running.
+    /// </summary>
+    [Fact]
+    public void ScpiPackAnswersOverTcp()
+    {
+      WithAdjustPAM(main =>
+      {
+        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        ushort port = (ushort)((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        Assert.True(Conts.StartRemote(port));
+        try
+        {
+          // The commands run on the main view's thread, so this thread pumps messages meanwhile.
+          var talk = System.Threading.Tasks.Task.Run(() =>
+          {
+            using (TcpClient client = new TcpClient("127.0.0.1", port))
+            {
+              client.ReceiveTimeout = 10000;
+              StreamWriter writer = new StreamWriter(client.GetStream()) { NewLine = "\n", AutoFlush = true };
+              StreamReader reader = new StreamReader(client.GetStream());
+              writer.WriteLine(":DISP:SIZE TXH;:DISP:SIZE?;:SENS:ASE:STAT?");
+              return reader.ReadLine();
+            }
+          });
+          while (!talk.IsCompleted) Application.DoEvents();
+          Assert.Equal("HALF;0", talk.Result);
+          Assert.Equal("1", Models.GetParamEnum("AdjustPAM_View", "PAM4ViewType").ToString());
+        }
+        finally
+        {
+          ScpiPackBase.Finish();
+        }
       });
     }
   }
