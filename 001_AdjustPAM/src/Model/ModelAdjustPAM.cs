@@ -1,6 +1,7 @@
 using Framework;
 using Framework.Param;
-using Framework.Remotes;
+using static Framework.Remotes;
+using ModuleElements = Framework.ModuleElements;
 using System;
 using System.Linq;
 

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using Framework;
 using Framework.Param;
+using ModuleElements = Framework.ModuleElements;
 using AdjustPAM.Controller;
 using ElleVan.Model;
 using AdjustPAM.Model.Converter;
@@ -9,7 +10,6 @@ using System.IO.Ports;
 using Framework.Transaction;
 using ElleVan.Model.Transaction;
 using AdjustPAM.Model.Transaction;
-using Framework.Gui.Concrete;
 
 namespace AdjustPAM.Model
 {

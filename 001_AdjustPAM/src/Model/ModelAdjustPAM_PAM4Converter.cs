@@ -7,8 +7,8 @@ using System.IO;
 
 using Framework;
 using Framework.Param;
+using static Framework.Remotes;
 using Framework.ModuleElements;
-using Framework.Remotes;
 using AdjustPAM.Model;
 using AdjustPAM.Controller;
 

@@ -141,10 +141,15 @@ namespace Framework
 
         #region Connection_Adjust
         public static bool GetConnectOrDisconnect() { return m_Connect; }
+        /// <summary>
+        /// Publishes the connection: every controller's UpdateConnect, then the plug-in's own
+        /// connect or disconnect action.
+        /// </summary>
         public static void SetConnectOrDisconnect(bool connect)
         {
             m_Connect = connect;
             Conts.UpdateConnect(connect);
+            (connect ? m_ConnectAction : m_DisconnectAction)?.Invoke();
         }
         public static bool GetAdjustMode() { return m_AdjustMode; }
         public static void SetAdjustMode(bool adjust) { m_AdjustMode = adjust; }
