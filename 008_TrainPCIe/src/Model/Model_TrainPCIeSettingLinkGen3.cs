@@ -2,7 +2,7 @@ using System;
 using Framework;
 using Framework.Param;
 using Framework.SqaAccess;
-using TrainPCIeParameter;
+using static TrainPCIe.Model.TrainPCIeParameter;
 
 namespace TrainPCIe.Model
 {
