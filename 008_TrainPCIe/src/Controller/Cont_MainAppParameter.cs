@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Framework;
 using Framework.Param;
 using TrainPCIe.Model;
-using MessageStrings = TrainPCIe.Resource.I18N.MessageStrings;
 using Framework.SqaAccess;
 using Framework.SqaAccess.Parameter;
 using Framework.SqaAccess.ParameterHandler;

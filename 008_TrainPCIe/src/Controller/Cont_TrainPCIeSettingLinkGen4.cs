@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using ElleVan;
 using Framework;
-using Framework.Logic;
 using TrainPCIe.Model;
 using TrainPCIe.View;
 

@@ -5,7 +5,6 @@ using System.Threading;
 using System.Windows.Forms;
 using Framework;
 using Framework.Param;
-using Framework.Library;
 using TrainPCIe.Controller;
 
 namespace TrainPCIe.Model

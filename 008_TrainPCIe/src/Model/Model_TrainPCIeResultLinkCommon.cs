@@ -1,7 +1,6 @@
 using Framework;
 using Framework.Param;
 using Framework.SqaAccess;
-using Framework.SqaModules;
 using System.Windows.Forms;
 
 namespace TrainPCIe.Model

@@ -2,14 +2,12 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using ElleVan;
-using ElleVan.Graph;
 
 using Framework;
 using Framework.ModuleElements;
 using Framework.Param;
 using Framework.SqaAccess;
 
-using TrainPCIe.Configuration;
 
 
 namespace TrainPCIe.Model

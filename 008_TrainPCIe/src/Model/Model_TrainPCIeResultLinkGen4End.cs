@@ -1,14 +1,12 @@
 using System.Windows.Forms;
 
 using ElleVan;
-using ElleVan.Graph;
 
 using Framework;
 using Framework.ModuleElements;
 using Framework.Param;
 using Framework.SqaAccess;
 
-using TrainPCIe.Configuration;
 
 
 namespace TrainPCIe.Model

@@ -3,15 +3,12 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using ElleVan;
-using ElleVan.Graph;
 
 using Framework;
 using Framework.ModuleElements;
 using Framework.Param;
 using Framework.SqaAccess;
 
-using TrainPCIe.Configuration;
-using UserException = Framework.Exceptions.UserException;
 
 
 namespace TrainPCIe.Model

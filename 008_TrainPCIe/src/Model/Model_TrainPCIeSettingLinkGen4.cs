@@ -1,11 +1,8 @@
 using System;
 using Framework;
-using Framework.CommandDecoder;
-using Framework.Models;
 using Framework.Param;
 using Framework.SqaAccess;
 using UtilityModule;
-using Framework.TestControl;
 
 namespace TrainPCIe.Model
 {

@@ -4,7 +4,6 @@ using Framework;
 using Framework.Param;
 
 
-using ElleVan.Transaction;
 using TrainPCIe.Model.Transaction;
 using ElleVan.Model;
 using ElleVan.Model.Transaction;

@@ -1,15 +1,11 @@
 using Framework;
 using Framework.Command;
-using Framework.Meas;
 using Framework.ModuleElements;
-using Framework.Models;
 using Framework.Param;
 using System.Collections.Generic;
 using TrainPCIe.Controller;
-using Framework.Misc;
 using System;
 using System.Xml.Serialization;
-using Framework.Data;
 
 namespace TrainPCIe.SCPI
 {

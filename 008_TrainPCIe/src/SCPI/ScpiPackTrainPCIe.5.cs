@@ -4,7 +4,6 @@ using Framework;
 using Framework.Command;
 using Framework.Param;
 using TrainPCIe.Model;
-using TrainPCIe.Log;
 
 namespace TrainPCIe.SCPI
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using TrainPCIe.MatrixSearch.Controller;
 using TrainPCIe.MatrixSearch.Model.Param;
-using TrainPCIe.MatrixSearch.Model.Pages;
 using TrainPCIe.MatrixSearch.Model.Report;
 
 using Command = Framework.Command;

@@ -1,8 +1,5 @@
 using System.Windows.Forms;
 using Framework;
-using Framework.Meas;
-using Framework.Models;
-using Framework.Models.Triggers;
 
 namespace TrainPCIe.Measure.ResetCBB
 {

@@ -1,8 +1,4 @@
 using Framework;
-using Framework.Meas;
-using Framework.Models;
-using Framework.Models.Triggers;
-using Framework.Models.DAQAnalog;
 
 namespace TrainPCIe.Measure.ResetCBB
 {

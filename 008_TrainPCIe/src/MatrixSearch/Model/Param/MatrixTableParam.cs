@@ -1,6 +1,5 @@
 using Framework;
 using Framework.Param;
-using Framework.Util;
 using TrainPCIe.MatrixSearch.Controller;
 
 namespace TrainPCIe.MatrixSearch.Model.Param
