@@ -2,7 +2,6 @@ using System;
 using Framework;
 using Framework.Param;
 using Framework.SqaAccess;
-using UtilityModule;
 
 namespace TrainPCIe.Model
 {

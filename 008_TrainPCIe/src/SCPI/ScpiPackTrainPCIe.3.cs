@@ -1,4 +1,5 @@
 using Framework;
+using static Framework.Meas;
 using Framework.Command;
 using Framework.ModuleElements;
 using Framework.Param;

@@ -1,4 +1,3 @@
-using CommonView;
 using System;
 using System.IO.Ports;
 using System.Windows.Forms;

@@ -148,5 +148,13 @@ namespace TrainPCIe.MatrixSearch.Measure {
                 StopMeas();
             }
         }
+
+        public override void Unlink() { }
+        public override void WaitingTimer() { }
+        public override void SettlingTimer() { }
+        public override void GaitingTimer() { }
+        public override void FourthTimer() { }
+        public override void FifthTimer() { }
+        public override void CustomEvent() { }
     }
 }

@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using Framework;
+using static Framework.Meas;
 
 namespace TrainPCIe.Measure.ResetCBB
 {

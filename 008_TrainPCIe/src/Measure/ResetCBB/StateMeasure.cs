@@ -1,4 +1,5 @@
 using Framework;
+using static Framework.Meas;
 
 namespace TrainPCIe.Measure.ResetCBB
 {
