@@ -11,7 +11,7 @@ namespace TrainPCIe.Model
 		public readonly string Name;
 		public readonly string RemoteComannd;
 
-		public ParameterIdTable(string parameterName, string remoteCommand = null)
+		public ParameterIdTable(string parameterName, string remoteCommand)
 		{
 			Name = parameterName;
 			RemoteComannd = remoteCommand;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Framework;
+using Param = Framework.Param;
 using Framework.Command;
 using Framework.Param;
 using TrainPCIe.Model;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Framework;
+using Param = Framework.Param;
 using TrainPCIe.MatrixSearch.Measure.SUB;
 using TrainPCIe.MatrixSearch.Model;
 using TrainPCIe.MatrixSearch.Model.Param;

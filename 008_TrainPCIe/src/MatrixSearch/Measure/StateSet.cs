@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Framework;
+using Param = Framework.Param;
 using TrainPCIe.MatrixSearch.Model.Param;
 
 namespace TrainPCIe.MatrixSearch.Measure

@@ -1,4 +1,5 @@
 using Framework;
+using Param = Framework.Param;
 using System;
 using System.Collections.Generic;
 
