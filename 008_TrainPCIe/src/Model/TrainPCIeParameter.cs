@@ -155,7 +155,7 @@ namespace TrainPCIe.Model
             public static readonly FirmId DUTTxEQP3PrecursorFirmGen3 = new FirmId("DUTTxEQP3PrecursorFirmGen3", "XCMD:0x00000A48", 0x0A48);
             public static readonly FirmId DUTTxEQP3PrecursorGen3 = new FirmId("DUTTxEQP3PrecursorGen3", "XCMD:0x00000A49", 0x0A49);
             public static readonly FirmId DUTTxEQP3PresetFirmGen3 = new FirmId("DUTTxEQP3PresetFirmGen3", "XCMD:0x00000A4A", 0x0A4A);
-            public static readonly FirmId DUTTxEQP3PresetGen3 = new FirmId("DUTTxEQP3PresetGen3", "XCMD:0x00000A4B", 0x0A4B);
+            public static readonly FirmId DUTTxEQP3PresetGen3 = new FirmId("DUDShGCC5YfkqooJgo7", "XCMD:0x00000A4B", 0x0A4B);
             public static readonly FirmId DUTTxFullswingFirmGen3 = new FirmId("DUTTxFullswingFirmGen3", "XCMD:0x00000A4C", 0x0A4C);
             public static readonly FirmId DUTTxFullswingGen3 = new FirmId("DUTTxFullswingGen3", "XCMD:0x00000A4D", 0x0A4D);
             public static readonly FirmId DUTTxPostcursorFirmGen3 = new FirmId("DUTTxPostcursorFirmGen3", "XCMD:0x00000A4E", 0x0A4E);
@@ -164,7 +164,7 @@ namespace TrainPCIe.Model
             public static readonly FirmId DUTTxPrecursorGen3 = new FirmId("DUTTxPrecursorGen3", "XCMD:0x00000A51", 0x0A51);
             public static readonly FirmId DUTTxPresetFirmGen3 = new FirmId("DUTTxPresetFirmGen3", "XCMD:0x00000A52", 0x0A52);
             public static readonly FirmId DUTTxPresetGen3 = new FirmId("DUTTxPresetGen3", "XCMD:0x00000A53", 0x0A53);
-            public static readonly FirmId DUTUseEQP3PresetGen3 = new FirmId("DUTUseEQP3PresetGen3", "XCMD:0x00000A54", 0x0A54);
+            public static readonly FirmId DUTUseEQP3PresetGen3 = new FirmId("DUWRglPRO7AshimyRzy2", "XCMD:0x00000A54", 0x0A54);
             public static readonly FirmId DUTUsePresetGen3 = new FirmId("DUTUsePresetGen3", "XCMD:0x00000A55", 0x0A55);
             public static readonly FirmId EqualizationPhase2TimesGen3Root = new FirmId("EqualizationPhase2TimesGen3Root", "XCMD:0x00000A56", 0x0A56);
             public static readonly FirmId HostRxPresetHintGen3 = new FirmId("HostRxPresetHintGen3", "XCMD:0x00000A57", 0x0A57);
@@ -189,7 +189,7 @@ namespace TrainPCIe.Model
             public static readonly FirmId HostTxPresetFirmGen3 = new FirmId("HostTxPresetFirmGen3", "XCMD:0x00000A6A", 0x0A6A);
             public static readonly FirmId HostTxPresetGen3 = new FirmId("HostTxPresetGen3", "XCMD:0x00000A6B", 0x0A6B);
             public static readonly FirmId SkpRecoveryEqPh2_3G3 = new FirmId("SkpRecoveryEqPh2_3G3", "XCMD:0x00000A6C", 0x0A6C);
-            public static readonly FirmId TryCntRecoveryEqPh3G3 = new FirmId("TryCntRecoveryEqPh3G3", "XCMD:0x00000A6D", 0x0A6D);
+            public static readonly FirmId TryCntRecoveryEqPh3G3 = new FirmId("TrkNbpWnqqjgsvCuFa9J4", "XCMD:0x00000A6D", 0x0A6D);
         }
 
         public static class TrainPCIeSettingLinkGen4
@@ -205,7 +205,7 @@ namespace TrainPCIe.Model
             public static readonly FirmId DUTTxEQP3PrecursorFirmGen4 = new FirmId("DUTTxEQP3PrecursorFirmGen4", "XCMD:0x00000A76", 0x0A76);
             public static readonly FirmId DUTTxEQP3PrecursorGen4 = new FirmId("DUTTxEQP3PrecursorGen4", "XCMD:0x00000A77", 0x0A77);
             public static readonly FirmId DUTTxEQP3PresetFirmGen4 = new FirmId("DUTTxEQP3PresetFirmGen4", "XCMD:0x00000A78", 0x0A78);
-            public static readonly FirmId DUTTxEQP3PresetGen4 = new FirmId("DUTTxEQP3PresetGen4", "XCMD:0x00000A79", 0x0A79);
+            public static readonly FirmId DUTTxEQP3PresetGen4 = new FirmId("DUXSbHJQ1LqlffaGmo1", "XCMD:0x00000A79", 0x0A79);
             public static readonly FirmId DUTTxFullswingFirmGen4 = new FirmId("DUTTxFullswingFirmGen4", "XCMD:0x00000A7A", 0x0A7A);
             public static readonly FirmId DUTTxFullswingGen4 = new FirmId("DUTTxFullswingGen4", "XCMD:0x00000A7B", 0x0A7B);
             public static readonly FirmId DUTTxPostcursorFirmGen4 = new FirmId("DUTTxPostcursorFirmGen4", "XCMD:0x00000A7C", 0x0A7C);
@@ -214,7 +214,7 @@ namespace TrainPCIe.Model
             public static readonly FirmId DUTTxPrecursorGen4 = new FirmId("DUTTxPrecursorGen4", "XCMD:0x00000A7F", 0x0A7F);
             public static readonly FirmId DUTTxPresetFirmGen4 = new FirmId("DUTTxPresetFirmGen4", "XCMD:0x00000A80", 0x0A80);
             public static readonly FirmId DUTTxPresetGen4 = new FirmId("DUTTxPresetGen4", "XCMD:0x00000A81", 0x0A81);
-            public static readonly FirmId DUTUseEQP3PresetGen4 = new FirmId("DUTUseEQP3PresetGen4", "XCMD:0x00000A82", 0x0A82);
+            public static readonly FirmId DUTUseEQP3PresetGen4 = new FirmId("DUKTbyRKW5QoitnvPds9", "XCMD:0x00000A82", 0x0A82);
             public static readonly FirmId DUTUsePresetGen4 = new FirmId("DUTUsePresetGen4", "XCMD:0x00000A83", 0x0A83);
             public static readonly FirmId EqualizationPhase2TimesGen4Root = new FirmId("EqualizationPhase2TimesGen4Root", "XCMD:0x00000A84", 0x0A84);
             public static readonly FirmId HostTxCursorFirmGen4 = new FirmId("HostTxCursorFirmGen4", "XCMD:0x00000A85", 0x0A85);
@@ -239,7 +239,7 @@ namespace TrainPCIe.Model
             public static readonly FirmId HostTxPresetGen4 = new FirmId("HostTxPresetGen4", "XCMD:0x00000A98", 0x0A98);
             public const string ModelName = "TrainPCIeSettingLinkGen4";
             public static readonly FirmId SkpRecoveryEqPh2_3G4 = new FirmId("SkpRecoveryEqPh2_3G4", "XCMD:0x00000A99", 0x0A99);
-            public static readonly FirmId TryCntRecoveryEqPh3G4 = new FirmId("TryCntRecoveryEqPh3G4", "XCMD:0x00000A9A", 0x0A9A);
+            public static readonly FirmId TryCntRecoveryEqPh3G4 = new FirmId("TrtLlgRmlzsbmfVbVq6E5", "XCMD:0x00000A9A", 0x0A9A);
         }
 
         public static class TrainPCIeSettingLinkGen5
@@ -255,7 +255,7 @@ namespace TrainPCIe.Model
             public static readonly FirmId DUTTxEQP3PrecursorFirmGen5 = new FirmId("DUTTxEQP3PrecursorFirmGen5", "XCMD:0x00000AA3", 0x0AA3);
             public static readonly FirmId DUTTxEQP3PrecursorGen5 = new FirmId("DUTTxEQP3PrecursorGen5", "XCMD:0x00000AA4", 0x0AA4);
             public static readonly FirmId DUTTxEQP3PresetFirmGen5 = new FirmId("DUTTxEQP3PresetFirmGen5", "XCMD:0x00000AA5", 0x0AA5);
-            public static readonly FirmId DUTTxEQP3PresetGen5 = new FirmId("DUTTxEQP3PresetGen5", "XCMD:0x00000AA6", 0x0AA6);
+            public static readonly FirmId DUTTxEQP3PresetGen5 = new FirmId("DUXQqFSV4PnsmvzUjq2", "XCMD:0x00000AA6", 0x0AA6);
             public static readonly FirmId DUTTxFullswingFirmGen5 = new FirmId("DUTTxFullswingFirmGen5", "XCMD:0x00000AA7", 0x0AA7);
             public static readonly FirmId DUTTxFullswingGen5 = new FirmId("DUTTxFullswingGen5", "XCMD:0x00000AA8", 0x0AA8);
             public static readonly FirmId DUTTxPostcursorFirmGen5 = new FirmId("DUTTxPostcursorFirmGen5", "XCMD:0x00000AA9", 0x0AA9);
@@ -264,7 +264,7 @@ namespace TrainPCIe.Model
             public static readonly FirmId DUTTxPrecursorGen5 = new FirmId("DUTTxPrecursorGen5", "XCMD:0x00000AAC", 0x0AAC);
             public static readonly FirmId DUTTxPresetFirmGen5 = new FirmId("DUTTxPresetFirmGen5", "XCMD:0x00000AAD", 0x0AAD);
             public static readonly FirmId DUTTxPresetGen5 = new FirmId("DUTTxPresetGen5", "XCMD:0x00000AAE", 0x0AAE);
-            public static readonly FirmId DUTUseEQP3PresetGen5 = new FirmId("DUTUseEQP3PresetGen5", "XCMD:0x00000AAF", 0x0AAF);
+            public static readonly FirmId DUTUseEQP3PresetGen5 = new FirmId("DUXMcmWQK4WnzatmUbj5", "XCMD:0x00000AAF", 0x0AAF);
             public static readonly FirmId DUTUsePresetGen5 = new FirmId("DUTUsePresetGen5", "XCMD:0x00000AB0", 0x0AB0);
             public static readonly FirmId EqualizationPhase2TimesGen5Root = new FirmId("EqualizationPhase2TimesGen5Root", "XCMD:0x00000AB1", 0x0AB1);
             public static readonly FirmId HostTxCursorFirmGen5 = new FirmId("HostTxCursorFirmGen5", "XCMD:0x00000AB2", 0x0AB2);
@@ -288,7 +288,7 @@ namespace TrainPCIe.Model
             public static readonly FirmId HostTxPresetFirmGen5 = new FirmId("HostTxPresetFirmGen5", "XCMD:0x00000AC4", 0x0AC4);
             public static readonly FirmId HostTxPresetGen5 = new FirmId("HostTxPresetGen5", "XCMD:0x00000AC5", 0x0AC5);
             public static readonly FirmId SkpRecoveryEqPh2_3G5 = new FirmId("SkpRecoveryEqPh2_3G5", "XCMD:0x00000AC6", 0x0AC6);
-            public static readonly FirmId TryCntRecoveryEqPh3G5 = new FirmId("TryCntRecoveryEqPh3G5", "XCMD:0x00000AC7", 0x0AC7);
+            public static readonly FirmId TryCntRecoveryEqPh3G5 = new FirmId("TriNyfUbrhtxwsHyPf3J3", "XCMD:0x00000AC7", 0x0AC7);
         }
 
         public static class TrainPcie
