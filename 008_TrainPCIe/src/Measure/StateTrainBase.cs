@@ -1,12 +1,19 @@
 using Framework;
+using Framework.Param;
 
 namespace TrainPCIe.Measure
 {
     /// <summary>
-    /// Base of the plug-in's measurement states (link start, BER, CBB reset).
+    /// Base of the plug-in's measurement states (link start, BER, CBB reset), with the BER
+    /// helpers the BER states share.
     /// </summary>
     abstract class StateTrainBase : StateBase
     {
+        /// <summary>
+        /// True while a BER measurement is to start again when it ends.
+        /// </summary>
+        protected static bool m_Repeating = false;
+
         public StateTrainBase(Meas.State state, string measType)
             : base(state, measType)
         {
@@ -18,6 +25,59 @@ namespace TrainPCIe.Measure
 
         public override void CustomEvent()
         {
+        }
+
+        /// <summary>
+        /// Shows the BER progress in percent.
+        /// </summary>
+        public void UpdateProgressBar(int percent)
+        {
+            Models.GetParam("TrainPCIeBerMeas", "ProgressBerMeasurement").SetText(percent.ToString());
+            Conts.GetCont("TrainPCIeBerMeas").UpdateView();
+        }
+
+        /// <summary>
+        /// BER measurement time in seconds of the current link speed (BerMeasurementTimeGen1 to 5).
+        /// </summary>
+        public int GetCurrentBerMeasKey()
+        {
+            int gen = int.Parse(Models.GetParamEnum("TrainPCIe", "OperationBitratePpg").ToString()) + 1;
+            return (int)Models.GetParamNum("TrainPCIe", "BerMeasurementTimeGen" + gen).GetValue();
+        }
+
+        /// <summary>
+        /// Clears the BER results and marks the measurement running.
+        /// </summary>
+        public void StartBerMeasure()
+        {
+            Models.GetModel("TrainPCIeBerMeas").SetDefaultSettings();
+            Meas.SetBerMeasState(Meas.BState.MEASURING);
+        }
+
+        public void EdMeasStart()
+        {
+            Send(":SENS:MEAS:STAR", ParamBase.ModType.ED);
+        }
+
+        public void EdMeasStop()
+        {
+            Send(":SENS:MEAS:STOP", ParamBase.ModType.ED);
+        }
+
+        /// <summary>
+        /// Reads the current and total BER results from the ED into the "TrainPCIeBerMeas" model.
+        /// </summary>
+        public void GetMeasResultforBER()
+        {
+            Models.GetModel("TrainPCIeBerMeas").SendScpiQueryCommands();
+        }
+
+        /// <summary>
+        /// Gives the emphasis control back to the software (EmphasisHardSwitchSelect "1").
+        /// </summary>
+        public static void SetEmphasisHardSwitchToSoftware()
+        {
+            Models.GetParamEnum("TrainPCIePPGCursorOutput", "EmphasisHardSwitchSelect").SetText("1");
         }
     }
 }
