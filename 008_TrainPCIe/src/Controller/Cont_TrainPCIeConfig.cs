@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Framework;
+using ModuleElements = Framework.ModuleElements;
 using Framework.Param;
 using Framework.SqaAccess;
 using TrainPCIe.View;

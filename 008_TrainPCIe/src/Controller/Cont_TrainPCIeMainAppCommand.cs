@@ -1,5 +1,6 @@
 using System;
 using Framework;
+using ModuleElements = Framework.ModuleElements;
 using Framework.Param;
 using Framework.SqaAccess;
 using TrainPCIe.View;

@@ -1,3 +1,4 @@
+using System.Drawing;
 using Framework;
 using TrainPCIe.Model;
 using TrainPCIe.View;
@@ -25,6 +26,22 @@ namespace TrainPCIe.Controller
             AssignControlToParamKey("BerMeasurementSyncLoss", m_UCtrlPCIe.textBoxSyncLossCount);
             AssignControlToParamKey("BerMeasurementClockLoss", m_UCtrlPCIe.textBoxClockLossCount);
             AssignControlToParamKey("BERMonitorMode", m_UCtrlPCIe.checkBoxBERMonitorMode);
+        }
+
+        /// <summary>
+        /// The sync-loss lamp: red while a loss is seen.
+        /// </summary>
+        public void SetSyncCheckerColor(bool on)
+        {
+            m_UCtrlPCIe.pictureBoxSyncChecker.BackColor = on ? Color.Red : SystemColors.Control;
+        }
+
+        /// <summary>
+        /// The clock-loss lamp: red while a loss is seen.
+        /// </summary>
+        public void SetClockLossCheckerColor(bool on)
+        {
+            m_UCtrlPCIe.pictureBoxClockLossChecker.BackColor = on ? Color.Red : SystemColors.Control;
         }
 
         /// <summary>

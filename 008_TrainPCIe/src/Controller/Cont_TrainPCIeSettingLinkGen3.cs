@@ -152,6 +152,10 @@ namespace TrainPCIe.Controller
             // OptionLinkEQGenX instance. This wrapper supplies the Gen3 one.
             _comboBoxDUTUsePreset_IndexChanged(m_FormOption.ucLinkEQGen3);
         }
+        /// <summary>
+        /// Items of the DUT preset selector that count as preset modes, by item index.
+        /// </summary>
+        private enum DUTUsePresetMode { UpstreamPort, DownstreamPort, FromEqualization }
 
         /// <summary>
         /// Switches the Gen3 EQ panel between the preset mode and the user-entered coefficient
@@ -166,9 +170,9 @@ namespace TrainPCIe.Controller
 
             switch (ucLinkEQGenX.comboBoxDUTUsePreset.SelectedIndex)
             {
-                case (int)TrainPCIe.Model.TrainPCIeSettingLinkGen3.DUTUsePresetGen3.UpstreamPort:
-                case (int)TrainPCIe.Model.TrainPCIeSettingLinkGen3.DUTUsePresetGen3.DownstreamPort:
-                case (int)TrainPCIe.Model.TrainPCIeSettingLinkGen3.DUTUsePresetGen3.FromEqualization:
+                case (int)DUTUsePresetMode.UpstreamPort:
+                case (int)DUTUsePresetMode.DownstreamPort:
+                case (int)DUTUsePresetMode.FromEqualization:
                     isFirm = false;
                     newValue = "Cursor";
                     break;

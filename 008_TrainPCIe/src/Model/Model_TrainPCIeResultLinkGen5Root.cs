@@ -6,6 +6,7 @@ using ElleVan;
 using Framework;
 using Framework.ModuleElements;
 using Framework.Param;
+using static Framework.Param.ParamBase;
 using Framework.SqaAccess;
 
 

@@ -1,5 +1,6 @@
 using System;
 using Framework;
+using static Framework.Models;
 using Framework.Param;
 using Framework.SqaAccess;
 

@@ -307,7 +307,7 @@ namespace TrainPCIe.SCPI
                 return CmdBase.RET.INVALID_ARG;
             }
 
-            string cursor = mdl_cursor.SavedCursorElmGen3(num);
+            string cursor = mdl_cursor.get_SavedCursorElmGen3(num);
             string[] st = cursor.Split(',');
             // Field 0 of the saved entry is moved to the end, so "a,b,c,d" is sent as "b,c,d,a".
             // The entry must hold at least four comma-separated fields or the indexing throws, and
@@ -336,7 +336,7 @@ namespace TrainPCIe.SCPI
                 return CmdBase.RET.INVALID_ARG;
             }
 
-            string cursor = mdl_cursor.SavedCursorElmGen4(num);
+            string cursor = mdl_cursor.get_SavedCursorElmGen4(num);
             string[] st = cursor.Split(',');
             // Same reordering as the Gen3 query: fields 1, 2 and 3 first, field 0 last. Fewer than
             // four fields throws.
@@ -364,7 +364,7 @@ namespace TrainPCIe.SCPI
                 return CmdBase.RET.INVALID_ARG;
             }
 
-            string cursor = mdl_cursor.SavedCursorElmGen5(num);
+            string cursor = mdl_cursor.get_SavedCursorElmGen5(num);
             string[] st = cursor.Split(',');
             // Same reordering as the Gen3 and Gen4 queries. Fewer than four fields throws.
             reply = st[1] + "," + st[2] + "," + st[3] + "," + st[0];

@@ -6,6 +6,7 @@ namespace TrainPCIe.MatrixSearch.Model
     internal enum BERState
     {
         NA,
+        None = NA,
         Success,
         LinkFailed,
         SyncLoss,

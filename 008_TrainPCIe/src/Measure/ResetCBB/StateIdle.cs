@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using Framework;
 using static Framework.Meas;
+using static Framework.Models;
 
 namespace TrainPCIe.Measure.ResetCBB
 {
