@@ -73,6 +73,34 @@ namespace TrainPCIe.Measure
         }
 
         /// <summary>
+        /// Locks the "TrainPCIe" settings while a measurement runs, keeping their enable states.
+        /// </summary>
+        public void SetDisable()
+        {
+            Models.StoreEnableParams("TrainPCIe");
+            Models.SetDisableParams("TrainPCIe");
+        }
+
+        /// <summary>
+        /// Gives back the enable states SetDisable kept.
+        /// </summary>
+        public void SetEnable()
+        {
+            Models.RecallEnableParams("TrainPCIe");
+        }
+
+        /// <summary>
+        /// Locks or frees the test pattern settings only (while the link is up).
+        /// </summary>
+        public void SetEnableDisableForBERMeasPattern(bool enable)
+        {
+            foreach (string key in new[] { "LoopbackTestPtn", "ComplianceTestPtnSel", "UserTestTxPtn", "UserTestTxPtnPrbs", "UserTestRxPtn", "UserTestRxPtnPrbs" })
+            {
+                Models.GetParam("TrainPCIe", key).SetEnable(enable);
+            }
+        }
+
+        /// <summary>
         /// Gives the emphasis control back to the software (EmphasisHardSwitchSelect "1").
         /// </summary>
         public static void SetEmphasisHardSwitchToSoftware()

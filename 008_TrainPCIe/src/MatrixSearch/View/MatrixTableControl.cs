@@ -27,6 +27,13 @@ namespace TrainPCIe.MatrixSearch.View {
     public MatrixTableControl() {
     }
 
+    /// <summary>
+    /// The table the results are assigned to: this control.
+    /// </summary>
+    public MatrixTableControl Table {
+      get { return this; }
+    }
+
     #region Attributes
 
     [Category("Appearance")]
