@@ -235,15 +235,32 @@ namespace TrainPCIe.Controller
         /// </summary>
         public void ClearResult()
         {
-            foreach (string key in new[] { "TrainPCIeResultLinkCommon", "TrainPCIeResultLinkCommonRoot", "TrainPCIeResultLinkGen1_2",
-                "TrainPCIeResultLinkGen3_4", "TrainPCIeResultLinkGen3", "TrainPCIeResultLinkGen3End", "TrainPCIeResultLinkGen3Root",
-                "TrainPCIeResultLinkGen4", "TrainPCIeResultLinkGen4End", "TrainPCIeResultLinkGen4Root", "TrainPCIeResultLinkSkpGen3_4",
-                "TrainPCIeResultLinkGen5", "TrainPCIeResultLinkGen5End", "TrainPCIeResultLinkGen5Root", "TrainPCIeResultLinkSkpGen4",
-                "TrainPCIeResultLinkSkpGen5", "TrainPCIeResultLinkSkpGen5Mts" })
+            foreach (string key in m_ResultModels)
             {
                 Models.GetModel(key).SetDefaultSettings();
                 Conts.GetCont(key).UpdateView();
             }
         }
+
+        /// <summary>
+        /// Reads every link result from the instrument and shows it.
+        /// </summary>
+        public void UpdateResult()
+        {
+            foreach (string key in m_ResultModels)
+            {
+                Models.GetModel(key).SendScpiQueryCommands();
+                Conts.GetCont(key).UpdateView();
+            }
+        }
+
+        /// <summary>
+        /// Models of the link results shown on the main control.
+        /// </summary>
+        private static readonly string[] m_ResultModels = { "TrainPCIeResultLinkCommon", "TrainPCIeResultLinkCommonRoot", "TrainPCIeResultLinkGen1_2",
+            "TrainPCIeResultLinkGen3_4", "TrainPCIeResultLinkGen3", "TrainPCIeResultLinkGen3End", "TrainPCIeResultLinkGen3Root",
+            "TrainPCIeResultLinkGen4", "TrainPCIeResultLinkGen4End", "TrainPCIeResultLinkGen4Root", "TrainPCIeResultLinkSkpGen3_4",
+            "TrainPCIeResultLinkGen5", "TrainPCIeResultLinkGen5End", "TrainPCIeResultLinkGen5Root", "TrainPCIeResultLinkSkpGen4",
+            "TrainPCIeResultLinkSkpGen5", "TrainPCIeResultLinkSkpGen5Mts" };
     }
 }

@@ -28,6 +28,19 @@ namespace TrainPCIe.Measure
         }
 
         /// <summary>
+        /// Ends the link training sequence: the instrument's sequence stops, the link is down and
+        /// the state returns to idle.
+        /// </summary>
+        protected void StopLinkTraining()
+        {
+            Meas.StopTimers();
+            UpdateAndSyncParameter("TrainPCIeConfig", "SequenceStart", "0");
+            Meas.SetLinkState(Meas.LState.STOP);
+            Meas.SetCurrentState(Meas.State.Idle);
+            Abort();
+        }
+
+        /// <summary>
         /// Shows the BER progress in percent.
         /// </summary>
         public void UpdateProgressBar(int percent)
