@@ -35,8 +35,8 @@ namespace TrainPCIe.Controller
             this.m_FormOption = (Form_TrainPCIeOption)Conts.GetView("Form_TrainPCIeOption");
 
             // Literal keys. A misspelt key still compiles and leaves its text box unbound.
-            this.AssignControlToParamKey("TxControlSkpCntGen4", this.m_UCtrlPCIe.textBoxTxControlSkpCntGen4);
-            this.AssignControlToParamKey("RxControlSkpCntGen4", this.m_UCtrlPCIe.textBoxRxControlSkpCntGen4);
+            this.AssignControlToParamKey(TrainPCIeParameter.LinkSkpGen4.TxControlSkpCntGen4.Name, this.m_UCtrlPCIe.textBoxTxControlSkpCntGen4);
+            this.AssignControlToParamKey(TrainPCIeParameter.LinkSkpGen4.RxControlSkpCntGen4.Name, this.m_UCtrlPCIe.textBoxRxControlSkpCntGen4);
             // The margin keys carry no Gen4 suffix, while their text boxes do. Only the key string
             // has to match the parameter name.
             this.AssignControlToParamKey("RxMarginCrcCnt", this.m_UCtrlPCIe.textBoxRxMarginCrcCntGen4);

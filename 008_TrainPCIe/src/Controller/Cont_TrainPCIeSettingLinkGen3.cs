@@ -264,18 +264,18 @@ namespace TrainPCIe.Controller
                 // its first entry, the same index the phase 3 handler tests as
                 // P3SettingFromPhase2. The retry count is enabled only when both selectors are at
                 // index 0.
-                if (Models.GetParam(GetContname(), "DUTUseEQP3PresetGen3").ToString() == "0")
+                if (Models.GetParam(GetContname(), TrainPCIeParameter.TrainPCIeSettingLinkGen3.DUTUseEQP3PresetGen3.Name).ToString() == "0")
                 {
-                    Models.GetParam(GetContname(), "TryCntRecoveryEqPh3G3").SetEnable(true);
+                    Models.GetParam(GetContname(), TrainPCIeParameter.TrainPCIeSettingLinkGen3.TryCntRecoveryEqPh3G3.Name).SetEnable(true);
                 }
                 else
                 {
-                    Models.GetParam(GetContname(), "TryCntRecoveryEqPh3G3").SetEnable(false);
+                    Models.GetParam(GetContname(), TrainPCIeParameter.TrainPCIeSettingLinkGen3.TryCntRecoveryEqPh3G3.Name).SetEnable(false);
                 }
             }
             else
             {
-                Models.GetParam(GetContname(), "TryCntRecoveryEqPh3G3").SetEnable(false);
+                Models.GetParam(GetContname(), TrainPCIeParameter.TrainPCIeSettingLinkGen3.TryCntRecoveryEqPh3G3.Name).SetEnable(false);
             }
 
         }
@@ -294,16 +294,16 @@ namespace TrainPCIe.Controller
             {
                 // Both branches act only when the model's DUTUseEQP3PresetGen3 reads "0". For any
                 // other model value, the enable state is left as it was.
-                if (Models.GetParam(GetContname(), "DUTUseEQP3PresetGen3").ToString() == "0")
+                if (Models.GetParam(GetContname(), TrainPCIeParameter.TrainPCIeSettingLinkGen3.DUTUseEQP3PresetGen3.Name).ToString() == "0")
                 {
-                    Models.GetParam(GetContname(), "TryCntRecoveryEqPh3G3").SetEnable(true);
+                    Models.GetParam(GetContname(), TrainPCIeParameter.TrainPCIeSettingLinkGen3.TryCntRecoveryEqPh3G3.Name).SetEnable(true);
                 }
             }
             else
             {
-                if (Models.GetParam(GetContname(), "DUTUseEQP3PresetGen3").ToString() == "0")
+                if (Models.GetParam(GetContname(), TrainPCIeParameter.TrainPCIeSettingLinkGen3.DUTUseEQP3PresetGen3.Name).ToString() == "0")
                 {
-                    Models.GetParam(GetContname(), "TryCntRecoveryEqPh3G3").SetEnable(false);
+                    Models.GetParam(GetContname(), TrainPCIeParameter.TrainPCIeSettingLinkGen3.TryCntRecoveryEqPh3G3.Name).SetEnable(false);
                 }
             }
         }

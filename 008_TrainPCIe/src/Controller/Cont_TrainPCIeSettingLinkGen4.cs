@@ -165,18 +165,18 @@ namespace TrainPCIe.Controller
             {
                 // This is a string comparison on the parameter's ToString(). Only the exact text
                 // "0" counts, so "0.0" or " 0" would take the else branch.
-                if (Models.GetParam(this.GetContname(), "DUTUseEQP3PresetGen4").ToString() == "0")
+                if (Models.GetParam(this.GetContname(), TrainPCIeParameter.TrainPCIeSettingLinkGen4.DUTUseEQP3PresetGen4.Name).ToString() == "0")
                 {
-                    Models.GetParam(this.GetContname(), "TryCntRecoveryEqPh3G4").SetEnable(true);
+                    Models.GetParam(this.GetContname(), TrainPCIeParameter.TrainPCIeSettingLinkGen4.TryCntRecoveryEqPh3G4.Name).SetEnable(true);
                 }
                 else
                 {
-                    Models.GetParam(this.GetContname(), "TryCntRecoveryEqPh3G4").SetEnable(false);
+                    Models.GetParam(this.GetContname(), TrainPCIeParameter.TrainPCIeSettingLinkGen4.TryCntRecoveryEqPh3G4.Name).SetEnable(false);
                 }
             }
             else
             {
-                Models.GetParam(this.GetContname(), "TryCntRecoveryEqPh3G4").SetEnable(false);
+                Models.GetParam(this.GetContname(), TrainPCIeParameter.TrainPCIeSettingLinkGen4.TryCntRecoveryEqPh3G4.Name).SetEnable(false);
             }        
         }
 
@@ -193,18 +193,18 @@ namespace TrainPCIe.Controller
             // leaves its current state untouched.
             if (_comboBox.SelectedIndex == 0)
             {
-                if (Models.GetParam(this.GetContname(), "DUTUseEQP3PresetGen4").ToString() == "0")
+                if (Models.GetParam(this.GetContname(), TrainPCIeParameter.TrainPCIeSettingLinkGen4.DUTUseEQP3PresetGen4.Name).ToString() == "0")
                 {
-                    Models.GetParam(this.GetContname(), "TryCntRecoveryEqPh3G4").SetEnable(true);
+                    Models.GetParam(this.GetContname(), TrainPCIeParameter.TrainPCIeSettingLinkGen4.TryCntRecoveryEqPh3G4.Name).SetEnable(true);
                 }
                 return;
             }
 
             // At any index other than 0 the field is disabled only when the parameter reads "0".
             // With any other parameter text the state stays as it was.
-            if (Models.GetParam(this.GetContname(), "DUTUseEQP3PresetGen4").ToString() == "0")
+            if (Models.GetParam(this.GetContname(), TrainPCIeParameter.TrainPCIeSettingLinkGen4.DUTUseEQP3PresetGen4.Name).ToString() == "0")
             {
-                Models.GetParam(this.GetContname(), "TryCntRecoveryEqPh3G4").SetEnable(false);
+                Models.GetParam(this.GetContname(), TrainPCIeParameter.TrainPCIeSettingLinkGen4.TryCntRecoveryEqPh3G4.Name).SetEnable(false);
             }
         }
         

@@ -150,22 +150,22 @@ namespace TrainPCIe.Controller
             {
                 // Reads the stored parameter, not the other combo box, and compares its string
                 // form, so the parameter must render as exactly "0".
-                var DUTPreset = Models.GetParam(GetContname(), "DUTUseEQP3PresetGen5").ToString();
+                var DUTPreset = Models.GetParam(GetContname(), TrainPCIeParameter.TrainPCIeSettingLinkGen5.DUTUseEQP3PresetGen5.Name).ToString();
                 if (DUTPreset == "0")
                 {
                     //TryCntRecoveryEq3Gen5
-                    Models.GetParam(GetContname(), "TryCntRecoveryEqPh3G5").SetEnable(true);
+                    Models.GetParam(GetContname(), TrainPCIeParameter.TrainPCIeSettingLinkGen5.TryCntRecoveryEqPh3G5.Name).SetEnable(true);
                 }
                 else
                 {
                     //TryCntRecoveryEq3Gen5
-                    Models.GetParam(GetContname(), "TryCntRecoveryEqPh3G5").SetEnable(false);
+                    Models.GetParam(GetContname(), TrainPCIeParameter.TrainPCIeSettingLinkGen5.TryCntRecoveryEqPh3G5.Name).SetEnable(false);
                 }
             }
             else
             {
                 //TryCntRecoveryEq3Gen5
-                Models.GetParam(GetContname(), "TryCntRecoveryEqPh3G5").SetEnable(false);
+                Models.GetParam(GetContname(), TrainPCIeParameter.TrainPCIeSettingLinkGen5.TryCntRecoveryEqPh3G5.Name).SetEnable(false);
             }
         }
 
@@ -182,18 +182,18 @@ namespace TrainPCIe.Controller
             int index = cmb.SelectedIndex;
             if (index == 0)
             {
-                var DUTPreset = Models.GetParam(GetContname(), "DUTUseEQP3PresetGen5").ToString();
+                var DUTPreset = Models.GetParam(GetContname(), TrainPCIeParameter.TrainPCIeSettingLinkGen5.DUTUseEQP3PresetGen5.Name).ToString();
                 if (DUTPreset == "0")
                 {
-                    Models.GetParam(GetContname(), "TryCntRecoveryEqPh3G5").SetEnable(true);
+                    Models.GetParam(GetContname(), TrainPCIeParameter.TrainPCIeSettingLinkGen5.TryCntRecoveryEqPh3G5.Name).SetEnable(true);
                 }
             }
             else
             {
-                var DUTPreset = Models.GetParam(GetContname(), "DUTUseEQP3PresetGen5").ToString();
+                var DUTPreset = Models.GetParam(GetContname(), TrainPCIeParameter.TrainPCIeSettingLinkGen5.DUTUseEQP3PresetGen5.Name).ToString();
                 if (DUTPreset == "0")
                 {
-                    Models.GetParam(GetContname(), "TryCntRecoveryEqPh3G5").SetEnable(false);
+                    Models.GetParam(GetContname(), TrainPCIeParameter.TrainPCIeSettingLinkGen5.TryCntRecoveryEqPh3G5.Name).SetEnable(false);
                 }
             }
         }

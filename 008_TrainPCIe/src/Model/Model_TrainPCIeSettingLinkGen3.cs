@@ -1700,7 +1700,7 @@ namespace TrainPCIe.Model
             {
                 // DUT phase 3 C0: table, saved entry or the phase 3 user C0, depending on the
                 // mode.
-                if ((m == "TrainPCIeSettingLinkGen3" && (k == "DUTUsePresetGen3" || k == "DUDShGCC5YfkqooJgo7" || k == "DUTTxEQP3CursorGen3"))
+                if ((m == "TrainPCIeSettingLinkGen3" && (k == "DUTUsePresetGen3" || k == "DUDShGCC5YfkqooJgo7" || k == TrainPCIeParameter.TrainPCIeSettingLinkGen3.DUTTxEQP3CursorGen3.Name))
                     || (m == "TrainPCIeSavedCursor" && k == "SavedCursorStrSetGen3"))
                 {
                     int pre = int.Parse(GetParamEnum("DUDShGCC5YfkqooJgo7").ToString());
@@ -1715,7 +1715,7 @@ namespace TrainPCIe.Model
                             sv = ((Model_TrainPCIeSavedCursor)Models.GetModel("TrainPCIeSavedCursor")).m_SavedCursorsRoot.Gen3[pre].CZero;
                             break;
                         case "3":
-                            sv = (int)GetParamNum("DUTTxEQP3CursorGen3").GetValue();
+                            sv = (int)GetParamNum(TrainPCIeParameter.TrainPCIeSettingLinkGen3.DUTTxEQP3CursorGen3.Name).GetValue();
                             break;
                         default:
                             return false;

@@ -1532,7 +1532,7 @@ namespace TrainPCIe.Model
             DUTTxEQP3CursorFirmGen5.SetIgnoreDecode(true);
             DUTTxEQP3CursorFirmGen5.SetDependentParamChanged((pb, m, k, t) =>
             {
-                if ((m == "TrainPCIeSettingLinkGen5" && (k == "DUTUsePresetGen5" || k == "DUXQqFSV4PnsmvzUjq2" || k == "DUTTxEQP3CursorGen5")) ||
+                if ((m == "TrainPCIeSettingLinkGen5" && (k == "DUTUsePresetGen5" || k == "DUXQqFSV4PnsmvzUjq2" || k == TrainPCIeParameter.TrainPCIeSettingLinkGen5.DUTTxEQP3CursorGen5.Name)) ||
                     (m == "TrainPCIeSavedCursor" && k == "SavedCursorStrSetGen5"))
                 {
                     int preset_value = int.Parse(GetParamEnum("DUXQqFSV4PnsmvzUjq2").ToString());
@@ -1547,7 +1547,7 @@ namespace TrainPCIe.Model
                             c0 = ((Model_TrainPCIeSavedCursor)Models.GetModel("TrainPCIeSavedCursor")).m_SavedCursorsRoot.Gen5[preset_value].CZero;
                             break;
                         case "3":
-                            c0 = (int)GetParamNum("DUTTxEQP3CursorGen5").GetValue();
+                            c0 = (int)GetParamNum(TrainPCIeParameter.TrainPCIeSettingLinkGen5.DUTTxEQP3CursorGen5.Name).GetValue();
                             break;
                         default:
                             return false;

@@ -86,14 +86,14 @@ namespace TrainPCIe.Model
 
         public static class LinkSkpGen4
         {
-            public static readonly FirmId RxControlSkpCntGen4 = new FirmId("RxControlSkpCntGen4", "XCMD:0x00000A1C", 0x0A1C);
+            public static readonly FirmId RxControlSkpCntGen4 = new FirmId("RxXmwoirmZddRqdOqd2", "XCMD:0x00000A1C", 0x0A1C);
             public static readonly FirmId RxMarginCrcCnt = new FirmId("RxMarginCrcCnt", "XCMD:0x00000A1D", 0x0A1D);
             public static readonly FirmId RxMarginParityCnt = new FirmId("RxMarginParityCnt", "XCMD:0x00000A1E", 0x0A1E);
             public static readonly FirmId RxMarginPayload = new FirmId("RxMarginPayload", "XCMD:0x00000A1F", 0x0A1F);
             public static readonly FirmId RxMarginReceiverNumber = new FirmId("RxMarginReceiverNumber", "XCMD:0x00000A20", 0x0A20);
             public static readonly FirmId RxMarginType = new FirmId("RxMarginType", "XCMD:0x00000A21", 0x0A21);
             public static readonly FirmId RxMarginUsageModel = new FirmId("RxMarginUsageModel", "XCMD:0x00000A22", 0x0A22);
-            public static readonly FirmId TxControlSkpCntGen4 = new FirmId("TxControlSkpCntGen4", "XCMD:0x00000A23", 0x0A23);
+            public static readonly FirmId TxControlSkpCntGen4 = new FirmId("TxJoewmqnXqxYffKoo2", "XCMD:0x00000A23", 0x0A23);
             public static readonly FirmId TxMarginPayload = new FirmId("TxMarginPayload", "XCMD:0x00000A24", 0x0A24);
             public static readonly FirmId TxMarginReceiverNumber = new FirmId("TxMarginReceiverNumber", "XCMD:0x00000A25", 0x0A25);
             public static readonly FirmId TxMarginType = new FirmId("TxMarginType", "XCMD:0x00000A26", 0x0A26);
@@ -147,7 +147,7 @@ namespace TrainPCIe.Model
             public static readonly FirmId DUTTxCursorFirmGen3 = new FirmId("DUTTxCursorFirmGen3", "XCMD:0x00000A40", 0x0A40);
             public static readonly FirmId DUTTxCursorGen3 = new FirmId("DUTTxCursorGen3", "XCMD:0x00000A41", 0x0A41);
             public static readonly FirmId DUTTxEQP3CursorFirmGen3 = new FirmId("DUTTxEQP3CursorFirmGen3", "XCMD:0x00000A42", 0x0A42);
-            public static readonly FirmId DUTTxEQP3CursorGen3 = new FirmId("DUTTxEQP3CursorGen3", "XCMD:0x00000A43", 0x0A43);
+            public static readonly FirmId DUTTxEQP3CursorGen3 = new FirmId("DUQAyQFE6DyvvfzCiq9", "XCMD:0x00000A43", 0x0A43);
             public static readonly FirmId DUTTxEQP3FullswingFirmGen3 = new FirmId("DUTTxEQP3FullswingFirmGen3", "XCMD:0x00000A44", 0x0A44);
             public static readonly FirmId DUTTxEQP3FullswingGen3 = new FirmId("DUTTxEQP3FullswingGen3", "XCMD:0x00000A45", 0x0A45);
             public static readonly FirmId DUTTxEQP3PostcursorFirmGen3 = new FirmId("DUTTxEQP3PostcursorFirmGen3", "XCMD:0x00000A46", 0x0A46);
@@ -197,7 +197,7 @@ namespace TrainPCIe.Model
             public static readonly FirmId DUTTxCursorFirmGen4 = new FirmId("DUTTxCursorFirmGen4", "XCMD:0x00000A6E", 0x0A6E);
             public static readonly FirmId DUTTxCursorGen4 = new FirmId("DUTTxCursorGen4", "XCMD:0x00000A6F", 0x0A6F);
             public static readonly FirmId DUTTxEQP3CursorFirmGen4 = new FirmId("DUTTxEQP3CursorFirmGen4", "XCMD:0x00000A70", 0x0A70);
-            public static readonly FirmId DUTTxEQP3CursorGen4 = new FirmId("DUTTxEQP3CursorGen4", "XCMD:0x00000A71", 0x0A71);
+            public static readonly FirmId DUTTxEQP3CursorGen4 = new FirmId("DULLdSHV9MgzlchZso0", "XCMD:0x00000A71", 0x0A71);
             public static readonly FirmId DUTTxEQP3FullswingFirmGen4 = new FirmId("DUTTxEQP3FullswingFirmGen4", "XCMD:0x00000A72", 0x0A72);
             public static readonly FirmId DUTTxEQP3FullswingGen4 = new FirmId("DUTTxEQP3FullswingGen4", "XCMD:0x00000A73", 0x0A73);
             public static readonly FirmId DUTTxEQP3PostcursorFirmGen4 = new FirmId("DUTTxEQP3PostcursorFirmGen4", "XCMD:0x00000A74", 0x0A74);
@@ -247,7 +247,7 @@ namespace TrainPCIe.Model
             public static readonly FirmId DUTTxCursorFirmGen5 = new FirmId("DUTTxCursorFirmGen5", "XCMD:0x00000A9B", 0x0A9B);
             public static readonly FirmId DUTTxCursorGen5 = new FirmId("DUTTxCursorGen5", "XCMD:0x00000A9C", 0x0A9C);
             public static readonly FirmId DUTTxEQP3CursorFirmGen5 = new FirmId("DUTTxEQP3CursorFirmGen5", "XCMD:0x00000A9D", 0x0A9D);
-            public static readonly FirmId DUTTxEQP3CursorGen5 = new FirmId("DUTTxEQP3CursorGen5", "XCMD:0x00000A9E", 0x0A9E);
+            public static readonly FirmId DUTTxEQP3CursorGen5 = new FirmId("DUKXbSJX0NngwesXlv3", "XCMD:0x00000A9E", 0x0A9E);
             public static readonly FirmId DUTTxEQP3FullswingFirmGen5 = new FirmId("DUTTxEQP3FullswingFirmGen5", "XCMD:0x00000A9F", 0x0A9F);
             public static readonly FirmId DUTTxEQP3FullswingGen5 = new FirmId("DUTTxEQP3FullswingGen5", "XCMD:0x00000AA0", 0x0AA0);
             public static readonly FirmId DUTTxEQP3PostcursorFirmGen5 = new FirmId("DUTTxEQP3PostcursorFirmGen5", "XCMD:0x00000AA1", 0x0AA1);
