@@ -5,6 +5,9 @@ using System.IO;
 using Framework;
 using Framework.Param;
 using Framework.Command;
+using static Framework.Meas;
+using static Framework.Models;
+using static Framework.Conts;
 
 
 namespace TrainPCIe.SCPI
@@ -269,7 +272,7 @@ namespace TrainPCIe.SCPI
             cmdBase05.AddArgConvert("BRECovery", "BREC");
             cmdBase05.AddArgConvert("FREC", "FREC");
             cmdBase05.AddArgConvert("FRECovery", "FREC"); 
-            cmdBase05.Set_QueryCallBack(GetLTHR);
+            cmdBase05.Set_QueryCallBack(aev);
             cmdBase05.Set_SetCallBack(
                 delegate(List<string> arg)
                 {
@@ -315,7 +318,7 @@ namespace TrainPCIe.SCPI
             #region コマンド（パターン タイプ） :SOURce:PATTern:TYPE
             CmdBase cmdBase06 = new CmdBase(":SOUR:PATT:TYPE");
             cmdBase06.AddArgConvert("COMPliance", "COMP");
-            cmdBase06.Set_QueryCallBack(GetSourPattType);
+            cmdBase06.Set_QueryCallBack(aex);
             cmdBase06.Set_SetCallBack(
                 delegate(List<string> arg)
                 {
@@ -357,7 +360,7 @@ namespace TrainPCIe.SCPI
             CmdBase cmdBase10 = new CmdBase(":DISP:RES:BER");
             cmdBase10.AddArgConvert("OFF", "0");
             cmdBase10.AddArgConvert("ON", "1");
-            cmdBase10.Set_QueryCallBack(GetResultBER);
+            cmdBase10.Set_QueryCallBack(aez);
             cmdBase10.Set_SetCallBack(
                 delegate(List<string> arg)
                 {
@@ -386,7 +389,7 @@ namespace TrainPCIe.SCPI
             CmdBase cmdBase15 = new CmdBase(":DISP:SETT:LEQ");
             cmdBase15.AddArgConvert("OFF", "0");
             cmdBase15.AddArgConvert("ON", "1");
-            cmdBase15.Set_QueryCallBack(GetSettingLEQ);
+            cmdBase15.Set_QueryCallBack(afb);
             cmdBase15.Set_SetCallBack(
                 delegate(List<string> arg)
                 {
@@ -415,7 +418,7 @@ namespace TrainPCIe.SCPI
             cmdBase16.AddArgConvert("\"JUDGe\"", "\"JUDG\"");
             cmdBase16.AddArgConvert("\"PSLoss\"", "\"PSL\"");
             cmdBase16.AddArgConvert("\"CLOSs\"", "\"CLOS\"");
-            cmdBase16.Set_QueryCallBack(GetAmplitudeEALarm);
+            cmdBase16.Set_QueryCallBack(afd);
             this.AddCommand(cmdBase16);
             #endregion
 
@@ -438,13 +441,13 @@ namespace TrainPCIe.SCPI
             #region コマンド（状態取得） :SENSe:MEASure:BER:STATe
             CmdBase cmdBase13 = new CmdBase(":SENS:MEAS:BER:STAT");
             cmdBase13.SetAdjustingAccept(true);
-            cmdBase13.Set_QueryCallBack(GetBerMeasState);
+            cmdBase13.Set_QueryCallBack(afe);
             this.AddCommand(cmdBase13);
             #endregion
 
             #region コマンド（BER測定時間設定） :SENSe:MEASure:BER:TIMe
             CmdBase cmdBase14 = new CmdBase(":SENS:MEAS:BER:TIM");
-            cmdBase14.Set_QueryCallBack(GetBerMeasTime);
+            cmdBase14.Set_QueryCallBack(aff);
             cmdBase14.Set_SetCallBack(
                 delegate(List<string> arg)
                 {
@@ -563,7 +566,7 @@ namespace TrainPCIe.SCPI
 
             #region コマンド（Spread Spectrum ClockingのSSC変調設定） :LTR:SEQuence:SSC:DEViation
             CmdBase cmdBase39 = new CmdBase(":LTR:SEQ:SSC:DEV");
-            cmdBase39.Set_QueryCallBack(GetSSCDEV);
+            cmdBase39.Set_QueryCallBack(afh);
             cmdBase39.Set_SetCallBack(
                 delegate(List<string> arg)
                 {
@@ -896,7 +899,7 @@ namespace TrainPCIe.SCPI
             cmdBase75.AddArgConvert("REV3", "REV3");
             cmdBase75.AddArgConvert("REV4", "REV4");
             cmdBase75.AddArgConvert("REV5", "REV5");
-            cmdBase75.Set_QueryCallBack(GetResult);
+            cmdBase75.Set_QueryCallBack(TRAINFETCHGeneralStatus);
             this.AddCommand(cmdBase75);
             #endregion
 
@@ -914,7 +917,7 @@ namespace TrainPCIe.SCPI
             cmdBase76.AddArgConvert("RXRNumber","RXRN");
             cmdBase76.AddArgConvert("CRC","CRC");
             cmdBase76.AddArgConvert("PARity","PAR");
-            cmdBase76.Set_QueryCallBack(GetResultCSKP);
+            cmdBase76.Set_QueryCallBack(TRAINFETCHRsr);
             this.AddCommand(cmdBase76);
             #endregion
 
@@ -999,7 +1002,7 @@ namespace TrainPCIe.SCPI
 
             #region コマンド（Current DUT Tx Preset Setting(gen3 DUT Tx Preset)) :LTReining:SEQuence:REV3:DSTReam:UCURsor
             CmdBase cmdBase90 = new CmdBase(":LTR:SEQ:REV3:DSTR:UCUR");
-            cmdBase90.Set_QueryCallBack(GetGen3TransmitPresetSetting);
+            cmdBase90.Set_QueryCallBack(TRAINFETCHRxEM);
             cmdBase90.Set_SetCallBack(
                 delegate(List<string> arg)
                 {
@@ -1022,7 +1025,7 @@ namespace TrainPCIe.SCPI
 
             #region コマンド（Current DUT Tx Preset Setting(gen3 DUT Tx Preset)) :LTReining:SEQuence:REV3:USTReam:UCURsor
             CmdBase cmdBase91 = new CmdBase(":LTR:SEQ:REV3:USTR:UCUR");
-            cmdBase91.Set_QueryCallBack(GetGen3MonitorPresetSetting);
+            cmdBase91.Set_QueryCallBack(TRAINFETCHRxHC);
             cmdBase91.Set_SetCallBack(
                 delegate(List<string> arg)
                 {
@@ -1045,7 +1048,7 @@ namespace TrainPCIe.SCPI
 
             #region コマンド（Current DUT Tx Preset Setting(gen3 PHASE 2 HOST TXEQP2)) :LTReining:SEQuence:REV3:DSTReam:REC:UCURsor
             CmdBase cmdBase92 = new CmdBase(":LTR:SEQ:REV3:DSTR:REC:UCUR");
-            cmdBase92.Set_QueryCallBack(GetGen3PHASE2HOSTTXEQP2Setting);
+            cmdBase92.Set_QueryCallBack(TRAINFETCHRxPR);
             cmdBase92.Set_SetCallBack(
                 delegate(List<string> arg)
                 {
@@ -1068,7 +1071,7 @@ namespace TrainPCIe.SCPI
 
             #region コマンド（Current DUT Tx Preset Setting(gen3 PHASE 2 DUT TXEQP3)) :LTReining:SEQuence:REV3:USTReam:REC:UCURsor
             CmdBase cmdBase93 = new CmdBase(":LTR:SEQ:REV3:USTR:REC:UCUR");
-            cmdBase93.Set_QueryCallBack(GetGen3PHASE2DUTTXEQP3Setting);
+            cmdBase93.Set_QueryCallBack(TRAINFETCHRxRQ);
             cmdBase93.Set_SetCallBack(
                 delegate(List<string> arg)
                 {
@@ -1091,7 +1094,7 @@ namespace TrainPCIe.SCPI
 
             #region コマンド（Current DUT Tx Preset Setting(gen4 DUT Tx Preset)) :LTReining:SEQuence:REV4:DSTReam:UCURsor
             CmdBase cmdBase94 = new CmdBase(":LTR:SEQ:REV4:DSTR:UCUR");
-            cmdBase94.Set_QueryCallBack(GetGen4TransmitPresetSetting);
+            cmdBase94.Set_QueryCallBack(TRAINFETCHTxEM);
             cmdBase94.Set_SetCallBack(
                 delegate(List<string> arg)
                 {
@@ -1114,7 +1117,7 @@ namespace TrainPCIe.SCPI
 
             #region コマンド（Current DUT Tx Preset Setting(gen4 DUT Tx Preset)) :LTReining:SEQuence:REV4:USTReam:UCURsor
             CmdBase cmdBase95 = new CmdBase(":LTR:SEQ:REV4:USTR:UCUR");
-            cmdBase95.Set_QueryCallBack(GetGen4MonitorPresetSetting);
+            cmdBase95.Set_QueryCallBack(TRAINFETCHTxHC);
             cmdBase95.Set_SetCallBack(
                 delegate(List<string> arg)
                 {
@@ -1137,7 +1140,7 @@ namespace TrainPCIe.SCPI
 
             #region コマンド（Current DUT Tx Preset Setting(gen4 PHASE 2 HOST TXEQP2)) :LTReining:SEQuence:REV4:DSTReam:REC:UCURsor
             CmdBase cmdBase96 = new CmdBase(":LTR:SEQ:REV4:DSTR:REC:UCUR");
-            cmdBase96.Set_QueryCallBack(GetGen4PHASE2HOSTTXEQP2Setting);
+            cmdBase96.Set_QueryCallBack(TRAINFETCHTxPR);
             cmdBase96.Set_SetCallBack(
                 delegate(List<string> arg)
                 {
@@ -1160,7 +1163,7 @@ namespace TrainPCIe.SCPI
 
             #region コマンド（Current DUT Tx Preset Setting(gen4 PHASE 2 DUT TXEQP3)) :LTReining:SEQuence:REV4:USTReam:REC:UCURsor
             CmdBase cmdBase97 = new CmdBase(":LTR:SEQ:REV4:USTR:REC:UCUR");
-            cmdBase97.Set_QueryCallBack(GetGen4PHASE2DUTTXEQP3Setting);
+            cmdBase97.Set_QueryCallBack(TRAINFETCHTxRQ);
             cmdBase97.Set_SetCallBack(
                 delegate(List<string> arg)
                 {
@@ -1183,7 +1186,7 @@ namespace TrainPCIe.SCPI
 
             #region コマンド（Current DUT Tx Preset Setting(gen5 DUT Tx Preset)) :LTReining:SEQuence:REV5:DSTReam:UCURsor
             CmdBase cmdBase98 = new CmdBase(":LTR:SEQ:REV5:DSTR:UCUR");
-            cmdBase98.Set_QueryCallBack(GetGen5TransmitPresetSetting);
+            cmdBase98.Set_QueryCallBack(agc);
             cmdBase98.Set_SetCallBack(
                 delegate(List<string> arg)
                 {
@@ -1206,7 +1209,7 @@ namespace TrainPCIe.SCPI
 
             #region コマンド（Current DUT Tx Preset Setting(gen5 DUT Tx Preset)) :LTReining:SEQuence:REV5:USTReam:UCURsor
             CmdBase cmdBase99 = new CmdBase(":LTR:SEQ:REV5:USTR:UCUR");
-            cmdBase99.Set_QueryCallBack(GetGen5MonitorPresetSetting);
+            cmdBase99.Set_QueryCallBack(age);
             cmdBase99.Set_SetCallBack(
                 delegate(List<string> arg)
                 {
@@ -1229,7 +1232,7 @@ namespace TrainPCIe.SCPI
 
             #region コマンド（Current DUT Tx Preset Setting(gen5 PHASE 2 HOST TXEQP2)) :LTReining:SEQuence:REV5:DSTReam:REC:UCURsor
             CmdBase cmdBase100 = new CmdBase(":LTR:SEQ:REV5:DSTR:REC:UCUR");
-            cmdBase100.Set_QueryCallBack(GetGen5PHASE2HOSTTXEQP2Setting);
+            cmdBase100.Set_QueryCallBack(agg);
             cmdBase100.Set_SetCallBack(
                 delegate(List<string> arg)
                 {
@@ -1252,7 +1255,7 @@ namespace TrainPCIe.SCPI
 
             #region コマンド（Current DUT Tx Preset Setting(gen5 PHASE 2 DUT TXEQP3)) :LTReining:SEQuence:REV5:USTReam:REC:UCURsor
             CmdBase cmdBase101 = new CmdBase(":LTR:SEQ:REV5:USTR:REC:UCUR");
-            cmdBase101.Set_QueryCallBack(GetGen5PHASE2DUTTXEQP3Setting);
+            cmdBase101.Set_QueryCallBack(agi);
             cmdBase101.Set_SetCallBack(
                 delegate(List<string> arg)
                 {
@@ -1552,7 +1555,7 @@ namespace TrainPCIe.SCPI
             cmdBase140.AddArgConvert("PRESet", "PRES");
             cmdBase140.AddArgConvert("CURSor", "CURS");
             cmdBase140.AddArgConvert("SCURsor", "SCUR");
-            cmdBase140.Set_QueryCallBack(GetLEQT);
+            cmdBase140.Set_QueryCallBack(LeqQuery);
             cmdBase140.Set_SetCallBack(
                 delegate(List<string> arg)
                 {
@@ -1576,7 +1579,7 @@ namespace TrainPCIe.SCPI
             cmdBase141.AddArgConvert("PRESet", "PRES");
             cmdBase141.AddArgConvert("CURSor", "CURS");
             cmdBase141.AddArgConvert("SCURsor", "SCUR");
-            cmdBase141.Set_QueryCallBack(GetLEQT);
+            cmdBase141.Set_QueryCallBack(LeqQuery);
             cmdBase141.Set_SetCallBack(
                 delegate(List<string> arg)
                 {
@@ -1600,7 +1603,7 @@ namespace TrainPCIe.SCPI
             cmdBase142.AddArgConvert("PRESet", "PRES");
             cmdBase142.AddArgConvert("CURSor", "CURS");
             cmdBase142.AddArgConvert("SCURsor", "SCUR");
-            cmdBase142.Set_QueryCallBack(GetLEQT);
+            cmdBase142.Set_QueryCallBack(LeqQuery);
             cmdBase142.Set_SetCallBack(
                 delegate(List<string> arg)
                 {
@@ -1661,7 +1664,7 @@ namespace TrainPCIe.SCPI
 
             #region コマンド（LTSSm:LOG:サーバ動作状態） :LTR:SEQ:LTSS:LOG:STATe
             CmdBase cmdBase145 = new CmdBase(":LTR:SEQ:LTSS:LOG:STAT");
-            cmdBase145.Set_QueryCallBack(GetLTSSLogState);
+            cmdBase145.Set_QueryCallBack(agt);
             this.AddCommand(cmdBase145);
             #endregion
 
@@ -1710,13 +1713,13 @@ namespace TrainPCIe.SCPI
 
             #region コマンド（LTSSm:LOG:測定データ取得数）       :LTR:SEQ:LTSS:LOG:NUMB
             CmdBase cmdBase149 = new CmdBase(":LTR:SEQ:LTSS:LOG:NUMB");
-            cmdBase149.Set_QueryCallBack(GetLTSSMLogNumber);
+            cmdBase149.Set_QueryCallBack(agv);
             this.AddCommand(cmdBase149);
             #endregion
 
             #region コマンド（LTSSm:LOG:観測対象状態遷移の総数） :LTR:SEQ:LTSS:LOG:ACQuire
             CmdBase cmdBase150 = new CmdBase(":LTR:SEQ:LTSS:LOG:ACQ");
-            cmdBase150.Set_QueryCallBack(GetLTSSMLogAcquire);
+            cmdBase150.Set_QueryCallBack(agw);
             this.AddCommand(cmdBase150);
             #endregion
 
@@ -1742,7 +1745,7 @@ namespace TrainPCIe.SCPI
 
             #region コマンド（送信振幅選択）    :INPut:DATA:EQualizer:AMPLitude
             CmdBase cmdBase27 = new CmdBase(":INP:DATA:EQU:AMPL");
-            cmdBase27.Set_QueryCallBack(GetInputDataEqualizerAmplitude);
+            cmdBase27.Set_QueryCallBack(agy);
             cmdBase27.Set_SetCallBack(
                 delegate(List<string> arg)
                 {
@@ -1840,7 +1843,7 @@ namespace TrainPCIe.SCPI
 
             #region コマンド（Preset Value or Cursor Value受信  by Gen3）:LTReining:SEQuence:SCURsor:REV3
             CmdBase cmdBase129 = new CmdBase(":LTR:SEQ:SCUR:REV3");
-            cmdBase129.Set_QueryCallBack(GetGen3PresetCursorSetting);
+            cmdBase129.Set_QueryCallBack(aha);
             cmdBase129.Set_SetCallBack(
                 delegate(List<string> arg){
                     if(arg.Count != 4 ){return CmdBase.RET.ERR_108;}
@@ -1864,7 +1867,7 @@ namespace TrainPCIe.SCPI
 
             #region コマンド（Preset Value or Cursor Value受信  by Gen4）:LTReining:SEQuence:SCURsor:REV4
             CmdBase cmdBase130 = new CmdBase(":LTR:SEQ:SCUR:REV4");
-            cmdBase130.Set_QueryCallBack(GetGen4PresetCursorSetting);
+            cmdBase130.Set_QueryCallBack(ahc);
             cmdBase130.Set_SetCallBack(
                 delegate(List<string> arg){
                     if(arg.Count != 4 ){return CmdBase.RET.ERR_108;}
@@ -1885,7 +1888,7 @@ namespace TrainPCIe.SCPI
 
             #region コマンド（Preset Value or Cursor Value受信  by Gen5）:LTReining:SEQuence:SCURsor:REV5
             CmdBase cmdBase131 = new CmdBase(":LTR:SEQ:SCUR:REV5");
-            cmdBase131.Set_QueryCallBack(GetGen5PresetCursorSetting);
+            cmdBase131.Set_QueryCallBack(ahe);
             cmdBase131.Set_SetCallBack(
                 delegate(List<string> arg){
                     if(arg.Count != 4 ){return CmdBase.RET.ERR_108;}
@@ -1958,7 +1961,7 @@ namespace TrainPCIe.SCPI
                     return CmdBase.RET.NOERROR;
                 }
             );
-            cmdBase135.Set_QueryCallBack(GetTxPrCoutput);
+            cmdBase135.Set_QueryCallBack(ahi);
             this.AddCommand(cmdBase135);
             #endregion
 
@@ -1974,7 +1977,7 @@ namespace TrainPCIe.SCPI
 
             #region コマンド（測定動作状態取得）                           :LTR:SEQ:AUTO:STATe
             CmdBase cmdBase138 = new CmdBase(":LTR:SEQ:AUTO:STAT");
-            cmdBase138.Set_QueryCallBack(GetCalibrationState);
+            cmdBase138.Set_QueryCallBack(ahj);
             this.AddCommand(cmdBase138);
             #endregion
 
@@ -1995,14 +1998,14 @@ namespace TrainPCIe.SCPI
             cmdBase1401.AddRepConvert("1", "01");
             cmdBase1401.AddRepConvert("2", "10");
             cmdBase1401.AddRepConvert("3", "11");
-            cmdBase1401.Set_QueryCallBack(GetResultELBC);
+            cmdBase1401.Set_QueryCallBack(ahl);
             this.AddCommand(cmdBase1401);
             #endregion
 
             #region コマンド（ポーリングを行ったかどうかを表示） :LTR:SEQ:RES:PCOD
             CmdBase cmdBase1402 = new CmdBase(":LTR:SEQ:RES:PCOD");
             cmdBase1402.AddArgConvert("REQuest", "REQ");
-            cmdBase1402.Set_QueryCallBack(GetResultPRECoding);
+            cmdBase1402.Set_QueryCallBack(ahm);
             this.AddCommand(cmdBase1402);
             #endregion
 
@@ -2012,7 +2015,7 @@ namespace TrainPCIe.SCPI
             cmdBase1403.AddArgConvert("PARity", "PAR");
             cmdBase1403.AddArgConvert("USAGe", "USAG");
             cmdBase1403.AddArgConvert("VENDer", "VEND");
-            cmdBase1403.Set_QueryCallBack(GetResultMTS);
+            cmdBase1403.Set_QueryCallBack(ahn);
             this.AddCommand(cmdBase1403);
             #endregion
 
@@ -2167,7 +2170,7 @@ namespace TrainPCIe.SCPI
             cmdBase1202.SetJtolLimit(CmdBase.J_LIM.UnderBER);
             cmdBase1202.SetLinkLimit(CmdBase.L_LIM.ErrSIG);
             cmdBase1202.SetBERMeasLimit(CmdBase.B_LIM.NotInStop);
-            cmdBase1202.Set_QueryCallBack(GetClockDelay);
+            cmdBase1202.Set_QueryCallBack(aht);
             cmdBase1202.Set_SetCallBack(
                 delegate(List<string> arg)
                 {
