@@ -120,7 +120,7 @@ namespace TrainPCIe.MatrixSearch.Model.Report
                 // preset; if the enumeration is empty the fragment is empty.
                 foreach (int i in EnumStartingPresets())
                 {
-                    TemplateReader replacer = new HTMLTemplateReader();
+                    TemplateReader replacer = new CSVTemplateReader();
                     replacer.SetKeywords(GetReplacementsPPGCondition());
                     writer.Write(replacer.Replace(ppg_item));
                 }
@@ -149,7 +149,7 @@ namespace TrainPCIe.MatrixSearch.Model.Report
             {
                 foreach (int i in EnumStartingPresets())
                 {
-                    TemplateReader replacer = new HTMLTemplateReader();
+                    TemplateReader replacer = new CSVTemplateReader();
                     replacer.SetKeywords(GetReplacementsEDCondition());
                     writer.Write(replacer.Replace(ed_item));
                 }
