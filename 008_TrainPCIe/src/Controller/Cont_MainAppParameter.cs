@@ -21,7 +21,7 @@ namespace TrainPCIe.Controller
             : base(key)
         {
             // View
-            userControl = (Form_TrainPCIeBERDialog)Conts.GetView("Form_TrainPCIeBERDialog");
+            userControl = (Form_TrainPCIeBERDialog)Framework.Conts.GetView("Form_TrainPCIeBERDialog");
             // The dialog is looked up by its registered name. The cast throws if a different view
             // type is registered under that name.
             mainAppView = userControl.mainAppParameters1;

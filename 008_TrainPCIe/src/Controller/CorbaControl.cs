@@ -14,7 +14,7 @@ namespace TrainPCIe.Controller
     {
         public CorbaControl(string key) : base(key)
         {
-            this.userControl = (TrainPCIe.View.Form_TrainPCIeBERDialog)Conts.GetView("Form_TrainPCIeBERDialog");
+            this.userControl = (TrainPCIe.View.Form_TrainPCIeBERDialog)Framework.Conts.GetView("Form_TrainPCIeBERDialog");
         }
 
         public override void DoSetup()
