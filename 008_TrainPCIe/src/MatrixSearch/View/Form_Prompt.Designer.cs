@@ -42,7 +42,7 @@ namespace TrainPCIe.MatrixSearch.View
             this.PerformLayout();
         }
 
-        public Label labelMessage;
+        private Label labelMessage;
         public Button buttonOK;
         public Button buttonAbort;
     }
