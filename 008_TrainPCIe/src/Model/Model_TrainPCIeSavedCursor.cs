@@ -53,7 +53,7 @@ namespace TrainPCIe.Model
         private ulong maskDoneNeg = 0x00000000EFFFFFFF;
 
         public Model_TrainPCIeSavedCursor(String key)
-            : base(isRequireUnitSync: true, syncType: SyncType.CommonChild, key: key)
+            : base(true, SyncType.CommonChild, key)
         {
             // Each list starts with eleven zeroed elements in key order. Index-based getters and
             // setters depend on that count.

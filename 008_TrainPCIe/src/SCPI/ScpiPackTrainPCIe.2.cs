@@ -208,8 +208,9 @@ namespace TrainPCIe.SCPI
             #region コマンド（状態取得） :LTR:SEQuence:STATe
             CmdBase cmdBase03 = new CmdBase(":LTR:SEQ:STAT");
             cmdBase03.Set_QueryCallBack(
-                delegate(ref string outStr)
+                delegate(List<string> arg, out string outStr)
                 {
+                    outStr = "";
                     //リンク停止中のチェック:なし
                     //コントローラ処理
                     Meas.LState outParam = Meas.GetLinkState();

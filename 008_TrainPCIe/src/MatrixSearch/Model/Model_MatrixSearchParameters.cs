@@ -21,7 +21,7 @@ namespace TrainPCIe.MatrixSearch.Model
         public const int FSDefault = 24;
 
         public Model_MatrixSearchParameters(string key)
-            : base(isMasterParam: true, syncType: SyncType.BothWay, modelKey: key)
+            : base(true, SyncType.BothWay, key)
         {
             #region Bit Error Rate
 
