@@ -8,7 +8,10 @@ namespace TrainPCIe.Model
     using System.Collections.Generic;
     using System.Linq;
 
+    using TrainPCIe.MessageType;
+    using Framework.Param.Type;
 
+    using static TrainPCIe.Property.PropTrans;
 
     partial class Model_TrainPCIe : ModelBase
     {
