@@ -63,6 +63,7 @@ namespace TrainPCIe.Measure.LinkStart
                 Meas.SetCurrentState(Meas.State.Idle);
                 UpdateLoopbackMonitor("StateCylatro", "LoopbackMonitor", " Outputting Test Pattern", Color.White);
                 Abort();
+                ResumeMatrixSearch();
                 return;
             }
             if (++m_Polls >= MaxPolls)
@@ -70,9 +71,23 @@ namespace TrainPCIe.Measure.LinkStart
                 ((Cont_TrainPCIe)Conts.GetCont("TrainPCIe")).UpdateResult();
                 StopLinkTraining();
                 UpdateLoopbackMonitor("StateCylatro", "LoopbackMonitor", " Failed To Link Training", Color.Red);
+                ResumeMatrixSearch();
                 return;
             }
             Meas.StartGaitingTimer(PollInterval);
+        }
+
+        /// <summary>
+        /// A training started by the matrix search hands back to it: its measure state goes on
+        /// with the scan, or with the link failure.
+        /// </summary>
+        private static void ResumeMatrixSearch()
+        {
+            if (Models.GetParam(MatrixSearch.ModelId.MatrixSearchResults, MatrixSearch.ParameterId.Running).ToString() == "1")
+            {
+                Meas.SetCurrentState(Meas.State.Measure);
+                Meas.CustomEvent(MatrixSearch.MeasureId.MatrixSearch);
+            }
         }
 
         public override void SettlingTimer() { }
