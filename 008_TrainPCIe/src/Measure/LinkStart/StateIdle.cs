@@ -29,8 +29,12 @@ namespace TrainPCIe.Measure.LinkStart
             StartLinkTraining();
         }
 
+        /// <summary>
+        /// Stop button or :LTR:SEQ:STOP on a trained link: releases it.
+        /// </summary>
         public override void Stop()
         {
+            Unlink();
         }
 
         /// <summary>
