@@ -413,6 +413,11 @@ namespace Framework
 
 
         /* Set View Controls for ListView */
+        protected void AssignControlToParamKey(String key, System.Windows.Forms.ListView listview)
+        {
+            AssignControlToParamKey(key, listview, null, null, null, null);
+        }
+
         protected void AssignControlToParamKey(String key, System.Windows.Forms.ListView listview, System.Windows.Forms.Button addButton, System.Windows.Forms.Button delButton, System.Windows.Forms.Button allButton, ListViewEditFunctionDelegate editFunction)
         {
             if (addButton != null) {
@@ -2191,7 +2196,7 @@ namespace Framework
 
 
         /* after load setting file */
-        public enum UPDATE_ALLPARAMS_EVENT { NONE, INITIALIZE, FILE_LOAD};
+        public enum UPDATE_ALLPARAMS_EVENT { NONE, INITIALIZE, FILE_LOAD, REMOTE_SETTING, LOAD = FILE_LOAD, AFTER_LOAD_SAVEFILE = FILE_LOAD, Normal = INITIALIZE, False_False = NONE };
         internal void UpdateAllParams(UPDATE_ALLPARAMS_EVENT upEvent)
         {
             if (Conts.RequestInvokation() == false)

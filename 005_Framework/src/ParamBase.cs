@@ -22,7 +22,7 @@ namespace Framework {
             // A value refused by d_CheckCondition is not stored, but the view update and model
             // notice further down still run, carrying the old text.
             if (d_CheckCondition(value)) {
-              lock (m_Lock) { _m_Text = value; }
+              lock (m_Lock) { m_PrevText = oldvalue; _m_Text = value; TextStored(); }
               // A clone, or a parameter being changed from inside its own d_SDPC callback, stores
               // the value and stops here without messages, view updates or notices.
               if (m_Clone) return;
@@ -34,6 +34,10 @@ namespace Framework {
                 m_Clone = true;
                 d_SDPC(this, value);
                 m_Clone = false;
+              }
+              if (d_PC != null) {
+                m_Clone = true;
+                try { d_PC(this); } finally { m_Clone = false; }
               }
               string msg = null;
               if (m_Message != null) {
@@ -104,10 +108,14 @@ namespace Framework {
       }
 
       public virtual void SetDefault() { }
+      /// <summary>
+      /// Called under the lock when a new text is stored, before any handler runs.
+      /// </summary>
+      protected virtual void TextStored() { }
       public abstract string Check();
       public Func<string, bool> d_CheckCondition { set; get; }
       public abstract void SetValueAsDefault();
-      public void SetIgnoreInitialize(bool ignore) { m_IgnoreInitialize = ignore; }
+      public ParamBase SetIgnoreInitialize(bool ignore) { m_IgnoreInitialize = ignore; return this; }
       public void SetIgnoreDecode(bool ignore) { m_IgnoreDecode = ignore; }
       public void SetForcedSend(bool forced){ m_ForcedSend = forced; }
 
@@ -172,21 +180,23 @@ namespace Framework {
       //
       // SCPI Command
       //
-      public void SetScpiSetCommandFormat(ScpiCmdType rtype, ModType mod, string f) {
+      public ParamBase SetScpiSetCommandFormat(ScpiCmdType rtype, ModType mod, string f) {
         lock (m_Lock) {
           m_RemoteType = rtype;
           m_ModType = mod;
           m_ScpiCommand = f;
         }
+        return this;
       }
       /// <summary>
       /// The second module type is stored before the common fields are set, under a separate lock.
       /// </summary>
-      public void SetScpiSetCommandFormatDuplicateModType(ScpiCmdType rtype, ModType mod, ModType mod2, string f) {
+      public ParamBase SetScpiSetCommandFormatDuplicateModType(ScpiCmdType rtype, ModType mod, ModType mod2, string f) {
         lock (m_Lock) {
           m_DupModType = mod2;
         }
         SetScpiSetCommandFormat(rtype, mod, f);
+        return this;
       }
       public void ClearScpiSetCommandFormat() {
         lock (m_Lock) {
@@ -207,10 +217,11 @@ namespace Framework {
         }
       }
 
-      public void SetScpiQueryCommandArg(string arg) {
+      public ParamBase SetScpiQueryCommandArg(string arg) {
         lock (m_Lock) {
           m_ScpiQueryCmdArg = arg;
         }
+        return this;
       }
 
       public int GetScpiWait() {
@@ -292,11 +303,12 @@ namespace Framework {
         }
         m_DirectModuleSet[mod] = accessor;
       }
-      public void SetDirectModuleQuery(ModType mod, SqaAccess.DirectModuleAccess accessor) {
+      public ParamBase SetDirectModuleQuery(ModType mod, SqaAccess.DirectModuleAccess accessor) {
         if (m_DirectModuleQuery == null) {
           m_DirectModuleQuery = new Dictionary<ModType, SqaAccess.DirectModuleAccess>();
         }
         m_DirectModuleQuery[mod] = accessor;
+        return this;
       }
       public void SetDirectModuleAccess(ModType mod, SqaAccess.DirectModuleAccess access) {
         SetDirectModuleSet(mod, access);
@@ -359,15 +371,17 @@ namespace Framework {
 
       public delegate void SelfDependentParamChanged(ParamBase pb, string text);
       public delegate bool DependentParamChanged(ParamBase pb, string model, string key, string text);
-      public void SetSelfDependentParamChanged(SelfDependentParamChanged sdpc) {
+      public ParamBase SetSelfDependentParamChanged(SelfDependentParamChanged sdpc) {
         lock (m_Lock) {
           d_SDPC = sdpc;
         }
+        return this;
       }
-      public void SetDependentParamChanged(DependentParamChanged dpc) {
+      public ParamBase SetDependentParamChanged(DependentParamChanged dpc) {
         lock (m_Lock) {
           d_DPC = dpc;
         }
+        return this;
       }
       /// <summary>
       /// d_DPC works on a clone, not on this parameter; the changed clone is returned only when
@@ -379,7 +393,47 @@ namespace Framework {
         if (!d_DPC(rc, model, key, text)) return null;
         return rc;
       }
+
+      // One-argument forms: the handler gets this parameter after its own value changed.
+      public delegate void ParamChanged(ParamBase p);
+      public ParamBase SetDependentParamChanged(ParamChanged pc) {
+        lock (m_Lock) {
+          d_PC = pc;
+        }
+        return this;
+      }
+      public ParamBase SetSelfDependentParamChanged(Action<string> sdpc) {
+        return SetSelfDependentParamChanged((pb, text) => sdpc(text));
+      }
       #endregion Dependent_Param_Methods
+
+      #region Value_Access
+      /// <summary>
+      /// The value as text (an enum gives its item index).
+      /// </summary>
+      public string GetValue() { return ToString(); }
+      public string GetValueString() { return ToString(); }
+      public void SetValue(object value) { SetText(Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture)); }
+      /// <summary>
+      /// Sets the value and tells other models even when it does not change.
+      /// </summary>
+      public void ForceSetValue(string value) {
+        bool forced = m_ForcedSend;
+        m_ForcedSend = true;
+        try { SetText(value); } finally { m_ForcedSend = forced; }
+      }
+      public bool IsSelected(int index) { return ToString() == index.ToString(); }
+      /// <summary>
+      /// The value before the last change was this index.
+      /// </summary>
+      public bool IsPrevSelected(int index) { lock (m_Lock) { return m_PrevText == index.ToString(); } }
+      public void SetSelect(int index) { SetText(index.ToString()); }
+      public virtual void SetSelect(string value) { SetText(value); }
+      /// <summary>
+      /// Reads this parameter back from the instrument and waits for the reply.
+      /// </summary>
+      public void SendAndWait() { m_Model.SendScpiQueryCommand(m_Key); }
+      #endregion Value_Access
 
       ///////////////////////////////////////////////////////////
       public override string ToString() {
@@ -464,7 +518,39 @@ namespace Framework {
         EMPHASIS,
         NOISE,
         MEASUREMENT,
-        SYSTEM_USC
+        SYSTEM_USC,
+        // Module types the plug-ins name: their own slots, and other names of the ones above.
+        A, ALLOCATION, ALLOCATION_BACKDOOR, ALLOCATION_DI, ALLOCATION_EXT2, ALLOCATION_EXT2_DI,
+        ALLOCATION_EXT3, ALLOCATION_EXT3_DI, ALLOCATION_FAST, ALLOCATION_FAST_DI, ANT_TRAIN_PCIE, ASE,
+        AdjustPAM_PPG1, AdjustPAM_PPG2, AdjustPAM_PPG3, AdjustPAM_PPG4, Agent502CModule, AgentU3M2Module,
+        AgentU3MModule, All, BER, BERT, BERTSCOPE, BitErrorRate_Lane0, BitErrorRate_Lane1, BsaGen,
+        CDRLoopBack, CED, CUR, CYLATRO, Common, DA2M48G55_NG, DA2M48G55_TR55G, DATAIF, DATA_A, DATA_B, DCA,
+        DPM, DRADARA, DataIF3, ED2, EDATA_A, EDATA_B, EML, ERR, EXE, EXGEN1, FIRST, G0376A,
+        INTERNAL_CLOCK, J6841A_PCIE25G, J6841A_PCIE25G_nEDGES, JG_DCSSU, JITTER_SYNTHE, JTOLERANCE, J_BERT,
+        JudgeTool, Lane_0, Lane_1, LinkGen3Module, LinkGen4Dl1Module, MASTER, MG, MJREF,
+        MODTYPE_TRAIN_ED_TR00, MOD_A, MP1800A, MP1900A, MP1900A_ED1, MP1900A_ED2, MP1900A_PPG1, MP1900A_PPG2,
+        MT1810A, MT1811A, MU, MU181500B, MX190000A, Main, Measure10GbE, Module1, Module2, N5106A, NORMAL,
+        NRZwithDeEmphasis, NUM, ONE, OPT1, OPT2, OPT3, OPT4, OPT5, OPT6, PAM4, PATTERN_GEN, PCIe, PPG2, PPG3,
+        PPG4, PPGIF2, PPGIF3, PPGIF4, PPG_TYPE2, PPGa, PPGb, PPGc, PPGd, PPGe, PPGf, PattGen,
+        PatternGenExLane1, RX0, RX1, Remote, RsrAccess, RxLane_0, RxLane_1, SOURCE_PPG_MODULE_1,
+        SOURCE_PPG_MODULE_13, SQA, System, TDE_B, TDE_C, TG, Total, TrainPCIe, TrainPCIeMainAppErrorDetector,
+        TrainPCIeMainAppJitterGenerator, TrainPCIeMainAppNoiseGenerator, TrainPCIeMainAppPatternGenerator,
+        U3M2Module, U3MModule, UINT32, USB3V2, USB3V2_CH0, USB3V2_CH1, USBA, USBFX3, USBFX3_CH0, USBFX3_CH1,
+        UsbProtocolLane0, VIRTEX1E,
+        Ppg = PPG, PPG1 = PPG, MOD_PPG = PPG, MOD_PG = PPG, Ed = ED, ED1 = ED, MOD_ED = ED, JIT = JITTER,
+        Jitter = JITTER, Noise = NOISE, Emphasis = EMPHASIS, SYN = SYNTHE, NULL = NONE, NOTHING = NONE,
+        Ppg2 = PPG2, Ed2 = ED2, DataIF = DATAIF, DATA_IF = DATAIF, DIF = DATAIF, Cylatro = CYLATRO,
+        ERROR = ERR,
+        // ElleVan's names: the ED lanes (main, I1, I2), the PPG data of each lane, the modules of
+        // one job that get their own connect key, and the modules a query sends to whole.
+        PPG1CLK, PPGCR, PPG_TR, PPG_DATA1, PPG_DATA2, ED_CR, ED_TR, MPG, MPGVTHRESH, MPG1CLK,
+        EmphasisON, SyntheON, NoiseOFF,
+        I1 = ED_I1, I2 = ED_I2, MAIN = ED, AXIA = ED_I1, HPGA = ED_I2,
+        ED_LANE1 = ED, ED_LANE2 = ED_I1, ED_LANE3 = ED_I2,
+        PPG_INTERNAL_DATA = PPG, PPG_INTERNAL_DATA_LANE2 = PPG_I1, PPG_INTERNAL_DATA_LANE3 = PPG_I2,
+        Synthe = SYNTHE, ALL = All, RX = ED,
+        // TrainPCIe's: the DUT, the driver of a Gen5-only link, the instrument's own link, the scope.
+        DUT, DRIVER_ONLY_GEN5, Native, Infiniium,
       };
 
       public ModType GetModuleType() {
@@ -536,6 +622,25 @@ namespace Framework {
       }
       public void SetScpiQueryCommandCondition(ScpiCommandConditionChecker scpiQueryCommandCondition) {
         m_ScpiQueryCommandCondition = scpiQueryCommandCondition;
+      }
+      // Conditions that look only at the command text.
+      public void SetScpiSetCommandCondition(Func<string, bool> condition) {
+        SetScpiSetCommandCondition((pb, element) => condition(pb.GetScpiCommandOnly()));
+      }
+      public void SetScpiQueryCommandCondition(Func<string, bool> condition) {
+        SetScpiQueryCommandCondition((pb, element) => condition(pb.GetScpiCommandOnly()));
+      }
+      /// <summary>
+      /// A filter that grades the error of a command: anything but Error lets the parameter
+      /// pass (logged as a warning).
+      /// </summary>
+      public void SetScpiCommandExceptionFilter(ScpiCommandErrorFilter filter) {
+        SetScpiCommandExceptionFilter((pb, e) => {
+          ErrorFilterType type = filter(pb.GetScpiCommandOnly(), e);
+          if (type == ErrorFilterType.Error) return false;
+          Models.Log.WriteLine(_loghead, string.Format(" *** {0}: {1},{2} {3}", type, pb.GetModel().GetModelName(), pb.GetParamKey(), e.Message));
+          return true;
+        });
       }
       /// <summary>
       /// A null condition always passes. A module type with no connection fails, and so does a
@@ -611,6 +716,8 @@ namespace Framework {
       protected ScpiCmdType m_RemoteType;
       protected SelfDependentParamChanged d_SDPC;
       protected DependentParamChanged d_DPC;
+      protected ParamChanged d_PC;
+      protected string m_PrevText;
       protected ModelBase m_Model;
       protected ContBase m_Cont;
       protected bool m_Clone;
@@ -636,18 +743,40 @@ namespace Framework {
         STRING,
         ENUM,
         LIST,
+        NUMERIC = NUM,
+        NUM_BASE = NUM,
+        NUMBER = NUM,
       };
       public enum ScpiCmdType {
         ALL,       // Execute on All Mode.
         Q_ONLY,    // Execute on Only Query.
         S_ONLY,     // Execute on Only SET.
+        // The parameters' own names for these kinds.
+        Query = Q_ONLY, QUERY = Q_ONLY, QUERY_ONLY = Q_ONLY, QueryCmd = Q_ONLY, SCPI_READ = Q_ONLY,
+        QUERY_WITH_NO_SETTING = Q_ONLY,
+        SETUP_ONLY = S_ONLY, SETTING_WITH_NO_QUERY = S_ONLY, SCPI_WRITE = S_ONLY,
+        Two = ALL, Application = ALL, Common = ALL, Standard = ALL, SystemDefine = ALL, Normal = ALL,
+        Option = ALL, COND_CHECK = ALL, FIRMWARE = ALL, ChSet = ALL, AllChannelInOne = ALL, SCPI = ALL,
+        NORMAL_SET_SCPI = ALL, E5810 = ALL, FORMAT1 = ALL, FORMAT2 = ALL, DIRECT = ALL, USESHORT = ALL,
+        APPEND = ALL, Raw = ALL, SOME_SET = ALL, ONLY = ALL, Other = ALL, Level = ALL, CMD = ALL,
+        WithQueryArg = ALL, ValueAppend = ALL, Type2 = ALL, One = ALL, Local = ALL, Try = ALL,
+        SETUP_QUERY = ALL, ALL_SET = ALL,
       };
       public delegate string ScpiSetArgFormat(string f);
       public delegate string ScpiQueryArgFormat(string f);
       public delegate bool ScpiCommandConditionChecker(ParamBase pb, ModuleElements.ModuleElement selectModuleElement);
       public delegate bool ScpiCommandExceptionFilter(ParamBase pb, Remotes.ScpiCommandException e);
+      public delegate ErrorFilterType ScpiCommandErrorFilter(string commandId, Exception e);
       #endregion Enum
 
     }//:DONE:ParamBase
+
+    /// <summary>
+    /// How a command error of a parameter is taken.
+    /// </summary>
+    public enum ErrorFilterType {
+      Error,
+      WarningAndStop,
+    }
   }//:DONE:Param//
 }

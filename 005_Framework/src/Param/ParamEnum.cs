@@ -34,6 +34,32 @@ namespace Framework.Param
             m_UpdateEnumItems = false;
         }
 
+        // The chain forms keep the enum type, so items can follow.
+        public new ParamEnum SetIgnoreInitialize(bool ignore)
+        {
+            base.SetIgnoreInitialize(ignore);
+            return this;
+        }
+
+        public new ParamEnum SetSelfDependentParamChanged(SelfDependentParamChanged sdpc)
+        {
+            base.SetSelfDependentParamChanged(sdpc);
+            return this;
+        }
+
+        public ParamEnum(string key, ulong defval)
+            : this(key, (int)defval)
+        {
+        }
+
+        /// <summary>
+        /// Selects by item text, or by index text when no item has that text.
+        /// </summary>
+        public override void SetSelect(string value)
+        {
+            SetText(GetItemIndexFromItemText(value) ?? value);
+        }
+
         public ParamEnum(string key, int defval)
             :base(PType.ENUM, key)
         {
@@ -63,7 +89,12 @@ namespace Framework.Param
         /// Only grows the number of lists; asking for fewer than exist throws. The default list
         /// index is stored even if the call throws.
         /// </summary>
-        public void SetNumberOfMultiEnum(int num, int defmultival)
+        public ParamEnum SetNumberOfMultiEnum(int num)
+        {
+            return SetNumberOfMultiEnum(num, 0);
+        }
+
+        public ParamEnum SetNumberOfMultiEnum(int num, int defmultival)
         {
             m_DefMultival = defmultival;
             if (m_Items.Count > num)
@@ -75,6 +106,7 @@ namespace Framework.Param
             {
                 m_Items.Add(new List<ITEM>());
             }
+            return this;
         }
 
         public int GetNumberOfMultiEnum()
@@ -82,7 +114,7 @@ namespace Framework.Param
             return m_Items.Count; 
         }
 
-        public void SetIndexOfMultiEnum(int idx)
+        public ParamEnum SetIndexOfMultiEnum(int idx)
         {
             if (idx >= m_Items.Count)
             {
@@ -94,6 +126,7 @@ namespace Framework.Param
                 m_ListIndex = idx;
                 CallResetControlForce();
             }
+            return this;
         }
 
         public void SetIndexOfMultiEnumDefault(int defmultival)
@@ -128,7 +161,9 @@ namespace Framework.Param
                     if (d_CheckCondition(value) ) {
                         lock (m_Lock)
                         {
+                            m_PrevText = old;
                             this._m_Text = value;
+                            TextStored();
                         }
                         if (m_Clone) return;	//if cloned, do not send to equipment even when changed.
                         if (m_Model.IsInitializing() ) return;	//In case of initializing, do not send.
@@ -139,6 +174,10 @@ namespace Framework.Param
                             m_Clone = true;
                             d_SDPC(this, value);
                             m_Clone = false;
+                        }
+                        if (d_PC != null) {
+                            m_Clone = true;
+                            try { d_PC(this); } finally { m_Clone = false; }
                         }
                         string msg = null;
                         if (m_Message != null) {
@@ -267,7 +306,7 @@ namespace Framework.Param
                     string arg = m_Items[m_ListIndex].Find(i => i.ItemIndex == m_Index).ScpiArg;
                     // The argument is passed through the conversion delegate when one is set;
                     // either way a space separates it from the command.
-                    cmdlist.Add( (d_CommToEquip == null)? m_ScpiCommand + " " + arg : m_ScpiCommand + " " + d_CommToEquip(arg) );
+                    cmdlist.Add( (gq == null)? m_ScpiCommand + " " + arg : m_ScpiCommand + " " + gq(arg) );
             }
             return cmdlist;
         }
@@ -286,7 +325,7 @@ namespace Framework.Param
             lock (m_Lock)
             {
                 string arg = m_Items[m_ListIndex].Find(i => i.ItemIndex == m_Index).ScpiArg;
-                return (d_CommToEquip == null)? m_ScpiCommand + " " + arg : m_ScpiCommand + " " + d_CommToEquip(arg);
+                return (gq == null)? m_ScpiCommand + " " + arg : m_ScpiCommand + " " + gq(arg);
             }
             
         }
@@ -295,7 +334,7 @@ namespace Framework.Param
             this.m_Index = this.m_Defval;
             this.m_Text = m_Index.ToString();
         }
-        public void AddItem(string txt)
+        public ParamEnum AddItem(string txt)
         {
             lock (m_Lock)
             {
@@ -305,14 +344,16 @@ namespace Framework.Param
                 // repeat an index.
                 m_Items[m_ListIndex].Add(new ITEM(num, txt, num.ToString(), true));
             }
+            return this;
         }
-        public void AddItem(string txt, string scpiarg)
+        public ParamEnum AddItem(string txt, string scpiarg)
         {
             lock (m_Lock)
             {
                 int num = m_Items[m_ListIndex].Count;
                 m_Items[m_ListIndex].Add(new ITEM(num, txt, scpiarg, true));
             }
+            return this;
         }
         public void RemoveItem()
         {
@@ -638,6 +679,10 @@ namespace Framework.Param
 #region IInternal Class
         public class ITEM
         {
+            // Index of the PAM4 item of a measurement-type list (NRZ, PAM4); compares with an
+            // ITEM through its index.
+            public const int PAM = 1;
+
             private int m_ItemIndex;
             private string m_ItemText;
             private string m_ScpiArg;

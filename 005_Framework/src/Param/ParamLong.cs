@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Framework.Models;
 
 
 namespace Framework.Param
@@ -15,6 +14,17 @@ namespace Framework.Param
       : base(key, defval, maxval, minval, 0, step)
     {
 
+    }
+
+    // Step 1, and a minimum of 0 when none is given.
+    public ParamLong(string key, long defval, long maxval, long minval)
+      : this(key, defval, maxval, minval, 1)
+    {
+    }
+
+    public ParamLong(string key, long defval, long maxval)
+      : this(key, defval, maxval, 0, 1)
+    {
     }
   }
 }

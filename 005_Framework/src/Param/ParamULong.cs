@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Framework.Models;
 
 
 namespace Framework.Param
@@ -14,6 +13,17 @@ namespace Framework.Param
       : base(key, defval, maxval, minval, 0, step)
     {
 
+    }
+
+    // Step 1, and a minimum of 0 when none is given.
+    public ParamULong(string key, ulong defval, ulong maxval, ulong minval)
+      : this(key, defval, maxval, minval, 1)
+    {
+    }
+
+    public ParamULong(string key, ulong defval, ulong maxval)
+      : this(key, defval, maxval, 0, 1)
+    {
     }
   }
 }

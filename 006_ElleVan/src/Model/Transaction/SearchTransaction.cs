@@ -1,5 +1,3 @@
-using Framework.Action;
-using Framework.Config;
 using Framework.ModuleElements;
 using Framework.Param;
 using System;
@@ -14,7 +12,11 @@ namespace ElleVan.Model.Transaction
         public enum FileNameType
         {
             Share,
-            SCPI
+            SCPI,
+            // The plug-ins' names: one file per mode, or the one shared file.
+            Name = SCPI,
+            INSTANCE_NAME = SCPI,
+            OFF = Share,
         }
         public SearchTransaction(FileNameType fileNameType)
             : base(null, "SearchFunction")
