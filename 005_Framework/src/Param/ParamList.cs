@@ -278,9 +278,9 @@ namespace Framework.Param
     }
 
     /// <summary>
-    /// Rows are kept in order of this column.
+    /// Rows are kept in order of this column; -1 keeps them in the order they come.
     /// </summary>
-    public void Sortable(int elmNo) { lock (m_Lock) { m_ListElm[elmNo].m_Sort = true; } }
+    public void Sortable(int elmNo) { if (elmNo < 0) return; lock (m_Lock) { m_ListElm[elmNo].m_Sort = true; } }
     public void SortDescendingOrder(bool descending) { lock (m_Lock) { m_SortDescending = descending; } }
 
     /// <summary>

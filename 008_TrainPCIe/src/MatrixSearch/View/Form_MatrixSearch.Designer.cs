@@ -213,10 +213,12 @@ namespace TrainPCIe.MatrixSearch.View
             this.textSelectedX.Location = new System.Drawing.Point(138, 372);
             this.textSelectedX.Name = "textSelectedX";
             this.textSelectedX.Size = new System.Drawing.Size(120, 20);
+            this.textSelectedX.Text = "0";
             this.Controls.Add(this.textSelectedX);
             this.textSelectedY.Location = new System.Drawing.Point(138, 398);
             this.textSelectedY.Name = "textSelectedY";
             this.textSelectedY.Size = new System.Drawing.Size(120, 20);
+            this.textSelectedY.Text = "0";
             this.Controls.Add(this.textSelectedY);
             this.buttonMoveUpZoomPos.Location = new System.Drawing.Point(268, 8);
             this.buttonMoveUpZoomPos.Name = "buttonMoveUpZoomPos";
