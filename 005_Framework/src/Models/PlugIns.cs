@@ -160,6 +160,8 @@ namespace Framework
                 }
                 ModuleManager.Clear();
                 ModuleManager.ClearSearchModule();
+                SqaAccess.MP1900AConts.Cleanup();
+                SqaAccess.MP1900AConts.MainView = null;
                 SetConnectOrDisconnect(false);
                 SetAdjustMode(false);
                 m_ConnectAction = m_DisconnectAction = null;
