@@ -527,7 +527,7 @@ namespace Framework {
         Agent502CModule, AgentU3M2Module,
         AgentU3MModule, All, BER, BERT, BERTSCOPE, BitErrorRate_Lane0, BitErrorRate_Lane1, BsaGen,
         CED, CUR, Common, DA2M48G55_NG, DA2M48G55_TR55G, DATAIF, DATA_A, DATA_B, DCA,
-        DPM, DataIF3, ED2, EDATA_A, EDATA_B, EML, ERR, EXGEN1, FIRST, G0376A,
+        DPM, DataIF3, ED2, EDATA_A, EDATA_B, EML, EXGEN1, FIRST, G0376A,
         INTERNAL_CLOCK, J6841A_PCIE25G, J6841A_PCIE25G_nEDGES, JG_DCSSU, JITTER_SYNTHE, J_BERT,
         JudgeTool, Lane_0, Lane_1, LinkGen3Module, LinkGen4Dl1Module, MASTER, MG, MJREF,
         MODTYPE_TRAIN_ED_TR00, MOD_A, MP1800A, MP1900A, MP1900A_ED1, MP1900A_ED2, MP1900A_PPG1, MP1900A_PPG2,
@@ -542,7 +542,7 @@ namespace Framework {
         Ppg = PPG, PPG1 = PPG, MOD_PPG = PPG, MOD_PG = PPG, Ed = ED, ED1 = ED, MOD_ED = ED, JIT = JITTER,
         Jitter = JITTER, Noise = NOISE, Emphasis = EMPHASIS, SYN = SYNTHE, NULL = NONE, NOTHING = NONE,
         Ppg2 = PPG2, Ed2 = ED2, DataIF = DATAIF, DATA_IF = DATAIF, DIF = DATAIF, Cylatro = CYLATRO,
-        ERROR = ERR,
+        ERR = ED, ERROR = ERR,
         // ElleVan's names: the ED lanes (main, I1, I2), the PPG data of each lane, the modules of
         // one job that get their own connect key, the modules a query sends to whole, the
         // search queries on the unit being searched (A), and the jitter module under its

@@ -152,6 +152,10 @@ namespace TrainPCIe.Controller
             // OptionLinkEQGenX instance. This wrapper supplies the Gen3 one.
             _comboBoxDUTUsePreset_IndexChanged(m_FormOption.ucLinkEQGen3);
         }
+        /// <summary>
+        /// Items of the DUT preset selector that count as preset modes, by item index.
+        /// </summary>
+        private enum DUTUsePresetMode { UpstreamPort, DownstreamPort, FromEqualization }
 
         /// <summary>
         /// Switches the Gen3 EQ panel between the preset mode and the user-entered coefficient
@@ -166,9 +170,9 @@ namespace TrainPCIe.Controller
 
             switch (ucLinkEQGenX.comboBoxDUTUsePreset.SelectedIndex)
             {
-                case (int)TrainPCIe.Model.TrainPCIeSettingLinkGen3.DUTUsePresetGen3.UpstreamPort:
-                case (int)TrainPCIe.Model.TrainPCIeSettingLinkGen3.DUTUsePresetGen3.DownstreamPort:
-                case (int)TrainPCIe.Model.TrainPCIeSettingLinkGen3.DUTUsePresetGen3.FromEqualization:
+                case (int)DUTUsePresetMode.UpstreamPort:
+                case (int)DUTUsePresetMode.DownstreamPort:
+                case (int)DUTUsePresetMode.FromEqualization:
                     isFirm = false;
                     newValue = "Cursor";
                     break;
@@ -260,18 +264,18 @@ namespace TrainPCIe.Controller
                 // its first entry, the same index the phase 3 handler tests as
                 // P3SettingFromPhase2. The retry count is enabled only when both selectors are at
                 // index 0.
-                if (Models.GetParam(GetContname(), "DUTUseEQP3PresetGen3").ToString() == "0")
+                if (Models.GetParam(GetContname(), TrainPCIeParameter.TrainPCIeSettingLinkGen3.DUTUseEQP3PresetGen3.Name).ToString() == "0")
                 {
-                    Models.GetParam(GetContname(), "TryCntRecoveryEqPh3G3").SetEnable(true);
+                    Models.GetParam(GetContname(), TrainPCIeParameter.TrainPCIeSettingLinkGen3.TryCntRecoveryEqPh3G3.Name).SetEnable(true);
                 }
                 else
                 {
-                    Models.GetParam(GetContname(), "TryCntRecoveryEqPh3G3").SetEnable(false);
+                    Models.GetParam(GetContname(), TrainPCIeParameter.TrainPCIeSettingLinkGen3.TryCntRecoveryEqPh3G3.Name).SetEnable(false);
                 }
             }
             else
             {
-                Models.GetParam(GetContname(), "TryCntRecoveryEqPh3G3").SetEnable(false);
+                Models.GetParam(GetContname(), TrainPCIeParameter.TrainPCIeSettingLinkGen3.TryCntRecoveryEqPh3G3.Name).SetEnable(false);
             }
 
         }
@@ -290,16 +294,16 @@ namespace TrainPCIe.Controller
             {
                 // Both branches act only when the model's DUTUseEQP3PresetGen3 reads "0". For any
                 // other model value, the enable state is left as it was.
-                if (Models.GetParam(GetContname(), "DUTUseEQP3PresetGen3").ToString() == "0")
+                if (Models.GetParam(GetContname(), TrainPCIeParameter.TrainPCIeSettingLinkGen3.DUTUseEQP3PresetGen3.Name).ToString() == "0")
                 {
-                    Models.GetParam(GetContname(), "TryCntRecoveryEqPh3G3").SetEnable(true);
+                    Models.GetParam(GetContname(), TrainPCIeParameter.TrainPCIeSettingLinkGen3.TryCntRecoveryEqPh3G3.Name).SetEnable(true);
                 }
             }
             else
             {
-                if (Models.GetParam(GetContname(), "DUTUseEQP3PresetGen3").ToString() == "0")
+                if (Models.GetParam(GetContname(), TrainPCIeParameter.TrainPCIeSettingLinkGen3.DUTUseEQP3PresetGen3.Name).ToString() == "0")
                 {
-                    Models.GetParam(GetContname(), "TryCntRecoveryEqPh3G3").SetEnable(false);
+                    Models.GetParam(GetContname(), TrainPCIeParameter.TrainPCIeSettingLinkGen3.TryCntRecoveryEqPh3G3.Name).SetEnable(false);
                 }
             }
         }

@@ -2,15 +2,13 @@ using System;
 using System.Windows.Forms;
 
 using ElleVan;
-using ElleVan.Graph;
 
 using Framework;
 using Framework.ModuleElements;
 using Framework.Param;
+using static Framework.Param.ParamBase;
 using Framework.SqaAccess;
 
-using TrainPCIe.Configuration;
-using UserException = Framework.Exceptions.UserException;
 
 
 namespace TrainPCIe.Model

@@ -3,15 +3,13 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using ElleVan;
-using ElleVan.Graph;
 
 using Framework;
 using Framework.ModuleElements;
 using Framework.Param;
+using static Framework.Param.ParamBase;
 using Framework.SqaAccess;
 
-using TrainPCIe.Configuration;
-using UserException = Framework.Exceptions.UserException;
 
 
 namespace TrainPCIe.Model

@@ -1,8 +1,7 @@
 using System.Windows.Forms;
 using Framework;
-using Framework.Meas;
-using Framework.Models;
-using Framework.Models.Triggers;
+using static Framework.Meas;
+using static Framework.Models;
 
 namespace TrainPCIe.Measure.ResetCBB
 {

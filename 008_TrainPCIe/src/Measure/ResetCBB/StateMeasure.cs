@@ -1,8 +1,5 @@
 using Framework;
-using Framework.Meas;
-using Framework.Models;
-using Framework.Models.Triggers;
-using Framework.Models.DAQAnalog;
+using static Framework.Meas;
 
 namespace TrainPCIe.Measure.ResetCBB
 {
