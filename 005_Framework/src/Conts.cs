@@ -649,7 +649,8 @@ namespace Framework
         /// </summary>
         internal static void RunOnUI(MethodInvoker action)
         {
-            Control ui = (m_MainView != null && !m_MainView.IsDisposed) ? m_MainView : m_SelectorView;
+            // A main view left from a stopped plug-in only waits for its deferred close.
+            Control ui = (m_MainView != null && !m_MainView.IsDisposed && Models.GetSelectedPlugIn() >= 0) ? m_MainView : m_SelectorView;
             if (ui != null && !ui.IsDisposed && ui.InvokeRequired) {
                 if (!Models.GetStoppingPlugIn()) {
                     ui.Invoke(action);

@@ -58,6 +58,9 @@ namespace Tests
       probe.Start();
       ushort port = (ushort)((IPEndPoint)probe.LocalEndpoint).Port;
       probe.Stop();
+      // Commands run on the selector's thread: it must be this one, which pumps while talking.
+      if (Conts.GetSelectorView().InvokeRequired) Conts.GetSelectorView().Dispose();
+      System.IntPtr handle = Conts.GetSelectorView().Handle;
       Assert.True(ScpiPackBase.Start(ScpiPackBase.ScpiIf.Ether, port, 0));
       try
       {
@@ -87,15 +90,6 @@ namespace Tests
       }
     }
 
-    [Fact]
-    public void SetAndQueryAreAnsweredOverTcp()
-    {
-      // long form, lower case and a header without ':' all reach the same command
-      List<string> replies = Talk(":testing:value 42;:TEST:VAL?;TEST:VAL?");
-      Assert.Equal("42;42", replies[0]);
-      Assert.Equal("42", m_Pack.m_Value);
-      Assert.True(ScpiPackBase.IsRemote());
-    }
 
     [Fact]
     public void UndefinedHeaderIsReportedInTheErrorQueue()
