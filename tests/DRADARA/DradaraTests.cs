@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using DRADARA.View;
 using ElleVan.View;
 using Framework;
+using Framework.Param;
 using Xunit;
 
 namespace Tests
@@ -242,18 +243,59 @@ namespace Tests
     }
 
     /// <summary>
-    /// The noise generator choice made over the remote command switches the connection guide.
+    /// Jitter tolerance with the DUT's error counter, started as the Run Test button and
+    /// :SENS:MEAS:JITT:STAR do behind their L_CYLATRO check: SJ is set per step and the
+    /// Measurement program's @EC1/@ER1 judge it; the point's result goes into ElleVan's tables.
     /// </summary>
     [Fact]
-    public void NoiseGeneratorChoiceSwitchesConnectionGuide()
+    public void JitterToleranceJudgesEachStepByDutProgram()
+    {
+      string lines = Path.GetTempFileName();
+      File.WriteAllText(lines, "@EC1=500,@ER1=1.0E-03\n@EC1=0,@ER1=0\n");
+      WithPlugIn(main =>
+      {
+        Assert.Equal(new[] { "0,\"No error\"" }, Scpi(":SYST:EQU:SEAR:ENAB ON,1;:SYST:EQU:SEAR:STAR;:SYST:EQU:CONN",
+          ":SYST:EQU:DUT:MEAS \"DutProgram.exe\",\"file=" + lines + "\"", ":SYST:ERR?").ToArray());
+        ModelBase sqa = Models.GetModel("SetSQA");
+        sqa.GetParamNum("CylatroWaitingTimer").SetText("1");
+        sqa.GetParamNum("CylatroSettlingTimer").SetText("1");
+        sqa.GetParamEnum("CylatroDirectionSearch").SetText("1");
+        ParamList table = sqa.GetParamList("CylatroTable");
+        for (int r = 0; r < table.GetItemsSize(); r++) table.SetItem("CheckBox", r, (r == 0).ToString());
+        table.SetItem("UpperLimit", 0, "0.5");
+        Meas.Start("Meas_CYLATRO");
+        UntilIdle();
+        ParamList detail = sqa.GetParamList("CylatroDetailData"), result = sqa.GetParamList("CylatroResultData");
+        Assert.Equal(new[] { "0.500 1.0000E-03 500", "0.490 0 0" }, Enumerable.Range(0, detail.GetItemsSize())
+          .Select(r => detail.GetItem(1, r) + " " + detail.GetItem(3, r) + " " + detail.GetItem(4, r)).ToArray());
+        Assert.Equal(new[] { "0.490", "PASS" }, new[] { result.GetItem("MeasUI", 0), result.GetItem("Judge", 0) });
+        Assert.Equal("PASS", table.GetItem("Judge", 0));
+        Assert.Equal("Pass", Models.GetParamString("StateCylatro", "CylatroMeasAllJudge").ToString());
+      });
+      File.Delete(lines);
+      File.Delete(lines + ".run");
+    }
+
+    /// <summary>
+    /// The noise generator choice made over the remote command switches the connection guide;
+    /// search and connect over the remote commands lock the choice until the disconnect.
+    /// </summary>
+    [Fact]
+    public void NoiseGeneratorChoiceAndConnect()
     {
       WithPlugIn(main =>
       {
         var guide = ((Form_Connection)Conts.GetView("Form_Connection")).richTextBox_Instruction;
+        ParamBase choice = Models.GetParamEnum("DRADARA_EquipmentSetup", "UseNoiseGenerator");
         Assert.DoesNotContain("noise generator", guide.Text);
-        Assert.Equal(new[] { "1" }, Scpi(":SYST:EQU:USEN ON", ":SYST:EQU:USEN?").ToArray());
+        Assert.Equal(new[] { "1", "0,\"No error\"" }, Scpi(":SYST:EQU:USEN ON", ":SYST:EQU:USEN?",
+          ":SYST:EQU:SEAR:ENAB ON,1;:SYST:EQU:SEAR:STAR;:SYST:EQU:CONN", ":SYST:ERR?").ToArray());
         Assert.Contains("noise generator", guide.Text);
-        Assert.Equal(new[] { "0" }, Scpi(":SYST:EQU:USEN OFF", ":SYST:EQU:USEN?").ToArray());
+        Assert.True(Models.GetConnectOrDisconnect());
+        Assert.False(choice.GetEnable());
+        Assert.Equal(new[] { "0", "0,\"No error\"" }, Scpi(":SYST:EQU:DCON", ":SYST:EQU:USEN OFF", ":SYST:EQU:USEN?", ":SYST:ERR?").ToArray());
+        Assert.False(Models.GetConnectOrDisconnect());
+        Assert.True(choice.GetEnable());
         Assert.DoesNotContain("noise generator", guide.Text);
       });
     }

@@ -142,20 +142,19 @@ namespace Framework
         #region Connection_Adjust
         public static bool GetConnectOrDisconnect() { return m_Connect; }
         /// <summary>
-        /// Publishes the connection: every controller's UpdateConnect, then the plug-in's own
-        /// connect or disconnect action.
+        /// Publishes the connection to every controller's UpdateConnect. The plug-in's connect
+        /// action is not run from here: it runs the connect transaction that publishes here.
         /// </summary>
         public static void SetConnectOrDisconnect(bool connect)
         {
             m_Connect = connect;
             Conts.UpdateConnect(connect);
-            (connect ? m_ConnectAction : m_DisconnectAction)?.Invoke();
         }
         public static bool GetAdjustMode() { return m_AdjustMode; }
         public static void SetAdjustMode(bool adjust) { m_AdjustMode = adjust; }
 
         /// <summary>
-        /// What a plug-in does when the instrument is connected or disconnected.
+        /// How a plug-in connects and disconnects the instrument (its connect transaction).
         /// </summary>
         public static void SetConnectAction(Action connect, Action disconnect)
         {
