@@ -530,9 +530,9 @@ namespace Framework {
         DPM, DataIF3, ED2, EDATA_A, EDATA_B, EML, EXGEN1, FIRST, G0376A,
         INTERNAL_CLOCK, J6841A_PCIE25G, J6841A_PCIE25G_nEDGES, JG_DCSSU, JITTER_SYNTHE, J_BERT,
         JudgeTool, Lane_0, Lane_1, LinkGen3Module, LinkGen4Dl1Module, MASTER, MG, MJREF,
-        MODTYPE_TRAIN_ED_TR00, MOD_A, MP1800A, MP1900A, MP1900A_ED1, MP1900A_ED2, MP1900A_PPG1, MP1900A_PPG2,
+        MOD_A, MP1800A, MP1900A, MP1900A_ED1, MP1900A_ED2, MP1900A_PPG1, MP1900A_PPG2,
         MT1810A, MT1811A, MU181500B, MX190000A, Main, Measure10GbE, Module1, Module2, N5106A, NORMAL,
-        NRZwithDeEmphasis, ONE, OPT1, OPT2, OPT3, OPT4, OPT5, OPT6, PAM4, PATTERN_GEN, PCIe, PPG_TYPE2,
+        NRZwithDeEmphasis, ONE, OPT1, OPT2, OPT3, OPT4, OPT5, OPT6, PAM4, PATTERN_GEN,
         PPGa, PPGb, PPGc, PPGd, PPGe, PPGf, PattGen,
         PatternGenExLane1, RX0, RX1, Remote, RsrAccess, RxLane_0, RxLane_1, SOURCE_PPG_MODULE_1,
         SOURCE_PPG_MODULE_13, SQA, System, TDE_B, TDE_C, Total, TrainPCIe, TrainPCIeMainAppErrorDetector,
@@ -542,7 +542,7 @@ namespace Framework {
         Ppg = PPG, PPG1 = PPG, MOD_PPG = PPG, MOD_PG = PPG, Ed = ED, ED1 = ED, MOD_ED = ED, JIT = JITTER,
         Jitter = JITTER, Noise = NOISE, Emphasis = EMPHASIS, SYN = SYNTHE, NULL = NONE, NOTHING = NONE,
         Ppg2 = PPG2, Ed2 = ED2, DataIF = DATAIF, DATA_IF = DATAIF, DIF = DATAIF, Cylatro = CYLATRO,
-        ERR = ED, ERROR = ERR,
+        ERR = ED, ERROR = ERR, PCIe = ED, MODTYPE_TRAIN_ED_TR00 = ED, PPG_TYPE2 = PPG,
         // ElleVan's names: the ED lanes (main, I1, I2), the PPG data of each lane, the modules of
         // one job that get their own connect key, the modules a query sends to whole, the
         // search queries on the unit being searched (A), and the jitter module under its

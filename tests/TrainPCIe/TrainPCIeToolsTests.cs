@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using ElleVan.View;
+using Framework;
+using Framework.ModuleElements;
+using Framework.Param;
+using TrainPCIe.View;
+using Xunit;
+
+namespace Tests
+{
+  /// <summary>
+  /// The PCIe plug-in's tools: LTSSM log, timeouts, debug RAM dump, saved cursors, matrix search.
+  /// </summary>
+  public class TrainPCIeToolsTests
+  {
+    /// <summary>
+    /// The plug-in behind its licence, linked to the stand-in instrument with its PPG (slot 3)
+    /// and ED (slot 4) as a connect would set them.
+    /// </summary>
+    private static void WithTools(Action<FormMain> check)
+    {
+      TrainPCIeTests.WithPCIe(main =>
+      {
+        main.Show();
+        Assert.Equal(Remotes.RET.SUCCESS, Remotes.Connect("No.1", 0));
+        try
+        {
+          Models.ModuleManager.SetConnectKey(ParamBase.ModType.PPG, new ConnectKeyModule("No.1", 1, 3));
+          Models.ModuleManager.SetConnectKey(ParamBase.ModType.ED, new ConnectKeyModule("No.1", 1, 4));
+          Connected(true);
+          check(main);
+        }
+        finally
+        {
+          Connected(false);
+          Models.ModuleManager.SetConnectKey(ParamBase.ModType.PPG, ConnectKey.NONE);
+          Models.ModuleManager.SetConnectKey(ParamBase.ModType.ED, ConnectKey.NONE);
+          Remotes.Disconnect("No.1");
+        }
+      });
+    }
+
+    /// <summary>
+    /// Remote commands answer only while connected; the connect itself (its transactions and
+    /// housekeeping) is tested with the plug-in's start, so here only the state is set.
+    /// </summary>
+    private static void Connected(bool on)
+    {
+      typeof(Models).GetField("m_Connect", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, on);
+    }
+
+    /// <summary>
+    /// A file name in the working folder: the remote commands upper-case their path argument.
+    /// </summary>
+    private static string NewFile()
+    {
+      return "PCIE" + Guid.NewGuid().ToString("N").ToUpper();
+    }
+
+    /// <summary>
+    /// The remote log start reads the ED's entries (oldest first, times in ns, each delta and
+    /// error count on the row before), a line is read back, and the export writes the CSV.
+    /// </summary>
+    [Fact]
+    public void LtssmLogIsReadAndExported()
+    {
+      WithTools(main =>
+      {
+        string file = NewFile();
+        List<string> replies = ScpiTests.Talk(":LTR:SEQ:LTSS:LOG:STAR", ":LTR:SEQ:LTSS:LOG:NUMB?",
+          ":LTR:SEQ:LTSS:LOG:ACQ? 1", ":LTR:SEQ:LTSS:LOG:EXP \"" + file + "\"", ":SYST:ERR?");
+        Assert.Equal("3", replies[0]);
+        Assert.Equal("3000,1000,POLLING_ACTIVE_TS1,2.5,1 (MP1900A <== DUT),3,1 (Preset),P4,0,24,0,63,20,0,0,0C0D", replies[1]);
+        Assert.Equal("0,\"No error\"", replies[2]);
+        string[] lines = File.ReadAllLines(file + ".csv");
+        File.Delete(file + ".csv");
+        Assert.Equal(6, lines.Length);
+        Assert.StartsWith("\"Time[ns]\"", lines[2]);
+        Assert.Contains("L0", lines[5]);
+      });
+    }
+  }
+}
