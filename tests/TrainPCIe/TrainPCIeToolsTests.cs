@@ -83,5 +83,25 @@ namespace Tests
         Assert.Contains("L0", lines[5]);
       });
     }
+
+    /// <summary>
+    /// A remote timeout setting reaches the model and the timeout dialog; INIT restores the
+    /// defaults without the dialog's confirmation box.
+    /// </summary>
+    [Fact]
+    public void TimeoutsAreSetShownAndInitialized()
+    {
+      WithTools(main =>
+      {
+        Form_TrainPCIeTimeout form = (Form_TrainPCIeTimeout)Conts.GetView("Form_TrainPCIeTimeout");
+        List<string> replies = ScpiTests.Talk(":LTR:SEQ:TOUT:DQU 13.5;:LTR:SEQ:TOUT:REC:SPE 30.5", ":LTR:SEQ:TOUT:DQU?");
+        Assert.Equal("13.5", replies[0]);
+        Assert.Equal(13.5m, form.numericUpDownDetectQuietTimeout.Value);
+        Assert.Equal(30.5m, form.numericUpDownToutRecoverySpeedTimeout.Value);
+        replies = ScpiTests.Talk(":LTR:SEQ:TOUT:INIT", ":LTR:SEQ:TOUT:DQU?", ":SYST:ERR?");
+        Assert.Equal(new[] { "12.0", "0,\"No error\"" }, replies);
+        Assert.Equal(12m, form.numericUpDownDetectQuietTimeout.Value);
+      });
+    }
   }
 }
