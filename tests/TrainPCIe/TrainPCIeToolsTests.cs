@@ -7,6 +7,7 @@ using ElleVan.View;
 using Framework;
 using Framework.ModuleElements;
 using Framework.Param;
+using Framework.SqaAccess;
 using TrainPCIe.View;
 using Xunit;
 
@@ -101,6 +102,38 @@ namespace Tests
         replies = ScpiTests.Talk(":LTR:SEQ:TOUT:INIT", ":LTR:SEQ:TOUT:DQU?", ":SYST:ERR?");
         Assert.Equal(new[] { "12.0", "0,\"No error\"" }, replies);
         Assert.Equal(12m, form.numericUpDownDetectQuietTimeout.Value);
+      });
+    }
+
+    /// <summary>
+    /// The dump dialog offers Manual and the 16 triggers (named from DebugRAM.ini beside the
+    /// program, which the test host is not); after Start, Update reads the ED's eight RAM blocks
+    /// through the SQA link and shows them as hex lines of 16 bytes.
+    /// </summary>
+    [Fact]
+    public void DebugRamIsDumpedFromTheEd()
+    {
+      WithTools(main =>
+      {
+        Form_TrainPCIeDumpDebugRAM form = (Form_TrainPCIeDumpDebugRAM)Conts.GetView("Form_TrainPCIeDumpDebugRAM");
+        Assert.Equal(17, form.comboBoxTrigger.Items.Count);
+        MP1900AConts.ConnectToSqa("localhost", "No.1");
+        try
+        {
+          form.Show(main);
+          form.comboBoxModule.SelectedIndex = 0;
+          form.buttonUpdate.PerformClick();
+          Assert.Equal("Capture is not started.", form.textBox.Text);
+          form.buttonStartStop.PerformClick();
+          form.buttonUpdate.PerformClick();
+          Assert.StartsWith("0000:\t00112233\t44556677\t8899AABB\tCCDDEEFF\r\n0010:\t01020304\t", form.textBox.Text);
+          Assert.Contains("0070:\t", form.textBox.Text);
+          form.Hide();
+        }
+        finally
+        {
+          MP1900AConts.Disconnect();
+        }
       });
     }
   }

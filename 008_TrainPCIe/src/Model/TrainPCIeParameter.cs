@@ -40,18 +40,18 @@ namespace TrainPCIe.Model
 
         public static class EdDebugRAM
         {
-            public static readonly FirmId CaptureCompleted = new FirmId("CaptureCompleted", "XCMD:0x00000A05", 0x0A05);
-            public static readonly FirmId ManualCapture = new FirmId("ManualCapture", "XCMD:0x00000A06", 0x0A06);
-            public static readonly FirmId RAM0 = new FirmId("RAM0", "XCMD:0x00000A07", 0x0A07);
-            public static readonly FirmId RAM1 = new FirmId("RAM1", "XCMD:0x00000A08", 0x0A08);
-            public static readonly FirmId RAM2 = new FirmId("RAM2", "XCMD:0x00000A09", 0x0A09);
-            public static readonly FirmId RAM3 = new FirmId("RAM3", "XCMD:0x00000A0A", 0x0A0A);
-            public static readonly FirmId RAM4 = new FirmId("RAM4", "XCMD:0x00000A0B", 0x0A0B);
-            public static readonly FirmId RAM5 = new FirmId("RAM5", "XCMD:0x00000A0C", 0x0A0C);
-            public static readonly FirmId RAM6 = new FirmId("RAM6", "XCMD:0x00000A0D", 0x0A0D);
-            public static readonly FirmId RAM7 = new FirmId("RAM7", "XCMD:0x00000A0E", 0x0A0E);
-            public static readonly FirmId TriggerCapture = new FirmId("TriggerCapture", "XCMD:0x00000A0F", 0x0A0F);
-            public static readonly FirmId TriggerType = new FirmId("TriggerType", "XCMD:0x00000A10", 0x0A10);
+            public static readonly FirmId CaptureCompleted = new FirmId("EdCaptureCompleted", "XCMD:0x00000A05", 0x0A05);
+            public static readonly FirmId ManualCapture = new FirmId("EdManualCapture", "XCMD:0x00000A06", 0x0A06);
+            public static readonly FirmId RAM0 = new FirmId("EdRAM0", "XCMD:0x00000A07", 0x0A07);
+            public static readonly FirmId RAM1 = new FirmId("EdRAM1", "XCMD:0x00000A08", 0x0A08);
+            public static readonly FirmId RAM2 = new FirmId("EdRAM2", "XCMD:0x00000A09", 0x0A09);
+            public static readonly FirmId RAM3 = new FirmId("EdRAM3", "XCMD:0x00000A0A", 0x0A0A);
+            public static readonly FirmId RAM4 = new FirmId("EdRAM4", "XCMD:0x00000A0B", 0x0A0B);
+            public static readonly FirmId RAM5 = new FirmId("EdRAM5", "XCMD:0x00000A0C", 0x0A0C);
+            public static readonly FirmId RAM6 = new FirmId("EdRAM6", "XCMD:0x00000A0D", 0x0A0D);
+            public static readonly FirmId RAM7 = new FirmId("EdRAM7", "XCMD:0x00000A0E", 0x0A0E);
+            public static readonly FirmId TriggerCapture = new FirmId("EdTriggerCapture", "XCMD:0x00000A0F", 0x0A0F);
+            public static readonly FirmId TriggerType = new FirmId("EdTriggerType", "XCMD:0x00000A10", 0x0A10);
         }
 
         public static class LinkCommon
@@ -115,18 +115,18 @@ namespace TrainPCIe.Model
 
         public static class PpgDebugRAM
         {
-            public static readonly FirmId CaptureCompleted = new FirmId("CaptureCompleted", "XCMD:0x00000A31", 0x0A31);
-            public static readonly FirmId ManualCapture = new FirmId("ManualCapture", "XCMD:0x00000A32", 0x0A32);
-            public static readonly FirmId RAM0 = new FirmId("RAM0", "XCMD:0x00000A33", 0x0A33);
-            public static readonly FirmId RAM1 = new FirmId("RAM1", "XCMD:0x00000A34", 0x0A34);
-            public static readonly FirmId RAM2 = new FirmId("RAM2", "XCMD:0x00000A35", 0x0A35);
-            public static readonly FirmId RAM3 = new FirmId("RAM3", "XCMD:0x00000A36", 0x0A36);
-            public static readonly FirmId RAM4 = new FirmId("RAM4", "XCMD:0x00000A37", 0x0A37);
-            public static readonly FirmId RAM5 = new FirmId("RAM5", "XCMD:0x00000A38", 0x0A38);
-            public static readonly FirmId RAM6 = new FirmId("RAM6", "XCMD:0x00000A39", 0x0A39);
-            public static readonly FirmId RAM7 = new FirmId("RAM7", "XCMD:0x00000A3A", 0x0A3A);
-            public static readonly FirmId TriggerCapture = new FirmId("TriggerCapture", "XCMD:0x00000A3B", 0x0A3B);
-            public static readonly FirmId TriggerType = new FirmId("TriggerType", "XCMD:0x00000A3C", 0x0A3C);
+            public static readonly FirmId CaptureCompleted = new FirmId("PpgCaptureCompleted", "XCMD:0x00000A31", 0x0A31);
+            public static readonly FirmId ManualCapture = new FirmId("PpgManualCapture", "XCMD:0x00000A32", 0x0A32);
+            public static readonly FirmId RAM0 = new FirmId("PpgRAM0", "XCMD:0x00000A33", 0x0A33);
+            public static readonly FirmId RAM1 = new FirmId("PpgRAM1", "XCMD:0x00000A34", 0x0A34);
+            public static readonly FirmId RAM2 = new FirmId("PpgRAM2", "XCMD:0x00000A35", 0x0A35);
+            public static readonly FirmId RAM3 = new FirmId("PpgRAM3", "XCMD:0x00000A36", 0x0A36);
+            public static readonly FirmId RAM4 = new FirmId("PpgRAM4", "XCMD:0x00000A37", 0x0A37);
+            public static readonly FirmId RAM5 = new FirmId("PpgRAM5", "XCMD:0x00000A38", 0x0A38);
+            public static readonly FirmId RAM6 = new FirmId("PpgRAM6", "XCMD:0x00000A39", 0x0A39);
+            public static readonly FirmId RAM7 = new FirmId("PpgRAM7", "XCMD:0x00000A3A", 0x0A3A);
+            public static readonly FirmId TriggerCapture = new FirmId("PpgTriggerCapture", "XCMD:0x00000A3B", 0x0A3B);
+            public static readonly FirmId TriggerType = new FirmId("PpgTriggerType", "XCMD:0x00000A3C", 0x0A3C);
         }
 
         public static class TrainPCIe
