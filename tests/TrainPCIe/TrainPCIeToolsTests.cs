@@ -136,5 +136,30 @@ namespace Tests
         }
       });
     }
+
+    /// <summary>
+    /// Received Gen3 and Gen5 cursors are stored to a .sc3 and a .scall file; after new values
+    /// come in, each file recalls what it holds (the .sc3 file Gen3 alone) into the model and the
+    /// saved cursor dialog.
+    /// </summary>
+    [Fact]
+    public void SavedCursorsAreStoredAndRecalled()
+    {
+      WithTools(main =>
+      {
+        Form_TrainPCIeSavedCursor form = (Form_TrainPCIeSavedCursor)Conts.GetView("Form_TrainPCIeSavedCursor");
+        string file = Path.Combine(Path.GetTempPath(), NewFile());
+        List<string> replies = ScpiTests.Talk(":LTR:SEQ:SCUR:REV3 P4,3,40,5", ":LTR:SEQ:SCUR:REV5 P7,6,30,2",
+          ":SYST:MMEM:SETT:SCUR:STOR \"" + file + ".sc3\"", ":SYST:MMEM:SETT:SCUR:STOR \"" + file + ".scall\"",
+          ":LTR:SEQ:SCUR:REV3 P4,1,50,1", ":LTR:SEQ:SCUR:REV5 P7,1,50,1",
+          ":SYST:MMEM:SETT:SCUR:REC \"" + file + ".sc3\"", ":LTR:SEQ:SCUR:REV3? P4", ":LTR:SEQ:SCUR:REV5? P7",
+          ":SYST:MMEM:SETT:SCUR:REC \"" + file + ".scall\"", ":LTR:SEQ:SCUR:REV5? P7", ":SYST:ERR?");
+        Assert.Equal(new[] { "3,40,5,0", "1,50,1,0", "6,30,2,0", "0,\"No error\"" }, replies);
+        Assert.Equal("40", form.m_SavedCursorLabelListGen3[4][1].Text);
+        Assert.Equal("30", form.m_SavedCursorLabelListGen5[7][1].Text);
+        File.Delete(file + ".sc3");
+        File.Delete(file + ".scall");
+      });
+    }
   }
 }
