@@ -164,8 +164,8 @@ namespace Tests
 
     /// <summary>
     /// With link training bypassed (the link is up) and no full scan, the matrix search measures
-    /// the BER of the selected cell at the ED and then the cells after it, and writes the HTML
-    /// and CSV reports from their templates.
+    /// the BER of the selected cell at the ED and then the cells after it (shown in the matrix
+    /// search window), and writes the HTML and CSV reports from their templates.
     /// </summary>
     [Fact]
     public void MatrixSearchMeasuresFromTheSelectedCellAndReports()
@@ -175,21 +175,22 @@ namespace Tests
         Meas.SetLinkState(Meas.LState.LinkTraining_Success);
         string file = Path.Combine(Path.GetTempPath(), NewFile());
         List<string> replies = ScpiTests.Talk(":LTR:SEQ:BMAT:BTR ON;:LTR:SEQ:BMAT:SCAN OFF;:LTR:SEQ:BMAT:BER:RTIM 0",
-          ":LTR:SEQ:BMAT:TSEL 1,6;:LTR:SEQ:BMAT:STAR", ":SYST:ERR?");
+          ":LTR:SEQ:BMAT:TSEL 1,6;:LTR:SEQ:BMAT:DISP ON;:LTR:SEQ:BMAT:STAR", ":SYST:ERR?");
         Assert.Equal("0,\"No error\"", replies[0]);
         foreach (string running in new[] { "1", "0" })
         {
           DateTime end = DateTime.Now.AddSeconds(30);
           while (Models.GetParam("MatrixSearchResults", "Running").ToString() != running && DateTime.Now < end) System.Windows.Forms.Application.DoEvents();
         }
+        Assert.True(Conts.GetView("Form_MatrixSearch").Visible);
         replies = ScpiTests.Talk(":LTR:SEQ:BMAT:RES? 1,6,EC", ":LTR:SEQ:BMAT:RES? 2,6,BER", ":LTR:SEQ:BMAT:RES? 0,6,EC", ":LTR:SEQ:BMAT:PROG?",
           ":LTR:SEQ:BMAT:EXP \"" + file + ".html\",HTML;:LTR:SEQ:BMAT:EXP \"" + file + ".csv\",CSV", ":SYST:ERR?");
         Assert.Equal(new[] { "\"3\"", "\"2.5E-12\"", "\"-----\"", "100", "0,\"No error\"" }, replies);
-        string csv = File.ReadAllText(file + ".csv");
-        Assert.DoesNotContain("@{", csv);
+        Assert.DoesNotContain("@{", File.ReadAllText(file + ".csv"));
         Assert.DoesNotContain("@{", File.ReadAllText(file + ".html"));
         File.Delete(file + ".csv");
         File.Delete(file + ".html");
+        Conts.GetView("Form_MatrixSearch").Hide();
       });
     }
   }
