@@ -1847,7 +1847,13 @@ namespace Framework
             // A remote failure asks the plug-in to stop and returns an empty message, which
             // callers treat the same as success.
             try {
-                return this.m_Model.SetText(key, str);
+                string msg = this.m_Model.SetText(key, str);
+                // With synchronized setting on, a change goes to the connected instrument at once.
+                if (msg == "" && Conts.GetSyncMode() && Models.GetConnectOrDisconnect())
+                {
+                    this.m_Model.SendScpiCommand(key);
+                }
+                return msg;
             } 
             catch (Remotes.RemoteElementException){
                 Models.RequestStopPlugIn();

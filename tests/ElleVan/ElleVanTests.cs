@@ -144,6 +144,49 @@ namespace Tests
     }
   
     /// <summary>
+    /// Searches unit 1 and connects from the Connections tab, as the user does.
+    /// </summary>
+    private static void Connect(FormMain main)
+    {
+      main.Show();
+      main.checkBoxSQASearchEnable1.Checked = true;
+      main.buttonSearchStart.PerformClick();
+      main.buttonConnect.PerformClick();
+      Assert.True(Models.GetConnectOrDisconnect());
+    }
+
+    /// <summary>
+    /// Runs the UI thread's messages (control timers) until done holds, at most 10 s.
+    /// </summary>
+    private static void Pump(Func<bool> done)
+    {
+      DateTime end = DateTime.Now.AddSeconds(10);
+      while (!done() && DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+      Assert.True(done());
+    }
+
+    /// <summary>
+    /// Signal Setup: the SJ1 group button opens its group alone, and an amplitude entered in
+    /// its control reaches the jitter module of the stand-in instrument.
+    /// </summary>
+    [Fact]
+    public void SignalSetupSendsJitterToInstrument()
+    {
+      WithShell(main =>
+      {
+        Connect(main);
+        main.tabControl1.SelectedTab = main.tabPageSignalSetup;
+        main.buttonSJ1.PerformClick();
+        Assert.True(main.groupBoxSJ1.Visible);
+        Assert.False(main.groupBoxRJ.Visible);
+        main.numericUpDownSjAmplitude1.Value = 0.25m;
+        ModelBase m = Models.GetModel("SetSQA");
+        Pump(() => m.GetParamDouble("SjAmplitude1").GetValue() == 0.25);
+        Assert.Equal(0.25, double.Parse(m.Query(":SOUR:JITT:SJ:AMPL?", Framework.Param.ParamBase.ModType.Cylatro, 3000)));
+      });
+    }
+
+    /// <summary>
     /// The ElleVan SCPI pack over the remote server: search and connect, then a settings store.
     /// </summary>
     [Fact]
