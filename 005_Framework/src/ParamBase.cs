@@ -552,7 +552,7 @@ namespace Framework {
         I1 = ED_I1, I2 = ED_I2, MAIN = ED, AXIA = ED_I1, HPGA = ED_I2,
         ED_LANE1 = ED, ED_LANE2 = ED_I1, ED_LANE3 = ED_I2,
         PPG_INTERNAL_DATA = PPG, PPG_INTERNAL_DATA_LANE2 = PPG_I1, PPG_INTERNAL_DATA_LANE3 = PPG_I2,
-        Synthe = SYNTHE, ALL = All, RX = ED, A = Remote,
+        Synthe = SYNTHE, ALL = JITTER, RX = ED, A = Remote,
         CYLATRO = JITTER, TG = JITTER,
         // DRADARA's: the PPG, the noise generator, and the jitter source it sets SJ on.
         MU = PPG, NUM = NOISE, EXE = JITTER, DRADARA = JITTER, JTOLERANCE = JITTER,

@@ -156,11 +156,11 @@ namespace Tests
     }
 
     /// <summary>
-    /// Runs the UI thread's messages (control timers) until done holds, at most 10 s.
+    /// Runs the UI thread's messages (control timers) until done holds, at most the seconds given.
     /// </summary>
-    private static void Pump(Func<bool> done)
+    private static void Pump(Func<bool> done, int seconds = 10)
     {
-      DateTime end = DateTime.Now.AddSeconds(10);
+      DateTime end = DateTime.Now.AddSeconds(seconds);
       while (!done() && DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
       Assert.True(done());
     }
@@ -183,6 +183,29 @@ namespace Tests
         ModelBase m = Models.GetModel("SetSQA");
         Pump(() => m.GetParamDouble("SjAmplitude1").GetValue() == 0.25);
         Assert.Equal(0.25, double.Parse(m.Query(":SOUR:JITT:SJ:AMPL?", Framework.Param.ParamBase.ModType.Cylatro, 3000)));
+      });
+    }
+
+    /// <summary>
+    /// Jitter tolerance test, started as the Run Test button does behind its licence check:
+    /// Idle, Set and Measure step SJ on the stand-in instrument until the checked row gets its
+    /// amplitude and judgement, in the table and the graph; unchecked rows stay unmeasured.
+    /// </summary>
+    [Fact]
+    public void JitterToleranceTestFillsTableAndGraph()
+    {
+      WithShell(main =>
+      {
+        Connect(main);
+        var table = Models.GetParamList("SetSQA", "CylatroTable");
+        for (int r = 1; r < table.GetItemsSize(); r++) table.SetItem("CheckBox", r, "False");
+        Meas.Start("Meas_CYLATRO");
+        Pump(() => Meas.GetJtolkState() == Meas.JState.IDLE, 60);
+        Assert.Equal("PASS", table.GetItem("Judge", 0));
+        Assert.True(double.Parse(table.GetItem("MeasUI", 0)) > 0);
+        Assert.Equal("----", table.GetItem("Judge", 1));
+        Assert.Equal("Pass", Models.GetParamString("StateCylatro", "CylatroMeasAllJudge").ToString());
+        Assert.Equal(1, main.zedGraphControlCylatroGraph.GraphPane.CurveList["Data"].Points.Count);
       });
     }
 

@@ -165,10 +165,10 @@ namespace ElleVan.Model.Param
             CW_Count_29,
             CW_Count_30,
             CW_Count_31,
+            END,
             // The error rate and count under the names of the DUT error import.
             BER_PRE_FEC = Error_Rate,
             BER_POST_FEC = Error_Count,
-            END
         }
         /// <summary>
         /// Must equal the number of CW_Rate_n entries, and also of CW_Count_n entries.
