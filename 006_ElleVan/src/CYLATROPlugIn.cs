@@ -102,8 +102,8 @@ namespace ElleVan
 
             Models.AddScpiPack(new SCPI.ScpiPackElleVan("ElleVan"));
 
-            // Each group (CYLATRO, DelayCalCm, SelfDelayCal) registers its own idle and measure
-            // states.
+            // Each group (CYLATRO, DelayCalCm, SelfDelayCal, MEASBER, MEASERRADD, ADJUST)
+            // registers its own idle and measure states.
             Meas.Add(new Measure.CYLATRO.StateIdle());
             Meas.Add(new Measure.CYLATRO.StateMeasure());
             Meas.Add(new Measure.CYLATRO.StateSet());
@@ -113,6 +113,15 @@ namespace ElleVan
 
             Meas.Add(new Measure.SelfDelayCal.StateIdle());
             Meas.Add(new Measure.SelfDelayCal.StateMeasure());
+
+            Meas.Add(new Measure.MEASBER.StateIdle());
+            Meas.Add(new Measure.MEASBER.StateMeasure());
+
+            Meas.Add(new Measure.MEASERRADD.StateIdle());
+            Meas.Add(new Measure.MEASERRADD.StateMeasure());
+
+            Meas.Add(new Measure.ADJUST.StateIdle());
+            Meas.Add(new Measure.ADJUST.StateMeasure());
         }
 
         // Entry Point for use CustomMeasure

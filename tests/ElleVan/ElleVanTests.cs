@@ -210,6 +210,37 @@ namespace Tests
     }
 
     /// <summary>
+    /// The BER monitor polls the error detector while it is open, Single Error Add sends one
+    /// error to the PPG, which the error addition state puts back to 0, and the adjust state
+    /// runs the auto adjust before it polls.
+    /// </summary>
+    [Fact]
+    public void BerMonitorErrorAddAndAdjustRunTheirStates()
+    {
+      WithShell(main =>
+      {
+        Connect(main);
+        main.tabControl1.SelectedTab = main.tabPageSignalSetup;
+        main.buttonBERMonitor.PerformClick();
+        Pump(() => main.textBoxMeasBerBitErrRate.Text == "0.0000E+00" && main.textBoxMeasBerStatusCL.Text == "-----");
+        main.buttonBERMonitor.PerformClick();
+        Pump(() => Meas.GetCurrentState() == Meas.State.Idle && !Meas.isTaskRemain());
+
+        main.comboBoxErrAddVariation.SelectedIndex = 1;
+        main.buttonSingleErrAdd.PerformClick();
+        ModelBase m = Models.GetModel("SetSQA");
+        Pump(() => m.Query(":SOUR:PATT:EADD:SING?", Framework.Param.ParamBase.ModType.PPG, 3000) == "0");
+
+        // The adjust state, which nothing on the screen starts: auto adjust, then BER polling.
+        Meas.Start("Meas_Adjust");
+        Pump(() => Meas.GetCurrentMeas() == "Meas_Adjust" && Meas.GetCurrentState() == Meas.State.BUSY);
+        Assert.Equal("1", m.GetParam("DataOutputOnOff").ToString());
+        Meas.Stop();
+        Pump(() => Meas.GetCurrentState() == Meas.State.IDLE);
+      });
+    }
+
+    /// <summary>
     /// The ElleVan SCPI pack over the remote server: search and connect, then a settings store.
     /// </summary>
     [Fact]

@@ -504,6 +504,7 @@ namespace    ElleVan.Controller
             m_FormMain.buttonAll.Click += new System.EventHandler(buttonAll_Click);
             m_FormMain.buttonBERMonitor.Click += new System.EventHandler(buttonBERMonitor_Click);
             m_FormMain.pictureBoxDataOut.Click += new System.EventHandler(pictureBoxDataOut_Click);
+            m_FormMain.buttonSingleErrAdd.Click += new System.EventHandler(buttonSingleErrAdd_Click);
 
             m_FormMain.buttonRunTest.EnabledChanged += new EventHandler(measButton_EnabledChanged);
             m_FormMain.buttonConnect.EnabledChanged += new EventHandler(oneshotButton_EnabledChanged);
@@ -1180,6 +1181,21 @@ namespace    ElleVan.Controller
                 // are.
                 m_FormMain.groupBoxBERMonitor.Location = new Point(394, 59);
             }
+            // The monitor's results are polled while it is open.
+            if (m_FormMain.groupBoxBERMonitor.Visible)
+            {
+                Meas.Start("Meas_MeasBer");
+            }
+            else if (Meas.GetCurrentMeas() == "Meas_MeasBer")
+            {
+                Meas.Stop();
+            }
+        }
+        public void buttonSingleErrAdd_Click(object sender, EventArgs e)
+        {
+            // One error is added; the error addition state puts the trigger back to 0.
+            UpdateAndSyncParameter("SetSQA", "ErrorSingle", "1");
+            Meas.Start("Meas_ErrAdd");
         }
         public void pictureBoxDataOut_Click(object sender, EventArgs e)
         {
