@@ -26,6 +26,9 @@ namespace Tests
       {
         Sequence = new UserControl();
         Extra = new UserControl();
+        // Settings go out as SCPI, not through the direct module access another plug-in may
+        // have left on.
+        Models.DirectModuleAccessEnabled = false;
         CYLATROPlugIn.Create("Shell Test", CYLATROPlugIn.RequiredType.Cylatro_SQA, Sequence, Extra);
         Model_ElleVan_EquipmentSetup.SetSearchConnectTransaction(
           new SearchTransaction(SearchTransaction.FileNameType.OFF), new ConnectTransaction());
@@ -167,7 +170,8 @@ namespace Tests
 
     /// <summary>
     /// Signal Setup: the SJ1 group button opens its group alone, and an amplitude entered in
-    /// its control reaches the jitter module of the stand-in instrument.
+    /// its control reaches the jitter module of the stand-in instrument; the RJ filter decides
+    /// which RJ amplitude is sent.
     /// </summary>
     [Fact]
     public void SignalSetupSendsJitterToInstrument()
@@ -183,6 +187,11 @@ namespace Tests
         ModelBase m = Models.GetModel("SetSQA");
         Pump(() => m.GetParamDouble("SjAmplitude1").GetValue() == 0.25);
         Assert.Equal(0.25, double.Parse(m.Query(":SOUR:JITT:SJ:AMPL?", Framework.Param.ParamBase.ModType.Cylatro, 3000)));
+        // With a PCIe RJ filter the user RJ amplitude stays on the screen only.
+        m.GetParamEnum("RjFilter").SetText("1");
+        main.numericUpDownRjAmplitude.Value = 0.1m;
+        Pump(() => m.GetParamDouble("RjAmplitude").GetValue() == 0.1);
+        Assert.Equal(0, double.Parse(m.Query(":SOUR:JITT:RJ:AMPL?", Framework.Param.ParamBase.ModType.Cylatro, 3000)));
       });
     }
 

@@ -141,13 +141,15 @@ namespace ElleVan.Model
             GetParam("ConfidenceLevelViewer").SetDependentParamChanged(OnChangeNumOfErrorsCylatroGaitingTime);
             GetParam("CylatroMeasTypeSelect").SetSelfDependentParamChanged(UpdateCYLATROBitrateUnit);
             // The user RJ amplitude goes out with the user filter, the LF and HF amplitudes with a
-            // PCIe filter; the direction searches follow the detection unit and the test type; the
+            // PCIe filter; the direction searches follow the detection unit and the test type, the
+            // detection units (the codeword ones need their module option) the modulation; the
             // clock selection is read only from a module with the clock recovery option.
             GetParam("RjAmplitudeLF").SetScpiSetCommandCondition(IsRjFilterEnabledA);
             GetParam("RjAmplitudeHF").SetScpiSetCommandCondition(IsRjFilterEnabledB);
             GetParam("RjAmplitude").SetScpiSetCommandCondition(IsRjFilterDisabled);
             GetParam("CylatroDirectionSearch").SetDependentParamChanged(OnCylatroDetectionUnitOrMeasTypeChanged);
             GetParam("CylatroDirectionSearchForEstimate").SetDependentParamChanged(OnCylatroDetectionUnitOrMeasTypeChangedEnable);
+            GetParam("CylatroDetectionUnit").SetDependentParamChanged(UpdateModulationItems);
             GetParam("InputClockSelection").SetScpiQueryCommandCondition(IsClockSourceOptionValid);
         }
 
