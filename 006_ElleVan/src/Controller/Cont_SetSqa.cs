@@ -1181,8 +1181,8 @@ namespace    ElleVan.Controller
                 // are.
                 m_FormMain.groupBoxBERMonitor.Location = new Point(394, 59);
             }
-            // The monitor's results are polled while it is open.
-            if (m_FormMain.groupBoxBERMonitor.Visible)
+            // The monitor's results are polled while it is open and no other measurement runs.
+            if (m_FormMain.groupBoxBERMonitor.Visible && Meas.GetCurrentState() == Meas.State.Idle)
             {
                 Meas.Start("Meas_MeasBer");
             }
