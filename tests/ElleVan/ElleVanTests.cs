@@ -26,6 +26,9 @@ namespace Tests
       {
         Sequence = new UserControl();
         Extra = new UserControl();
+        // Settings go out as SCPI, not through the direct module access another plug-in may
+        // have left on.
+        Models.DirectModuleAccessEnabled = false;
         CYLATROPlugIn.Create("Shell Test", CYLATROPlugIn.RequiredType.Cylatro_SQA, Sequence, Extra);
         Model_ElleVan_EquipmentSetup.SetSearchConnectTransaction(
           new SearchTransaction(SearchTransaction.FileNameType.OFF), new ConnectTransaction());
@@ -143,6 +146,109 @@ namespace Tests
       });
     }
   
+    /// <summary>
+    /// Searches unit 1 and connects from the Connections tab, as the user does.
+    /// </summary>
+    private static void Connect(FormMain main)
+    {
+      main.Show();
+      main.checkBoxSQASearchEnable1.Checked = true;
+      main.buttonSearchStart.PerformClick();
+      main.buttonConnect.PerformClick();
+      Assert.True(Models.GetConnectOrDisconnect());
+    }
+
+    /// <summary>
+    /// Runs the UI thread's messages (control timers) until done holds, at most the seconds given.
+    /// </summary>
+    private static void Pump(Func<bool> done, int seconds = 10)
+    {
+      DateTime end = DateTime.Now.AddSeconds(seconds);
+      while (!done() && DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+      Assert.True(done());
+    }
+
+    /// <summary>
+    /// Signal Setup: the SJ1 group button opens its group alone, and an amplitude entered in
+    /// its control reaches the jitter module of the stand-in instrument; the RJ filter decides
+    /// which RJ amplitude is sent.
+    /// </summary>
+    [Fact]
+    public void SignalSetupSendsJitterToInstrument()
+    {
+      WithShell(main =>
+      {
+        Connect(main);
+        main.tabControl1.SelectedTab = main.tabPageSignalSetup;
+        main.buttonSJ1.PerformClick();
+        Assert.True(main.groupBoxSJ1.Visible);
+        Assert.False(main.groupBoxRJ.Visible);
+        main.numericUpDownSjAmplitude1.Value = 0.25m;
+        ModelBase m = Models.GetModel("SetSQA");
+        Pump(() => m.GetParamDouble("SjAmplitude1").GetValue() == 0.25);
+        Assert.Equal(0.25, double.Parse(m.Query(":SOUR:JITT:SJ:AMPL?", Framework.Param.ParamBase.ModType.Cylatro, 3000)));
+        // With a PCIe RJ filter the user RJ amplitude stays on the screen only.
+        m.GetParamEnum("RjFilter").SetText("1");
+        main.numericUpDownRjAmplitude.Value = 0.1m;
+        Pump(() => m.GetParamDouble("RjAmplitude").GetValue() == 0.1);
+        Assert.Equal(0, double.Parse(m.Query(":SOUR:JITT:RJ:AMPL?", Framework.Param.ParamBase.ModType.Cylatro, 3000)));
+      });
+    }
+
+    /// <summary>
+    /// Jitter tolerance test, started as the Run Test button does behind its licence check:
+    /// Idle, Set and Measure step SJ on the stand-in instrument until the checked row gets its
+    /// amplitude and judgement, in the table and the graph; unchecked rows stay unmeasured.
+    /// </summary>
+    [Fact]
+    public void JitterToleranceTestFillsTableAndGraph()
+    {
+      WithShell(main =>
+      {
+        Connect(main);
+        var table = Models.GetParamList("SetSQA", "CylatroTable");
+        for (int r = 1; r < table.GetItemsSize(); r++) table.SetItem("CheckBox", r, "False");
+        Meas.Start("Meas_CYLATRO");
+        Pump(() => Meas.GetJtolkState() == Meas.JState.IDLE, 60);
+        Assert.Equal("PASS", table.GetItem("Judge", 0));
+        Assert.True(double.Parse(table.GetItem("MeasUI", 0)) > 0);
+        Assert.Equal("----", table.GetItem("Judge", 1));
+        Assert.Equal("Pass", Models.GetParamString("StateCylatro", "CylatroMeasAllJudge").ToString());
+        Assert.Equal(1, main.zedGraphControlCylatroGraph.GraphPane.CurveList["Data"].Points.Count);
+      });
+    }
+
+    /// <summary>
+    /// The BER monitor polls the error detector while it is open, Single Error Add sends one
+    /// error to the PPG, which the error addition state puts back to 0, and the adjust state
+    /// runs the auto adjust before it polls.
+    /// </summary>
+    [Fact]
+    public void BerMonitorErrorAddAndAdjustRunTheirStates()
+    {
+      WithShell(main =>
+      {
+        Connect(main);
+        main.tabControl1.SelectedTab = main.tabPageSignalSetup;
+        main.buttonBERMonitor.PerformClick();
+        Pump(() => main.textBoxMeasBerBitErrRate.Text == "0.0000E+00" && main.textBoxMeasBerStatusCL.Text == "-----");
+        main.buttonBERMonitor.PerformClick();
+        Pump(() => Meas.GetCurrentState() == Meas.State.Idle && !Meas.isTaskRemain());
+
+        main.comboBoxErrAddVariation.SelectedIndex = 1;
+        main.buttonSingleErrAdd.PerformClick();
+        ModelBase m = Models.GetModel("SetSQA");
+        Pump(() => m.Query(":SOUR:PATT:EADD:SING?", Framework.Param.ParamBase.ModType.PPG, 3000) == "0");
+
+        // The adjust state, which nothing on the screen starts: auto adjust, then BER polling.
+        Meas.Start("Meas_Adjust");
+        Pump(() => Meas.GetCurrentMeas() == "Meas_Adjust" && Meas.GetCurrentState() == Meas.State.BUSY);
+        Assert.Equal("1", m.GetParam("DataOutputOnOff").ToString());
+        Meas.Stop();
+        Pump(() => Meas.GetCurrentState() == Meas.State.IDLE);
+      });
+    }
+
     /// <summary>
     /// The ElleVan SCPI pack over the remote server: search and connect, then a settings store.
     /// </summary>
