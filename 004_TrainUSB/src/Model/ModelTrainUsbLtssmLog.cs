@@ -23,6 +23,13 @@ namespace TrainUSB.Model
         /// </summary>
         const int TIMESTAMP_WEIGHTING = 4;
 
+        /// <summary>
+        /// The log count (:LTR:STAT:LOGC?) and log line (:LTR:STAT:LOGL?) queries go to the module
+        /// that takes the other :LTR: commands.
+        /// </summary>
+        const ParamBase.ModType MOD_SCPI_LTSSM_LOG_COUNT = ParamBase.ModType.USBA;
+        const ParamBase.ModType MOD_SCPI_LTSSM_LOG = ParamBase.ModType.USBA;
+
         System.Threading.Thread m_LtssmLogReadingThread = null;
         System.Threading.AutoResetEvent m_StopRequestEvent = new System.Threading.AutoResetEvent(false);
 

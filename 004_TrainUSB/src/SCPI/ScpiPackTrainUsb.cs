@@ -437,7 +437,7 @@ namespace TrainUSB.SCPI
 
             {
                 // ":DISP:RES:BER" // BER測定結果表示中和画面で受信するパターンの切替
-                CmdParam cmdMonitor = new CmdParam(":DISP:RES:BER", "USBLinkTraining_BerConfig", "BERMonitorMode_Lane1");
+                CmdParam cmdMonitor = new CmdParam(":DISP:RES:BER", "USBLinkTraining_BerConfig", "BERMonitorMode_Lane0");
                 cmdMonitor.AddArgConvert("OFF", "0");
                 cmdMonitor.AddArgConvert("ON", "1");
 
