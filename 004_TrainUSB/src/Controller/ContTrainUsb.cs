@@ -2,21 +2,13 @@ using System;
 using System.Windows.Forms;
 using Framework;
 using ElleVan;
-using ElleVan.Comm;
-using ElleVan.Conts;
-using ElleVan.CustomAttribute;
-using ElleVan.Log;
 using ElleVan.Model;
-using ElleVan.Setting;
 using ElleVan.View;
 using TrainUSB.Model;
 using TrainUSB.View;
 using TrainUSB.View.Dialog;
-using TrainUSB.Measure.LinkTraining.Gen2;
 using TrainUSB.Measure.LinkTraining;
 using TrainUSB.Properties;
-using TrainUSB.Measure.LinkTraining.Gen1;
-using ElleVan.Software;
 using TrainUSB.SCPI;
 
 namespace TrainUSB.Controller

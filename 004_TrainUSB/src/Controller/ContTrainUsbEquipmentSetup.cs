@@ -2,18 +2,12 @@ using System;
 using System.Windows.Forms;
 using Framework;
 using ElleVan;
-using ElleVan.Comm;
-using ElleVan.Conts;
-using ElleVan.CustomAttribute;
-using ElleVan.Log;
 using ElleVan.Model;
-using ElleVan.Setting;
 using ElleVan.View;
 using TrainUSB.Model;
 using TrainUSB.View;
 using TrainUSB.View.Dialog;
 using TrainUSB.Properties;
-using ElleVan.Software;
 
 namespace TrainUSB.Controller
 {

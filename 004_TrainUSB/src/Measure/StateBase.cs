@@ -1,5 +1,5 @@
 using Framework;
-using Framework.Meas;
+using static Framework.Meas;
 using TrainUSB.Controller;
 
 namespace TrainUSB.Measure
@@ -9,6 +9,17 @@ namespace TrainUSB.Measure
         public StateBase(State state, string measureId) : base(state, measureId)
         {
         }
+
+        // Each state overrides the events it handles; any other event does nothing.
+        public override void Start() { }
+        public override void Stop() { }
+        public override void Unlink() { }
+        public override void WaitingTimer() { }
+        public override void SettlingTimer() { }
+        public override void GaitingTimer() { }
+        public override void FourthTimer() { }
+        public override void FifthTimer() { }
+        public override void CustomEvent() { }
 
         /// <summary>
         /// Progress always goes to the Lane0 parameter, even when lane 1 is measured too. The view

@@ -1,4 +1,4 @@
-using Framework.ModelBase;
+using static Framework.ModelBase;
 
 namespace TrainUSB.Model
 {

@@ -3,11 +3,9 @@ using System.Linq;
 using Framework;
 using Framework.Param;
 using Framework.SqaAccess;
-using Framework.ModelBase;
+using static Framework.ModelBase;
 using System.Diagnostics;
-using Framework.Remotes;
 using Framework.ModuleElements;
-using ElleVan.Model.GPIBif;
 using ElleVan.Model.Transaction;
 
 namespace TrainUSB.Model

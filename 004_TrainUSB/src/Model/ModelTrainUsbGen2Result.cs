@@ -1,12 +1,9 @@
 using System.Windows.Forms;
 using System.Drawing;
 
-using Framework.WinControl;
 using Framework.Param;
-using SqaJig.WinControl;
-using Framework.ModelBase;
+using static Framework.ModelBase;
 using Framework.SqaAccess;
-using Framework.Channel;
 
 namespace TrainUSB.Model {
   #region UserDefined

@@ -4,7 +4,6 @@ using System.IO.Compression;
 using System.Linq;
 
 using Framework;
-using Framework.Version;
 using Framework.Param;
 
 using TrainUSB.Controller;

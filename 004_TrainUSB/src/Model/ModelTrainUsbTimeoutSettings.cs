@@ -4,7 +4,6 @@ using Framework.SqaAccess;
 using System;
 using System.Windows.Forms;
 
-using TrainUSB.Model.Query;
 using static Framework.Param.ParamBase;
 using static Framework.Param.ParamNum;
 

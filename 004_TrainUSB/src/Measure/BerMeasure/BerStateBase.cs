@@ -1,5 +1,5 @@
 using Framework;
-using Framework.Meas;
+using static Framework.Meas;
 using TrainUSB.Controller;
 using TrainUSB.Model;
 

@@ -1,6 +1,5 @@
 using Framework;
-using Framework.Meas;
-using Framework.MeasureElements;
+using static Framework.Meas;
 using TrainUSB.Controller;
 using TrainUSB.Model;
 

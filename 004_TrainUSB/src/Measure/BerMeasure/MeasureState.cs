@@ -1,8 +1,7 @@
 using System;
 using Framework;
-using Framework.Meas;
+using static Framework.Meas;
 using Framework.Param;
-using Framework.MeasureElements;
 
 using TrainUSB.Model;
 using TrainUSB.Controller;

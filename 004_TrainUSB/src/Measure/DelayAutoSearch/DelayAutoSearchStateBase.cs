@@ -1,7 +1,6 @@
 using Framework;
-using Framework.Meas;
+using static Framework.Meas;
 using Framework.Param;
-using Framework.MeasureElements;
 using Framework.ModuleElements;
 
 using TrainUSB.Model;

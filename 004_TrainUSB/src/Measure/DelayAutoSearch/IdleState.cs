@@ -1,7 +1,6 @@
 using ElleVan;
 using Framework;
-using Framework.Meas;
-using Framework.MeasureElements;
+using static Framework.Meas;
 using TrainUSB.Model;
 
 namespace TrainUSB.Measure.DelayAutoSearch

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using Framework;
 using Framework.ModuleElements;
 using Framework.Param;
-using Framework.Remotes;
+using static Framework.Remotes;
 using Framework.SqaAccess;
 using ElleVan.Model.Transaction;
 using System.Xml.Linq;
