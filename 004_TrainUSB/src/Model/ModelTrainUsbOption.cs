@@ -69,9 +69,9 @@ namespace TrainUSB.Model
                     }
                     return false;
                 })).
-                SetScpiSetCommandCondition(delegate()
+                SetScpiSetCommandCondition(delegate(ParamBase pb, Framework.ModuleElements.ModuleElement selectModuleElement)
                 {
-                    return isX2ModeCondition();
+                    return isX2ModeCondition(pb, selectModuleElement);
                 }));
 
             this.Add(new ParamULong("Gen1_SkpInterval", 354, 708, 76, 2).
