@@ -1,9 +1,7 @@
 using System;
 using Framework;
 using Framework.Param;
-using Framework.SystemView;
 using System.Threading;
-using Framework.StateComponent;
 
 
 namespace Framework
@@ -224,7 +222,13 @@ namespace Framework
             PASS,
             FAIL,
             TIMEOUT,
-            CONNECTING
+            CONNECTING,
+
+            Pass = PASS,
+            good = PASS,
+            Fail = FAIL,
+            bad = FAIL,
+            noresult = NONE
         }
 
         /// <summary>
@@ -360,7 +364,7 @@ namespace Framework
             Send(":SENS:MEAS:EAL:PER 0,0,0,1", edModType);
         }
 
-        public void QueryClockSyncLossInterval(out string clocklossInterval, out string synclossInterval, ParamBase.ModType edModType = ParamBase.ModType.ED)
+        public void QueryClockSyncLossInterval(ref string clocklossInterval, ref string synclossInterval, ParamBase.ModType edModType = ParamBase.ModType.ED)
         {
             // The PAM4 check comes first, so Combination is consulted only for other modulation
             // types.

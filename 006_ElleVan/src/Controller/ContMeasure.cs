@@ -7,7 +7,7 @@ using Framework;
 using Framework.Param;
 using ElleVan.Model;
 using ElleVan.View;
-using CYLATROPlugIn;
+using static ElleVan.CYLATROPlugIn;
 
 namespace ElleVan.Controller
 {
@@ -207,6 +207,7 @@ namespace ElleVan.Controller
             }
 
             if (connect) {
+                m_FormMain.tabControl1.TabPages.Add(m_FormMain.tabPageSignalSetup       );
                 if (m_UCntl != null && Models.GetCurrentScpiMode() != "DECI") {
                     m_FormMain.tabControl1.TabPages.Add(m_FormMain.tabPageSequence          ); 
                 }
