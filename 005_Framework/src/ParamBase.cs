@@ -206,15 +206,17 @@ namespace Framework {
           m_ScpiCommand = "";
         }
       }
-      public void SetScpiSetCommandArgFormat(ScpiSetArgFormat saf) {
+      public ParamBase SetScpiSetCommandArgFormat(ScpiSetArgFormat saf) {
         lock (m_Lock) {
           gq = saf;
         }
+        return this;
       }
-      public void SetScpiQueryCommandArgFormat(ScpiQueryArgFormat sqaf) {
+      public ParamBase SetScpiQueryCommandArgFormat(ScpiQueryArgFormat sqaf) {
         lock (m_Lock) {
           gr = sqaf;
         }
+        return this;
       }
 
       public ParamBase SetScpiQueryCommandArg(string arg) {
@@ -310,9 +312,9 @@ namespace Framework {
         m_DirectModuleQuery[mod] = accessor;
         return this;
       }
-      public void SetDirectModuleAccess(ModType mod, SqaAccess.DirectModuleAccess access) {
+      public ParamBase SetDirectModuleAccess(ModType mod, SqaAccess.DirectModuleAccess access) {
         SetDirectModuleSet(mod, access);
-        SetDirectModuleQuery(mod, access);
+        return SetDirectModuleQuery(mod, access);
       }
       public void ClearDirectModuleAccess() {
         m_DirectModuleSet = null;
@@ -551,6 +553,8 @@ namespace Framework {
         Synthe = SYNTHE, ALL = All, RX = ED,
         // TrainPCIe's: the DUT, the driver of a Gen5-only link, the instrument's own link, the scope.
         DUT, DRIVER_ONLY_GEN5, Native, Infiniium,
+        // TrainUSB's: the CTLE and monitor blocks that take the LTSSM timeouts.
+        CTLE, MONITOR,
       };
 
       public ModType GetModuleType() {
@@ -566,20 +570,21 @@ namespace Framework {
       // Param.Enable //
       ///////////////////////////////////////////////////////////
       #region Param.Enable
-      public void SetEnable(bool enab) {
+      public ParamBase SetEnable(bool enab) {
         // The view is told only when the enabled state really changes, and never for clones or
         // while no model or controller is set.
         if (m_Enable != enab) {
           m_Enable = enab;
-          if (m_Clone) return;
-          if (m_Model == null) return;
+          if (m_Clone) return this;
+          if (m_Model == null) return this;
           if (m_Cont == null) {
             string modelname = m_Model.GetModelName();
             m_Cont = Conts.GetCont(modelname);
-            if (m_Cont == null) return;
+            if (m_Cont == null) return this;
           }
           m_Cont.UpdateView(m_Key, enab);
         }
+        return this;
       }
 
       public bool GetEnable() { return m_Enable; }
@@ -617,8 +622,9 @@ namespace Framework {
       #endregion Param.Enable
 
       #region Scpi.Condition
-      public void SetScpiSetCommandCondition(ScpiCommandConditionChecker scpiSetCommandCondition) {
+      public ParamBase SetScpiSetCommandCondition(ScpiCommandConditionChecker scpiSetCommandCondition) {
         m_ScpiSetCommandCondition = scpiSetCommandCondition;
+        return this;
       }
       public void SetScpiQueryCommandCondition(ScpiCommandConditionChecker scpiQueryCommandCondition) {
         m_ScpiQueryCommandCondition = scpiQueryCommandCondition;

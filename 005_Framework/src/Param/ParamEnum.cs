@@ -47,6 +47,12 @@ namespace Framework.Param
             return this;
         }
 
+        public new ParamEnum SetDependentParamChanged(DependentParamChanged dpc)
+        {
+            base.SetDependentParamChanged(dpc);
+            return this;
+        }
+
         public ParamEnum(string key, ulong defval)
             : this(key, (int)defval)
         {

@@ -92,9 +92,16 @@ namespace Framework.Param
     public double GetValueDouble() { return GetValue(); }
 
     // Formats that take the value as a number.
-    public void SetScpiSetCommandArgFormat(Func<double, string> format)
+    public ParamBase SetScpiSetCommandArgFormat(Func<double, string> format)
     {
-      SetScpiSetCommandArgFormat(text => format(double.Parse(text, NumberStyles.Float, CultureInfo.InvariantCulture)));
+      return SetScpiSetCommandArgFormat(text => format(double.Parse(text, NumberStyles.Float, CultureInfo.InvariantCulture)));
+    }
+
+    // The chain form keeps the number type, so number formats can follow.
+    public new ParamNum SetScpiSetCommandFormat(ScpiCmdType rtype, ModType mod, string f)
+    {
+      base.SetScpiSetCommandFormat(rtype, mod, f);
+      return this;
     }
     public void SetScpiQueryCommandArgFormat(Func<double, string> format)
     {

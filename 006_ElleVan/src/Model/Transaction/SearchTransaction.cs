@@ -17,6 +17,7 @@ namespace ElleVan.Model.Transaction
             Name = SCPI,
             INSTANCE_NAME = SCPI,
             OFF = Share,
+            FILENAME_FIXED = Share,
         }
         public SearchTransaction(FileNameType fileNameType)
             : base(null, "SearchFunction")
