@@ -105,12 +105,12 @@ namespace TrainUSB.SCPI
                     if (arg.Count != 0) { return CmdBase.RET.NUM; }
 
                     // Measure State
-                    if (Meas.GetLinkState() == Meas.LState.LINKTRAINING)
+                    if (Meas.GetLinkState() == Meas.LState.LINKSUCCESS)
                     {
                         Meas.Unlink("Meas_TrainUSB");
                         return CmdBase.RET.VALID;
                     }
-                    if (Meas.GetLinkState() == Meas.LState.LINKSUCCESS)
+                    if (Meas.GetLinkState() == Meas.LState.LINKTRAINING)
                     {
                         Meas.Stop();
                         return CmdBase.RET.VALID;
@@ -1150,7 +1150,7 @@ namespace TrainUSB.SCPI
                 {
                     if (args.Count != 0) { return CmdBase.RET.NUM; }
 
-                    if (Meas.GetLinkState() != Meas.LState.LINKTRAINING || Meas.GetCurrentState() != Meas.State.IDLE)
+                    if (Meas.GetLinkState() != Meas.LState.LINKSUCCESS || Meas.GetCurrentState() != Meas.State.IDLE)
                     {
                         return CmdBase.RET.INVALID;
                     }
@@ -1172,7 +1172,7 @@ namespace TrainUSB.SCPI
                 {
                     if (args.Count != 0) { return CmdBase.RET.NUM; }
 
-                    if (Meas.GetLinkState() != Meas.LState.LINKTRAINING) { return CmdBase.RET.INVALID; }
+                    if (Meas.GetLinkState() != Meas.LState.LINKSUCCESS) { return CmdBase.RET.INVALID; }
 
                     bool isX2Mode = ((ModelTrainUsbConfig)Models.GetModel("USBLinkTraining_Config")).isX2Mode();
 

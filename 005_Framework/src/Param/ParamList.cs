@@ -278,9 +278,9 @@ namespace Framework.Param
     }
 
     /// <summary>
-    /// Rows are kept in order of this column.
+    /// Rows are kept in order of this column; -1 names no column.
     /// </summary>
-    public void Sortable(int elmNo) { lock (m_Lock) { m_ListElm[elmNo].m_Sort = true; } }
+    public void Sortable(int elmNo) { lock (m_Lock) { if (elmNo >= 0) m_ListElm[elmNo].m_Sort = true; } }
     public void SortDescendingOrder(bool descending) { lock (m_Lock) { m_SortDescending = descending; } }
 
     /// <summary>

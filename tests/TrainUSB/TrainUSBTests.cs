@@ -1,0 +1,73 @@
+using System;
+using System.Windows.Forms;
+using ElleVan.View;
+using Framework;
+using Framework.ModuleElements;
+using Framework.Param;
+using TrainUSB;
+using TrainUSB.View;
+using Xunit;
+
+namespace Tests
+{
+  /// <summary>
+  /// The USB link training plug-in: its main control, and its jobs at the stand-in instrument.
+  /// </summary>
+  public class TrainUSBTests
+  {
+    /// <summary>
+    /// Creates the plug-in and calls its CreatePlugIn, as StartPlugIn does after the licence check.
+    /// </summary>
+    public class BehindLicence : PlugInInterface
+    {
+      private UsbTrainPlugIn m_PlugIn = new UsbTrainPlugIn();
+      public void CreatePlugIn() { m_PlugIn.CreatePlugIn(); }
+      public void FinishPlugin() { m_PlugIn.FinishPlugin(); }
+    }
+
+    private static int IndexOf(string scpiName)
+    {
+      int i = 0;
+      while (Models.GetPlugInScpiName(i) != scpiName) i++;
+      return i;
+    }
+
+    /// <summary>
+    /// The plug-in refuses to start without L_USB_TR; behind the check it runs with FormMain and
+    /// its main control shown.
+    /// </summary>
+    private static void WithTrainUSB(Action<UserControlTrainUsb, FormMain> check)
+    {
+      Assert.Throws<Models.NonLicensePlugInException>(() => Models.StartPlugIn(IndexOf("USBT")));
+      FormMain main = null;
+      try
+      {
+        Models.StartPlugIn(IndexOf("USBTT"));
+        main = (FormMain)Conts.GetMainView();
+        Assert.Equal(Remotes.RET.SUCCESS, Remotes.Connect("No.1", 0));
+        ConnectKey ppg = new ConnectKeyModule("No.1", 1, 3);
+        Models.ModuleManager.SetConnectKey(ParamBase.ModType.Main, ppg);
+        Models.ModuleManager.SetConnectKey(ParamBase.ModType.All, ppg);
+        Conts.GetCont("Measure").UpdateConnect(true);
+        main.tabControl1.SelectedTab = main.tabPageSequence;
+        main.Show();
+        check((UserControlTrainUsb)Conts.GetUserControl("Main Control"), main);
+      }
+      finally
+      {
+        Models.StopPlugIn(false);
+        while (main != null && !main.IsDisposed && main.Visible) Application.DoEvents();
+        Remotes.Disconnect("No.1");
+      }
+    }
+
+    [Fact]
+    public void MainControlOpens()
+    {
+      WithTrainUSB((control, main) =>
+      {
+        Assert.True(control.Visible);
+      });
+    }
+  }
+}
