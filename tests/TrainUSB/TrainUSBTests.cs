@@ -46,8 +46,11 @@ namespace Tests
         main = (FormMain)Conts.GetMainView();
         Assert.Equal(Remotes.RET.SUCCESS, Remotes.Connect("No.1", 0));
         ConnectKey ppg = new ConnectKeyModule("No.1", 1, 3);
-        Models.ModuleManager.SetConnectKey(ParamBase.ModType.Main, ppg);
-        Models.ModuleManager.SetConnectKey(ParamBase.ModType.All, ppg);
+        // The keys a connection would set: the ED on its own slot, every other module type of
+        // the plug-in on the pattern generator's.
+        foreach (ParamBase.ModType t in Enum.GetValues(typeof(ParamBase.ModType)))
+          Models.ModuleManager.SetConnectKey(t, ppg);
+        Models.ModuleManager.SetConnectKey(ParamBase.ModType.ED, new ConnectKeyModule("No.1", 1, 4));
         Conts.GetCont("Measure").UpdateConnect(true);
         main.tabControl1.SelectedTab = main.tabPageSequence;
         main.Show();
@@ -67,6 +70,32 @@ namespace Tests
       WithTrainUSB((control, main) =>
       {
         Assert.True(control.Visible);
+      });
+    }
+  
+    /// <summary>
+    /// Runs the GUI thread until the measurement is back at idle.
+    /// </summary>
+    private static void WaitIdle()
+    {
+      DateTime end = DateTime.Now.AddSeconds(30);
+      do { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+      while ((Meas.GetCurrentState() != Meas.State.Idle || Meas.GetLinkState() == Meas.LState.Training) && DateTime.Now < end);
+    }
+
+    /// <summary>
+    /// Link training from its button: the stand-in's LTSSM reports the sequence ended in
+    /// LOOPBACK_ACTIVE (0x64), so the link is trained and the result shows the state.
+    /// </summary>
+    [Fact]
+    public void LinkTrainingEndsLinked()
+    {
+      WithTrainUSB((control, main) =>
+      {
+        control.buttonStartLinkTraining.PerformClick();
+        WaitIdle();
+        Assert.Equal(Meas.LState.Trained, Meas.GetLinkState());
+        Assert.Equal("LOOPBACK_ACTIVE", Models.GetParam("USBLinkTraining_Result", "LtssmStateText").ToString());
       });
     }
   }
