@@ -1,4 +1,8 @@
 using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using ElleVan.View;
 using Framework;
@@ -51,6 +55,7 @@ namespace Tests
         foreach (ParamBase.ModType t in Enum.GetValues(typeof(ParamBase.ModType)))
           Models.ModuleManager.SetConnectKey(t, ppg);
         Models.ModuleManager.SetConnectKey(ParamBase.ModType.ED, new ConnectKeyModule("No.1", 1, 4));
+        Models.SetConnectOrDisconnect(true);
         Conts.GetCont("Measure").UpdateConnect(true);
         main.tabControl1.SelectedTab = main.tabPageSequence;
         main.Show();
@@ -96,6 +101,57 @@ namespace Tests
         WaitIdle();
         Assert.Equal(Meas.LState.Trained, Meas.GetLinkState());
         Assert.Equal("LOOPBACK_ACTIVE", Models.GetParam("USBLinkTraining_Result", "LtssmStateText").ToString());
+      });
+    }
+  
+    /// <summary>
+    /// Sends the lines to the remote server on a free loopback port, pumping the GUI thread that
+    /// runs the commands, and returns the reply of the last (a query).
+    /// </summary>
+    private static string Scpi(params string[] lines)
+    {
+      TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+      probe.Start();
+      ushort port = (ushort)((IPEndPoint)probe.LocalEndpoint).Port;
+      probe.Stop();
+      // The commands run on the selector view's thread, the GUI thread of the program.
+      Assert.NotEqual(IntPtr.Zero, Conts.GetSelectorView().Handle);
+      Assert.True(ScpiPackBase.Start(ScpiPackBase.ScpiIf.Ether, port, 0));
+      try
+      {
+        Task<string> talk = Task.Run(() =>
+        {
+          using (TcpClient client = new TcpClient("127.0.0.1", port))
+          {
+            client.ReceiveTimeout = 10000;
+            StreamWriter writer = new StreamWriter(client.GetStream()) { NewLine = "\n", AutoFlush = true };
+            foreach (string line in lines) writer.WriteLine(line);
+            return new StreamReader(client.GetStream()).ReadLine();
+          }
+        });
+        while (!talk.IsCompleted) Application.DoEvents();
+        return talk.Result;
+      }
+      finally
+      {
+        ScpiPackBase.Finish();
+      }
+    }
+
+    /// <summary>
+    /// The pack over the remote server: start, state 1 once linked, stop unlinks (state 0).
+    /// </summary>
+    [Fact]
+    public void RemoteStartStateAndStop()
+    {
+      WithTrainUSB((control, main) =>
+      {
+        Scpi(":LTR:SEQ:STAR", ":LTR:SEQ:STAT?");
+        WaitIdle();
+        Assert.Equal("1", Scpi(":LTR:SEQ:STAT?"));
+        Scpi(":LTR:SEQ:STOP", ":LTR:SEQ:STAT?");
+        WaitIdle();
+        Assert.Equal("0", Scpi(":LTR:SEQ:STAT?"));
       });
     }
   }
