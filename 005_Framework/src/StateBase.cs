@@ -224,11 +224,13 @@ namespace Framework
             TIMEOUT,
             CONNECTING,
 
-            Pass = PASS,
-            good = PASS,
-            Fail = FAIL,
-            bad = FAIL,
-            noresult = NONE
+            // The plug-ins' names; each is a value of its own, so that every value's text is its
+            // one name (a value with several names reads as any of them).
+            Pass,
+            good,
+            Fail,
+            bad,
+            noresult
         }
 
         /// <summary>

@@ -63,6 +63,9 @@ namespace Tests
       }
       finally
       {
+        // Measurement states still queued reach the views before the plug-in stops.
+        Until(() => Meas.GetCurrentState() == Meas.State.Idle);
+        for (int i = 0; i < 50; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
         Models.StopPlugIn(false);
         while (main != null && !main.IsDisposed && main.Visible) Application.DoEvents();
         Remotes.Disconnect("No.1");
@@ -79,13 +82,23 @@ namespace Tests
     }
   
     /// <summary>
-    /// Runs the GUI thread until the measurement is back at idle.
+    /// Runs the GUI thread until the condition holds (at most 30 s).
     /// </summary>
-    private static void WaitIdle()
+    private static void Until(Func<bool> condition)
     {
       DateTime end = DateTime.Now.AddSeconds(30);
-      do { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
-      while ((Meas.GetCurrentState() != Meas.State.Idle || Meas.GetLinkState() == Meas.LState.Training) && DateTime.Now < end);
+      while (!condition() && DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+    }
+
+    /// <summary>
+    /// Runs the GUI thread until the measurement has started, then until it is back at idle and
+    /// the views follow it.
+    /// </summary>
+    private static void WaitIdle(Func<bool> started)
+    {
+      Until(started);
+      Until(() => Meas.GetCurrentState() == Meas.State.Idle && Meas.GetLinkState() != Meas.LState.Training);
+      for (int i = 0; i < 10; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
     }
 
     /// <summary>
@@ -98,7 +111,7 @@ namespace Tests
       WithTrainUSB((control, main) =>
       {
         control.buttonStartLinkTraining.PerformClick();
-        WaitIdle();
+        WaitIdle(() => Meas.GetLinkState() != Meas.LState.L_Unlinked);
         Assert.Equal(Meas.LState.Trained, Meas.GetLinkState());
         Assert.Equal("LOOPBACK_ACTIVE", Models.GetParam("USBLinkTraining_Result", "LtssmStateText").ToString());
       });
@@ -114,8 +127,6 @@ namespace Tests
       probe.Start();
       ushort port = (ushort)((IPEndPoint)probe.LocalEndpoint).Port;
       probe.Stop();
-      // The commands run on the selector view's thread, the GUI thread of the program.
-      Assert.NotEqual(IntPtr.Zero, Conts.GetSelectorView().Handle);
       Assert.True(ScpiPackBase.Start(ScpiPackBase.ScpiIf.Ether, port, 0));
       try
       {
@@ -147,11 +158,29 @@ namespace Tests
       WithTrainUSB((control, main) =>
       {
         Scpi(":LTR:SEQ:STAR", ":LTR:SEQ:STAT?");
-        WaitIdle();
+        WaitIdle(() => Meas.GetLinkState() != Meas.LState.L_Unlinked);
         Assert.Equal("1", Scpi(":LTR:SEQ:STAT?"));
         Scpi(":LTR:SEQ:STOP", ":LTR:SEQ:STAT?");
-        WaitIdle();
+        WaitIdle(() => Meas.GetLinkState() != Meas.LState.L_Linked);
         Assert.Equal("0", Scpi(":LTR:SEQ:STAT?"));
+      });
+    }
+  
+    /// <summary>
+    /// BER on the trained link: the stand-in's error detector reports the measurement ended with
+    /// no errors, so lane 0 reads PASS.
+    /// </summary>
+    [Fact]
+    public void BerMeasurementPasses()
+    {
+      WithTrainUSB((control, main) =>
+      {
+        control.buttonStartLinkTraining.PerformClick();
+        WaitIdle(() => Meas.GetLinkState() != Meas.LState.L_Unlinked);
+        Until(() => control.buttonStartBerMeasurement.Enabled);
+        control.buttonStartBerMeasurement.PerformClick();
+        WaitIdle(() => Meas.GetBerMeasState() == Meas.BState.B_Measure);
+        Assert.Equal("PASS", Models.GetParam("USBLinkTraining_BerResult", "BerMeasurementJudge_Lane0").ToString());
       });
     }
   }

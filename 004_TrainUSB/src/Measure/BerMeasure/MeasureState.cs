@@ -324,23 +324,23 @@ namespace TrainUSB.Measure.BerMeasure
 
             if (clockLoss > 0)
             {
-                Models.GetParamString("USBLinkTraining_BerResult", judg).SetText(Framework.StateBase.BERResultPassFail.Fail.ToString() + " - Clock Loss");
+                Models.GetParamString("USBLinkTraining_BerResult", judg).SetText(Framework.StateBase.BERResultPassFail.FAIL.ToString() + " - Clock Loss");
                 return;
             }
 
             if (syncLoss > 0)
             {
-                Models.GetParamString("USBLinkTraining_BerResult", judg).SetText(Framework.StateBase.BERResultPassFail.Fail.ToString() + " - Sync Loss");
+                Models.GetParamString("USBLinkTraining_BerResult", judg).SetText(Framework.StateBase.BERResultPassFail.FAIL.ToString() + " - Sync Loss");
                 return;
             }
 
             if (total_bit > Models.GetParamNum("USBLinkTraining_BerConfig", "ErrorCountThreshold_Lane0").GetValue())
             {
-                Models.GetParamString("USBLinkTraining_BerResult", judg).SetText(Framework.StateBase.BERResultPassFail.Fail.ToString());
+                Models.GetParamString("USBLinkTraining_BerResult", judg).SetText(Framework.StateBase.BERResultPassFail.FAIL.ToString());
                 return;
             }
 
-            Models.GetParamString("USBLinkTraining_BerResult", judg).SetText(Framework.StateBase.BERResultPassFail.Pass.ToString());
+            Models.GetParamString("USBLinkTraining_BerResult", judg).SetText(Framework.StateBase.BERResultPassFail.PASS.ToString());
         }
     }
 }
