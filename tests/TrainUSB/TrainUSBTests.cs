@@ -146,6 +146,8 @@ namespace Tests
       finally
       {
         ScpiPackBase.Finish();
+        // The selector view the commands made stays out of the other tests.
+        Conts.GetSelectorView().Dispose();
       }
     }
 
@@ -181,6 +183,27 @@ namespace Tests
         control.buttonStartBerMeasurement.PerformClick();
         WaitIdle(() => Meas.GetBerMeasState() == Meas.BState.B_Measure);
         Assert.Equal("PASS", Models.GetParam("USBLinkTraining_BerResult", "BerMeasurementJudge_Lane0").ToString());
+      });
+    }
+  
+    /// <summary>
+    /// Send Ping.LFPS on the unlinked port: the ping is requested once (0 then 1) and ping mode
+    /// is set back to 0 at the end.
+    /// </summary>
+    [Fact]
+    public void SendPingRequestsOnePing()
+    {
+      WithTrainUSB((control, main) =>
+      {
+        Until(() => control.buttonSendPingLfps.Enabled);
+        control.buttonSendPingLfps.PerformClick();
+        for (int i = 0; i < 50; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+        WaitIdle(() => true);
+        string rcv = "";
+        Remotes.Query("No.1", ":USB:LTSS:SEND:PING:ENAB?", ":MOD:ID 1,3;", ref rcv, 3000);
+        Assert.Equal("1", rcv);
+        Remotes.Query("No.1", ":USB:LTSS:PING:ENAB?", ":MOD:ID 1,3;", ref rcv, 3000);
+        Assert.Equal("0", rcv);
       });
     }
   }
