@@ -105,12 +105,12 @@ namespace TrainUSB.SCPI
                     if (arg.Count != 0) { return CmdBase.RET.NUM; }
 
                     // Measure State
-                    if (Meas.GetLinkState() == Meas.LState.LINKTRAINING)
+                    if (Meas.GetLinkState() == Meas.LState.LINKSUCCESS)
                     {
                         Meas.Unlink("Meas_TrainUSB");
                         return CmdBase.RET.VALID;
                     }
-                    if (Meas.GetLinkState() == Meas.LState.LINKSUCCESS)
+                    if (Meas.GetLinkState() == Meas.LState.LINKTRAINING)
                     {
                         Meas.Stop();
                         return CmdBase.RET.VALID;
@@ -437,7 +437,7 @@ namespace TrainUSB.SCPI
 
             {
                 // ":DISP:RES:BER" // BER測定結果表示中和画面で受信するパターンの切替
-                CmdParam cmdMonitor = new CmdParam(":DISP:RES:BER", "USBLinkTraining_BerConfig", "BERMonitorMode_Lane1");
+                CmdParam cmdMonitor = new CmdParam(":DISP:RES:BER", "USBLinkTraining_BerConfig", "BERMonitorMode_Lane0");
                 cmdMonitor.AddArgConvert("OFF", "0");
                 cmdMonitor.AddArgConvert("ON", "1");
 
@@ -1150,7 +1150,7 @@ namespace TrainUSB.SCPI
                 {
                     if (args.Count != 0) { return CmdBase.RET.NUM; }
 
-                    if (Meas.GetLinkState() != Meas.LState.LINKTRAINING || Meas.GetCurrentState() != Meas.State.IDLE)
+                    if (Meas.GetLinkState() != Meas.LState.LINKSUCCESS || Meas.GetCurrentState() != Meas.State.IDLE)
                     {
                         return CmdBase.RET.INVALID;
                     }
@@ -1172,7 +1172,7 @@ namespace TrainUSB.SCPI
                 {
                     if (args.Count != 0) { return CmdBase.RET.NUM; }
 
-                    if (Meas.GetLinkState() != Meas.LState.LINKTRAINING) { return CmdBase.RET.INVALID; }
+                    if (Meas.GetLinkState() != Meas.LState.LINKSUCCESS) { return CmdBase.RET.INVALID; }
 
                     bool isX2Mode = ((ModelTrainUsbConfig)Models.GetModel("USBLinkTraining_Config")).isX2Mode();
 
