@@ -1941,8 +1941,9 @@ namespace Framework
                 
                 // When the start button is disabled, pending window messages are pumped and the
                 // button repainted so its disabled look shows at once; the cursor is saved and
-                // restored because DoEvents can change it.
-                if (measure.m_StartButton.Enabled == false)
+                // restored because DoEvents can change it. Once the plug-in is stopped nothing is
+                // pumped: its deferred close would wait here for this very update to end.
+                if (measure.m_StartButton.Enabled == false && Models.GetSelectedPlugIn() >= 0)
                 {
                     var position = System.Windows.Forms.Cursor.Current;
                     // DoEvents can run other queued handlers, including button clicks, before this
