@@ -526,14 +526,14 @@ namespace Framework {
         // Module types the plug-ins name: their own slots, and other names of the ones above.
         ALLOCATION_BACKDOOR, ALLOCATION_EXT2, ALLOCATION_EXT2_DI,
         ALLOCATION_EXT3, ALLOCATION_EXT3_DI, ALLOCATION_FAST, ALLOCATION_FAST_DI, ANT_TRAIN_PCIE, ASE,
-        Agent502CModule, AgentU3M2Module,
-        AgentU3MModule, All, BER, BERT, BERTSCOPE, BsaGen,
+        Agent502CModule,
+        All, BER, BERT, BERTSCOPE, BsaGen,
         CED, CUR, Common, DA2M48G55_NG, DA2M48G55_TR55G, DATAIF, DATA_A, DATA_B, DCA,
         DPM, DataIF3, ED2, EDATA_A, EDATA_B, EML, EXGEN1, FIRST, G0376A,
         INTERNAL_CLOCK, J6841A_PCIE25G, J6841A_PCIE25G_nEDGES, JG_DCSSU, JITTER_SYNTHE, J_BERT,
         JudgeTool, LinkGen3Module, LinkGen4Dl1Module, MASTER, MG, MJREF,
         MODTYPE_TRAIN_ED_TR00, MOD_A, MP1800A, MP1900A, MP1900A_ED1, MP1900A_ED2, MP1900A_PPG1, MP1900A_PPG2,
-        MT1810A, MT1811A, MU181500B, MX190000A, Main, Measure10GbE, N5106A, NORMAL,
+        MT1811A, MU181500B, MX190000A, Main, Measure10GbE, N5106A, NORMAL,
         NRZwithDeEmphasis, ONE, OPT1, OPT2, OPT3, OPT4, OPT5, OPT6, PAM4, PATTERN_GEN, PCIe, PPG_TYPE2,
         PPGa, PPGb, PPGc, PPGd, PPGe, PPGf, PattGen,
         RX0, RX1, Remote, RsrAccess, SOURCE_PPG_MODULE_1,
@@ -561,12 +561,13 @@ namespace Framework {
         // TrainPCIe's: the DUT, the driver of a Gen5-only link, the instrument's own link, the scope.
         DUT, DRIVER_ONLY_GEN5, Native, Infiniium,
         // TrainUSB's: the CTLE and monitor blocks that take the LTSSM timeouts; the link-training
-        // engine (Module1/2, USBA) and lane 0 are the pattern generator, lane 1 its second data
-        // interface; the receive lanes are the error detector's data interfaces.
+        // engine (Module1/2, USBA, the USB agents) and lane 0 are the pattern generator, lane 1 its
+        // second data interface; the receive lanes and BER results are the error detector's.
         CTLE, MONITOR,
         UsbProtocolLane0 = PPG, Module1 = PPG, Module2 = PPG, USBA = PPG, Lane_0 = PPG,
         Lane_1 = PPG_DATA2, PatternGenExLane1 = PPG_DATA2, RxLane_0 = ED, BitErrorRate_Lane0 = ED,
-        RxLane_1 = ED_TR, BitErrorRate_Lane1 = ED_TR,
+        RxLane_1 = ED_TR, BitErrorRate_Lane1 = ED_TR, AgentU3MModule = PPG, AgentU3M2Module = PPG_DATA2,
+        MT1810A = ED,
         // AdjustPAM's PPG panels 1-4: the connection sets their keys (ALLOCATION, _FAST, _EXT2,
         // _EXT3), each followed by its second data interface (panel + 1).
         ALLOCATION = PPG, AdjustPAM_PPG1 = PPG, PPG2 = ALLOCATION_FAST, PPGIF2 = PPG2,

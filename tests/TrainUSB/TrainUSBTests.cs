@@ -48,17 +48,15 @@ namespace Tests
       {
         Models.StartPlugIn(IndexOf("USBTT"));
         main = (FormMain)Conts.GetMainView();
-        Assert.Equal(Remotes.RET.SUCCESS, Remotes.Connect("No.1", 0));
-        ConnectKey ppg = new ConnectKeyModule("No.1", 1, 3);
-        // The keys a connection would set: the ED on its own slot, every other module type of
-        // the plug-in on the pattern generator's.
-        foreach (ParamBase.ModType t in Enum.GetValues(typeof(ParamBase.ModType)))
-          Models.ModuleManager.SetConnectKey(t, ppg);
-        Models.ModuleManager.SetConnectKey(ParamBase.ModType.ED, new ConnectKeyModule("No.1", 1, 4));
-        Models.SetConnectOrDisconnect(true);
-        Conts.GetCont("Measure").UpdateConnect(true);
-        main.tabControl1.SelectedTab = main.tabPageSequence;
         main.Show();
+        main.checkBoxSQASearchEnable1.Checked = true;
+        main.buttonSearchStart.PerformClick();
+        // The search lists the stand-in's pattern generator and error detector first.
+        main.comboBoxSQASelectPPG.SelectedIndex = 1;
+        main.comboBoxSQASelectED.SelectedIndex = 1;
+        main.buttonConnect.PerformClick();
+        Assert.True(Models.GetConnectOrDisconnect());
+        main.tabControl1.SelectedTab = main.tabPageSequence;
         check((UserControlTrainUsb)Conts.GetUserControl("Main Control"), main);
       }
       finally
@@ -199,11 +197,11 @@ namespace Tests
         control.buttonSendPingLfps.PerformClick();
         for (int i = 0; i < 50; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
         WaitIdle(() => true);
-        string rcv = "";
-        Remotes.Query("No.1", ":USB:LTSS:SEND:PING:ENAB?", ":MOD:ID 1,3;", ref rcv, 3000);
-        Assert.Equal("1", rcv);
-        Remotes.Query("No.1", ":USB:LTSS:PING:ENAB?", ":MOD:ID 1,3;", ref rcv, 3000);
-        Assert.Equal("0", rcv);
+        ModelBase m = Models.GetModel("USBLinkTraining_LTSSMConfig");
+        m.SendScpiQueryCommand("s_send_ping_en");
+        m.SendScpiQueryCommand("s_ping_mode_en");
+        Assert.Equal("1", m.GetParam("s_send_ping_en").ToString());
+        Assert.Equal("0", m.GetParam("s_ping_mode_en").ToString());
       });
     }
   }
