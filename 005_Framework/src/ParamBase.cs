@@ -206,15 +206,17 @@ namespace Framework {
           m_ScpiCommand = "";
         }
       }
-      public void SetScpiSetCommandArgFormat(ScpiSetArgFormat saf) {
+      public ParamBase SetScpiSetCommandArgFormat(ScpiSetArgFormat saf) {
         lock (m_Lock) {
           gq = saf;
         }
+        return this;
       }
-      public void SetScpiQueryCommandArgFormat(ScpiQueryArgFormat sqaf) {
+      public ParamBase SetScpiQueryCommandArgFormat(ScpiQueryArgFormat sqaf) {
         lock (m_Lock) {
           gr = sqaf;
         }
+        return this;
       }
 
       public ParamBase SetScpiQueryCommandArg(string arg) {
@@ -310,9 +312,9 @@ namespace Framework {
         m_DirectModuleQuery[mod] = accessor;
         return this;
       }
-      public void SetDirectModuleAccess(ModType mod, SqaAccess.DirectModuleAccess access) {
+      public ParamBase SetDirectModuleAccess(ModType mod, SqaAccess.DirectModuleAccess access) {
         SetDirectModuleSet(mod, access);
-        SetDirectModuleQuery(mod, access);
+        return SetDirectModuleQuery(mod, access);
       }
       public void ClearDirectModuleAccess() {
         m_DirectModuleSet = null;
@@ -524,21 +526,21 @@ namespace Framework {
         // Module types the plug-ins name: their own slots, and other names of the ones above.
         ALLOCATION_BACKDOOR, ALLOCATION_EXT2, ALLOCATION_EXT2_DI,
         ALLOCATION_EXT3, ALLOCATION_EXT3_DI, ALLOCATION_FAST, ALLOCATION_FAST_DI, ANT_TRAIN_PCIE, ASE,
-        Agent502CModule, AgentU3M2Module,
-        AgentU3MModule, All, BERT, BERTSCOPE, BitErrorRate_Lane0, BitErrorRate_Lane1, BsaGen,
+        Agent502CModule,
+        All, BERT, BERTSCOPE, BsaGen,
         CED, CUR, Common, DA2M48G55_NG, DA2M48G55_TR55G, DATAIF, DATA_A, DATA_B, DCA,
         DPM, DataIF3, ED2, EDATA_A, EDATA_B, EML, EXGEN1, FIRST, G0376A,
         INTERNAL_CLOCK, J6841A_PCIE25G, J6841A_PCIE25G_nEDGES, JG_DCSSU, JITTER_SYNTHE, J_BERT,
-        JudgeTool, Lane_0, Lane_1, LinkGen3Module, LinkGen4Dl1Module, MASTER, MG, MJREF,
+        JudgeTool, LinkGen3Module, LinkGen4Dl1Module, MASTER, MG, MJREF,
         MOD_A, MP1800A, MP1900A, MP1900A_ED1, MP1900A_ED2, MP1900A_PPG1, MP1900A_PPG2,
-        MT1810A, MT1811A, MU181500B, MX190000A, Main, Measure10GbE, Module1, Module2, N5106A, NORMAL,
+        MT1811A, MU181500B, MX190000A, Main, Measure10GbE, N5106A, NORMAL,
         NRZwithDeEmphasis, ONE, OPT1, OPT2, OPT3, OPT4, OPT5, OPT6, PAM4, PATTERN_GEN,
         PPGa, PPGb, PPGc, PPGd, PPGe, PPGf, PattGen,
-        PatternGenExLane1, RX0, RX1, Remote, RsrAccess, RxLane_0, RxLane_1, SOURCE_PPG_MODULE_1,
+        RX0, RX1, Remote, RsrAccess, SOURCE_PPG_MODULE_1,
         SOURCE_PPG_MODULE_13, SQA, System, TDE_B, TDE_C, Total, TrainPCIeMainAppErrorDetector,
         TrainPCIeMainAppJitterGenerator, TrainPCIeMainAppNoiseGenerator, TrainPCIeMainAppPatternGenerator,
-        U3M2Module, U3MModule, UINT32, USB3V2, USB3V2_CH0, USB3V2_CH1, USBA, USBFX3, USBFX3_CH0, USBFX3_CH1,
-        UsbProtocolLane0, VIRTEX1E,
+        U3M2Module, U3MModule, UINT32, USB3V2, USB3V2_CH0, USB3V2_CH1, USBFX3, USBFX3_CH0, USBFX3_CH1,
+        VIRTEX1E,
         Ppg = PPG, PPG1 = PPG, MOD_PPG = PPG, MOD_PG = PPG, Ed = ED, ED1 = ED, MOD_ED = ED, JIT = JITTER,
         Jitter = JITTER, Noise = NOISE, Emphasis = EMPHASIS, SYN = SYNTHE, NULL = NONE, NOTHING = NONE,
         Ppg2 = PPG2, Ed2 = ED2, DataIF = DATAIF, DATA_IF = DATAIF, DIF = DATAIF, Cylatro = CYLATRO,
@@ -558,6 +560,14 @@ namespace Framework {
         MU = PPG, NUM = NOISE, EXE = JITTER, DRADARA = JITTER, JTOLERANCE = JITTER,
         // TrainPCIe's: the DUT, the driver of a Gen5-only link, the instrument's own link, the scope.
         DUT, DRIVER_ONLY_GEN5, Native, Infiniium,
+        // TrainUSB's: the CTLE and monitor blocks that take the LTSSM timeouts; the link-training
+        // engine (Module1/2, USBA, the USB agents) and lane 0 are the pattern generator, lane 1 its
+        // second data interface; the receive lanes and BER results are the error detector's.
+        CTLE, MONITOR,
+        UsbProtocolLane0 = PPG, Module1 = PPG, Module2 = PPG, USBA = PPG, Lane_0 = PPG,
+        Lane_1 = PPG_DATA2, PatternGenExLane1 = PPG_DATA2, RxLane_0 = ED, BitErrorRate_Lane0 = ED,
+        RxLane_1 = ED_TR, BitErrorRate_Lane1 = ED_TR, AgentU3MModule = PPG, AgentU3M2Module = PPG_DATA2,
+        MT1810A = ED,
         // AdjustPAM's PPG panels 1-4: the connection sets their keys (ALLOCATION, _FAST, _EXT2,
         // _EXT3), each followed by its second data interface (panel + 1).
         ALLOCATION = PPG, AdjustPAM_PPG1 = PPG, PPG2 = ALLOCATION_FAST, PPGIF2 = PPG2,
@@ -578,20 +588,21 @@ namespace Framework {
       // Param.Enable //
       ///////////////////////////////////////////////////////////
       #region Param.Enable
-      public void SetEnable(bool enab) {
+      public ParamBase SetEnable(bool enab) {
         // The view is told only when the enabled state really changes, and never for clones or
         // while no model or controller is set.
         if (m_Enable != enab) {
           m_Enable = enab;
-          if (m_Clone) return;
-          if (m_Model == null) return;
+          if (m_Clone) return this;
+          if (m_Model == null) return this;
           if (m_Cont == null) {
             string modelname = m_Model.GetModelName();
             m_Cont = Conts.GetCont(modelname);
-            if (m_Cont == null) return;
+            if (m_Cont == null) return this;
           }
           m_Cont.UpdateView(m_Key, enab);
         }
+        return this;
       }
 
       public bool GetEnable() { return m_Enable; }
@@ -629,8 +640,9 @@ namespace Framework {
       #endregion Param.Enable
 
       #region Scpi.Condition
-      public void SetScpiSetCommandCondition(ScpiCommandConditionChecker scpiSetCommandCondition) {
+      public ParamBase SetScpiSetCommandCondition(ScpiCommandConditionChecker scpiSetCommandCondition) {
         m_ScpiSetCommandCondition = scpiSetCommandCondition;
+        return this;
       }
       public void SetScpiQueryCommandCondition(ScpiCommandConditionChecker scpiQueryCommandCondition) {
         m_ScpiQueryCommandCondition = scpiQueryCommandCondition;

@@ -4,7 +4,6 @@ using System.IO.Compression;
 using System.Linq;
 
 using Framework;
-using Framework.Version;
 using Framework.Param;
 
 using TrainUSB.Controller;
@@ -22,6 +21,13 @@ namespace TrainUSB.Model
         /// 250 becomes 1000.
         /// </summary>
         const int TIMESTAMP_WEIGHTING = 4;
+
+        /// <summary>
+        /// The log count (:LTR:STAT:LOGC?) and log line (:LTR:STAT:LOGL?) queries go to the module
+        /// that takes the other :LTR: commands.
+        /// </summary>
+        const ParamBase.ModType MOD_SCPI_LTSSM_LOG_COUNT = ParamBase.ModType.USBA;
+        const ParamBase.ModType MOD_SCPI_LTSSM_LOG = ParamBase.ModType.USBA;
 
         System.Threading.Thread m_LtssmLogReadingThread = null;
         System.Threading.AutoResetEvent m_StopRequestEvent = new System.Threading.AutoResetEvent(false);

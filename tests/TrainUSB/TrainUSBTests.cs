@@ -1,0 +1,208 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using ElleVan.View;
+using Framework;
+using Framework.ModuleElements;
+using Framework.Param;
+using TrainUSB;
+using TrainUSB.View;
+using Xunit;
+
+namespace Tests
+{
+  /// <summary>
+  /// The USB link training plug-in: its main control, and its jobs at the stand-in instrument.
+  /// </summary>
+  public class TrainUSBTests
+  {
+    /// <summary>
+    /// Creates the plug-in and calls its CreatePlugIn, as StartPlugIn does after the licence check.
+    /// </summary>
+    public class BehindLicence : PlugInInterface
+    {
+      private UsbTrainPlugIn m_PlugIn = new UsbTrainPlugIn();
+      public void CreatePlugIn() { m_PlugIn.CreatePlugIn(); }
+      public void FinishPlugin() { m_PlugIn.FinishPlugin(); }
+    }
+
+    private static int IndexOf(string scpiName)
+    {
+      int i = 0;
+      while (Models.GetPlugInScpiName(i) != scpiName) i++;
+      return i;
+    }
+
+    /// <summary>
+    /// The plug-in refuses to start without L_USB_TR; behind the check it runs with FormMain and
+    /// its main control shown.
+    /// </summary>
+    private static void WithTrainUSB(Action<UserControlTrainUsb, FormMain> check)
+    {
+      Assert.Throws<Models.NonLicensePlugInException>(() => Models.StartPlugIn(IndexOf("USBT")));
+      FormMain main = null;
+      try
+      {
+        Models.StartPlugIn(IndexOf("USBTT"));
+        main = (FormMain)Conts.GetMainView();
+        main.Show();
+        main.checkBoxSQASearchEnable1.Checked = true;
+        main.buttonSearchStart.PerformClick();
+        // The search lists the stand-in's pattern generator and error detector first.
+        main.comboBoxSQASelectPPG.SelectedIndex = 1;
+        main.comboBoxSQASelectED.SelectedIndex = 1;
+        main.buttonConnect.PerformClick();
+        Assert.True(Models.GetConnectOrDisconnect());
+        main.tabControl1.SelectedTab = main.tabPageSequence;
+        check((UserControlTrainUsb)Conts.GetUserControl("Main Control"), main);
+      }
+      finally
+      {
+        // Measurement states still queued reach the views before the plug-in stops.
+        Until(() => Meas.GetCurrentState() == Meas.State.Idle);
+        for (int i = 0; i < 50; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+        Models.StopPlugIn(false);
+        while (main != null && !main.IsDisposed && main.Visible) Application.DoEvents();
+        Remotes.Disconnect("No.1");
+      }
+    }
+
+    [Fact]
+    public void MainControlOpens()
+    {
+      WithTrainUSB((control, main) =>
+      {
+        Assert.True(control.Visible);
+      });
+    }
+  
+    /// <summary>
+    /// Runs the GUI thread until the condition holds (at most 30 s).
+    /// </summary>
+    private static void Until(Func<bool> condition)
+    {
+      DateTime end = DateTime.Now.AddSeconds(30);
+      while (!condition() && DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+    }
+
+    /// <summary>
+    /// Runs the GUI thread until the measurement has started, then until it is back at idle and
+    /// the views follow it.
+    /// </summary>
+    private static void WaitIdle(Func<bool> started)
+    {
+      Until(started);
+      Until(() => Meas.GetCurrentState() == Meas.State.Idle && Meas.GetLinkState() != Meas.LState.Training);
+      for (int i = 0; i < 10; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+    }
+
+    /// <summary>
+    /// Link training from its button: the stand-in's LTSSM reports the sequence ended in
+    /// LOOPBACK_ACTIVE (0x64), so the link is trained and the result shows the state.
+    /// </summary>
+    [Fact]
+    public void LinkTrainingEndsLinked()
+    {
+      WithTrainUSB((control, main) =>
+      {
+        control.buttonStartLinkTraining.PerformClick();
+        WaitIdle(() => Meas.GetLinkState() != Meas.LState.L_Unlinked);
+        Assert.Equal(Meas.LState.Trained, Meas.GetLinkState());
+        Assert.Equal("LOOPBACK_ACTIVE", Models.GetParam("USBLinkTraining_Result", "LtssmStateText").ToString());
+      });
+    }
+  
+    /// <summary>
+    /// Sends the lines to the remote server on a free loopback port, pumping the GUI thread that
+    /// runs the commands, and returns the reply of the last (a query).
+    /// </summary>
+    private static string Scpi(params string[] lines)
+    {
+      TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+      probe.Start();
+      ushort port = (ushort)((IPEndPoint)probe.LocalEndpoint).Port;
+      probe.Stop();
+      Assert.True(ScpiPackBase.Start(ScpiPackBase.ScpiIf.Ether, port, 0));
+      try
+      {
+        Task<string> talk = Task.Run(() =>
+        {
+          using (TcpClient client = new TcpClient("127.0.0.1", port))
+          {
+            client.ReceiveTimeout = 10000;
+            StreamWriter writer = new StreamWriter(client.GetStream()) { NewLine = "\n", AutoFlush = true };
+            foreach (string line in lines) writer.WriteLine(line);
+            return new StreamReader(client.GetStream()).ReadLine();
+          }
+        });
+        while (!talk.IsCompleted) Application.DoEvents();
+        return talk.Result;
+      }
+      finally
+      {
+        ScpiPackBase.Finish();
+        // The selector view the commands made stays out of the other tests.
+        Conts.GetSelectorView().Dispose();
+      }
+    }
+
+    /// <summary>
+    /// The pack over the remote server: start, state 1 once linked, stop unlinks (state 0).
+    /// </summary>
+    [Fact]
+    public void RemoteStartStateAndStop()
+    {
+      WithTrainUSB((control, main) =>
+      {
+        Scpi(":LTR:SEQ:STAR", ":LTR:SEQ:STAT?");
+        WaitIdle(() => Meas.GetLinkState() != Meas.LState.L_Unlinked);
+        Assert.Equal("1", Scpi(":LTR:SEQ:STAT?"));
+        Scpi(":LTR:SEQ:STOP", ":LTR:SEQ:STAT?");
+        WaitIdle(() => Meas.GetLinkState() != Meas.LState.L_Linked);
+        Assert.Equal("0", Scpi(":LTR:SEQ:STAT?"));
+      });
+    }
+  
+    /// <summary>
+    /// BER on the trained link: the stand-in's error detector reports the measurement ended with
+    /// no errors, so lane 0 reads PASS.
+    /// </summary>
+    [Fact]
+    public void BerMeasurementPasses()
+    {
+      WithTrainUSB((control, main) =>
+      {
+        control.buttonStartLinkTraining.PerformClick();
+        WaitIdle(() => Meas.GetLinkState() != Meas.LState.L_Unlinked);
+        Until(() => control.buttonStartBerMeasurement.Enabled);
+        control.buttonStartBerMeasurement.PerformClick();
+        WaitIdle(() => Meas.GetBerMeasState() == Meas.BState.B_Measure);
+        Assert.Equal("PASS", Models.GetParam("USBLinkTraining_BerResult", "BerMeasurementJudge_Lane0").ToString());
+      });
+    }
+  
+    /// <summary>
+    /// Send Ping.LFPS on the unlinked port: the ping is requested once (0 then 1) and ping mode
+    /// is set back to 0 at the end.
+    /// </summary>
+    [Fact]
+    public void SendPingRequestsOnePing()
+    {
+      WithTrainUSB((control, main) =>
+      {
+        Until(() => control.buttonSendPingLfps.Enabled);
+        control.buttonSendPingLfps.PerformClick();
+        for (int i = 0; i < 50; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+        WaitIdle(() => true);
+        ModelBase m = Models.GetModel("USBLinkTraining_LTSSMConfig");
+        m.SendScpiQueryCommand("s_send_ping_en");
+        m.SendScpiQueryCommand("s_ping_mode_en");
+        Assert.Equal("1", m.GetParam("s_send_ping_en").ToString());
+        Assert.Equal("0", m.GetParam("s_ping_mode_en").ToString());
+      });
+    }
+  }
+}
