@@ -528,7 +528,7 @@ namespace Framework {
         AgentU3MModule, All, BER, BERT, BERTSCOPE, BitErrorRate_Lane0, BitErrorRate_Lane1, BsaGen,
         CED, CUR, Common, DA2M48G55_NG, DA2M48G55_TR55G, DATAIF, DATA_A, DATA_B, DCA,
         DPM, DataIF3, ED2, EDATA_A, EDATA_B, EML, EXGEN1, FIRST, G0376A,
-        INTERNAL_CLOCK, J6841A_PCIE25G, J6841A_PCIE25G_nEDGES, JG_DCSSU, JITTER_SYNTHE, J_BERT,
+        INTERNAL_CLOCK, J6841A_PCIE25G, J6841A_PCIE25G_nEDGES, J_BERT,
         JudgeTool, Lane_0, Lane_1, LinkGen3Module, LinkGen4Dl1Module, MASTER, MG, MJREF,
         MODTYPE_TRAIN_ED_TR00, MOD_A, MP1800A, MP1900A, MP1900A_ED1, MP1900A_ED2, MP1900A_PPG1, MP1900A_PPG2,
         MT1810A, MT1811A, MU181500B, MX190000A, Main, Measure10GbE, Module1, Module2, N5106A, NORMAL,
@@ -553,7 +553,9 @@ namespace Framework {
         ED_LANE1 = ED, ED_LANE2 = ED_I1, ED_LANE3 = ED_I2,
         PPG_INTERNAL_DATA = PPG, PPG_INTERNAL_DATA_LANE2 = PPG_I1, PPG_INTERNAL_DATA_LANE3 = PPG_I2,
         Synthe = SYNTHE, ALL = All, RX = ED, A = Remote,
-        CYLATRO = JITTER, TG = JITTER,
+        CYLATRO = JITTER, TG = JITTER, JITTER_SYNTHE = JITTER,
+        // The PAM4 error detector whose input thresholds and delays the manual setting reads.
+        JG_DCSSU = ED,
         // DRADARA's: the PPG, the noise generator, and the jitter source it sets SJ on.
         MU = PPG, NUM = NOISE, EXE = JITTER, DRADARA = JITTER, JTOLERANCE = JITTER,
         // TrainPCIe's: the DUT, the driver of a Gen5-only link, the instrument's own link, the scope.

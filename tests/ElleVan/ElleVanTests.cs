@@ -41,7 +41,7 @@ namespace Tests
     /// Starts the shell plug-in, runs the check, stops it and lets its main view close on this
     /// (the UI) thread, as the program's message loop would.
     /// </summary>
-    private static void WithShell(Action<FormMain> check)
+    internal static void WithShell(Action<FormMain> check)
     {
       int i = 0;
       while (Models.GetPlugInScpiName(i) != "JTOL") i++;
