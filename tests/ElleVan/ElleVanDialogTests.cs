@@ -183,18 +183,21 @@ namespace Tests
         Connect(main);
         main.tabControl1.TabPages.Add(main.tabPageReport);
         main.tabControl1.SelectedTab = main.tabPageReport;
+        // The end of a jitter tolerance run: its data saved for the report, the test idle.
         Models.GetModel("Report").ExecuteTransaction("SaveMeasurementDataForReport");
+        Meas.SetJtolState(Meas.JState.IDLE);
         Assert.True(main.buttonMakeHTML.Enabled);
         main.buttonMakeHTML.PerformClick();
         Assert.True(main.buttonReportSave.Enabled);
         Assert.Equal("HTML", Models.GetParamString("Report", "dispReportKey").ToString());
         Assert.Contains("Jitter Tolerance Report", File.ReadAllText(Path.Combine(Path.GetTempPath(), "ElleVanReport", "report.html")));
         string file = Path.Combine(Path.GetTempPath(), "ellevan") + "\\report";
-        var replies = ScpiTests.Talk(":SYST:MMEM:RES:COMM \"remote\"", ":SYST:ERR?", ":SYST:MMEM:RES:STOR \"" + file + "\",CSV", ":SYST:ERR?");
+        var replies = ScpiTests.Talk(":SYST:MMEM:RES:COMM \"remote\"", ":SYST:MMEM:RES:STOR \"" + file + "\",CSV", ":SYST:ERR?");
         Assert.Equal(new[] { "0,\"No error\"" }, replies);
         string csv = File.ReadAllText(file.Replace('\\', '/') + ".csv");
         Assert.Contains("Comments,remote", csv);
         File.Delete(file.Replace('\\', '/') + ".csv");
+        Meas.SetJtolState(Meas.JState.J_None);
       });
     }
   }
