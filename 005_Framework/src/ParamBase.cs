@@ -523,11 +523,11 @@ namespace Framework {
         SYSTEM_USC,
         // Module types the plug-ins name: their own slots, and other names of the ones above.
         ALLOCATION_BACKDOOR, ALLOCATION_EXT2, ALLOCATION_EXT2_DI,
-        ALLOCATION_EXT3, ALLOCATION_EXT3_DI, ALLOCATION_FAST, ALLOCATION_FAST_DI, ANT_TRAIN_PCIE, ASE,
+        ALLOCATION_EXT3, ALLOCATION_EXT3_DI, ALLOCATION_FAST, ALLOCATION_FAST_DI, ANT_TRAIN_PCIE,
         Agent502CModule, AgentU3M2Module,
         AgentU3MModule, All, BER, BERT, BERTSCOPE, BitErrorRate_Lane0, BitErrorRate_Lane1, BsaGen,
-        CED, CUR, Common, DA2M48G55_NG, DA2M48G55_TR55G, DATAIF, DATA_A, DATA_B, DCA,
-        DPM, DataIF3, ED2, EDATA_A, EDATA_B, EML, EXGEN1, FIRST, G0376A,
+        CUR, Common, DA2M48G55_NG, DA2M48G55_TR55G, DATAIF, DATA_B, DCA,
+        DPM, DataIF3, ED2, EDATA_B, EML, EXGEN1, FIRST, G0376A,
         INTERNAL_CLOCK, J6841A_PCIE25G, J6841A_PCIE25G_nEDGES, J_BERT,
         JudgeTool, Lane_0, Lane_1, LinkGen3Module, LinkGen4Dl1Module, MASTER, MG, MJREF,
         MODTYPE_TRAIN_ED_TR00, MOD_A, MP1800A, MP1900A, MP1900A_ED1, MP1900A_ED2, MP1900A_PPG1, MP1900A_PPG2,
@@ -546,8 +546,9 @@ namespace Framework {
         // ElleVan's names: the ED lanes (main, I1, I2), the PPG data of each lane, the modules of
         // one job that get their own connect key, the modules a query sends to whole, the
         // search queries on the unit being searched (A), and the jitter module under its
-        // jitter tolerance names.
-        PPG1CLK, PPGCR, PPG_TR, PPG_DATA1, PPG_DATA2, ED_CR, ED_TR, MPG, MPGVTHRESH, MPG1CLK,
+        // jitter tolerance names. Values of their own follow the last one above, so that no name
+        // here shares the value of another module.
+        PPG1CLK = VIRTEX1E + 1, PPGCR, PPG_TR, PPG_DATA1, PPG_DATA2, ED_CR, ED_TR, MPG, MPGVTHRESH, MPG1CLK,
         EmphasisON, SyntheON, NoiseOFF,
         I1 = ED_I1, I2 = ED_I2, MAIN = ED, AXIA = ED_I1, HPGA = ED_I2,
         ED_LANE1 = ED, ED_LANE2 = ED_I1, ED_LANE3 = ED_I2,
@@ -556,10 +557,13 @@ namespace Framework {
         CYLATRO = JITTER, TG = JITTER, JITTER_SYNTHE = JITTER,
         // The PAM4 error detector whose input thresholds and delays the manual setting reads.
         JG_DCSSU = ED,
+        // The delay calibration's: the data interfaces of lane A, the connected ED, and the auto
+        // search that runs on it.
+        DATA_A = PPG, EDATA_A = ED, CED = ED, ASE = RX,
         // DRADARA's: the PPG, the noise generator, and the jitter source it sets SJ on.
         MU = PPG, NUM = NOISE, EXE = JITTER, DRADARA = JITTER, JTOLERANCE = JITTER,
         // TrainPCIe's: the DUT, the driver of a Gen5-only link, the instrument's own link, the scope.
-        DUT, DRIVER_ONLY_GEN5, Native, Infiniium,
+        DUT = NoiseOFF + 1, DRIVER_ONLY_GEN5, Native, Infiniium,
         // AdjustPAM's PPG panels 1-4: the connection sets their keys (ALLOCATION, _FAST, _EXT2,
         // _EXT3), each followed by its second data interface (panel + 1).
         ALLOCATION = PPG, AdjustPAM_PPG1 = PPG, PPG2 = ALLOCATION_FAST, PPGIF2 = PPG2,

@@ -143,8 +143,10 @@ static void canon_node(const char *s, size_t n, char *out)
     if (isupper((unsigned char)s[i])) upper = 1;
   }
   m = end;
-  if (lower && upper)
+  if (lower && upper) {   /* "SOURce": the capitals; "Syst": capitalised only, the word */
     for (m = 0; m < end && isupper((unsigned char)s[m]); m++) ;
+    if (m < 3) m = end;
+  }
   if (m > 4) m = strchr("AEIOU", toupper((unsigned char)s[3])) ? 3 : 4;
   for (i = 0; i < m; i++) *out++ = toupper((unsigned char)s[i]);
   if (!(n - end == 1 && s[end] == '1'))

@@ -172,6 +172,47 @@ namespace Tests
     }
 
     /// <summary>
+    /// Calibration... asks, shows the calibration dialog, finds the ED delay at each rate on the
+    /// stand-in, writes the calibration state file and disconnects; the message boxes are
+    /// answered Yes or OK as they come.
+    /// </summary>
+    [Fact]
+    public void DelayCalibrationWritesItsStateFile()
+    {
+      var answer = new Timer { Interval = 200 };
+      answer.Tick += (s, e) =>
+      {
+        foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+        {
+          Button b = f.Controls.OfType<Button>().FirstOrDefault(c => c.Text.Replace("&", "") == "Yes" || c.Text == "OK");
+          if (b != null) f.BeginInvoke((Action)b.PerformClick);
+        }
+      };
+      answer.Start();
+      string file = null;
+      try
+      {
+        ElleVanTests.WithShell(main =>
+        {
+          Connect(main);
+          file = Models.ExePath("___JTOL_DelayCalibration.xml").Replace('\\', '/');
+          File.Delete(file);
+          main.buttonDelayCalibration.Show();
+          main.buttonDelayCalibration.PerformClick();
+          var until = DateTime.Now.AddSeconds(120);
+          while ((Models.GetConnectOrDisconnect() || !main.Enabled) && DateTime.Now < until) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+          Assert.False(Models.GetConnectOrDisconnect());
+          Assert.Equal("Complete", System.Xml.Linq.XDocument.Load(file).Root.Element("DelayCalibration").Attribute("State").Value);
+        });
+      }
+      finally
+      {
+        answer.Dispose();
+        if (file != null) File.Delete(file);
+      }
+    }
+
+    /// <summary>
     /// The measured data saved for the report makes an HTML preview from Make HTML, and the
     /// remote command stores it as CSV.
     /// </summary>

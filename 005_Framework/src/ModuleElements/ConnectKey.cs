@@ -34,7 +34,7 @@ namespace Framework.ModuleElements
 
         public override string ToString()
         {
-            return (this == NONE) ? "NONE" : ConnectUnit + ":" + UnitNo;
+            return (this == NONE) ? "None" : ConnectUnit + ":" + UnitNo;
         }
     }
 

@@ -511,7 +511,7 @@ namespace ElleVan.Controller
                 // ShowDialog blocks the UI thread's caller until the dialog closes.
                 m_FormDcal.ShowDialog();
             }else{
-                m_FormDcal.Hide();
+                m_FormDcal.Close();
             }
         }
 
