@@ -131,8 +131,8 @@ static void lib_path(char *buf, size_t size, const char *file)
 /* ---------- headers ---------- */
 
 /* One header node in short form: the upper-case part of a long form ("SOURce" -> "SOUR"), or a
- * long all-upper form cut by the short-form rule (4 letters, 3 when the 4th is a vowel), with a
- * numeric suffix kept except the default 1. */
+ * long word in one case or only capitalised ("Syst") cut by the short-form rule (4 letters, 3
+ * when the 4th is a vowel), with a numeric suffix kept except the default 1. */
 static void canon_node(const char *s, size_t n, char *out)
 {
   size_t end = n, m, i;
@@ -143,7 +143,7 @@ static void canon_node(const char *s, size_t n, char *out)
     if (isupper((unsigned char)s[i])) upper = 1;
   }
   m = end;
-  if (lower && upper) {   /* "SOURce": the capitals; "Syst": capitalised only, the word */
+  if (lower && upper) {
     for (m = 0; m < end && isupper((unsigned char)s[m]); m++) ;
     if (m < 3) m = end;
   }
