@@ -532,12 +532,12 @@ namespace Framework {
         JudgeTool, Lane_0, Lane_1, LinkGen3Module, LinkGen4Dl1Module, MASTER, MG, MJREF,
         MODTYPE_TRAIN_ED_TR00, MOD_A, MP1800A, MP1900A, MP1900A_ED1, MP1900A_ED2, MP1900A_PPG1, MP1900A_PPG2,
         MT1810A, MT1811A, MU181500B, MX190000A, Main, Measure10GbE, Module1, Module2, N5106A, NORMAL,
-        NRZwithDeEmphasis, ONE, OPT1, OPT2, OPT3, OPT4, OPT5, OPT6, PAM4, PATTERN_GEN, PCIe, PPG_TYPE2,
+        NRZwithDeEmphasis, ONE, PAM4, PATTERN_GEN, PCIe, PPG_TYPE2,
         PPGa, PPGb, PPGc, PPGd, PPGe, PPGf, PattGen,
         PatternGenExLane1, RX0, RX1, Remote, RsrAccess, RxLane_0, RxLane_1, SOURCE_PPG_MODULE_1,
         SOURCE_PPG_MODULE_13, SQA, System, TDE_B, TDE_C, Total, TrainPCIe, TrainPCIeMainAppErrorDetector,
         TrainPCIeMainAppJitterGenerator, TrainPCIeMainAppNoiseGenerator, TrainPCIeMainAppPatternGenerator,
-        U3M2Module, U3MModule, UINT32, USB3V2, USB3V2_CH0, USB3V2_CH1, USBA, USBFX3, USBFX3_CH0, USBFX3_CH1,
+        U3M2Module, U3MModule, USB3V2, USB3V2_CH0, USB3V2_CH1, USBA, USBFX3, USBFX3_CH0, USBFX3_CH1,
         UsbProtocolLane0, VIRTEX1E,
         Ppg = PPG, PPG1 = PPG, MOD_PPG = PPG, MOD_PG = PPG, Ed = ED, ED1 = ED, MOD_ED = ED, JIT = JITTER,
         Jitter = JITTER, Noise = NOISE, Emphasis = EMPHASIS, SYN = SYNTHE, NULL = NONE, NOTHING = NONE,
@@ -563,6 +563,11 @@ namespace Framework {
         ALLOCATION = PPG, AdjustPAM_PPG1 = PPG, PPG2 = ALLOCATION_FAST, PPGIF2 = PPG2,
         AdjustPAM_PPG2 = PPG2, CDRLoopBack = PPG2, PPG3 = ALLOCATION_EXT2, PPGIF3 = PPG3,
         AdjustPAM_PPG3 = PPG3, PPG4 = ALLOCATION_EXT3, PPGIF4 = PPG4, AdjustPAM_PPG4 = PPG4,
+        // AdjustPAM's pattern loading: the generators in the order of its pattern sequence
+        // (PPG1, its second data interface, combiner input 3, linear inputs 3, 5, 7), and the
+        // PAM pattern list, read from PPG1.
+        OPT1 = ALLOCATION, OPT2 = ALLOCATION_DI, OPT3 = ALLOCATION_BACKDOOR, OPT4 = PPG2,
+        OPT5 = PPG3, OPT6 = PPG4, UINT32 = ALLOCATION,
       };
 
       public ModType GetModuleType() {

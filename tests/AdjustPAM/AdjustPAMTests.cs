@@ -62,6 +62,8 @@ namespace Tests
         main.buttonSearchStart.PerformClick();
         main.buttonConnect.PerformClick();
         Assert.True(Models.GetConnectOrDisconnect());
+        // The connect loads the selected PAM pattern (its sequence runs on the measure thread).
+        Until(() => !Meas.isTaskRemain() && Meas.GetCurrentState() == Meas.State.IDLE);
         check(main);
       }
       finally
@@ -69,6 +71,16 @@ namespace Tests
         Models.StopPlugIn(false);
         while (main != null && !main.IsDisposed && main.Visible) Application.DoEvents();
       }
+    }
+
+    /// <summary>
+    /// Pumps the UI thread's messages until done holds (at most 30 s).
+    /// </summary>
+    private static void Until(Func<bool> done)
+    {
+      DateTime end = DateTime.Now.AddSeconds(30);
+      while (!done() && DateTime.Now < end) Application.DoEvents();
+      Assert.True(done());
     }
 
     /// <summary>
@@ -109,6 +121,29 @@ namespace Tests
         Assert.False(decoder.DFF);
         m.GetParamEnum("DFF").SetText("1");
         Assert.True(decoder.DFF);
+      });
+    }
+
+    /// <summary>
+    /// A total amplitude typed in PPG1's middle-eye panel goes through the amplitude calculation
+    /// to the data amplitudes the instrument keeps.
+    /// </summary>
+    [Fact]
+    public void TxAmplitudeReachesInstrument()
+    {
+      WithAdjustPAM(main =>
+      {
+        main.tabControl1.SelectedTab = main.tabPageSequence;
+        var tx = ((AdjustPAM.View.UserControlAdjustPAM)Conts.GetUserControl("UserControlAdjustPAM")).TxControl;
+        Assert.True(tx.PAM4MiddleAmplitudeControl.Visible);
+        ((AdjustPAM.View.SubControls.TxPAM4Middle)tx.PAM4MiddleAmplitudeControl).NumericUpDownTotalAmp.Value = 800;
+        Until(() => Models.GetParamNum("AdjustPAM_Tx_PAM4Middle", "TotalAmplitude").GetValue() == 800);
+        ModelBase conv = Models.GetModel("AdjustPAM_PAM4Converter");
+        foreach (string key in new[] { "Data1Amplitude", "Data2Amplitude" })
+        {
+          ParamNum amp = conv.GetParamNum(key);
+          Assert.Equal((amp.GetValue() / 1000).ToString(), conv.Query(":OUTP:DATA:AMPL? DATA", amp.GetModuleType()));
+        }
       });
     }
 

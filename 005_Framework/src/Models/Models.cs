@@ -98,6 +98,10 @@ namespace Framework
         public static void NortifyTextChanged(string model, string key, string text)
         {
             if (m_DisableDependency) return;
+            // While connected a change goes to the instrument (a control's or remote set's SetText
+            // expects its RemoteElementException); a sync sends by itself.
+            ModelBase source = m_Connect && !m_Synchronizing ? GetModels().Find(x => x.GetModelName() == model) : null;
+            if (source != null && source.GetParam(key).GetSyncEnabled()) source.SendScpiCommand(key);
             string lastModel = m_NortifyModelKey, lastKey = m_NortifyParamKey;
             m_NortifyModelKey = model;
             m_NortifyParamKey = key;
@@ -111,10 +115,10 @@ namespace Framework
                         if (p == null) continue;
                         Param.ParamBase changed = p.TextChanged(model, key, text);
                         if (changed == null) continue;
-                        string before = p.ToString();
                         p.Copy(changed);
-                        // A parameter changed by its dependency passes its own change on.
-                        if (p.ToString() != before) NortifyTextChanged(m.GetModelName(), p.GetParamKey(), p.ToString());
+                        // A parameter whose dependency took the change passes it on, changed in
+                        // value or not (a model's detector counts its inputs' edits so).
+                        NortifyTextChanged(m.GetModelName(), p.GetParamKey(), p.ToString());
                     }
                 }
             }

@@ -27,10 +27,12 @@ namespace AdjustPAM.Measure.PATTERN
 
         public override void Stop()
         {
-            if (m_Sequence != null)
+            // The sequence's Stop stops this state again, so it is let go first.
+            PAMPatternSequence sequence = m_Sequence;
+            m_Sequence = null;
+            if (sequence != null)
             {
-                m_Sequence.Stop();
-                m_Sequence = null;
+                sequence.Stop();
             }
             Meas.StopTimers();
             Meas.SetCurrentState(Meas.State.IDLE);
