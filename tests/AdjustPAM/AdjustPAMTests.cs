@@ -148,6 +148,21 @@ namespace Tests
     }
 
     /// <summary>
+    /// A PAM pattern picked in PPG1's panel is loaded into the generator by the pattern sequence.
+    /// </summary>
+    [Fact]
+    public void PatternSelectionLoadsIntoGenerator()
+    {
+      WithAdjustPAM(main =>
+      {
+        ComboBox combo = ((AdjustPAM.View.UserControlAdjustPAM)Conts.GetUserControl("UserControlAdjustPAM")).TxControl.comboBoxTxPattern;
+        combo.SelectedIndex = combo.Items.Cast<object>().Select(x => x.ToString()).ToList().IndexOf("USERPAM");
+        Until(() => !Meas.isTaskRemain() && Meas.GetCurrentState() == Meas.State.IDLE);
+        Assert.Equal("USERPAM", Models.GetModel("AdjustPAM_Pattern").Query(":SOUR:PATT:PAM:SETT?", ParamBase.ModType.PPG));
+      });
+    }
+
+    /// <summary>
     /// The "AdjustPAM" commands answer on the remote server: the view size takes any half and
     /// reads back HALF; the auto search reports it is not running.
     /// </summary>
