@@ -85,7 +85,8 @@ namespace Tests
 
     /// <summary>
     /// The start opens FormMain; search and connect show the PAM4 Control tab and open the
-    /// decoder, whose serial number is shown; disconnect ends it.
+    /// decoder, whose serial number is shown; the jitter test's disable and enable reach the
+    /// panels; disconnect ends it.
     /// </summary>
     [Fact]
     public void StartAndConnectShowPam4ControlTab()
@@ -96,6 +97,13 @@ namespace Tests
         Assert.Contains(main.tabPageSequence, main.tabControl1.TabPages.Cast<TabPage>());
         Assert.Equal("PAM4 Control", main.tabPageSequence.Text);
         Assert.Equal("SN : AI14000-001", Models.GetParamEnum("AdjustPAM_G0376A", "G0376ASN").GetItemText());
+        // A jitter tolerance run disables the panels through the plug-in's delegates and restores them.
+        ParamBase outputType = Models.GetParam("AdjustPAM_Tx", "OutputType");
+        Assert.True(outputType.GetEnable());
+        ElleVan.CYLATROPlugIn.GetDisableEventDelegate()();
+        Assert.False(outputType.GetEnable());
+        ElleVan.CYLATROPlugIn.GetEnableEventDelegate()();
+        Assert.True(outputType.GetEnable());
         main.buttonConnect.PerformClick();
         Assert.False(Models.GetConnectOrDisconnect());
       });
