@@ -1847,13 +1847,7 @@ namespace Framework
             // A remote failure asks the plug-in to stop and returns an empty message, which
             // callers treat the same as success.
             try {
-                string msg = this.m_Model.SetText(key, str);
-                // With synchronized setting on, a change goes to the connected instrument at once.
-                if (msg == "" && Conts.GetSyncMode() && Models.GetConnectOrDisconnect())
-                {
-                    this.m_Model.SendScpiCommand(key);
-                }
-                return msg;
+                return this.m_Model.SetText(key, str);
             } 
             catch (Remotes.RemoteElementException){
                 Models.RequestStopPlugIn();
@@ -1947,9 +1941,8 @@ namespace Framework
                 
                 // When the start button is disabled, pending window messages are pumped and the
                 // button repainted so its disabled look shows at once; the cursor is saved and
-                // restored because DoEvents can change it. Once the plug-in is stopped nothing is
-                // pumped: its deferred close would wait here for this very update to end.
-                if (measure.m_StartButton.Enabled == false && Models.GetSelectedPlugIn() >= 0)
+                // restored because DoEvents can change it.
+                if (measure.m_StartButton.Enabled == false)
                 {
                     var position = System.Windows.Forms.Cursor.Current;
                     // DoEvents can run other queued handlers, including button clicks, before this

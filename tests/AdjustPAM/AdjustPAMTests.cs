@@ -62,6 +62,8 @@ namespace Tests
         main.buttonSearchStart.PerformClick();
         main.buttonConnect.PerformClick();
         Assert.True(Models.GetConnectOrDisconnect());
+        // The connect loads the selected PAM pattern (its sequence runs on the measure thread).
+        Until(() => !Meas.isTaskRemain() && Meas.GetCurrentState() == Meas.State.IDLE);
         check(main);
       }
       finally
@@ -72,8 +74,19 @@ namespace Tests
     }
 
     /// <summary>
+    /// Pumps the UI thread's messages until done holds (at most 30 s).
+    /// </summary>
+    private static void Until(Func<bool> done)
+    {
+      DateTime end = DateTime.Now.AddSeconds(30);
+      while (!done() && DateTime.Now < end) Application.DoEvents();
+      Assert.True(done());
+    }
+
+    /// <summary>
     /// The start opens FormMain; search and connect show the PAM4 Control tab and open the
-    /// decoder, whose serial number is shown; disconnect ends it.
+    /// decoder, whose serial number is shown; the jitter test's disable and enable reach the
+    /// panels; disconnect ends it.
     /// </summary>
     [Fact]
     public void StartAndConnectShowPam4ControlTab()
@@ -84,6 +97,13 @@ namespace Tests
         Assert.Contains(main.tabPageSequence, main.tabControl1.TabPages.Cast<TabPage>());
         Assert.Equal("PAM4 Control", main.tabPageSequence.Text);
         Assert.Equal("SN : AI14000-001", Models.GetParamEnum("AdjustPAM_G0376A", "G0376ASN").GetItemText());
+        // A jitter tolerance run disables the panels through the plug-in's delegates and restores them.
+        ParamBase outputType = Models.GetParam("AdjustPAM_Tx", "OutputType");
+        Assert.True(outputType.GetEnable());
+        ElleVan.CYLATROPlugIn.GetDisableEventDelegate()();
+        Assert.False(outputType.GetEnable());
+        ElleVan.CYLATROPlugIn.GetEnableEventDelegate()();
+        Assert.True(outputType.GetEnable());
         main.buttonConnect.PerformClick();
         Assert.False(Models.GetConnectOrDisconnect());
       });
@@ -109,6 +129,69 @@ namespace Tests
         Assert.False(decoder.DFF);
         m.GetParamEnum("DFF").SetText("1");
         Assert.True(decoder.DFF);
+      });
+    }
+
+    /// <summary>
+    /// A total amplitude typed in PPG1's middle-eye panel goes through the amplitude calculation
+    /// to the data amplitudes the instrument keeps.
+    /// </summary>
+    [Fact]
+    public void TxAmplitudeReachesInstrument()
+    {
+      WithAdjustPAM(main =>
+      {
+        main.tabControl1.SelectedTab = main.tabPageSequence;
+        var tx = ((AdjustPAM.View.UserControlAdjustPAM)Conts.GetUserControl("UserControlAdjustPAM")).TxControl;
+        Assert.True(tx.PAM4MiddleAmplitudeControl.Visible);
+        ((AdjustPAM.View.SubControls.TxPAM4Middle)tx.PAM4MiddleAmplitudeControl).NumericUpDownTotalAmp.Value = 800;
+        Until(() => Models.GetParamNum("AdjustPAM_Tx_PAM4Middle", "TotalAmplitude").GetValue() == 800);
+        ModelBase conv = Models.GetModel("AdjustPAM_PAM4Converter");
+        foreach (string key in new[] { "Data1Amplitude", "Data2Amplitude" })
+        {
+          ParamNum amp = conv.GetParamNum(key);
+          Assert.Equal((amp.GetValue() / 1000).ToString(), conv.Query(":OUTP:DATA:AMPL? DATA", amp.GetModuleType()));
+        }
+      });
+    }
+
+    /// <summary>
+    /// A PAM pattern picked in PPG1's panel is loaded into the generator by the pattern sequence.
+    /// </summary>
+    [Fact]
+    public void PatternSelectionLoadsIntoGenerator()
+    {
+      WithAdjustPAM(main =>
+      {
+        ComboBox combo = ((AdjustPAM.View.UserControlAdjustPAM)Conts.GetUserControl("UserControlAdjustPAM")).TxControl.comboBoxTxPattern;
+        combo.SelectedIndex = combo.Items.Cast<object>().Select(x => x.ToString()).ToList().IndexOf("USERPAM");
+        Until(() => !Meas.isTaskRemain() && Meas.GetCurrentState() == Meas.State.IDLE);
+        Assert.Equal("USERPAM", Models.GetModel("AdjustPAM_Pattern").Query(":SOUR:PATT:PAM:SETT?", ParamBase.ModType.PPG));
+      });
+    }
+
+    /// <summary>
+    /// PPG1's middle-eye emphasis button shows the PPG's data interface on the instrument, asks
+    /// the user to adjust there and enters adjust mode.
+    /// </summary>
+    [Fact]
+    public void EmphasisAdjustShowsPpgOnInstrument()
+    {
+      WithAdjustPAM(main =>
+      {
+        main.tabControl1.SelectedTab = main.tabPageSequence;
+        var tx = ((AdjustPAM.View.UserControlAdjustPAM)Conts.GetUserControl("UserControlAdjustPAM")).TxControl;
+        Assert.True(tx.buttonEmphasisAdjustMiddleEye.Enabled);
+        Timer answer = new Timer { Interval = 100 };
+        answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Text == "Adjusting SQA").ToList().ForEach(f => f.Close());
+        answer.Start();
+        tx.buttonEmphasisAdjustMiddleEye.PerformClick();
+        answer.Stop();
+        Assert.True(Models.GetAdjustMode());
+        ModelBase m = Models.GetModel("AdjustPAM_EmphasisSetting");
+        Assert.Equal("1,3,2", m.Query(":DISP:ACT?", ParamBase.ModType.PPG));
+        Assert.Equal("0", m.Query(":SOUR:GRO:SETT? EMPHasis", ParamBase.ModType.PPG));
+        Models.SetAdjustMode(false);
       });
     }
 
