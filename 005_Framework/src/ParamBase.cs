@@ -534,11 +534,15 @@ namespace Framework {
         MT1810A, MT1811A, MU181500B, MX190000A, Main, Measure10GbE, Module1, Module2, N5106A, NORMAL,
         NRZwithDeEmphasis, ONE, OPT1, OPT2, OPT3, OPT4, OPT5, OPT6, PAM4, PATTERN_GEN, PCIe, PPG_TYPE2,
         PPGa, PPGb, PPGc, PPGd, PPGe, PPGf, PattGen,
-        PatternGenExLane1, RX0, RX1, Remote, RsrAccess, RxLane_0, RxLane_1, SOURCE_PPG_MODULE_1,
-        SOURCE_PPG_MODULE_13, SQA, System, TDE_B, TDE_C, Total, TrainPCIe, TrainPCIeMainAppErrorDetector,
-        TrainPCIeMainAppJitterGenerator, TrainPCIeMainAppNoiseGenerator, TrainPCIeMainAppPatternGenerator,
+        PatternGenExLane1, RX0, RX1, Remote, RxLane_0, RxLane_1, SOURCE_PPG_MODULE_1,
+        SOURCE_PPG_MODULE_13, SQA, System, TDE_B, TDE_C, Total, TrainPCIe,
         U3M2Module, U3MModule, UINT32, USB3V2, USB3V2_CH0, USB3V2_CH1, USBA, USBFX3, USBFX3_CH0, USBFX3_CH1,
         UsbProtocolLane0, VIRTEX1E,
+        // ElleVan's and TrainPCIe's own modules (named below) take their values here, ahead of
+        // the aliases, so that none shares the value of another module.
+        PPG1CLK, PPGCR, PPG_TR, PPG_DATA1, PPG_DATA2, ED_CR, ED_TR, MPG, MPGVTHRESH, MPG1CLK,
+        EmphasisON, SyntheON, NoiseOFF,
+        DUT, DRIVER_ONLY_GEN5, Native, Infiniium,
         Ppg = PPG, PPG1 = PPG, MOD_PPG = PPG, MOD_PG = PPG, Ed = ED, ED1 = ED, MOD_ED = ED, JIT = JITTER,
         Jitter = JITTER, Noise = NOISE, Emphasis = EMPHASIS, SYN = SYNTHE, NULL = NONE, NOTHING = NONE,
         Ppg2 = PPG2, Ed2 = ED2, DataIF = DATAIF, DATA_IF = DATAIF, DIF = DATAIF, Cylatro = CYLATRO,
@@ -547,8 +551,6 @@ namespace Framework {
         // one job that get their own connect key, the modules a query sends to whole, the
         // search queries on the unit being searched (A), and the jitter module under its
         // jitter tolerance names.
-        PPG1CLK, PPGCR, PPG_TR, PPG_DATA1, PPG_DATA2, ED_CR, ED_TR, MPG, MPGVTHRESH, MPG1CLK,
-        EmphasisON, SyntheON, NoiseOFF,
         I1 = ED_I1, I2 = ED_I2, MAIN = ED, AXIA = ED_I1, HPGA = ED_I2,
         ED_LANE1 = ED, ED_LANE2 = ED_I1, ED_LANE3 = ED_I2,
         PPG_INTERNAL_DATA = PPG, PPG_INTERNAL_DATA_LANE2 = PPG_I1, PPG_INTERNAL_DATA_LANE3 = PPG_I2,
@@ -556,8 +558,11 @@ namespace Framework {
         CYLATRO = JITTER, TG = JITTER,
         // DRADARA's: the PPG, the noise generator, and the jitter source it sets SJ on.
         MU = PPG, NUM = NOISE, EXE = JITTER, DRADARA = JITTER, JTOLERANCE = JITTER,
-        // TrainPCIe's: the DUT, the driver of a Gen5-only link, the instrument's own link, the scope.
-        DUT, DRIVER_ONLY_GEN5, Native, Infiniium,
+        // TrainPCIe's (the DUT, the driver of a Gen5-only link, the instrument's own link and the
+        // scope are above): the modules its BER dialog sets through the main application
+        // (auto-tune on the ED).
+        TrainPCIeMainAppPatternGenerator = PPG, TrainPCIeMainAppErrorDetector = ED, RsrAccess = ED,
+        TrainPCIeMainAppNoiseGenerator = NOISE, TrainPCIeMainAppJitterGenerator = JITTER,
         // AdjustPAM's PPG panels 1-4: the connection sets their keys (ALLOCATION, _FAST, _EXT2,
         // _EXT3), each followed by its second data interface (panel + 1).
         ALLOCATION = PPG, AdjustPAM_PPG1 = PPG, PPG2 = ALLOCATION_FAST, PPGIF2 = PPG2,
