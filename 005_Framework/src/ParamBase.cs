@@ -525,7 +525,7 @@ namespace Framework {
         ALLOCATION_BACKDOOR, ALLOCATION_EXT2, ALLOCATION_EXT2_DI,
         ALLOCATION_EXT3, ALLOCATION_EXT3_DI, ALLOCATION_FAST, ALLOCATION_FAST_DI, ANT_TRAIN_PCIE, ASE,
         Agent502CModule, AgentU3M2Module,
-        AgentU3MModule, All, BER, BERT, BERTSCOPE, BitErrorRate_Lane0, BitErrorRate_Lane1, BsaGen,
+        AgentU3MModule, All, BER, BERTSCOPE, BitErrorRate_Lane0, BitErrorRate_Lane1, BsaGen,
         CED, CUR, Common, DA2M48G55_NG, DA2M48G55_TR55G, DATAIF, DATA_A, DATA_B, DCA,
         DPM, DataIF3, ED2, EDATA_A, EDATA_B, EML, EXGEN1, FIRST, G0376A,
         INTERNAL_CLOCK, J6841A_PCIE25G, J6841A_PCIE25G_nEDGES, JG_DCSSU, JITTER_SYNTHE, J_BERT,
@@ -559,9 +559,9 @@ namespace Framework {
         // DRADARA's: the PPG, the noise generator, and the jitter source it sets SJ on.
         MU = PPG, NUM = NOISE, EXE = JITTER, DRADARA = JITTER, JTOLERANCE = JITTER,
         // TrainPCIe's (the DUT, the driver of a Gen5-only link, the instrument's own link and the
-        // scope are above): the modules its BER dialog sets through the main application
-        // (auto-tune on the ED).
-        TrainPCIeMainAppPatternGenerator = PPG, TrainPCIeMainAppErrorDetector = ED, RsrAccess = ED,
+        // scope are above): the error detector it resets, clocks and checks options of (BERT),
+        // and the modules its BER dialog sets through the main application (auto-tune on the ED).
+        BERT = ED, TrainPCIeMainAppPatternGenerator = PPG, TrainPCIeMainAppErrorDetector = ED, RsrAccess = ED,
         TrainPCIeMainAppNoiseGenerator = NOISE, TrainPCIeMainAppJitterGenerator = JITTER,
         // AdjustPAM's PPG panels 1-4: the connection sets their keys (ALLOCATION, _FAST, _EXT2,
         // _EXT3), each followed by its second data interface (panel + 1).

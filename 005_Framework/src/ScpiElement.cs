@@ -142,6 +142,7 @@ namespace Framework
       }
       catch (SocketException) { }         // Finish stopped the listener
       catch (ObjectDisposedException) { }
+      catch (InvalidOperationException) { } // ... before the loop reached the accept
     }
 
     private static void ClientLoop(object obj)
