@@ -528,8 +528,8 @@ namespace Framework {
         AgentU3MModule, All, BER, BERTSCOPE, BitErrorRate_Lane0, BitErrorRate_Lane1, BsaGen,
         CED, CUR, Common, DA2M48G55_NG, DA2M48G55_TR55G, DATAIF, DATA_A, DATA_B, DCA,
         DPM, DataIF3, ED2, EDATA_A, EDATA_B, EML, EXGEN1, FIRST, G0376A,
-        INTERNAL_CLOCK, J6841A_PCIE25G, J6841A_PCIE25G_nEDGES, JG_DCSSU, JITTER_SYNTHE, J_BERT,
-        JudgeTool, Lane_0, Lane_1, LinkGen3Module, LinkGen4Dl1Module, MASTER, MG, MJREF,
+        INTERNAL_CLOCK, JG_DCSSU, JITTER_SYNTHE, J_BERT,
+        JudgeTool, Lane_0, Lane_1, MASTER, MG, MJREF,
         MODTYPE_TRAIN_ED_TR00, MOD_A, MP1800A, MP1900A, MP1900A_ED1, MP1900A_ED2, MP1900A_PPG1, MP1900A_PPG2,
         MT1810A, MT1811A, MU181500B, MX190000A, Main, Measure10GbE, Module1, Module2, N5106A, NORMAL,
         NRZwithDeEmphasis, ONE, OPT1, OPT2, OPT3, OPT4, OPT5, OPT6, PAM4, PATTERN_GEN, PCIe, PPG_TYPE2,
@@ -542,7 +542,7 @@ namespace Framework {
         // the aliases, so that none shares the value of another module.
         PPG1CLK, PPGCR, PPG_TR, PPG_DATA1, PPG_DATA2, ED_CR, ED_TR, MPG, MPGVTHRESH, MPG1CLK,
         EmphasisON, SyntheON, NoiseOFF,
-        DUT, DRIVER_ONLY_GEN5, Native, Infiniium,
+        Native, Infiniium,
         Ppg = PPG, PPG1 = PPG, MOD_PPG = PPG, MOD_PG = PPG, Ed = ED, ED1 = ED, MOD_ED = ED, JIT = JITTER,
         Jitter = JITTER, Noise = NOISE, Emphasis = EMPHASIS, SYN = SYNTHE, NULL = NONE, NOTHING = NONE,
         Ppg2 = PPG2, Ed2 = ED2, DataIF = DATAIF, DATA_IF = DATAIF, DIF = DATAIF, Cylatro = CYLATRO,
@@ -558,10 +558,12 @@ namespace Framework {
         CYLATRO = JITTER, TG = JITTER,
         // DRADARA's: the PPG, the noise generator, and the jitter source it sets SJ on.
         MU = PPG, NUM = NOISE, EXE = JITTER, DRADARA = JITTER, JTOLERANCE = JITTER,
-        // TrainPCIe's (the DUT, the driver of a Gen5-only link, the instrument's own link and the
-        // scope are above): the error detector it resets, clocks and checks options of (BERT),
-        // and the modules its BER dialog sets through the main application (auto-tune on the ED).
-        BERT = ED, TrainPCIeMainAppPatternGenerator = PPG, TrainPCIeMainAppErrorDetector = ED, RsrAccess = ED,
+        // TrainPCIe's (its own link and the scope are above): the PPG and ED its Gen3, Gen4 and
+        // Gen5 link settings go to, as its other link settings do; the ED it resets, clocks and
+        // reads options of (BERT); the modules its BER dialog sets through the main application.
+        LinkGen3Module = PPG, LinkGen4Dl1Module = ED, J6841A_PCIE25G = PPG, J6841A_PCIE25G_nEDGES = ED,
+        DUT = PPG, DRIVER_ONLY_GEN5 = ED, BERT = ED, RsrAccess = ED,
+        TrainPCIeMainAppPatternGenerator = PPG, TrainPCIeMainAppErrorDetector = ED,
         TrainPCIeMainAppNoiseGenerator = NOISE, TrainPCIeMainAppJitterGenerator = JITTER,
         // AdjustPAM's PPG panels 1-4: the connection sets their keys (ALLOCATION, _FAST, _EXT2,
         // _EXT3), each followed by its second data interface (panel + 1).
