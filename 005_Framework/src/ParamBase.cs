@@ -525,11 +525,11 @@ namespace Framework {
         ALLOCATION_BACKDOOR, ALLOCATION_EXT2, ALLOCATION_EXT2_DI,
         ALLOCATION_EXT3, ALLOCATION_EXT3_DI, ALLOCATION_FAST, ALLOCATION_FAST_DI, ANT_TRAIN_PCIE, ASE,
         Agent502CModule, AgentU3M2Module,
-        AgentU3MModule, All, BER, BERTSCOPE, BitErrorRate_Lane0, BitErrorRate_Lane1, BsaGen,
+        AgentU3MModule, All, BER, BitErrorRate_Lane0, BitErrorRate_Lane1, BsaGen,
         CED, CUR, Common, DA2M48G55_NG, DA2M48G55_TR55G, DATAIF, DATA_A, DATA_B, DCA,
         DPM, DataIF3, ED2, EDATA_A, EDATA_B, EML, EXGEN1, FIRST, G0376A,
         INTERNAL_CLOCK, JG_DCSSU, JITTER_SYNTHE, J_BERT,
-        JudgeTool, Lane_0, Lane_1, MASTER, MG, MJREF,
+        Lane_0, Lane_1, MASTER, MG, MJREF,
         MODTYPE_TRAIN_ED_TR00, MOD_A, MP1800A, MP1900A, MP1900A_ED1, MP1900A_ED2, MP1900A_PPG1, MP1900A_PPG2,
         MT1810A, MT1811A, MU181500B, MX190000A, Main, Measure10GbE, Module1, Module2, N5106A, NORMAL,
         NRZwithDeEmphasis, ONE, OPT1, OPT2, OPT3, OPT4, OPT5, OPT6, PAM4, PATTERN_GEN, PCIe, PPG_TYPE2,
@@ -560,9 +560,9 @@ namespace Framework {
         MU = PPG, NUM = NOISE, EXE = JITTER, DRADARA = JITTER, JTOLERANCE = JITTER,
         // TrainPCIe's (its own link and the scope are above): the PPG and ED its Gen3, Gen4 and
         // Gen5 link settings go to, as its other link settings do; the ED it resets, clocks and
-        // reads options of (BERT); the modules its BER dialog sets through the main application.
+        // reads options of (BERT) and reads BER results and state from (BERTSCOPE, JudgeTool); the modules its BER dialog sets through the main application.
         LinkGen3Module = PPG, LinkGen4Dl1Module = ED, J6841A_PCIE25G = PPG, J6841A_PCIE25G_nEDGES = ED,
-        DUT = PPG, DRIVER_ONLY_GEN5 = ED, BERT = ED, RsrAccess = ED,
+        DUT = PPG, DRIVER_ONLY_GEN5 = ED, BERT = ED, BERTSCOPE = ED, JudgeTool = ED, RsrAccess = ED,
         TrainPCIeMainAppPatternGenerator = PPG, TrainPCIeMainAppErrorDetector = ED,
         TrainPCIeMainAppNoiseGenerator = NOISE, TrainPCIeMainAppJitterGenerator = JITTER,
         // AdjustPAM's PPG panels 1-4: the connection sets their keys (ALLOCATION, _FAST, _EXT2,
