@@ -272,6 +272,9 @@ namespace Framework
         header = pack.ParseToAbbreviation(header);
       }
       header = header.ToUpper();
+      // The running plug-in's packs, added last, are searched first: its own form of a system
+      // command (the PCIe plug-in's :LTR:SEQ:AUTO:*) stands for that command while it runs.
+      packs.Reverse();
       foreach (ScpiPackBase pack in packs)
       {
         for (int i = 0; i < pack.Size(); i++)
