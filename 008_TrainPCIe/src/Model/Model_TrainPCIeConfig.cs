@@ -23,7 +23,14 @@ namespace TrainPCIe.Model
             Add(Enum("SelectSscModule", 0, null, PPG, "Synthesizer", "0", "Jitter Module", "1"));
             Add(Enum("SscPpgSet", 0, null, PPG, "OFF", "0", "ON", "1"));
             Add(Enum("CpPatternManual", 0, null, PPG, "Auto", "0", "Manual", "1"));
-            Add(Enum("OperationBitratePpgDependentLoop7", 0, null, PPG, "OFF", "0", "ON", "1"));
+            // Changes with each PPG bitrate change, after it: the "TrainPCIe" model then ends the
+            // bitrate setting's progress message.
+            Add(Enum("OperationBitratePpgDependentLoop7", 0, null, PPG, "OFF", "0", "ON", "1").SetDependentParamChanged((pb, m, k, t) =>
+            {
+                if (m != "TrainPCIe" || k != "OperationBitratePpg") return false;
+                pb.SetText(pb.ToString() == "0" ? "1" : "0");
+                return true;
+            }));
             Add(Enum("OutputPrclockSelect", 0, null, PPG, "OFF", "0", "ON", "1"));
 
             // PPG
