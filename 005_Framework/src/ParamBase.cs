@@ -527,20 +527,24 @@ namespace Framework {
         ALLOCATION_BACKDOOR, ALLOCATION_EXT2, ALLOCATION_EXT2_DI,
         ALLOCATION_EXT3, ALLOCATION_EXT3_DI, ALLOCATION_FAST, ALLOCATION_FAST_DI, ANT_TRAIN_PCIE,
         Agent502CModule,
-        All, BERT, BERTSCOPE, BsaGen,
+        All, BsaGen,
         CUR, Common, DA2M48G55_NG, DA2M48G55_TR55G, DATAIF, DATA_B, DCA,
         DPM, DataIF3, ED2, EDATA_B, EML, EXGEN1, FIRST, G0376A,
-        INTERNAL_CLOCK, J6841A_PCIE25G, J6841A_PCIE25G_nEDGES, J_BERT,
-        JudgeTool, LinkGen3Module, LinkGen4Dl1Module, MASTER, MG, MJREF,
+        INTERNAL_CLOCK, J_BERT,
+        MASTER, MG, MJREF,
         MOD_A, MP1800A, MP1900A, MP1900A_ED1, MP1900A_ED2, MP1900A_PPG1, MP1900A_PPG2,
         MT1811A, MU181500B, MX190000A, Main, Measure10GbE, N5106A, NORMAL,
         NRZwithDeEmphasis, ONE, PAM4, PATTERN_GEN,
         PPGa, PPGb, PPGc, PPGd, PPGe, PPGf, PattGen,
-        RX0, RX1, Remote, RsrAccess, SOURCE_PPG_MODULE_1,
-        SOURCE_PPG_MODULE_13, SQA, System, TDE_B, TDE_C, Total, TrainPCIeMainAppErrorDetector,
-        TrainPCIeMainAppJitterGenerator, TrainPCIeMainAppNoiseGenerator, TrainPCIeMainAppPatternGenerator,
+        RX0, RX1, Remote, SOURCE_PPG_MODULE_1,
+        SOURCE_PPG_MODULE_13, SQA, System, TDE_B, TDE_C, Total,
         U3M2Module, U3MModule, USB3V2, USB3V2_CH0, USB3V2_CH1, USBFX3, USBFX3_CH0, USBFX3_CH1,
         VIRTEX1E,
+        // ElleVan's, TrainPCIe's and TrainUSB's own modules (named below) take their values here,
+        // ahead of the aliases, so that none shares the value of another module.
+        PPG1CLK, PPGCR, PPG_TR, PPG_DATA1, PPG_DATA2, ED_CR, ED_TR, MPG, MPGVTHRESH, MPG1CLK,
+        EmphasisON, SyntheON, NoiseOFF,
+        Native, Infiniium, CTLE, MONITOR,
         Ppg = PPG, PPG1 = PPG, MOD_PPG = PPG, MOD_PG = PPG, Ed = ED, ED1 = ED, MOD_ED = ED, JIT = JITTER,
         Jitter = JITTER, Noise = NOISE, Emphasis = EMPHASIS, SYN = SYNTHE, NULL = NONE, NOTHING = NONE,
         Ppg2 = PPG2, Ed2 = ED2, DataIF = DATAIF, DATA_IF = DATAIF, DIF = DATAIF, Cylatro = CYLATRO,
@@ -548,10 +552,7 @@ namespace Framework {
         // ElleVan's names: the ED lanes (main, I1, I2), the PPG data of each lane, the modules of
         // one job that get their own connect key, the modules a query sends to whole, the
         // search queries on the unit being searched (A), and the jitter module under its
-        // jitter tolerance names. Values of their own follow the last one above, so that no name
-        // here shares the value of another module.
-        PPG1CLK = VIRTEX1E + 1, PPGCR, PPG_TR, PPG_DATA1, PPG_DATA2, ED_CR, ED_TR, MPG, MPGVTHRESH, MPG1CLK,
-        EmphasisON, SyntheON, NoiseOFF,
+        // jitter tolerance names.
         I1 = ED_I1, I2 = ED_I2, MAIN = ED, AXIA = ED_I1, HPGA = ED_I2,
         ED_LANE1 = ED, ED_LANE2 = ED_I1, ED_LANE3 = ED_I2,
         PPG_INTERNAL_DATA = PPG, PPG_INTERNAL_DATA_LANE2 = PPG_I1, PPG_INTERNAL_DATA_LANE3 = PPG_I2,
@@ -564,12 +565,18 @@ namespace Framework {
         DATA_A = PPG, EDATA_A = ED, CED = ED, ASE = RX,
         // DRADARA's: the PPG, the noise generator, and the jitter source it sets SJ on.
         MU = PPG, NUM = NOISE, EXE = JITTER, DRADARA = JITTER, JTOLERANCE = JITTER,
-        // TrainPCIe's: the DUT, the driver of a Gen5-only link, the instrument's own link, the scope.
-        DUT = NoiseOFF + 1, DRIVER_ONLY_GEN5, Native, Infiniium,
-        // TrainUSB's: the CTLE and monitor blocks that take the LTSSM timeouts; the link-training
-        // engine (Module1/2, USBA, the USB agents) and lane 0 are the pattern generator, lane 1 its
-        // second data interface; the receive lanes and BER results are the error detector's.
-        CTLE, MONITOR,
+        // TrainPCIe's (its own link and the scope are above): the PPG and ED its Gen3, Gen4 and
+        // Gen5 link settings go to, as its other link settings do; the ED it resets, clocks and
+        // reads options of (BERT) and reads BER results and state from (BERTSCOPE, JudgeTool); the
+        // modules its BER dialog sets through the main application.
+        LinkGen3Module = PPG, LinkGen4Dl1Module = ED, J6841A_PCIE25G = PPG, J6841A_PCIE25G_nEDGES = ED,
+        DUT = PPG, DRIVER_ONLY_GEN5 = ED, BERT = ED, BERTSCOPE = ED, JudgeTool = ED, RsrAccess = ED,
+        TrainPCIeMainAppPatternGenerator = PPG, TrainPCIeMainAppErrorDetector = ED,
+        TrainPCIeMainAppNoiseGenerator = NOISE, TrainPCIeMainAppJitterGenerator = JITTER,
+        // TrainUSB's (its CTLE and monitor blocks, which take the LTSSM timeouts, are above): the
+        // link-training engine (Module1/2, USBA, the USB agents) and lane 0 are the pattern
+        // generator, lane 1 its second data interface; the receive lanes and BER results are the
+        // error detector's.
         UsbProtocolLane0 = PPG, Module1 = PPG, Module2 = PPG, USBA = PPG, Lane_0 = PPG,
         Lane_1 = PPG_DATA2, PatternGenExLane1 = PPG_DATA2, RxLane_0 = ED, BitErrorRate_Lane0 = ED,
         RxLane_1 = ED_TR, BitErrorRate_Lane1 = ED_TR, AgentU3MModule = PPG, AgentU3M2Module = PPG_DATA2,
