@@ -204,5 +204,56 @@ namespace Tests
         Assert.Equal("0", m.GetParam("s_ping_mode_en").ToString());
       });
     }
+
+    /// <summary>
+    /// Clicks the button that opens a modal dialog and runs the check inside its loop; the check
+    /// closes the dialog.
+    /// </summary>
+    private static void InDialog(Button open, Action check)
+    {
+      Conts.GetMainView().BeginInvoke(check);
+      open.PerformClick();
+    }
+
+    /// <summary>
+    /// The LTSSM log dialog reads the stand-in's log on opening, oldest line first, and Close is
+    /// enabled again when the reading ends.
+    /// </summary>
+    [Fact]
+    public void LtssmLogDialogReadsLog()
+    {
+      WithTrainUSB((control, main) =>
+      {
+        var dialog = (TrainUSB.View.Dialog.LtssmLogDialog)Conts.GetView("LtssmLogDialog");
+        ParamList log = Models.GetParamList("USBLinkTraining_LTSSMLog", "LtssmLogTable_x1");
+        InDialog(control.buttonShowLtssmLogDialog, () =>
+        {
+          Until(() => log.GetItemsSize() == 2 && dialog.buttonClose.Enabled);
+          dialog.buttonClose.PerformClick();
+        });
+        Assert.Equal("POLLING_LFPS", log.GetItem("State", 0));
+        Assert.Equal("LOOPBACK_ACTIVE", log.GetItem("State", 1));
+      });
+    }
+
+    /// <summary>
+    /// Timeout... opens the dialog of the chosen specification (Gen1x1 here); Close hides it.
+    /// </summary>
+    [Fact]
+    public void TimeoutButtonOpensDialogOfSpecification()
+    {
+      WithTrainUSB((control, main) =>
+      {
+        var gen1x1 = (TrainUSB.View.Dialog.TimeoutSettingsDialogGen1x1)Conts.GetView("TimeoutSettingsGen1x1");
+        bool shown = false;
+        InDialog(control.buttonShowTimeoutSettingsDialog, () =>
+        {
+          shown = gen1x1.Visible && !Conts.GetView("TimeoutSettingsGen2").Visible;
+          gen1x1.buttonClose.PerformClick();
+        });
+        Assert.True(shown);
+        Assert.False(gen1x1.Visible);
+      });
+    }
   }
 }
