@@ -206,12 +206,19 @@ namespace Tests
     }
 
     /// <summary>
-    /// Clicks the button that opens a modal dialog and runs the check inside its loop; the check
-    /// closes the dialog.
+    /// Clicks the button that opens the modal dialog and runs the check inside its loop once it
+    /// is shown; the check closes the dialog.
     /// </summary>
-    private static void InDialog(Button open, Action check)
+    private static void InDialog(Form dialog, Button open, Action check)
     {
-      Conts.GetMainView().BeginInvoke(check);
+      EventHandler shown = null;
+      shown = (s, e) =>
+      {
+        if (!dialog.Visible) return;
+        dialog.VisibleChanged -= shown;
+        dialog.BeginInvoke(check);
+      };
+      dialog.VisibleChanged += shown;
       open.PerformClick();
     }
 
@@ -226,7 +233,7 @@ namespace Tests
       {
         var dialog = (TrainUSB.View.Dialog.LtssmLogDialog)Conts.GetView("LtssmLogDialog");
         ParamList log = Models.GetParamList("USBLinkTraining_LTSSMLog", "LtssmLogTable_x1");
-        InDialog(control.buttonShowLtssmLogDialog, () =>
+        InDialog(dialog, control.buttonShowLtssmLogDialog, () =>
         {
           Until(() => log.GetItemsSize() == 2 && dialog.buttonClose.Enabled);
           dialog.buttonClose.PerformClick();
@@ -246,7 +253,7 @@ namespace Tests
       {
         var gen1x1 = (TrainUSB.View.Dialog.TimeoutSettingsDialogGen1x1)Conts.GetView("TimeoutSettingsGen1x1");
         bool shown = false;
-        InDialog(control.buttonShowTimeoutSettingsDialog, () =>
+        InDialog(gen1x1, control.buttonShowTimeoutSettingsDialog, () =>
         {
           shown = gen1x1.Visible && !Conts.GetView("TimeoutSettingsGen2").Visible;
           gen1x1.buttonClose.PerformClick();
