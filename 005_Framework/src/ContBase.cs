@@ -1846,12 +1846,14 @@ namespace Framework
         {
             // A remote failure asks the plug-in to stop and returns an empty message, which
             // callers treat the same as success.
+            Models.m_Editing = true;
             try {
                 return this.m_Model.SetText(key, str);
             } 
             catch (Remotes.RemoteElementException){
                 Models.RequestStopPlugIn();
             }
+            finally { Models.m_Editing = false; }
             return "";
         }
 
@@ -1941,8 +1943,9 @@ namespace Framework
                 
                 // When the start button is disabled, pending window messages are pumped and the
                 // button repainted so its disabled look shows at once; the cursor is saved and
-                // restored because DoEvents can change it.
-                if (measure.m_StartButton.Enabled == false)
+                // restored because DoEvents can change it. Once the plug-in is stopped nothing is
+                // pumped: its deferred close would wait here for this very update to end.
+                if (measure.m_StartButton.Enabled == false && Models.GetSelectedPlugIn() >= 0)
                 {
                     var position = System.Windows.Forms.Cursor.Current;
                     // DoEvents can run other queued handlers, including button clicks, before this

@@ -42,7 +42,7 @@ namespace Tests
           Models.ModuleManager.SetConnectKey(ParamBase.ModType.ED, ConnectKey.NONE);
           Remotes.Disconnect("No.1");
         }
-      });
+      }, false);
     }
 
     /// <summary>

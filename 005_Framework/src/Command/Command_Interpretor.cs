@@ -328,6 +328,7 @@ namespace Framework.Command
 				// With no set callback, any set form of the command is answered with "parameter
 				// not allowed"; this is how query-only commands refuse sets.
 				if (d_setCB == null) { m_Ret = RET.RT_E_PARAMNOTALLOWED; return; }
+				Models.m_Editing = true;
 				try
 				{
 					m_Ret = d_setCB(args);
@@ -349,6 +350,7 @@ namespace Framework.Command
 					m_Ret = RET.RT_E_SYSTEMERROR;
 
 				}
+				finally { Models.m_Editing = false; }
 			}
 			else
 			{

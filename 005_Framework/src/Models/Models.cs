@@ -21,6 +21,8 @@ namespace Framework
         private static bool m_Initializing;
         private static bool m_DisableDependency;
         private static bool m_Synchronizing;
+        // Raised while a control's edit or a remote set command runs (ContBase.UpdateModel, CmdBase).
+        [ThreadStatic] internal static bool m_Editing;
         private static string m_NortifyModelKey = "";
         private static string m_NortifyParamKey = "";
         private static Action m_ConnectAction;
@@ -98,11 +100,16 @@ namespace Framework
         public static void NortifyTextChanged(string model, string key, string text)
         {
             if (m_DisableDependency) return;
-            // While connected with synchronized setting on, a change goes to the instrument at once
-            // (a control's or remote set's SetText expects its RemoteElementException); a sync
-            // sends by itself.
-            ModelBase source = m_Connect && !m_Synchronizing && Conts.GetSyncMode() ? GetModels().Find(x => x.GetModelName() == model) : null;
-            if (source != null && source.GetParam(key).GetSyncEnabled()) source.SendScpiCommand(key);
+            // While connected with synchronized setting on, an edit by a control or a remote set,
+            // and what depends on it, goes to the instrument at once (their SetText expects its
+            // RemoteElementException); a sync sends by itself, a value read back is not sent.
+            ModelBase source = m_Editing && m_Connect && !m_Synchronizing && Conts.GetSyncMode() ? GetModels().Find(x => x.GetModelName() == model) : null;
+            // A setting the instrument refuses (a read-only result reset by its dependency) is
+            // left to the next sync.
+            if (source != null && source.GetParam(key).GetSyncEnabled())
+            {
+                try { source.SendScpiCommand(key); } catch (Remotes.ScpiCommandException) { }
+            }
             string lastModel = m_NortifyModelKey, lastKey = m_NortifyParamKey;
             m_NortifyModelKey = model;
             m_NortifyParamKey = key;
