@@ -172,12 +172,9 @@ namespace Tests
     }
 
     /// <summary>
-    /// Calibration... asks, shows the calibration dialog, finds the ED delay at each rate on the
-    /// stand-in, writes the calibration state file and disconnects; the message boxes are
-    /// answered Yes or OK as they come.
+    /// Answers each message box Yes or OK as it comes, until disposed.
     /// </summary>
-    [Fact]
-    public void DelayCalibrationWritesItsStateFile()
+    internal static Timer AnswerMessageBoxes()
     {
       var answer = new Timer { Interval = 200 };
       answer.Tick += (s, e) =>
@@ -189,6 +186,18 @@ namespace Tests
         }
       };
       answer.Start();
+      return answer;
+    }
+
+    /// <summary>
+    /// Calibration... asks, shows the calibration dialog, finds the ED delay at each rate on the
+    /// stand-in, writes the calibration state file and disconnects; the message boxes are
+    /// answered Yes or OK as they come.
+    /// </summary>
+    [Fact]
+    public void DelayCalibrationWritesItsStateFile()
+    {
+      var answer = AnswerMessageBoxes();
       string file = null;
       try
       {
