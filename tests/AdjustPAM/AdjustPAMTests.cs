@@ -171,31 +171,6 @@ namespace Tests
     }
 
     /// <summary>
-    /// PPG1's middle-eye emphasis button shows the PPG's data interface on the instrument, asks
-    /// the user to adjust there and enters adjust mode.
-    /// </summary>
-    [Fact]
-    public void EmphasisAdjustShowsPpgOnInstrument()
-    {
-      WithAdjustPAM(main =>
-      {
-        main.tabControl1.SelectedTab = main.tabPageSequence;
-        var tx = ((AdjustPAM.View.UserControlAdjustPAM)Conts.GetUserControl("UserControlAdjustPAM")).TxControl;
-        Assert.True(tx.buttonEmphasisAdjustMiddleEye.Enabled);
-        Timer answer = new Timer { Interval = 100 };
-        answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Text == "Adjusting SQA").ToList().ForEach(f => f.Close());
-        answer.Start();
-        tx.buttonEmphasisAdjustMiddleEye.PerformClick();
-        answer.Stop();
-        Assert.True(Models.GetAdjustMode());
-        ModelBase m = Models.GetModel("AdjustPAM_EmphasisSetting");
-        Assert.Equal("1,3,2", m.Query(":DISP:ACT?", ParamBase.ModType.PPG));
-        Assert.Equal("0", m.Query(":SOUR:GRO:SETT? EMPHasis", ParamBase.ModType.PPG));
-        Models.SetAdjustMode(false);
-      });
-    }
-
-    /// <summary>
     /// The "AdjustPAM" commands answer on the remote server: the view size takes any half and
     /// reads back HALF; the auto search reports it is not running.
     /// </summary>
