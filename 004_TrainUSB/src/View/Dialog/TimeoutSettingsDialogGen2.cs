@@ -1,16 +1,16 @@
-using System.Windows.Forms;
-
 namespace TrainUSB.View.Dialog
 {
     /// <summary>
-    /// LTSSM timeout settings for Gen2: transition conditions, timeouts and transition delay. The
-    /// timeout settings and option controllers bind its controls and handle its buttons.
+    /// LTSSM timeout settings for Gen2: the same transition conditions, timeouts and transition
+    /// delay as Gen1 x2, under its own title. The timeout settings and option controllers bind its
+    /// controls and handle its buttons.
     /// </summary>
-    public partial class TimeoutSettingsDialogGen2 : Form
+    public class TimeoutSettingsDialogGen2 : TimeoutSettingsDialogGen1x2
     {
         public TimeoutSettingsDialogGen2()
         {
-            InitializeComponent();
+            this.Name = "TimeoutSettingsDialogGen2";
+            this.Text = "LTSSM Timeout Settings (Gen2)";
         }
     }
 }
