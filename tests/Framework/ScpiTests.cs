@@ -38,13 +38,15 @@ namespace Tests
       }
     }
 
-    private static readonly TestPack m_Pack = Register();
+    private static readonly TestPack m_Pack = new TestPack();
 
-    private static TestPack Register()
+    /// <summary>
+    /// A plug-in's stop forgets the packs added while it ran, and another class's test may call
+    /// Talk while a plug-in runs: the pack is registered again when it is gone.
+    /// </summary>
+    public ScpiTests()
     {
-      TestPack pack = new TestPack();
-      Models.AddScpiPack(pack);
-      return pack;
+      if (Models.GetScpiPack("ScpiTest") == null) Models.AddScpiPack(m_Pack);
     }
 
     /// <summary>
@@ -90,6 +92,15 @@ namespace Tests
       }
     }
 
+    [Fact]
+    public void SetAndQueryAreAnsweredOverTcp()
+    {
+      // long form, lower case and a header without ':' all reach the same command
+      List<string> replies = Talk(":testing:value 42;:TEST:VAL?;TEST:VAL?");
+      Assert.Equal("42;42", replies[0]);
+      Assert.Equal("42", m_Pack.m_Value);
+      Assert.True(ScpiPackBase.IsRemote());
+    }
 
     [Fact]
     public void UndefinedHeaderIsReportedInTheErrorQueue()
