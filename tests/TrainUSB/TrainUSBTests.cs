@@ -223,6 +223,40 @@ namespace Tests
     }
 
     /// <summary>
+    /// The option dialog, opened as the program does: lane 0's SKP filter, the trigger source and
+    /// the LFPS voltage (which shows its tune box) are edited through their controls; Reset,
+    /// answered OK, puts them back to their defaults; Close hides the dialog. (Copy Lane 0 to
+    /// Lane 1 is enabled in x2 only, which needs a licence.)
+    /// </summary>
+    [Fact]
+    public void OptionDialogEditsAndResets()
+    {
+      WithTrainUSB((control, main) =>
+      {
+        var dialog = (TrainUSB.View.Dialog.OptionDialog)Conts.GetView("Option Dialog");
+        string Values() => Models.GetParam("USBLinkTraining_Option", "SkpFilter") + "," + Models.GetParam("USBLinkTraining_Option", "LtssmAuxoutTrgSel")
+          + "," + Models.GetParam("USBLinkTraining_Option", "LfpsVdiffppSelect") + "," + dialog.numericUpDownLfpsVdiffppTune1000mV.Visible;
+        string edited = null, reset = null;
+        InDialog(dialog, control.buttonShowOptionDialog, () =>
+        {
+          try
+          {
+            dialog.optionLane0.comboBoxSkpFilter.SelectedIndex = 0;
+            dialog.comboBoxLtssmAuxoutTrgSel.SelectedIndex = 1;
+            dialog.comboBoxLfpsVdiffppSelect.SelectedIndex = 1;
+            edited = Values();
+            using (ElleVanDialogTests.AnswerMessageBoxes()) dialog.buttonReset.PerformClick();
+            reset = Values();
+          }
+          finally { dialog.buttonClose.PerformClick(); }
+        });
+        Assert.Equal("0,1,1,True", edited);
+        Assert.Equal("1,0,0,False", reset);
+        Assert.False(dialog.Visible);
+      });
+    }
+
+    /// <summary>
     /// The LTSSM log dialog reads the stand-in's log on opening, oldest line first, and Close is
     /// enabled again when the reading ends.
     /// </summary>
@@ -233,18 +267,31 @@ namespace Tests
       {
         var dialog = (TrainUSB.View.Dialog.LtssmLogDialog)Conts.GetView("LtssmLogDialog");
         ParamList log = Models.GetParamList("USBLinkTraining_LTSSMLog", "LtssmLogTable_x1");
+        string file = Path.GetTempFileName();
         InDialog(dialog, control.buttonShowLtssmLogDialog, () =>
         {
           Until(() => log.GetItemsSize() == 2 && dialog.buttonClose.Enabled);
+          // Export CSV... saves the path its file dialog returns through the controller's save.
+          if (dialog.buttonExportCsv.Enabled)
+          {
+            ContBase cont = Conts.GetCont("USBLinkTraining_LTSSMLog");
+            cont.GetType().GetMethod("SaveLtssmLog").Invoke(cont, new object[] { file });
+          }
           dialog.buttonClose.PerformClick();
         });
         Assert.Equal("POLLING_LFPS", log.GetItem("State", 0));
         Assert.Equal("LOOPBACK_ACTIVE", log.GetItem("State", 1));
+        string[] csv = File.ReadAllLines(file);
+        File.Delete(file);
+        Assert.StartsWith("MX183000A Version: 0.0.0", csv[0]);
+        Assert.Equal(5, csv.Length);
+        Assert.Contains("POLLING_LFPS", csv[3]);
       });
     }
 
     /// <summary>
-    /// Timeout... opens the dialog of the chosen specification (Gen1x1 here); Close hides it.
+    /// Timeout... opens the dialog of the chosen specification (Gen1x1 here); Reset, answered OK,
+    /// puts edited values back to their defaults; Close hides it.
     /// </summary>
     [Fact]
     public void TimeoutButtonOpensDialogOfSpecification()
@@ -252,13 +299,25 @@ namespace Tests
       WithTrainUSB((control, main) =>
       {
         var gen1x1 = (TrainUSB.View.Dialog.TimeoutSettingsDialogGen1x1)Conts.GetView("TimeoutSettingsGen1x1");
+        ParamBase lfpsTx = Models.GetParam("USBLinkTraining_TimeoutSettings", "LtssmCondLfpsTx");
         bool shown = false;
+        string edited = null;
         InDialog(gen1x1, control.buttonShowTimeoutSettingsDialog, () =>
         {
-          shown = gen1x1.Visible && !Conts.GetView("TimeoutSettingsGen2").Visible;
-          gen1x1.buttonClose.PerformClick();
+          try
+          {
+            shown = gen1x1.Visible && !Conts.GetView("TimeoutSettingsGen2").Visible;
+            gen1x1.numericUpDownLtssmCondLfpsTx.Value = 20;
+            Until(() => lfpsTx.ToString() == "20");
+            gen1x1.comboBoxLtssmTransitionDelayEnable.SelectedIndex = 1;
+            edited = lfpsTx + "," + Models.GetParam("USBLinkTraining_Option", "LtssmUSBDelayEnable");
+            using (ElleVanDialogTests.AnswerMessageBoxes()) gen1x1.buttonReset.PerformClick();
+          }
+          finally { gen1x1.buttonClose.PerformClick(); }
         });
         Assert.True(shown);
+        Assert.Equal("20,1", edited);
+        Assert.Equal("16,0,16", lfpsTx + "," + Models.GetParam("USBLinkTraining_Option", "LtssmUSBDelayEnable") + "," + gen1x1.numericUpDownLtssmCondLfpsTx.Value);
         Assert.False(gen1x1.Visible);
       });
     }
