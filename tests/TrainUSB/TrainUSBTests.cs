@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
@@ -223,10 +224,11 @@ namespace Tests
     }
 
     /// <summary>
-    /// The option dialog, opened as the program does: lane 0's SKP filter, the trigger source and
-    /// the LFPS voltage (which shows its tune box) are edited through their controls; Reset,
-    /// answered OK, puts them back to their defaults; Close hides the dialog. (Copy Lane 0 to
-    /// Lane 1 is enabled in x2 only, which needs a licence.)
+    /// The option dialog, opened as the program does: lane 0's SKP filter (lane 1 follows while the
+    /// lanes are not independent), the trigger source and the LFPS voltage (which shows its tune
+    /// box) are edited through their controls; Reset, answered OK, puts them back to their
+    /// defaults; Close hides the dialog. (Copy Lane 0 to Lane 1 is enabled in x2 only, which needs
+    /// a licence.)
     /// </summary>
     [Fact]
     public void OptionDialogEditsAndResets()
@@ -234,8 +236,8 @@ namespace Tests
       WithTrainUSB((control, main) =>
       {
         var dialog = (TrainUSB.View.Dialog.OptionDialog)Conts.GetView("Option Dialog");
-        string Values() => Models.GetParam("USBLinkTraining_Option", "SkpFilter") + "," + Models.GetParam("USBLinkTraining_Option", "LtssmAuxoutTrgSel")
-          + "," + Models.GetParam("USBLinkTraining_Option", "LfpsVdiffppSelect") + "," + dialog.numericUpDownLfpsVdiffppTune1000mV.Visible;
+        string Values() => string.Join(",", new[] { "SkpFilter", "SkpFilter_Lane1", "LtssmAuxoutTrgSel", "LfpsVdiffppSelect" }
+          .Select(k => Models.GetParam("USBLinkTraining_Option", k).ToString())) + "," + dialog.numericUpDownLfpsVdiffppTune1000mV.Visible;
         string edited = null, reset = null;
         InDialog(dialog, control.buttonShowOptionDialog, () =>
         {
@@ -250,8 +252,8 @@ namespace Tests
           }
           finally { dialog.buttonClose.PerformClick(); }
         });
-        Assert.Equal("0,1,1,True", edited);
-        Assert.Equal("1,0,0,False", reset);
+        Assert.Equal("0,0,1,1,True", edited);
+        Assert.Equal("1,1,0,0,False", reset);
         Assert.False(dialog.Visible);
       });
     }
