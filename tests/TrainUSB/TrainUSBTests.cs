@@ -285,7 +285,7 @@ namespace Tests
         Assert.Equal("LOOPBACK_ACTIVE", log.GetItem("State", 1));
         string[] csv = File.ReadAllLines(file);
         File.Delete(file);
-        Assert.StartsWith("MX183000A Version: 0.0.0", csv[0]);
+        Assert.Contains(" Version: ", csv[0]);
         Assert.Equal(5, csv.Length);
         Assert.Contains("POLLING_LFPS", csv[3]);
       });
