@@ -528,7 +528,7 @@ namespace Framework {
         ALLOCATION_EXT3, ALLOCATION_EXT3_DI, ALLOCATION_FAST, ALLOCATION_FAST_DI, ANT_TRAIN_PCIE,
         Agent502CModule,
         All, BsaGen,
-        CUR, Common, DA2M48G55_NG, DA2M48G55_TR55G, DATAIF, DATA_B, DCA,
+        CUR, Common, DA2M48G55_NG, DATAIF, DATA_B, DCA,
         DPM, DataIF3, ED2, EDATA_B, EML, EXGEN1, FIRST, G0376A,
         INTERNAL_CLOCK, J_BERT,
         MASTER, MG, MJREF,
@@ -542,19 +542,19 @@ namespace Framework {
         VIRTEX1E,
         // ElleVan's, TrainPCIe's and TrainUSB's own modules (named below) take their values here,
         // ahead of the aliases, so that none shares the value of another module.
-        PPG1CLK, PPGCR, PPG_TR, PPG_DATA1, PPG_DATA2, ED_CR, ED_TR, MPG, MPGVTHRESH, MPG1CLK,
+        PPG1CLK, PPGCR, PPG_TR, PPG_DATA1, PPG_DATA2, MPG, MPGVTHRESH, MPG1CLK,
         EmphasisON, SyntheON, NoiseOFF,
         Native, Infiniium, CTLE, MONITOR,
         Ppg = PPG, PPG1 = PPG, MOD_PPG = PPG, MOD_PG = PPG, Ed = ED, ED1 = ED, MOD_ED = ED, JIT = JITTER,
         Jitter = JITTER, Noise = NOISE, Emphasis = EMPHASIS, SYN = SYNTHE, NULL = NONE, NOTHING = NONE,
         Ppg2 = PPG2, Ed2 = ED2, DataIF = DATAIF, DATA_IF = DATAIF, DIF = DATAIF, Cylatro = CYLATRO,
-        ERR = ED, ERROR = ERR, PCIe = ED, MODTYPE_TRAIN_ED_TR00 = ED, PPG_TYPE2 = PPG, BER = ED, TrainPCIe = PPG,
+        ERR = ED, ERROR = ERR, PCIe = ED, DA2M48G55_TR55G = ED, MODTYPE_TRAIN_ED_TR00 = ED, PPG_TYPE2 = PPG, BER = ED, TrainPCIe = PPG,
         // ElleVan's names: the ED lanes (main, I1, I2), the PPG data of each lane, the modules of
         // one job that get their own connect key, the modules a query sends to whole, the
         // search queries on the unit being searched (A), and the jitter module under its
         // jitter tolerance names.
         I1 = ED_I1, I2 = ED_I2, MAIN = ED, AXIA = ED_I1, HPGA = ED_I2,
-        ED_LANE1 = ED, ED_LANE2 = ED_I1, ED_LANE3 = ED_I2,
+        ED_LANE1 = ED, ED_LANE2 = ED_I1, ED_LANE3 = ED_I2, ED_CR = ED_I1, ED_TR = ED_I2,
         PPG_INTERNAL_DATA = PPG, PPG_INTERNAL_DATA_LANE2 = PPG_I1, PPG_INTERNAL_DATA_LANE3 = PPG_I2,
         Synthe = SYNTHE, ALL = JITTER, RX = ED, A = Remote,
         CYLATRO = JITTER, TG = JITTER, JITTER_SYNTHE = JITTER,

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using AdjustPAM.Model.Converter;
 using ElleVan.View;
 using Framework;
@@ -60,6 +61,7 @@ namespace Tests
         decoder.SetText(decoder.GetItemIndexFromItemText(DecoderStandIn.Port));
         main.checkBoxSQASearchEnable1.Checked = true;
         main.buttonSearchStart.PerformClick();
+        main.comboBoxSQASelectED.SelectedIndex = 1;
         main.buttonConnect.PerformClick();
         Assert.True(Models.GetConnectOrDisconnect());
         // The connect loads the selected PAM pattern (its sequence runs on the measure thread).
@@ -167,6 +169,61 @@ namespace Tests
         combo.SelectedIndex = combo.Items.Cast<object>().Select(x => x.ToString()).ToList().IndexOf("USERPAM");
         Until(() => !Meas.isTaskRemain() && Meas.GetCurrentState() == Meas.State.IDLE);
         Assert.Equal("USERPAM", Models.GetModel("AdjustPAM_Pattern").Query(":SOUR:PATT:PAM:SETT?", ParamBase.ModType.PPG));
+      });
+    }
+
+    /// <summary>
+    /// The PAM4 auto search started by remote (coarse, Vref tracking) runs its MSB center and LSB
+    /// coarse steps to the middle of the eyes and writes its XML log. The test plays the signal:
+    /// the ED's MSB input keeps sync while the middle Vref is within 0.1 V of 0, its LSB input
+    /// while the upper Vref is from 0.15 V to 0.3 V.
+    /// </summary>
+    [Fact]
+    public void AutoSearchByRemoteCentresVrefsInEyes()
+    {
+      WithAdjustPAM(main =>
+      {
+        foreach (string f in Directory.GetFiles(".", "PAMAutoSearchLog_*.xml")) File.Delete(f);
+        ModelBase g = Models.GetModel("AdjustPAM_G0376A");
+        ParamNum mid = g.GetParamNum("MiddleRefVolt"), up = g.GetParamNum("UpperRefVolt");
+        string[] sent = { "", "" };
+        Action eyes = () =>
+        {
+          string[] psl = { Math.Abs(mid.GetValue()) < 0.1 ? "0" : "Occur", up.GetValue() >= 0.15 && up.GetValue() < 0.3 ? "0" : "Occur" };
+          for (int k = 0; k < 2; k++)
+            if (psl[k] != sent[k]) g.Send(":CALC:DATA:EAL \"CURR:AINT:PSL\"," + (sent[k] = psl[k]), k == 0 ? ParamBase.ModType.ED : ParamBase.ModType.ED_I2);
+        };
+        try
+        {
+          eyes();
+          ScpiTests.Talk(":SENS:ASE:MODE COAR;:INP:VREF:TRAC ON;:SENS:ASE:STAR");
+          bool ran = false;
+          DateTime end = DateTime.Now.AddSeconds(90);
+          // Only parameter values and sends here: the search's end holds the models' locks
+          // while it updates the views on this thread.
+          while (!(ran && Meas.GetCurrentState() == Meas.State.IDLE && !Meas.isTaskRemain()) && DateTime.Now < end)
+          {
+            eyes();
+            Application.DoEvents();
+            System.Threading.Thread.Sleep(5);
+            if (!ran && Meas.GetCurrentState() == Meas.State.MEASURING)
+            {
+              ran = true;
+              Assert.Equal("1", ScpiTests.Talk(":SENS:ASE:STAT?")[0]);
+            }
+          }
+          Assert.Equal("0", ScpiTests.Talk(":SENS:ASE:STAT?")[0]);
+        }
+        finally
+        {
+          ScpiPackBase.SetLocal(false);
+        }
+        Assert.Equal(0, mid.GetValue(), 3);
+        Assert.Equal(0.22, up.GetValue(), 3);
+        Assert.Equal(-0.22, g.GetParamNum("LowerRefVolt").GetValue(), 3);
+        XElement log = XDocument.Load("PAMAutoSearchLog_0.xml").Root;
+        Assert.Equal("Finished", log.Element("endCondition").Element("SearchFinish").Value);
+        Assert.Equal(new[] { "CenterSearch", "LSBCoarseSearch" }, log.Element("SubSequence").Elements().Select(e => e.Name.LocalName));
       });
     }
 

@@ -859,9 +859,6 @@ namespace AdjustPAM.Measure.Adjust
             // A fixed one-second pause after the stop request, before the next commands are sent.
             Thread.Sleep(1000);
 
-            // Reset so that the next run begins from the initial step.
-            m_SubAdjustSequenceType = SubAdjustSequenceType.INITIAL_SEQUENCE;
-
             // Restores the ED measurement mode and calculation that were saved in
             // AdjustPAM_SearchResult.
             Send(":SENSe:MEASure:EALarm:MODE " + Models.GetParamString("AdjustPAM_SearchResult", "EdMeasurementMode").ToString(), ParamBase.ModType.DIF, 30000);
@@ -877,6 +874,10 @@ namespace AdjustPAM.Measure.Adjust
             cont.SetEnableforPamAutoSearch(true);
 
             terminateLog();
+
+            // Reset after the log has recorded how far the search came, so that the next run
+            // begins from the initial step.
+            m_SubAdjustSequenceType = SubAdjustSequenceType.INITIAL_SEQUENCE;
         }
 
         /// <summary>

@@ -13,11 +13,12 @@ namespace AdjustPAM.Measure.SubAdjust
     }
 
     /// <summary>
-    /// The detector that measures the LSB eyes.
+    /// The detector that measures the LSB eyes: the error detector's second input, which the
+    /// decoder's LSB output drives (the auto adjust selects it as ED_I2).
     /// </summary>
     public static class XdisplayModel
     {
-        public const ParamBase.ModType LSB = ParamBase.ModType.ED;
+        public const ParamBase.ModType LSB = ParamBase.ModType.ED_I2;
     }
 
     /// <summary>

@@ -80,7 +80,7 @@ namespace AdjustPAM.Measure.SubAdjust
         /// </summary>
         protected ParamBase.ModType GetCurrentModType()
         {
-            return m_SB == SignificantBit.MSB ? ParamBase.ModType.ED : ParamBase.ModType.ED2;
+            return m_SB == SignificantBit.MSB ? ParamBase.ModType.ED : XdisplayModel.LSB;
         }
 
         /// <summary>
