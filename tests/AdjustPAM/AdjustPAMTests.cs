@@ -173,6 +173,43 @@ namespace Tests
     }
 
     /// <summary>
+    /// PPG1's middle-eye emphasis button shows the PPG's data interface on the instrument, Show
+    /// Result the ED's result screen; each asks the user to adjust there and enters adjust mode.
+    /// </summary>
+    [Fact]
+    public void EmphasisAdjustAndShowResultShowScreensOnInstrument()
+    {
+      WithAdjustPAM(main =>
+      {
+        main.tabControl1.SelectedTab = main.tabPageSequence;
+        var view = (AdjustPAM.View.UserControlAdjustPAM)Conts.GetUserControl("UserControlAdjustPAM");
+        var answer = ElleVanDialogTests.AnswerMessageBoxes();
+        try
+        {
+          foreach (Button b in new[] { view.TxControl.buttonEmphasisAdjustMiddleEye, view.buttonShowResult })
+          {
+            Assert.True(b.Enabled);
+            b.PerformClick();
+            Assert.True(Models.GetAdjustMode());
+            Models.SetAdjustMode(false);
+            Conts.HideAdujustingSQA();
+          }
+        }
+        finally
+        {
+          answer.Dispose();
+        }
+        ModelBase m = Models.GetModel("AdjustPAM_EmphasisSetting");
+        // The emphasis button selects the PPG's slot by ":MOD:ID 3" before showing it; the link
+        // sends a module's ID header again only after another module or a pause, so the query
+        // names that module itself.
+        Assert.Equal("1,3,2", m.Query(":MOD:ID 3;:DISP:ACT?", ParamBase.ModType.PPG));
+        Assert.Equal("1,4,1", m.Query(":DISP:ACT?", ParamBase.ModType.ED));
+        Assert.Equal("21", m.Query(":DISP:RES:COMB?", ParamBase.ModType.ED));
+      });
+    }
+
+    /// <summary>
     /// The PAM4 auto search started by remote (coarse, Vref tracking) runs its MSB center and LSB
     /// coarse steps to the middle of the eyes and writes its XML log. The test plays the signal:
     /// the ED's MSB input keeps sync while the middle Vref is within 0.1 V of 0, its LSB input
