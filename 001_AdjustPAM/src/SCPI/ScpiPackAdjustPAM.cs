@@ -1782,15 +1782,16 @@ namespace AdjustPAM.SCPI
                     return Cmd.RET.ERR_ARGS_CNT;
                 }
 
-                // RUN and STOPPING both report "1", so a client polling for "0" keeps waiting
-                // until the stop has finished. Any other state returns ERR_UNKOWN. The state is
-                // read through Meas.GetCurrentState, which takes no measurement name.
+                // RUN, the search's set-up step (SETTING) and STOPPING report "1", so a client
+                // polling for "0" keeps waiting until the search or its stop has finished. Any
+                // other state returns ERR_UNKOWN. The state is read through
+                // Meas.GetCurrentState, which takes no measurement name.
                 if (Meas.GetCurrentState() == Meas.State.MEAS_READY)
                 {
                     reply = "0";
                     return Cmd.RET.OK;
                 }
-                else if (Meas.GetCurrentState() == Meas.State.MEAS_RUN)
+                else if (Meas.GetCurrentState() == Meas.State.MEAS_RUN || Meas.GetCurrentState() == Meas.State.SETTING)
                 {
                     reply = "1";
                     return Cmd.RET.OK;
