@@ -243,7 +243,7 @@ namespace Tests
             eyes();
             Application.DoEvents();
             System.Threading.Thread.Sleep(5);
-            if (!ran && Meas.GetCurrentState() == Meas.State.MEASURING)
+            if (!ran && Meas.GetCurrentState() != Meas.State.IDLE)
             {
               ran = true;
               Assert.Equal("1", ScpiTests.Talk(":SENS:ASE:STAT?")[0]);
