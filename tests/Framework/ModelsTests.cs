@@ -73,7 +73,7 @@ namespace Tests
 
     /// <summary>
     /// A change of one parameter reaches a parameter that depends on it, unless dependencies
-    /// are disabled.
+    /// are disabled; a dependency loop ends.
     /// </summary>
     [Fact]
     public void DependentParameterFollowsChange()
@@ -93,6 +93,12 @@ namespace Tests
       Models.GetParamNum("ModelsDep", "Volt").SetValue(1.5);
       Models.SetDisableDependency(false);
       Assert.Equal("volt 1.000", name.ToString());
+
+      // Two parameters that take each other's change pass it on once a chain, so it ends.
+      int volts = 0;
+      Models.GetParamNum("ModelsDep", "Volt").SetDependentParamChanged((pb, model, key, text) => model == "ModelsDep" && key == "Name" && ++volts > 0);
+      Models.GetParamNum("ModelsDep", "Volt").SetValue(0.5);
+      Assert.Equal(1, volts);
     }
 
     /// <summary>

@@ -25,6 +25,8 @@ namespace Framework
         [ThreadStatic] internal static bool m_Editing;
         private static string m_NortifyModelKey = "";
         private static string m_NortifyParamKey = "";
+        // The parameters whose change is being passed on, on this thread's chain of notices.
+        [ThreadStatic] private static HashSet<string> m_Nortifying;
         private static Action m_ConnectAction;
         private static Action m_DisconnectAction;
         private static string m_CloseMsg;
@@ -111,6 +113,8 @@ namespace Framework
                 try { source.SendScpiCommand(key); } catch (Remotes.ScpiCommandException) { }
             }
             string lastModel = m_NortifyModelKey, lastKey = m_NortifyParamKey;
+            HashSet<string> chain = m_Nortifying ?? (m_Nortifying = new HashSet<string>());
+            bool first = chain.Add(model + "." + key);
             m_NortifyModelKey = model;
             m_NortifyParamKey = key;
             try
@@ -125,13 +129,16 @@ namespace Framework
                         if (changed == null) continue;
                         p.Copy(changed);
                         // A parameter whose dependency took the change passes it on, changed in
-                        // value or not (a model's detector counts its inputs' edits so).
+                        // value or not (a model's detector counts its inputs' edits so), once a
+                        // chain: two dependencies that take each other's change would not end.
+                        if (chain.Contains(m.GetModelName() + "." + p.GetParamKey())) continue;
                         NortifyTextChanged(m.GetModelName(), p.GetParamKey(), p.ToString());
                     }
                 }
             }
             finally
             {
+                if (first) chain.Remove(model + "." + key);
                 m_NortifyModelKey = lastModel;
                 m_NortifyParamKey = lastKey;
             }
