@@ -184,8 +184,16 @@ static void load_line(char *line)
         if (m_appCount < MAX_APPS && sscanf(line, "%*s %63s", m_apps[m_appCount]) == 1) m_appCount++;
         return;
     }
-    int n = 0;
-    if (sscanf(line, "%*s %31s %63s %n", usc_text, key, &n) < 2) return;
+    int n = 0, m = 0;
+    if (sscanf(line, "%*s %31s %n", usc_text, &n) < 1) return;
+    if (line[n] == '"') {       /* a key in double quotes may hold spaces */
+        char *end = strchr(line + n + 1, '"');
+        if (!end) return;
+        snprintf(key, NAME_LENGTH, "%.*s", (int)(end - line - n - 1), line + n + 1);
+        sscanf(end + 1, " %n", &m);
+        n = end + 1 + m - line;
+    } else if (sscanf(line + n, "%63s %n", key, &m) < 1) return;
+    else n += m;
     snprintf(rest, sizeof rest, "%s", line + n);
     int any = strcmp(usc_text, "*") == 0;
     uint32_t usc = any ? 0 : (uint32_t)strtoul(usc_text, NULL, 0);
