@@ -532,7 +532,7 @@ namespace Framework {
         DPM, DataIF3, ED2, EDATA_B, EML, EXGEN1, FIRST, G0376A,
         INTERNAL_CLOCK, J_BERT,
         MASTER, MG, MJREF,
-        MOD_A, MP1800A, MP1900A, MP1900A_ED1, MP1900A_ED2, MP1900A_PPG1, MP1900A_PPG2,
+        MOD_A, MP1900A,
         MT1811A, MU181500B, MX190000A, Main, Measure10GbE, N5106A, NORMAL,
         NRZwithDeEmphasis, ONE, PAM4, PATTERN_GEN,
         PPGa, PPGb, PPGc, PPGd, PPGe, PPGf, PattGen,
@@ -576,7 +576,9 @@ namespace Framework {
         // TrainUSB's (its CTLE and monitor blocks, which take the LTSSM timeouts, are above): the
         // link-training engine (Module1/2, USBA, the USB agents) and lane 0 are the pattern
         // generator, lane 1 its second data interface; the receive lanes and BER results are the
-        // error detector's.
+        // error detector's; so are its configuration's pattern generator (MP1800A) and the
+        // lanes of both.
+        MP1800A = PPG, MP1900A_PPG1 = PPG, MP1900A_PPG2 = PPG_DATA2, MP1900A_ED1 = ED, MP1900A_ED2 = ED_TR,
         UsbProtocolLane0 = PPG, Module1 = PPG, Module2 = PPG, USBA = PPG, Lane_0 = PPG,
         Lane_1 = PPG_DATA2, PatternGenExLane1 = PPG_DATA2, RxLane_0 = ED, BitErrorRate_Lane0 = ED,
         RxLane_1 = ED_TR, BitErrorRate_Lane1 = ED_TR, AgentU3MModule = PPG, AgentU3M2Module = PPG_DATA2,

@@ -80,6 +80,35 @@ namespace Tests
     }
   
     /// <summary>
+    /// Main-panel configuration: Gen2x1 and a Gen2 clock delay chosen on the controls reach the
+    /// instrument, and read back from it the generation is Gen2 and the delay kept.
+    /// </summary>
+    [Fact]
+    public void ConfigurationReachesInstrument()
+    {
+      WithTrainUSB((control, main) =>
+      {
+        ModelBase config = Models.GetModel("USBLinkTraining_Config");
+        try
+        {
+          control.comboBoxUsb31Gen.SelectedIndex = 1;
+          control.numericUpDownGen2Delay_Lane0.Value = 12;
+          Until(() => config.GetParam("Gen2_EDInputClockDelay_Lane0").ToString() == "12");
+          config.GetParam("Usb31Generation").SetText("0");
+          config.GetParam("Gen2_EDInputClockDelay_Lane0").SetText("0");
+          config.SendScpiQueryCommand("Usb31Generation");
+          config.SendScpiQueryCommand("Gen2_EDInputClockDelay_Lane0");
+          Assert.Equal("1", config.GetParam("Usb31Generation").ToString());
+          Assert.Equal("12", config.GetParam("Gen2_EDInputClockDelay_Lane0").ToString());
+        }
+        finally
+        {
+          control.comboBoxUsb31Gen.SelectedIndex = 0;
+        }
+      });
+    }
+
+    /// <summary>
     /// Runs the GUI thread until the condition holds (at most 30 s).
     /// </summary>
     private static void Until(Func<bool> condition)

@@ -102,6 +102,15 @@ namespace TrainUSB.Model.Transaction
             }
         }
 
+        /// <summary>
+        /// The configuration's error detector (MP1900A): its input clock, clock delays, LFPS wait
+        /// and pattern loading state.
+        /// </summary>
+        protected override void _RegisterCustomConnectKey()
+        {
+            Models.ModuleManager.SetConnectKey(ParamBase.ModType.MP1900A, Models.ModuleManager.GetConnectKey(ParamBase.ModType.ED));
+        }
+
         protected override void _ConnectCustomFunction()
         {
             base._ConnectCustomFunction();
