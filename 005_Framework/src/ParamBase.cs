@@ -537,7 +537,7 @@ namespace Framework {
         NRZwithDeEmphasis, ONE, PAM4, PATTERN_GEN,
         PPGa, PPGb, PPGc, PPGd, PPGe, PPGf, PattGen,
         RX0, RX1, Remote, SOURCE_PPG_MODULE_1,
-        SOURCE_PPG_MODULE_13, SQA, System, TDE_B, TDE_C, Total,
+        SOURCE_PPG_MODULE_13, SQA, TDE_B, TDE_C, Total,
         U3M2Module, U3MModule, USB3V2, USB3V2_CH0, USB3V2_CH1, USBFX3, USBFX3_CH0, USBFX3_CH1,
         VIRTEX1E,
         // ElleVan's, TrainPCIe's and TrainUSB's own modules (named below) take their values here,
@@ -547,7 +547,7 @@ namespace Framework {
         Native, Infiniium, CTLE, MONITOR,
         Ppg = PPG, PPG1 = PPG, MOD_PPG = PPG, MOD_PG = PPG, Ed = ED, ED1 = ED, MOD_ED = ED, JIT = JITTER,
         Jitter = JITTER, Noise = NOISE, Emphasis = EMPHASIS, SYN = SYNTHE, NULL = NONE, NOTHING = NONE,
-        Ppg2 = PPG2, Ed2 = ED2, DataIF = DATAIF, DATA_IF = DATAIF, DIF = DATAIF, Cylatro = CYLATRO,
+        Ppg2 = PPG2, DataIF = DATAIF, DATA_IF = DATAIF, DIF = DATAIF, Cylatro = CYLATRO,
         ERR = ED, ERROR = ERR, PCIe = ED, MODTYPE_TRAIN_ED_TR00 = ED, PPG_TYPE2 = PPG, BER = ED, TrainPCIe = PPG,
         // ElleVan's names: the ED lanes (main, I1, I2), the PPG data of each lane, the modules of
         // one job that get their own connect key, the modules a query sends to whole, the
@@ -577,8 +577,9 @@ namespace Framework {
         // link-training engine (Module1/2, USBA, the USB agents) and lane 0 are the pattern
         // generator, lane 1 its second data interface; the receive lanes and BER results are the
         // error detector's; so are its configuration's pattern generator (MP1800A) and the
-        // lanes of both.
+        // lanes of both, and the delay search's lane 1 (Ed2); that search runs on the mainframe.
         MP1800A = PPG, MP1900A_PPG1 = PPG, MP1900A_PPG2 = PPG_DATA2, MP1900A_ED1 = ED, MP1900A_ED2 = ED_TR,
+        Ed2 = ED_TR, System = MX190000A,
         UsbProtocolLane0 = PPG, Module1 = PPG, Module2 = PPG, USBA = PPG, Lane_0 = PPG,
         Lane_1 = PPG_DATA2, PatternGenExLane1 = PPG_DATA2, RxLane_0 = ED, BitErrorRate_Lane0 = ED,
         RxLane_1 = ED_TR, BitErrorRate_Lane1 = ED_TR, AgentU3MModule = PPG, AgentU3M2Module = PPG_DATA2,

@@ -109,6 +109,36 @@ namespace Tests
     }
 
     /// <summary>
+    /// Delay auto search from its remote command on a link trained in x2 (a specification only
+    /// the x2 licence offers, so it is set on the model): the search runs on the instrument until
+    /// it reports completion, and the lane 1 clock delay it found is read back.
+    /// </summary>
+    [Fact]
+    public void DelayAutoSearchReadsFoundDelay()
+    {
+      WithTrainUSB((control, main) =>
+      {
+        ParamBase spec = Models.GetParam("USBLinkTraining_Config", "Usb31Specification");
+        ParamBase delay = Models.GetParam("USBLinkTraining_Config", "Gen1_EDInputClockDelay_Lane1");
+        try
+        {
+          spec.SetText("2");
+          control.buttonStartLinkTraining.PerformClick();
+          WaitIdle(() => Meas.GetLinkState() != Meas.LState.L_Unlinked);
+          delay.SetTextWithoutDependency("0");
+          Assert.Equal("0,\"No error\"", Scpi(":LTR:SEQ:DEL:SEAR:STAR", ":SYST:ERR?"));
+          WaitIdle(() => Meas.GetCurrentState() != Meas.State.Idle);
+          Assert.Equal("Delay Search Completed", Models.GetParam("StateCylatro", "LoopbackMonitor").ToString());
+          Assert.Equal("56", delay.ToString());
+        }
+        finally
+        {
+          spec.SetText("0");
+        }
+      });
+    }
+
+    /// <summary>
     /// Runs the GUI thread until the condition holds (at most 30 s).
     /// </summary>
     private static void Until(Func<bool> condition)
