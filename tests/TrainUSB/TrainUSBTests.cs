@@ -244,6 +244,33 @@ namespace Tests
     }
   
     /// <summary>
+    /// BER in x2 with lane 1 on, by remote on the trained link: each lane reads its own error
+    /// detector, so lane 0 passes and lane 1, with the stand-in's five errors, fails.
+    /// </summary>
+    [Fact]
+    public void BerMeasuresLane1InX2()
+    {
+      WithTrainUSB((control, main) =>
+      {
+        ParamBase spec = Models.GetParam("USBLinkTraining_Config", "Usb31Specification");
+        try
+        {
+          spec.SetText("2");
+          control.buttonStartLinkTraining.PerformClick();
+          WaitIdle(() => Meas.GetLinkState() != Meas.LState.L_Unlinked);
+          Assert.Equal("0,\"No error\"", Scpi(":SENS:MEAS:BER:LAN1 ON", ":SENS:MEAS:BER:STAR", ":SYST:ERR?"));
+          WaitIdle(() => Meas.GetBerMeasState() == Meas.BState.B_Measure);
+          Assert.Equal("\"PASS\"", Scpi(":CALC:DATA:EAL? \"JUDG\",0"));
+          Assert.Equal("\"FAIL\"", Scpi(":CALC:DATA:EAL? \"JUDG\",1"));
+        }
+        finally
+        {
+          spec.SetText("0");
+        }
+      });
+    }
+
+    /// <summary>
     /// Send Ping.LFPS on the unlinked port: the ping is requested once (0 then 1) and ping mode
     /// is set back to 0 at the end.
     /// </summary>
