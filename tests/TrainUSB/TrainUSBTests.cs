@@ -81,7 +81,9 @@ namespace Tests
   
     /// <summary>
     /// Main-panel configuration: Gen2x1 and a Gen2 clock delay chosen on the controls reach the
-    /// instrument, and read back from it the generation is Gen2 and the delay kept.
+    /// instrument, and read back from it the generation is Gen2 and the delay kept. Locally a
+    /// specification change asks for the clock (an earlier test's remote commands may leave
+    /// remote mode on); the box is answered OK.
     /// </summary>
     [Fact]
     public void ConfigurationReachesInstrument()
@@ -89,6 +91,8 @@ namespace Tests
       WithTrainUSB((control, main) =>
       {
         ModelBase config = Models.GetModel("USBLinkTraining_Config");
+        ScpiPackBase.SetLocal(true);
+        var answer = ElleVanDialogTests.AnswerMessageBoxes();
         try
         {
           control.comboBoxUsb31Gen.SelectedIndex = 1;
@@ -104,6 +108,7 @@ namespace Tests
         finally
         {
           control.comboBoxUsb31Gen.SelectedIndex = 0;
+          answer.Dispose();
         }
       });
     }
