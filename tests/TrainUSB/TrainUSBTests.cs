@@ -81,6 +81,70 @@ namespace Tests
     }
   
     /// <summary>
+    /// Main-panel configuration: Gen2x1 and a Gen2 clock delay chosen on the controls reach the
+    /// instrument, and read back from it the generation is Gen2 and the delay kept. Locally a
+    /// specification change asks for the clock (an earlier test's remote commands may leave
+    /// remote mode on); the box is answered OK.
+    /// </summary>
+    [Fact]
+    public void ConfigurationReachesInstrument()
+    {
+      WithTrainUSB((control, main) =>
+      {
+        ModelBase config = Models.GetModel("USBLinkTraining_Config");
+        ScpiPackBase.SetLocal(true);
+        var answer = ElleVanDialogTests.AnswerMessageBoxes();
+        try
+        {
+          control.comboBoxUsb31Gen.SelectedIndex = 1;
+          control.numericUpDownGen2Delay_Lane0.Value = 12;
+          Until(() => config.GetParam("Gen2_EDInputClockDelay_Lane0").ToString() == "12");
+          config.GetParam("Usb31Generation").SetText("0");
+          config.GetParam("Gen2_EDInputClockDelay_Lane0").SetText("0");
+          config.SendScpiQueryCommand("Usb31Generation");
+          config.SendScpiQueryCommand("Gen2_EDInputClockDelay_Lane0");
+          Assert.Equal("1", config.GetParam("Usb31Generation").ToString());
+          Assert.Equal("12", config.GetParam("Gen2_EDInputClockDelay_Lane0").ToString());
+        }
+        finally
+        {
+          control.comboBoxUsb31Gen.SelectedIndex = 0;
+          answer.Dispose();
+        }
+      });
+    }
+
+    /// <summary>
+    /// Delay auto search from its remote command on a link trained in x2 (a specification only
+    /// the x2 licence offers, so it is set on the model): the search runs on the instrument until
+    /// it reports completion, and the lane 1 clock delay it found is read back.
+    /// </summary>
+    [Fact]
+    public void DelayAutoSearchReadsFoundDelay()
+    {
+      WithTrainUSB((control, main) =>
+      {
+        ParamBase spec = Models.GetParam("USBLinkTraining_Config", "Usb31Specification");
+        ParamBase delay = Models.GetParam("USBLinkTraining_Config", "Gen1_EDInputClockDelay_Lane1");
+        try
+        {
+          spec.SetText("2");
+          control.buttonStartLinkTraining.PerformClick();
+          WaitIdle(() => Meas.GetLinkState() != Meas.LState.L_Unlinked);
+          delay.SetTextWithoutDependency("0");
+          Assert.Equal("0,\"No error\"", Scpi(":LTR:SEQ:DEL:SEAR:STAR", ":SYST:ERR?"));
+          WaitIdle(() => Meas.GetCurrentState() != Meas.State.Idle);
+          Assert.Equal("Delay Search Completed", Models.GetParam("StateCylatro", "LoopbackMonitor").ToString());
+          Assert.Equal("56", delay.ToString());
+        }
+        finally
+        {
+          spec.SetText("0");
+        }
+      });
+    }
+
+    /// <summary>
     /// Runs the GUI thread until the condition holds (at most 30 s).
     /// </summary>
     private static void Until(Func<bool> condition)
@@ -185,6 +249,33 @@ namespace Tests
       });
     }
   
+    /// <summary>
+    /// BER in x2 with lane 1 on, by remote on the trained link: each lane reads its own error
+    /// detector, so lane 0 passes and lane 1, with the stand-in's five errors, fails.
+    /// </summary>
+    [Fact]
+    public void BerMeasuresLane1InX2()
+    {
+      WithTrainUSB((control, main) =>
+      {
+        ParamBase spec = Models.GetParam("USBLinkTraining_Config", "Usb31Specification");
+        try
+        {
+          spec.SetText("2");
+          control.buttonStartLinkTraining.PerformClick();
+          WaitIdle(() => Meas.GetLinkState() != Meas.LState.L_Unlinked);
+          Assert.Equal("0,\"No error\"", Scpi(":SENS:MEAS:BER:LAN1 ON", ":SENS:MEAS:BER:STAR", ":SYST:ERR?"));
+          WaitIdle(() => Meas.GetBerMeasState() == Meas.BState.B_Measure);
+          Assert.Equal("\"PASS\"", Scpi(":CALC:DATA:EAL? \"JUDG\",0"));
+          Assert.Equal("\"FAIL\"", Scpi(":CALC:DATA:EAL? \"JUDG\",1"));
+        }
+        finally
+        {
+          spec.SetText("0");
+        }
+      });
+    }
+
     /// <summary>
     /// Send Ping.LFPS on the unlinked port: the ping is requested once (0 then 1) and ping mode
     /// is set back to 0 at the end.
