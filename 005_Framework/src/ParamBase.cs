@@ -529,7 +529,7 @@ namespace Framework {
         Agent502CModule,
         All, BsaGen,
         CUR, Common, DA2M48G55_NG, DATAIF, DATA_B, DCA,
-        DPM, DataIF3, ED2, EDATA_B, EML, EXGEN1, FIRST, G0376A,
+        DPM, DataIF3, EDATA_B, EML, EXGEN1, FIRST, G0376A,
         INTERNAL_CLOCK, J_BERT,
         MASTER, MG, MJREF,
         MOD_A, MP1900A, MU181500B, MX190000A, Main, Measure10GbE, N5106A, NORMAL,
@@ -537,7 +537,7 @@ namespace Framework {
         PPGa, PPGb, PPGc, PPGd, PPGe, PPGf, PattGen,
         Remote, SOURCE_PPG_MODULE_1,
         SOURCE_PPG_MODULE_13, SQA, TDE_B, TDE_C, Total,
-        U3M2Module, U3MModule, USB3V2, USB3V2_CH0, USB3V2_CH1, USBFX3, USBFX3_CH0, USBFX3_CH1,
+        USB3V2, USB3V2_CH0, USB3V2_CH1, USBFX3, USBFX3_CH0, USBFX3_CH1,
         VIRTEX1E,
         // ElleVan's, TrainPCIe's and TrainUSB's own modules (named below) take their values here,
         // ahead of the aliases, so that none shares the value of another module.
@@ -574,11 +574,12 @@ namespace Framework {
         TrainPCIeMainAppNoiseGenerator = NOISE, TrainPCIeMainAppJitterGenerator = JITTER,
         // TrainUSB's (its CTLE and monitor blocks, which take the LTSSM timeouts, are above): the
         // link-training engine (Module1/2, USBA, the USB agents) and lane 0 are the pattern
-        // generator, lane 1 its second data interface; the receive lanes and BER results are the
-        // error detector's; so are its configuration's pattern generator (MP1800A) and the
-        // lanes of both, and the delay search's lane 1 (Ed2); that search runs on the mainframe.
+        // generator, lane 1 its second data interface, as are the lanes' outputs (U3MModule,
+        // U3M2Module); the receive lanes and BER results are the error detector's; so are its
+        // configuration's pattern generator (MP1800A) and the lanes of both, and the lane 1 of
+        // the delay search and the clock recovery (Ed2, ED2); that search runs on the mainframe.
         MP1800A = PPG, MP1900A_PPG1 = PPG, MP1900A_PPG2 = PPG_DATA2, MP1900A_ED1 = ED, MP1900A_ED2 = ED_TR,
-        Ed2 = ED_TR, System = MX190000A,
+        Ed2 = ED_TR, ED2 = ED_TR, System = MX190000A, U3MModule = PPG, U3M2Module = PPG_DATA2,
         UsbProtocolLane0 = PPG, Module1 = PPG, Module2 = PPG, USBA = PPG, Lane_0 = PPG,
         Lane_1 = PPG_DATA2, PatternGenExLane1 = PPG_DATA2, RxLane_0 = ED, BitErrorRate_Lane0 = ED,
         RxLane_1 = ED_TR, BitErrorRate_Lane1 = ED_TR, AgentU3MModule = PPG, AgentU3M2Module = PPG_DATA2,

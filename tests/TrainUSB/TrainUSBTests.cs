@@ -251,7 +251,8 @@ namespace Tests
   
     /// <summary>
     /// BER in x2 with lane 1 on, by remote on the trained link: each lane reads its own error
-    /// detector, so lane 0 passes and lane 1, with the stand-in's five errors, fails.
+    /// detector, so lane 0 passes and lane 1, with the stand-in's five errors, fails; lane 1's
+    /// emphasis and +Error (the code behind its button) reach lane 1's pattern generator.
     /// </summary>
     [Fact]
     public void BerMeasuresLane1InX2()
@@ -268,6 +269,10 @@ namespace Tests
           WaitIdle(() => Meas.GetBerMeasState() == Meas.BState.B_Measure);
           Assert.Equal("\"PASS\"", Scpi(":CALC:DATA:EAL? \"JUDG\",0"));
           Assert.Equal("\"FAIL\"", Scpi(":CALC:DATA:EAL? \"JUDG\",1"));
+          // Lane 1's pattern generator got the emphasis at link start, and gets lane 1's +Error.
+          ContBase cont = Conts.GetCont("USBLinkTraining_BerConfig");
+          cont.GetType().GetMethod("AddSingleError").Invoke(cont, new object[] { 1 });
+          Assert.StartsWith("SING;P15,TAP6,", Models.GetModel("USBLinkTraining_BerResult").Query(":SOUR:PATT:EADD:VAR?;:EMPH:DAC:TSW?", ParamBase.ModType.PPG_DATA2));
         }
         finally
         {
@@ -346,6 +351,31 @@ namespace Tests
         Assert.Equal("0,0,1,1,True", edited);
         Assert.Equal("1,1,0,0,False", reset);
         Assert.False(dialog.Visible);
+      });
+    }
+
+    /// <summary>
+    /// Copy Lane 0 to Lane 1 in x2 (a specification only the x2 licence offers, so it is set on
+    /// the model, and the copy its button runs is called): lane 1's output interface and
+    /// amplitude follow lane 0's (PCML, 0.5), read from the instrument.
+    /// </summary>
+    [Fact]
+    public void CopyLane0ToLane1()
+    {
+      WithTrainUSB((control, main) =>
+      {
+        ModelBase m = Models.GetModel("USBLinkTraining_LTSSMConfig");
+        ParamBase spec = Models.GetParam("USBLinkTraining_Config", "Usb31Specification");
+        try
+        {
+          spec.SetText("2");
+          m.GetType().GetMethod("CopyOutputSettingLane0toLane1").Invoke(m, null);
+          Assert.Equal("1,0.500", m.GetParam("PpgOutputDataDefInterface_Lane1") + "," + m.GetParam("PpgOutputDataAmplitude_Lane1"));
+        }
+        finally
+        {
+          spec.SetText("0");
+        }
       });
     }
 

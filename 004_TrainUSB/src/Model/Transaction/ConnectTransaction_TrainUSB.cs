@@ -104,11 +104,13 @@ namespace TrainUSB.Model.Transaction
 
         /// <summary>
         /// The configuration's error detector (MP1900A): its input clock, clock delays, LFPS wait
-        /// and pattern loading state.
+        /// and pattern loading state; and lane 1's pattern generator (PPG2: its error addition and
+        /// emphasis), the PPG's second data interface.
         /// </summary>
         protected override void _RegisterCustomConnectKey()
         {
             Models.ModuleManager.SetConnectKey(ParamBase.ModType.MP1900A, Models.ModuleManager.GetConnectKey(ParamBase.ModType.ED));
+            Models.ModuleManager.SetConnectKey(ParamBase.ModType.PPG2, Models.ModuleManager.GetConnectKey(ParamBase.ModType.PPG_DATA2));
         }
 
         protected override void _ConnectCustomFunction()
