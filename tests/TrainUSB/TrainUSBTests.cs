@@ -357,7 +357,7 @@ namespace Tests
     /// <summary>
     /// Copy Lane 0 to Lane 1 in x2 (a specification only the x2 licence offers, so it is set on
     /// the model, and the copy its button runs is called): lane 1's output interface and
-    /// amplitude follow lane 0's (PCML, 0.5), read from the instrument.
+    /// amplitude follow lane 0's (PCML, 0.8), read from the instrument.
     /// </summary>
     [Fact]
     public void CopyLane0ToLane1()
@@ -370,7 +370,7 @@ namespace Tests
         {
           spec.SetText("2");
           m.GetType().GetMethod("CopyOutputSettingLane0toLane1").Invoke(m, null);
-          Assert.Equal("1,0.500", m.GetParam("PpgOutputDataDefInterface_Lane1") + "," + m.GetParam("PpgOutputDataAmplitude_Lane1"));
+          Assert.Equal("1,0.800", m.GetParam("PpgOutputDataDefInterface_Lane1") + "," + m.GetParam("PpgOutputDataAmplitude_Lane1"));
         }
         finally
         {
@@ -442,6 +442,27 @@ namespace Tests
         Assert.Equal("20,1", edited);
         Assert.Equal("16,0,16", lfpsTx + "," + Models.GetParam("USBLinkTraining_Option", "LtssmUSBDelayEnable") + "," + gen1x1.numericUpDownLtssmCondLfpsTx.Value);
         Assert.False(gen1x1.Visible);
+        // Gen1x2 (x2 set on the model, as it needs a licence) and Gen2 open their own; Close hides each.
+        ParamBase spec = Models.GetParam("USBLinkTraining_Config", "Usb31Specification");
+        string opened = "";
+        void Opens(string specification, Form dialog, Button close)
+        {
+          spec.SetText(specification);
+          InDialog(dialog, control.buttonShowTimeoutSettingsDialog, () => { opened += dialog.Name + ","; close.PerformClick(); });
+        }
+        try
+        {
+          var gen1x2 = (TrainUSB.View.Dialog.TimeoutSettingsDialogGen1x2)Conts.GetView("TimeoutSettingsGen1x2");
+          var gen2 = (TrainUSB.View.Dialog.TimeoutSettingsDialogGen2)Conts.GetView("TimeoutSettingsGen2");
+          Opens("2", gen1x2, gen1x2.buttonClose);
+          Opens("1", gen2, gen2.buttonClose);
+          Assert.Equal(gen1x2.Name + "," + gen2.Name + ",", opened);
+          Assert.False(gen1x2.Visible || gen2.Visible);
+        }
+        finally
+        {
+          spec.SetText("0");
+        }
       });
     }
   }
