@@ -442,8 +442,10 @@ namespace Tests
         Assert.Equal("20,1", edited);
         Assert.Equal("16,0,16", lfpsTx + "," + Models.GetParam("USBLinkTraining_Option", "LtssmUSBDelayEnable") + "," + gen1x1.numericUpDownLtssmCondLfpsTx.Value);
         Assert.False(gen1x1.Visible);
-        // Gen1x2 (x2 set on the model, as it needs a licence) and Gen2 open their own; Close hides each.
+        // Gen1x2 (x2 set on the model, as it needs a licence) and Gen2 open their own; Close hides
+        // each. Locally a specification change asks for the clock: the box is answered OK.
         ParamBase spec = Models.GetParam("USBLinkTraining_Config", "Usb31Specification");
+        var answer = ElleVanDialogTests.AnswerMessageBoxes();
         string opened = "";
         void Opens(string specification, Form dialog, Button close)
         {
@@ -462,6 +464,7 @@ namespace Tests
         finally
         {
           spec.SetText("0");
+          answer.Dispose();
         }
       });
     }
