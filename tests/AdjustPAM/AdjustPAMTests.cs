@@ -210,58 +210,100 @@ namespace Tests
     }
 
     /// <summary>
-    /// The PAM4 auto search started by remote (coarse, Vref tracking) runs its MSB center and LSB
-    /// coarse steps to the middle of the eyes and writes its XML log. The test plays the signal:
-    /// the ED's MSB input keeps sync while the middle Vref is within 0.1 V of 0, its LSB input
-    /// while the upper Vref is from 0.15 V to 0.3 V.
+    /// The PAM4 auto search started by remote (coarse, Vref tracking, CTLE and DFF search) runs
+    /// its CTLE and PPG delay steps, then its MSB center and LSB coarse steps, to the middle of
+    /// the eyes and writes its XML log.
     /// </summary>
     [Fact]
     public void AutoSearchByRemoteCentresVrefsInEyes()
     {
       WithAdjustPAM(main =>
       {
-        foreach (string f in Directory.GetFiles(".", "PAMAutoSearchLog_*.xml")) File.Delete(f);
+        XElement log = RunAutoSearch(":SENS:ASE:MODE COAR;:INP:VREF:TRAC ON;:INP:DFF:SETT ON;:SENS:ASE:CTLE ON;:SENS:ASE:DFF ON;:SENS:ASE:STAR");
         ModelBase g = Models.GetModel("AdjustPAM_G0376A");
-        ParamNum mid = g.GetParamNum("MiddleRefVolt"), up = g.GetParamNum("UpperRefVolt");
-        string[] sent = { "", "" };
-        Action eyes = () =>
-        {
-          string[] psl = { Math.Abs(mid.GetValue()) < 0.1 ? "0" : "Occur", up.GetValue() >= 0.15 && up.GetValue() < 0.3 ? "0" : "Occur" };
-          for (int k = 0; k < 2; k++)
-            if (psl[k] != sent[k]) g.Send(":CALC:DATA:EAL \"CURR:AINT:PSL\"," + (sent[k] = psl[k]), k == 0 ? ParamBase.ModType.ED : ParamBase.ModType.ED_I2);
-        };
-        try
+        Assert.Equal(0, g.GetParamNum("MiddleRefVolt").GetValue(), 3);
+        Assert.Equal(0.22, g.GetParamNum("UpperRefVolt").GetValue(), 3);
+        Assert.Equal(-0.22, g.GetParamNum("LowerRefVolt").GetValue(), 3);
+        Assert.Equal(200, Models.GetParamNum("AdjustPAM_Skew", "GlobalSkew").GetValue());
+        Assert.Equal("Finished", log.Element("endCondition").Element("SearchFinish").Value);
+        Assert.Equal(new[] { "temporalCTLESearch", "PPGDelaySearch", "CTLESearch", "PPGDelaySearch", "CenterSearch", "LSBCoarseSearch" },
+          log.Element("SubSequence").Elements().Select(e => e.Name.LocalName));
+      });
+    }
+
+    /// <summary>
+    /// The fine search (decoder DFF off) goes on from the coarse steps to the optimum Vrefs and
+    /// the ED's own auto search; a search stopped by remote puts back the Vrefs it began with.
+    /// </summary>
+    [Fact]
+    public void AutoSearchFineEndsWithEdSearchAndStopPutsBackVrefs()
+    {
+      WithAdjustPAM(main =>
+      {
+        XElement log = RunAutoSearch(":SENS:ASE:MODE FINE;:INP:VREF:TRAC ON;:INP:DFF:SETT OFF;:SENS:ASE:CTLE OFF;:SENS:ASE:STAR");
+        ModelBase g = Models.GetModel("AdjustPAM_G0376A");
+        Assert.Equal(-0.001, g.GetParamNum("MiddleRefVolt").GetValue(), 3);
+        Assert.Equal(0.225, g.GetParamNum("UpperRefVolt").GetValue(), 3);
+        Assert.Equal(new[] { "CenterSearch", "LSBCoarseSearch", "OptinumVrefSearch", "OptinumVrefSearch", "AutoSearch" },
+          log.Element("SubSequence").Elements().Select(e => e.Name.LocalName));
+        log = RunAutoSearch(":SENS:ASE:STAR", "LSB");
+        Assert.Equal("NotFinished", log.Element("endCondition").Element("SearchFinish").Value);
+        Assert.Equal(-0.001, g.GetParamNum("MiddleRefVolt").GetValue(), 3);
+        Assert.Equal(0.225, g.GetParamNum("UpperRefVolt").GetValue(), 3);
+        Assert.True(g.GetParam("MiddleRefVolt").GetEnable());
+      });
+    }
+
+    /// <summary>
+    /// Sends the commands that start the auto search by remote, plays the signal until the search
+    /// has ended (or stops it by remote once its state names stopAt) and returns its XML log. The
+    /// ED's MSB input keeps sync while the middle Vref is within 0.1 V of 0 and the PPG delay
+    /// within 300 of 200, its LSB input while the upper Vref is from 0.15 V to 0.3 V.
+    /// </summary>
+    private static XElement RunAutoSearch(string commands, string stopAt = null)
+    {
+      foreach (string f in Directory.GetFiles(".", "PAMAutoSearchLog_*.xml")) File.Delete(f);
+      ModelBase g = Models.GetModel("AdjustPAM_G0376A");
+      ParamNum mid = g.GetParamNum("MiddleRefVolt"), up = g.GetParamNum("UpperRefVolt");
+      ParamNum skew = Models.GetParamNum("AdjustPAM_Skew", "GlobalSkew");
+      string[] sent = { "", "" };
+      Action eyes = () =>
+      {
+        string[] psl = { Math.Abs(mid.GetValue()) < 0.1 && Math.Abs(skew.GetValue() - 200) < 300 ? "0" : "Occur", up.GetValue() >= 0.15 && up.GetValue() < 0.3 ? "0" : "Occur" };
+        for (int k = 0; k < 2; k++)
+          if (psl[k] != sent[k]) g.Send(":CALC:DATA:EAL \"CURR:AINT:PSL\"," + (sent[k] = psl[k]), k == 0 ? ParamBase.ModType.ED : ParamBase.ModType.ED_I2);
+      };
+      try
+      {
+        eyes();
+        ScpiTests.Talk(commands);
+        bool ran = false;
+        DateTime end = DateTime.Now.AddSeconds(90);
+        // Only parameter values and sends here: the search's end holds the models' locks
+        // while it updates the views on this thread.
+        while (!(ran && Meas.GetCurrentState() == Meas.State.IDLE && !Meas.isTaskRemain()) && DateTime.Now < end)
         {
           eyes();
-          ScpiTests.Talk(":SENS:ASE:MODE COAR;:INP:VREF:TRAC ON;:SENS:ASE:STAR");
-          bool ran = false;
-          DateTime end = DateTime.Now.AddSeconds(90);
-          // Only parameter values and sends here: the search's end holds the models' locks
-          // while it updates the views on this thread.
-          while (!(ran && Meas.GetCurrentState() == Meas.State.IDLE && !Meas.isTaskRemain()) && DateTime.Now < end)
+          Application.DoEvents();
+          System.Threading.Thread.Sleep(5);
+          if (!ran && Meas.GetCurrentState() != Meas.State.IDLE)
           {
-            eyes();
-            Application.DoEvents();
-            System.Threading.Thread.Sleep(5);
-            if (!ran && Meas.GetCurrentState() != Meas.State.IDLE)
-            {
-              ran = true;
-              Assert.Equal("1", ScpiTests.Talk(":SENS:ASE:STAT?")[0]);
-            }
+            ran = true;
+            Assert.Equal("1", ScpiTests.Talk(":SENS:ASE:STAT?")[0]);
           }
-          Assert.Equal("0", ScpiTests.Talk(":SENS:ASE:STAT?")[0]);
+          if (stopAt != null && Models.GetParamString("AdjustPAM", "PAMAutoSearchState").ToString().Contains(stopAt))
+          {
+            ScpiTests.Talk(":SENS:ASE:STOP");
+            stopAt = null;
+          }
         }
-        finally
-        {
-          ScpiPackBase.SetLocal(false);
-        }
-        Assert.Equal(0, mid.GetValue(), 3);
-        Assert.Equal(0.22, up.GetValue(), 3);
-        Assert.Equal(-0.22, g.GetParamNum("LowerRefVolt").GetValue(), 3);
-        XElement log = XDocument.Load("PAMAutoSearchLog_0.xml").Root;
-        Assert.Equal("Finished", log.Element("endCondition").Element("SearchFinish").Value);
-        Assert.Equal(new[] { "CenterSearch", "LSBCoarseSearch" }, log.Element("SubSequence").Elements().Select(e => e.Name.LocalName));
-      });
+        Assert.Equal("0", ScpiTests.Talk(":SENS:ASE:STAT?")[0]);
+      }
+      finally
+      {
+        ScpiPackBase.SetLocal(false);
+      }
+      return XDocument.Load("PAMAutoSearchLog_0.xml").Root;
     }
 
     /// <summary>

@@ -17,11 +17,12 @@ namespace AdjustPAM.Model
         {
             Add(new ParamString("EdMeasurementMode", ""));
             Add(new ParamString("EdMeasurementCalc", ""));
-            // Initial reference voltages are bounded to ±1000. The initial global skew uses the
-            // same ±64000 span as the per-channel skews in the skew model.
-            Add(new ParamNum("InitialUpperVref", 0, 1000, -1000, 1, 2));
-            Add(new ParamNum("InitialMiddleVref", 0, 1000, -1000, 1, 2));
-            Add(new ParamNum("InitialLowerVref", 0, 1000, -1000, 1, 2));
+            // Initial reference voltages are bounded to ±1000 and kept in the decoder's 1 mV steps.
+            // The initial global skew uses the same ±64000 span as the per-channel skews in the
+            // skew model.
+            Add(new ParamNum("InitialUpperVref", 0, 1000, -1000, 3, 0.001));
+            Add(new ParamNum("InitialMiddleVref", 0, 1000, -1000, 3, 0.001));
+            Add(new ParamNum("InitialLowerVref", 0, 1000, -1000, 3, 0.001));
             Add(new ParamNum("InitialGlobalSkew", 0, 64000, -64000, 0, 2));
 
             Add(new ParamNum("PPGUpwardSyncLossPoint", 0, 1000, -1000, 1, 2));

@@ -932,7 +932,7 @@ namespace AdjustPAM.Measure.Adjust
                 ParamEnum dff_param = Models.GetParamEnum("AdjustPAM_G0376A", "DFFAutoSearch");
                 bool isDFFAutoSearchON = dff_param.ToString() == "1";
 
-                XmlElement DFFEnable = document.CreateElement("CTLEAutoSaerchEnable");
+                XmlElement DFFEnable = document.CreateElement("DFFAutoSaerchEnable");
                 DFFEnable.InnerText = isDFFAutoSearchON ? "Enable" : "Disable";
                 start.AppendChild(DFFEnable);
 
