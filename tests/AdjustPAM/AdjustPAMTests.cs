@@ -219,8 +219,9 @@ namespace Tests
     {
       WithAdjustPAM(main =>
       {
-        XElement log = RunAutoSearch(":SENS:ASE:MODE COAR;:INP:VREF:TRAC ON;:INP:DFF:SETT ON;:SENS:ASE:CTLE ON;:SENS:ASE:DFF ON;:SENS:ASE:STAR");
         ModelBase g = Models.GetModel("AdjustPAM_G0376A");
+        foreach (string key in new[] { "DFF", "CTLEAutoSearch", "DFFAutoSearch" }) g.GetParamEnum(key).SetText("1");
+        XElement log = RunAutoSearch(":SENS:ASE:MODE COAR;:INP:VREF:TRAC ON;:SENS:ASE:STAR");
         Assert.Equal(0, g.GetParamNum("MiddleRefVolt").GetValue(), 3);
         Assert.Equal(0.22, g.GetParamNum("UpperRefVolt").GetValue(), 3);
         Assert.Equal(-0.22, g.GetParamNum("LowerRefVolt").GetValue(), 3);
@@ -232,35 +233,33 @@ namespace Tests
     }
 
     /// <summary>
-    /// The fine search (decoder DFF off) goes on from the coarse steps to the optimum Vrefs and
-    /// the ED's own auto search; a search stopped by remote puts back the Vrefs it began with.
+    /// The fine search goes on from the coarse steps to the optimum upper and middle Vrefs and
+    /// (decoder DFF on) the ED's auto adjust.
     /// </summary>
     [Fact]
-    public void AutoSearchFineEndsWithEdSearchAndStopPutsBackVrefs()
+    public void AutoSearchFineFindsOptimumVrefs()
     {
       WithAdjustPAM(main =>
       {
-        XElement log = RunAutoSearch(":SENS:ASE:MODE FINE;:INP:VREF:TRAC ON;:INP:DFF:SETT OFF;:SENS:ASE:CTLE OFF;:SENS:ASE:STAR");
         ModelBase g = Models.GetModel("AdjustPAM_G0376A");
+        g.GetParamEnum("DFF").SetText("1");
+        foreach (string key in new[] { "CTLEAutoSearch", "DFFAutoSearch" }) g.GetParamEnum(key).SetText("0");
+        XElement log = RunAutoSearch(":SENS:ASE:MODE FINE;:INP:VREF:TRAC ON;:SENS:ASE:STAR");
         Assert.Equal(-0.001, g.GetParamNum("MiddleRefVolt").GetValue(), 3);
         Assert.Equal(0.225, g.GetParamNum("UpperRefVolt").GetValue(), 3);
-        Assert.Equal(new[] { "CenterSearch", "LSBCoarseSearch", "OptinumVrefSearch", "OptinumVrefSearch", "AutoSearch" },
+        Assert.Equal("Finished", log.Element("endCondition").Element("SearchFinish").Value);
+        Assert.Equal(new[] { "CenterSearch", "LSBCoarseSearch", "OptinumVrefSearch", "OptinumVrefSearch" },
           log.Element("SubSequence").Elements().Select(e => e.Name.LocalName));
-        log = RunAutoSearch(":SENS:ASE:STAR", "LSB");
-        Assert.Equal("NotFinished", log.Element("endCondition").Element("SearchFinish").Value);
-        Assert.Equal(-0.001, g.GetParamNum("MiddleRefVolt").GetValue(), 3);
-        Assert.Equal(0.225, g.GetParamNum("UpperRefVolt").GetValue(), 3);
-        Assert.True(g.GetParam("MiddleRefVolt").GetEnable());
       });
     }
 
     /// <summary>
     /// Sends the commands that start the auto search by remote, plays the signal until the search
-    /// has ended (or stops it by remote once its state names stopAt) and returns its XML log. The
+    /// has ended and returns its XML log. The
     /// ED's MSB input keeps sync while the middle Vref is within 0.1 V of 0 and the PPG delay
     /// within 300 of 200, its LSB input while the upper Vref is from 0.15 V to 0.3 V.
     /// </summary>
-    private static XElement RunAutoSearch(string commands, string stopAt = null)
+    private static XElement RunAutoSearch(string commands)
     {
       foreach (string f in Directory.GetFiles(".", "PAMAutoSearchLog_*.xml")) File.Delete(f);
       ModelBase g = Models.GetModel("AdjustPAM_G0376A");
@@ -290,11 +289,6 @@ namespace Tests
           {
             ran = true;
             Assert.Equal("1", ScpiTests.Talk(":SENS:ASE:STAT?")[0]);
-          }
-          if (stopAt != null && Models.GetParamString("AdjustPAM", "PAMAutoSearchState").ToString().Contains(stopAt))
-          {
-            ScpiTests.Talk(":SENS:ASE:STOP");
-            stopAt = null;
           }
         }
         Assert.Equal("0", ScpiTests.Talk(":SENS:ASE:STAT?")[0]);

@@ -168,9 +168,6 @@ namespace AdjustPAM.Model.Transaction
             Models.GetModel("AdjustPAM_EquipmentSetup").ExecuteTransaction("SaveSearchSettingFunction");
             // ED
             Models.ModuleManager.SetConnectKey(ParamBase.ModType.ED, selectEDModule ?? selectEDCtrl);
-            // The ED's data interface: the auto search's ED step searches it and its end restores
-            // the ED's measurement mode there.
-            Models.ModuleManager.SetConnectKey(ParamBase.ModType.DATAIF, selectEDModule ?? selectEDCtrl);
         }
         
         /// <summary>
