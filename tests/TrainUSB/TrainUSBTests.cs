@@ -357,7 +357,7 @@ namespace Tests
     /// <summary>
     /// Copy Lane 0 to Lane 1 in x2 (a specification only the x2 licence offers, so it is set on
     /// the model, and the copy its button runs is called): lane 1's output interface and
-    /// amplitude follow lane 0's (PCML, 0.8), read from the instrument.
+    /// amplitude follow lane 0's (PCML here), read from the instrument.
     /// </summary>
     [Fact]
     public void CopyLane0ToLane1()
@@ -370,7 +370,8 @@ namespace Tests
         {
           spec.SetText("2");
           m.GetType().GetMethod("CopyOutputSettingLane0toLane1").Invoke(m, null);
-          Assert.Equal("1,0.800", m.GetParam("PpgOutputDataDefInterface_Lane1") + "," + m.GetParam("PpgOutputDataAmplitude_Lane1"));
+          // Lane 0's amplitude is what the instrument holds (a PCIe test may have changed it).
+          Assert.Equal("1," + m.GetParam("PpgOutputDataAmplitude_Lane0"), m.GetParam("PpgOutputDataDefInterface_Lane1") + "," + m.GetParam("PpgOutputDataAmplitude_Lane1"));
         }
         finally
         {
