@@ -50,15 +50,6 @@ namespace Tests
       while (DateTime.Now < until) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
     }
 
-    private static void Connect(FormMain main)
-    {
-      main.Show();
-      main.checkBoxSQASearchEnable1.Checked = true;
-      main.buttonSearchStart.PerformClick();
-      main.buttonConnect.PerformClick();
-      Assert.True(Models.GetConnectOrDisconnect());
-    }
-
     /// <summary>
     /// Settings... opens the jitter tolerance settings; from it the SJ step and the PAM manual
     /// settings open, each bound to its model, and each Close button closes its dialog.
@@ -68,7 +59,7 @@ namespace Tests
     {
       ElleVanTests.WithShell(main =>
       {
-        Connect(main);
+        ElleVanTests.Connect(main);
         main.tabControl1.TabPages.Add(main.tabPageRunTest);
         main.tabControl1.SelectedTab = main.tabPageRunTest;
         var cylatro = (Form_SetCylatro)Conts.GetView("Form_SetCylatro");
@@ -159,7 +150,7 @@ namespace Tests
     {
       ElleVanTests.WithShell(main =>
       {
-        Connect(main);
+        ElleVanTests.Connect(main);
         ModelBase m = Models.GetModel("ConfigCylatro");
         var list = (ElleVan.Model.Param.Param_FreqList)m.GetParamList("CylatroSJRangeList");
         list.SetAmpHigh(0);
@@ -203,7 +194,7 @@ namespace Tests
       {
         ElleVanTests.WithShell(main =>
         {
-          Connect(main);
+          ElleVanTests.Connect(main);
           file = Models.ExePath("___JTOL_DelayCalibration.xml").Replace('\\', '/');
           File.Delete(file);
           main.buttonDelayCalibration.Show();
@@ -230,7 +221,7 @@ namespace Tests
     {
       ElleVanTests.WithShell(main =>
       {
-        Connect(main);
+        ElleVanTests.Connect(main);
         main.tabControl1.TabPages.Add(main.tabPageReport);
         main.tabControl1.SelectedTab = main.tabPageReport;
         // The end of a jitter tolerance run: its data saved for the report, the test idle.

@@ -149,7 +149,7 @@ namespace Tests
     /// <summary>
     /// Searches unit 1 and connects from the Connections tab, as the user does.
     /// </summary>
-    private static void Connect(FormMain main)
+    internal static void Connect(FormMain main)
     {
       main.Show();
       main.checkBoxSQASearchEnable1.Checked = true;
