@@ -114,7 +114,8 @@ namespace Framework
             }
             string lastModel = m_NortifyModelKey, lastKey = m_NortifyParamKey;
             HashSet<string> chain = m_Nortifying ?? (m_Nortifying = new HashSet<string>());
-            bool first = chain.Add(model + "." + key);
+            string link = model + "." + key;
+            bool first = chain.Add(link);
             m_NortifyModelKey = model;
             m_NortifyParamKey = key;
             try
@@ -138,7 +139,7 @@ namespace Framework
             }
             finally
             {
-                if (first) chain.Remove(model + "." + key);
+                if (first) chain.Remove(link);
                 m_NortifyModelKey = lastModel;
                 m_NortifyParamKey = lastKey;
             }
