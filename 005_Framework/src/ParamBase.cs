@@ -528,7 +528,7 @@ namespace Framework {
         ALLOCATION_EXT3, ALLOCATION_EXT3_DI, ALLOCATION_FAST, ALLOCATION_FAST_DI, ANT_TRAIN_PCIE,
         Agent502CModule,
         All, BsaGen,
-        CUR, Common, DA2M48G55_NG, DATAIF, DATA_B, DCA,
+        CUR, Common, DA2M48G55_NG, DATA_B, DCA,
         DPM, DataIF3, EDATA_B, EML, EXGEN1, FIRST, G0376A,
         INTERNAL_CLOCK, J_BERT,
         MASTER, MG, MJREF,
@@ -546,7 +546,7 @@ namespace Framework {
         Native, Infiniium, CTLE, MONITOR,
         Ppg = PPG, PPG1 = PPG, MOD_PPG = PPG, MOD_PG = PPG, Ed = ED, ED1 = ED, MOD_ED = ED, JIT = JITTER,
         Jitter = JITTER, Noise = NOISE, Emphasis = EMPHASIS, SYN = SYNTHE, NULL = NONE, NOTHING = NONE,
-        Ppg2 = PPG2, DataIF = DATAIF, DATA_IF = DATAIF, DIF = DATAIF, Cylatro = CYLATRO,
+        Ppg2 = PPG2, Cylatro = CYLATRO,
         ERR = ED, ERROR = ERR, PCIe = ED, DA2M48G55_TR55G = ED, MODTYPE_TRAIN_ED_TR00 = ED, PPG_TYPE2 = PPG, BER = ED, TrainPCIe = PPG,
         // ElleVan's names: the ED lanes (main, I1, I2), the PPG data of each lane, the modules of
         // one job that get their own connect key, the modules a query sends to whole, the
@@ -584,6 +584,9 @@ namespace Framework {
         Lane_1 = PPG_DATA2, PatternGenExLane1 = PPG_DATA2, RxLane_0 = ED, BitErrorRate_Lane0 = ED,
         RxLane_1 = ED_TR, BitErrorRate_Lane1 = ED_TR, AgentU3MModule = PPG, AgentU3M2Module = PPG_DATA2,
         MT1810A = ED, MT1811A = ED_TR, RX0 = ED, RX1 = ED_TR,
+        // PPG1's data interface is the one its emphasis and skew address (DATA_IF, DataIF); the
+        // ED's first data interface is the one auto search and measurement run on (DATAIF, DIF).
+        DataIF = PPG, DATA_IF = PPG, DATAIF = ED_I1, DIF = ED_I1,
         // AdjustPAM's PPG panels 1-4: the connection sets their keys (ALLOCATION, _FAST, _EXT2,
         // _EXT3), each followed by its second data interface (panel + 1).
         ALLOCATION = PPG, AdjustPAM_PPG1 = PPG, PPG2 = ALLOCATION_FAST, PPGIF2 = PPG2,

@@ -254,12 +254,51 @@ namespace Tests
     }
 
     /// <summary>
+    /// With the decoder's DFF off the fine search ends in the ED's auto search on the ED's first
+    /// data interface instead of its auto adjust.
+    /// </summary>
+    [Fact]
+    public void AutoSearchFineWithoutDffEndsInEdAutoSearch()
+    {
+      WithAdjustPAM(main =>
+      {
+        ModelBase g = Models.GetModel("AdjustPAM_G0376A");
+        foreach (string key in new[] { "DFF", "CTLEAutoSearch", "DFFAutoSearch" }) g.GetParamEnum(key).SetText("0");
+        XElement log = RunAutoSearch(":SENS:ASE:MODE FINE;:INP:VREF:TRAC ON;:SENS:ASE:STAR");
+        Assert.Equal("Finished", log.Element("endCondition").Element("SearchFinish").Value);
+        Assert.Equal(new[] { "CenterSearch", "LSBCoarseSearch", "OptinumVrefSearch", "OptinumVrefSearch", "AutoSearch" },
+          log.Element("SubSequence").Elements().Select(e => e.Name.LocalName));
+      });
+    }
+
+    /// <summary>
+    /// A search stopped by remote while its centre search moves the middle Vref ends there, puts
+    /// the starting Vrefs back and logs that it did not finish.
+    /// </summary>
+    [Fact]
+    public void AutoSearchStoppedByRemoteRestoresStartingVrefs()
+    {
+      WithAdjustPAM(main =>
+      {
+        ModelBase g = Models.GetModel("AdjustPAM_G0376A");
+        foreach (string key in new[] { "CTLEAutoSearch", "DFFAutoSearch" }) g.GetParamEnum(key).SetText("0");
+        ParamNum mid = g.GetParamNum("MiddleRefVolt");
+        double start = mid.GetValue();
+        XElement log = RunAutoSearch(":SENS:ASE:MODE FINE;:INP:VREF:TRAC ON;:SENS:ASE:STAR",
+          () => Meas.GetCurrentState() == Meas.State.MEAS && mid.GetValue() > 0.015);
+        Assert.Equal(start, mid.GetValue(), 3);
+        Assert.Equal("NotFinished", log.Element("endCondition").Element("SearchFinish").Value);
+        Assert.Equal(new[] { "CenterSearch" }, log.Element("SubSequence").Elements().Select(e => e.Name.LocalName));
+      });
+    }
+
+    /// <summary>
     /// Sends the commands that start the auto search by remote, plays the signal until the search
-    /// has ended and returns its XML log. The
-    /// ED's MSB input keeps sync while the middle Vref is within 0.1 V of 0 and the PPG delay
+    /// has ended (stopping it by remote once stopWhen holds) and returns its XML log. The ED's
+    /// MSB input keeps sync while the middle Vref is within 0.1 V of 0 and the PPG delay
     /// within 300 of 200, its LSB input while the upper Vref is from 0.15 V to 0.3 V.
     /// </summary>
-    private static XElement RunAutoSearch(string commands)
+    private static XElement RunAutoSearch(string commands, Func<bool> stopWhen = null)
     {
       foreach (string f in Directory.GetFiles(".", "PAMAutoSearchLog_*.xml")) File.Delete(f);
       ModelBase g = Models.GetModel("AdjustPAM_G0376A");
@@ -285,6 +324,12 @@ namespace Tests
           eyes();
           Application.DoEvents();
           System.Threading.Thread.Sleep(5);
+          if (ran && stopWhen != null && stopWhen())
+          {
+            // The query waits for the stop to be taken before the link closes.
+            ScpiTests.Talk(":SENS:ASE:STOP;:SENS:ASE:STAT?");
+            stopWhen = null;
+          }
           if (!ran && Meas.GetCurrentState() != Meas.State.IDLE)
           {
             ran = true;
