@@ -536,7 +536,7 @@ namespace Framework {
         NRZwithDeEmphasis, ONE, PAM4, PATTERN_GEN,
         PPGa, PPGb, PPGc, PPGd, PPGe, PPGf, PattGen,
         Remote, SOURCE_PPG_MODULE_1,
-        SOURCE_PPG_MODULE_13, SQA, TDE_B, TDE_C, Total,
+        SOURCE_PPG_MODULE_13, SQA, Total,
         USB3V2, USB3V2_CH0, USB3V2_CH1, USBFX3, USBFX3_CH0, USBFX3_CH1,
         VIRTEX1E,
         // ElleVan's, TrainPCIe's and TrainUSB's own modules (named below) take their values here,
@@ -597,6 +597,9 @@ namespace Framework {
         // PAM pattern list, read from PPG1.
         OPT1 = ALLOCATION, OPT2 = ALLOCATION_DI, OPT3 = ALLOCATION_BACKDOOR, OPT4 = PPG2,
         OPT5 = PPG3, OPT6 = PPG4, UINT32 = ALLOCATION,
+        // AdjustPAM's search log: the ED delays of the MSB and LSB inputs, where its ED delay
+        // searches set them.
+        TDE_B = ED, TDE_C = ED_I2,
       };
 
       public ModType GetModuleType() {

@@ -274,12 +274,19 @@ static void run(Inst *in, Link *l, const char *msg, const char *answer)
       else {
         make_key(in, route_len(in), hdr, key, sizeof key);
         put(&in->values, key, args);
-        char *comma = strchr(args, ',');   /* "X CH,v" also answers "X? CH" with v */
-        if (comma) {
-          char qh[1100];
+        char *comma = strchr(args, ',');   /* "X CH,v" also answers "X? CH" with v, and */
+        if (comma) {                       /* "X v,UNIT" (v a number) "X? UNIT" with v */
+          char qh[1100], *end, *unit = trim(comma + 1);
           snprintf(qh, sizeof qh, "%s %.*s", hdr, (int)(comma - args), args);
           make_key(in, route_len(in), qh, key, sizeof key);
-          put(&in->values, key, trim(comma + 1));
+          put(&in->values, key, unit);
+          strtod(args, &end);
+          if (end != args && end == comma && isalpha((unsigned char)*unit)) {
+            snprintf(qh, sizeof qh, "%s %s", hdr, unit);
+            make_key(in, route_len(in), qh, key, sizeof key);
+            *comma = 0;
+            put(&in->values, key, args);
+          }
         }
       }
       continue;

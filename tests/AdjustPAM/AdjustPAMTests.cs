@@ -272,6 +272,50 @@ namespace Tests
     }
 
     /// <summary>
+    /// When the ED's auto search fails, the fine search searches the ED delays step by step and
+    /// finishes.
+    /// </summary>
+    [Fact]
+    public void AutoSearchFallsBackToEdDelaySearchWhenEdAutoSearchFails()
+    {
+      WithAdjustPAM(main =>
+      {
+        ModelBase g = Models.GetModel("AdjustPAM_G0376A");
+        foreach (string key in new[] { "DFF", "CTLEAutoSearch", "DFFAutoSearch" }) g.GetParamEnum(key).SetText("0");
+        ParamString step = Models.GetParamString("AdjustPAM", "PAMAutoSearchState");
+        bool failed = false;
+        XElement log;
+        try
+        {
+          // The ED's auto search resets the instrument (its state back to 0) before it starts it;
+          // the instrument then reports it failed.
+          g.Send(":SENS:MEAS:ASE:STAT 1", ParamBase.ModType.ED);
+          log = RunAutoSearch(":SENS:ASE:MODE FINE;:INP:VREF:TRAC ON;:SENS:ASE:STAR", () =>
+          {
+            if (!failed && step.GetString().Contains("Threshold") && g.Query(":SENS:MEAS:ASE:STAT?", ParamBase.ModType.ED) == "0")
+            {
+              g.Send(":SENS:MEAS:ASE:STAT -1", ParamBase.ModType.ED);
+              failed = true;
+            }
+          });
+        }
+        finally
+        {
+          // Back to the instrument's power-on state and delays for the tests that follow.
+          g.Send("*RST", ParamBase.ModType.ED);
+        }
+        Assert.True(failed);
+        XElement end = log.Element("endCondition");
+        Assert.Equal("Finished", end.Element("SearchFinish").Value);
+        // Each input's fine search finds an error-free delay, its search then the middle of its window.
+        Assert.Equal(new[] { "AutoSearch", "EdDelaySearch", "EdDelaySearch", "EdDelaySearch", "EdDelaySearch" },
+          log.Element("SubSequence").Elements().Select(e => e.Name.LocalName).Skip(4));
+        Assert.Equal("200", end.Element("EDMSBDelay").Value);
+        Assert.Equal("200", end.Element("EDLSBDelay").Value);
+      });
+    }
+
+    /// <summary>
     /// A search stopped by remote while its centre search moves the middle Vref ends there, puts
     /// the starting Vrefs back and logs that it did not finish.
     /// </summary>
@@ -284,8 +328,12 @@ namespace Tests
         foreach (string key in new[] { "CTLEAutoSearch", "DFFAutoSearch" }) g.GetParamEnum(key).SetText("0");
         ParamNum mid = g.GetParamNum("MiddleRefVolt");
         double start = mid.GetValue();
-        XElement log = RunAutoSearch(":SENS:ASE:MODE FINE;:INP:VREF:TRAC ON;:SENS:ASE:STAR",
-          () => Meas.GetCurrentState() == Meas.State.MEAS && mid.GetValue() > 0.015);
+        bool stopped = false;
+        XElement log = RunAutoSearch(":SENS:ASE:MODE FINE;:INP:VREF:TRAC ON;:SENS:ASE:STAR", () =>
+        {
+          if (!stopped && Meas.GetCurrentState() == Meas.State.MEAS && mid.GetValue() > 0.015)
+            stopped = ScpiTests.Talk(":SENS:ASE:STOP;:SENS:ASE:STAT?").Count == 1;
+        });
         Assert.Equal(start, mid.GetValue(), 3);
         Assert.Equal("NotFinished", log.Element("endCondition").Element("SearchFinish").Value);
         Assert.Equal(new[] { "CenterSearch" }, log.Element("SubSequence").Elements().Select(e => e.Name.LocalName));
@@ -294,27 +342,31 @@ namespace Tests
 
     /// <summary>
     /// Sends the commands that start the auto search by remote, plays the signal until the search
-    /// has ended (stopping it by remote once stopWhen holds) and returns its XML log. The ED's
-    /// MSB input keeps sync while the middle Vref is within 0.1 V of 0 and the PPG delay
-    /// within 300 of 200, its LSB input while the upper Vref is from 0.15 V to 0.3 V.
+    /// has ended (doing during meanwhile once it runs) and returns its XML log. The ED's MSB
+    /// input keeps sync while the middle Vref is within 0.1 V of 0 and the PPG delay
+    /// within 300 of 200, its LSB input while the upper Vref is from 0.15 V to 0.3 V; each while
+    /// its clock delay is within 100 of 200.
     /// </summary>
-    private static XElement RunAutoSearch(string commands, Func<bool> stopWhen = null)
+    private static XElement RunAutoSearch(string commands, Action during = null)
     {
       foreach (string f in Directory.GetFiles(".", "PAMAutoSearchLog_*.xml")) File.Delete(f);
       ModelBase g = Models.GetModel("AdjustPAM_G0376A");
       ParamNum mid = g.GetParamNum("MiddleRefVolt"), up = g.GetParamNum("UpperRefVolt");
       ParamNum skew = Models.GetParamNum("AdjustPAM_Skew", "GlobalSkew");
       string[] sent = { "", "" };
+      Func<ParamBase.ModType, bool> timed = ed => Math.Abs(double.Parse(g.Query(":INP:CLOC:DEL? UI", ed)) - 200) < 100;
       Action eyes = () =>
       {
-        string[] psl = { Math.Abs(mid.GetValue()) < 0.1 && Math.Abs(skew.GetValue() - 200) < 300 ? "0" : "Occur", up.GetValue() >= 0.15 && up.GetValue() < 0.3 ? "0" : "Occur" };
+        string[] psl = { Math.Abs(mid.GetValue()) < 0.1 && Math.Abs(skew.GetValue() - 200) < 300 && timed(ParamBase.ModType.ED) ? "0" : "Occur",
+          up.GetValue() >= 0.15 && up.GetValue() < 0.3 && timed(ParamBase.ModType.ED_I2) ? "0" : "Occur" };
         for (int k = 0; k < 2; k++)
           if (psl[k] != sent[k]) g.Send(":CALC:DATA:EAL \"CURR:AINT:PSL\"," + (sent[k] = psl[k]), k == 0 ? ParamBase.ModType.ED : ParamBase.ModType.ED_I2);
       };
       try
       {
         eyes();
-        ScpiTests.Talk(commands);
+        // The query waits for the commands to be taken before the link closes.
+        ScpiTests.Talk(commands + ";:SENS:ASE:STAT?");
         bool ran = false;
         DateTime end = DateTime.Now.AddSeconds(90);
         // Only parameter values and sends here: the search's end holds the models' locks
@@ -324,12 +376,7 @@ namespace Tests
           eyes();
           Application.DoEvents();
           System.Threading.Thread.Sleep(5);
-          if (ran && stopWhen != null && stopWhen())
-          {
-            // The query waits for the stop to be taken before the link closes.
-            ScpiTests.Talk(":SENS:ASE:STOP;:SENS:ASE:STAT?");
-            stopWhen = null;
-          }
+          if (ran && during != null) during();
           if (!ran && Meas.GetCurrentState() != Meas.State.IDLE)
           {
             ran = true;

@@ -84,13 +84,14 @@ namespace AdjustPAM.Measure.SubAdjust
         }
 
         /// <summary>
-        /// Reads clock loss, sync loss, error rate and error count of the current detector.
+        /// Reads clock loss, sync loss, error rate and error count of the current detector; the
+        /// losses as "Occur" or "Not Occur", as the searches compare them.
         /// </summary>
         protected void GetCurrentResult()
         {
             ParamBase.ModType modType = GetCurrentModType();
-            m_ClockLoss = Query(":CALC:DATA:EAL? \"CURR:AINT:CLOS\"", modType, SCPI_TIMEOUT);
-            m_SyncLoss = Query(":CALC:DATA:EAL? \"CURR:AINT:PSL\"", modType, SCPI_TIMEOUT);
+            m_ClockLoss = Occurrence(Query(":CALC:DATA:EAL? \"CURR:AINT:CLOS\"", modType, SCPI_TIMEOUT));
+            m_SyncLoss = Occurrence(Query(":CALC:DATA:EAL? \"CURR:AINT:PSL\"", modType, SCPI_TIMEOUT));
             decimal rate;
             decimal.TryParse(Query(":CALC:DATA:EAL? \"CURR:ER:TOT\"", modType, SCPI_TIMEOUT).Trim('<', '>', '"', ' '),
                 NumberStyles.Float, CultureInfo.InvariantCulture, out rate);
@@ -100,6 +101,16 @@ namespace AdjustPAM.Measure.SubAdjust
             decimal.TryParse(Query(":CALC:DATA:EAL? \"CURR:EC:TOT\"", modType, SCPI_TIMEOUT).Trim('"', ' '),
                 NumberStyles.Float, CultureInfo.InvariantCulture, out count);
             m_TotalError = count > 0 ? "Occur" : "Not Occur";
+        }
+
+        /// <summary>
+        /// A loss reply that counts (0 is none) as "Occur" or "Not Occur"; any other as it is.
+        /// </summary>
+        private static string Occurrence(string reply)
+        {
+            decimal count;
+            if (!decimal.TryParse(reply.Trim('"', ' '), NumberStyles.Float, CultureInfo.InvariantCulture, out count)) return reply;
+            return count > 0 ? "Occur" : "Not Occur";
         }
 
         /// <summary>
