@@ -585,8 +585,8 @@ namespace Framework {
         RxLane_1 = ED_TR, BitErrorRate_Lane1 = ED_TR, AgentU3MModule = PPG, AgentU3M2Module = PPG_DATA2,
         MT1810A = ED, MT1811A = ED_TR, RX0 = ED, RX1 = ED_TR,
         // PPG1's data interface is the one its emphasis and skew address (DATA_IF, DataIF); the
-        // ED's first data interface is the one auto search and measurement run on (DATAIF, DIF).
-        DataIF = PPG, DATA_IF = PPG, DATAIF = ED_I1, DIF = ED_I1,
+        // ED's, as chosen, is the one auto search and measurement run on (DATAIF, DIF).
+        DataIF = PPG, DATA_IF = PPG, DATAIF = ED, DIF = ED,
         // AdjustPAM's PPG panels 1-4: the connection sets their keys (ALLOCATION, _FAST, _EXT2,
         // _EXT3), each followed by its second data interface (panel + 1).
         ALLOCATION = PPG, AdjustPAM_PPG1 = PPG, PPG2 = ALLOCATION_FAST, PPGIF2 = PPG2,

@@ -254,8 +254,8 @@ namespace Tests
     }
 
     /// <summary>
-    /// With the decoder's DFF off the fine search ends in the ED's auto search on the ED's first
-    /// data interface instead of its auto adjust.
+    /// With the decoder's DFF off the fine search ends in the ED's auto search on the ED's data
+    /// interface instead of its auto adjust.
     /// </summary>
     [Fact]
     public void AutoSearchFineWithoutDffEndsInEdAutoSearch()

@@ -50,7 +50,8 @@ namespace AdjustPAM.Controller
         /// </summary>
         public void SetEnableEyeSkew()
         {
-            bool enable = Models.ModuleManager.GetConnectKey(ParamBase.ModType.DataIF) is ConnectKeyDataIFModule;
+            ConnectKey key = Models.ModuleManager.GetConnectKey(ParamBase.ModType.DataIF);
+            bool enable = key is ConnectKeyDataIFModule && !(key is ConnectKeyPAM4Module);
             m_TxControl.CheckBoxSkewAdjustment.Enabled = enable;
             if (!enable)
             {
