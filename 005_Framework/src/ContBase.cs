@@ -1283,20 +1283,26 @@ namespace Framework
             {
                 return;
             }
-            if (Conts.GetMainView().InvokeRequired == true)
+            try
             {
-                // While the plug-in is stopping, updates from worker threads are dropped, so the
-                // UI thread is not asked to Invoke while it may be waiting on this thread.
-                if (Models.GetStoppingPlugIn() == false)
+                if (Conts.GetMainView().InvokeRequired == true)
                 {
-                    Conts.GetMainView().Invoke(requestDelegate);
+                    // While the plug-in is stopping, updates from worker threads are dropped, so the
+                    // UI thread is not asked to Invoke while it may be waiting on this thread.
+                    if (Models.GetStoppingPlugIn() == false)
+                    {
+                        Conts.GetMainView().Invoke(requestDelegate);
+                    }
+                }
+                else
+                {
+                    requestDelegate();
                 }
             }
-            else
+            finally
             {
-                requestDelegate();
+                Conts.ReleaseInvokation();
             }
-            Conts.ReleaseInvokation();
         }
 
 
@@ -1307,18 +1313,24 @@ namespace Framework
             {
                 return;
             }
-            if (Conts.GetMainView().InvokeRequired == true)
+            try
             {
-                if (Models.GetStoppingPlugIn() == false)
+                if (Conts.GetMainView().InvokeRequired == true)
                 {
-                    Conts.GetMainView().Invoke(new UpdateViewTxtDelegate(this.UpdateViewPrivate), new Object[] {key, txt});
+                    if (Models.GetStoppingPlugIn() == false)
+                    {
+                        Conts.GetMainView().Invoke(new UpdateViewTxtDelegate(this.UpdateViewPrivate), new Object[] {key, txt});
+                    }
+                }
+                else
+                {
+                    this.UpdateViewPrivate(key, txt);
                 }
             }
-            else
+            finally
             {
-                this.UpdateViewPrivate(key, txt);
+                Conts.ReleaseInvokation();
             }
-            Conts.ReleaseInvokation();
         }
         private delegate void UpdateViewTxtDelegate(String key, String txt);
         public void UpdateViewPrivate(String key, String txt)
@@ -1460,18 +1472,24 @@ namespace Framework
             {
                 return;
             }
-            if (Conts.GetMainView().InvokeRequired == true)
+            try
             {
-                if (Models.GetStoppingPlugIn() == false)
+                if (Conts.GetMainView().InvokeRequired == true)
                 {
-                    Conts.GetMainView().Invoke(new UpdateViewEnableDelegate(this.UpdateViewPrivate), new Object[] { key, enbl });
+                    if (Models.GetStoppingPlugIn() == false)
+                    {
+                        Conts.GetMainView().Invoke(new UpdateViewEnableDelegate(this.UpdateViewPrivate), new Object[] { key, enbl });
+                    }
+                }
+                else
+                {
+                    this.UpdateViewPrivate(key, enbl);
                 }
             }
-            else
+            finally
             {
-                this.UpdateViewPrivate(key, enbl);
+                Conts.ReleaseInvokation();
             }
-            Conts.ReleaseInvokation();
         }
         private delegate void UpdateViewEnableDelegate(String key, bool enbl);
         public void UpdateViewPrivate(String key, bool enbl)
@@ -1583,18 +1601,24 @@ namespace Framework
             {
                 return;
             }
-            if (Conts.GetMainView().InvokeRequired == true)
+            try
             {
-                if (Models.GetStoppingPlugIn() == false)
+                if (Conts.GetMainView().InvokeRequired == true)
                 {
-                    Conts.GetMainView().Invoke(new UpdateViewColorDelegate(this.UpdateViewPrivate), new Object[] { key, color });
+                    if (Models.GetStoppingPlugIn() == false)
+                    {
+                        Conts.GetMainView().Invoke(new UpdateViewColorDelegate(this.UpdateViewPrivate), new Object[] { key, color });
+                    }
+                }
+                else
+                {
+                    this.UpdateViewPrivate(key, color);
                 }
             }
-            else
+            finally
             {
-                this.UpdateViewPrivate(key, color);
+                Conts.ReleaseInvokation();
             }
-            Conts.ReleaseInvokation();
         }
         private delegate void UpdateViewColorDelegate(String key, System.Drawing.Color color);
         public void UpdateViewPrivate(String key, System.Drawing.Color color)
@@ -1771,18 +1795,24 @@ namespace Framework
             {
                 return;
             }
-            if (Conts.GetMainView().InvokeRequired == true)
+            try
             {
-                if (Models.GetStoppingPlugIn() == false)
+                if (Conts.GetMainView().InvokeRequired == true)
                 {
-                    Conts.GetMainView().Invoke(new InitializeViewDelegate(this.InitializeViewPrivate), new Object[] { key });
+                    if (Models.GetStoppingPlugIn() == false)
+                    {
+                        Conts.GetMainView().Invoke(new InitializeViewDelegate(this.InitializeViewPrivate), new Object[] { key });
+                    }
+                }
+                else
+                {
+                    this.InitializeViewPrivate(key);
                 }
             }
-            else
+            finally
             {
-                this.InitializeViewPrivate(key);
+                Conts.ReleaseInvokation();
             }
-            Conts.ReleaseInvokation();
         }
 
 
@@ -1828,10 +1858,16 @@ namespace Framework
                     {
                         return;
                     }
-                    Models.GetParamList(this.m_Model.GetModelName(), this.m_Model.GetParamKey(i));
-                    this.UpdateListViewPrivate(this.m_Model.GetParamKey(i));
-                    this.UpdateZedGraphPrivate(this.m_Model.GetParamKey(i));
-                    Conts.ReleaseInvokation();
+                    try
+                    {
+                        Models.GetParamList(this.m_Model.GetModelName(), this.m_Model.GetParamKey(i));
+                        this.UpdateListViewPrivate(this.m_Model.GetParamKey(i));
+                        this.UpdateZedGraphPrivate(this.m_Model.GetParamKey(i));
+                    }
+                    finally
+                    {
+                        Conts.ReleaseInvokation();
+                    }
                 }
                 else
                 {
@@ -1867,18 +1903,24 @@ namespace Framework
             {
                 return;
             }
-            if (Conts.GetMainView().InvokeRequired == true)
+            try
             {
-                if (Models.GetStoppingPlugIn() == false)
+                if (Conts.GetMainView().InvokeRequired == true)
                 {
-                    Conts.GetMainView().Invoke(new UpdateListViewDelegate(this.UpdateListViewPrivate), new Object[] { key });
+                    if (Models.GetStoppingPlugIn() == false)
+                    {
+                        Conts.GetMainView().Invoke(new UpdateListViewDelegate(this.UpdateListViewPrivate), new Object[] { key });
+                    }
+                }
+                else
+                {
+                    this.UpdateListViewPrivate(key);
                 }
             }
-            else
+            finally
             {
-                this.UpdateListViewPrivate(key);
+                Conts.ReleaseInvokation();
             }
-            Conts.ReleaseInvokation();
         }
 
 
@@ -1889,18 +1931,24 @@ namespace Framework
             {
                 return;
             }
-            if (Conts.GetMainView().InvokeRequired == true)
+            try
             {
-                if (Models.GetStoppingPlugIn() == false)
+                if (Conts.GetMainView().InvokeRequired == true)
                 {
-                    Conts.GetMainView().Invoke(new UpdateListViewDelegate(this.UpdateZedGraphPrivate), new Object[] { key });
+                    if (Models.GetStoppingPlugIn() == false)
+                    {
+                        Conts.GetMainView().Invoke(new UpdateListViewDelegate(this.UpdateZedGraphPrivate), new Object[] { key });
+                    }
+                }
+                else
+                {
+                    this.UpdateZedGraphPrivate(key);
                 }
             }
-            else
+            finally
             {
-                this.UpdateZedGraphPrivate(key);
+                Conts.ReleaseInvokation();
             }
-            Conts.ReleaseInvokation();
         }
 
 
@@ -1912,18 +1960,24 @@ namespace Framework
             {
                 return;
             }
-            if (Conts.GetMainView().InvokeRequired == true)
+            try
             {
-                if (Models.GetStoppingPlugIn() == false)
+                if (Conts.GetMainView().InvokeRequired == true)
                 {
-                    Conts.GetMainView().Invoke(new UpdateStateDelegate(this._UpdateState), new Object[] { mtype, state, lstate, jstate, bstate });
+                    if (Models.GetStoppingPlugIn() == false)
+                    {
+                        Conts.GetMainView().Invoke(new UpdateStateDelegate(this._UpdateState), new Object[] { mtype, state, lstate, jstate, bstate });
+                    }
+                }
+                else
+                {
+                    this._UpdateState(mtype, state, lstate, jstate, bstate);
                 }
             }
-            else
+            finally
             {
-                this._UpdateState(mtype, state, lstate, jstate, bstate);
+                Conts.ReleaseInvokation();
             }
-            Conts.ReleaseInvokation();
         }
 
 
@@ -2206,18 +2260,24 @@ namespace Framework
             {
                 return;
             }
-            if (Conts.GetMainView().InvokeRequired == true)
+            try
             {
-                if (Models.GetStoppingPlugIn() == false)
+                if (Conts.GetMainView().InvokeRequired == true)
                 {
-                    Conts.GetMainView().Invoke(new UpdateAllParamsDelegate(this.AfterLoadSettingFile), new Object[] {upEvent});
+                    if (Models.GetStoppingPlugIn() == false)
+                    {
+                        Conts.GetMainView().Invoke(new UpdateAllParamsDelegate(this.AfterLoadSettingFile), new Object[] {upEvent});
+                    }
+                }
+                else
+                {
+                    this.AfterLoadSettingFile(upEvent);
                 }
             }
-            else
+            finally
             {
-                this.AfterLoadSettingFile(upEvent);
+                Conts.ReleaseInvokation();
             }
-            Conts.ReleaseInvokation();
         }
         public virtual void AfterLoadSettingFile(UPDATE_ALLPARAMS_EVENT upEvent)
         {  
@@ -2231,18 +2291,24 @@ namespace Framework
             {
                 return;
             }
-            if (Conts.GetMainView().InvokeRequired == true)
+            try
             {
-                if (Models.GetStoppingPlugIn() == false)
+                if (Conts.GetMainView().InvokeRequired == true)
                 {
-                    Conts.GetMainView().Invoke(new UpdateAllParamsDelegate(this.BeforeLoadSettingFileImpl), new Object[] {upEvent});
+                    if (Models.GetStoppingPlugIn() == false)
+                    {
+                        Conts.GetMainView().Invoke(new UpdateAllParamsDelegate(this.BeforeLoadSettingFileImpl), new Object[] {upEvent});
+                    }
+                }
+                else
+                {
+                    this.BeforeLoadSettingFileImpl(upEvent);
                 }
             }
-            else
+            finally
             {
-                this.BeforeLoadSettingFileImpl(upEvent);
+                Conts.ReleaseInvokation();
             }
-            Conts.ReleaseInvokation();
         }
         protected virtual void BeforeLoadSettingFileImpl(UPDATE_ALLPARAMS_EVENT upEvent)
         {

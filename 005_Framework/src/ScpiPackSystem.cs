@@ -374,7 +374,7 @@ namespace Framework
 
             // The helper is resolved against the process's current directory, not the executable's
             // folder.
-            m_proc6501Ctrl.StartInfo.FileName = Directory.GetCurrentDirectory() + "\\USB6501Ctrl.exe";
+            m_proc6501Ctrl.StartInfo.FileName = Path.Combine(Directory.GetCurrentDirectory(), "USB6501Ctrl.exe");
             m_proc6501Ctrl.StartInfo.Arguments = _args;
             try
             {

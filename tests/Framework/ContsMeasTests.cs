@@ -18,16 +18,19 @@ namespace Tests
       public TestModel(string key) : base(false, SyncType.Off, key)
       {
         Add(new ParamString("Name", "abc"));
+        Add(new ParamNum("Level", 0, 10, -10));
       }
     }
 
     private class TestCont : ContBase
     {
       public TextBox m_Text = new TextBox();
+      public NumericUpDown m_Level = new NumericUpDown();
 
       public TestCont(string key) : base(key, new TestModel(key))
       {
         AssignControlToParamKey("Name", m_Text);
+        AssignControlToParamKey("Level", m_Level);
       }
     }
 
@@ -51,6 +54,28 @@ namespace Tests
 
       Models.GetParamString("ContsTest", "Name").SetText("set");
       Assert.Equal("set", cont.m_Text.Text);
+    }
+
+    /// <summary>
+    /// A view update that throws (a minimum above the default, which the up-down refuses) still
+    /// releases its invocation: Exit closes the main view at once and brings back the selector.
+    /// </summary>
+    [Fact]
+    public void ExitClosesAfterAViewUpdateThrew()
+    {
+      Form main = new Form();
+      Conts.SetMainView(main);
+      Conts.SetCont(new TestCont("ContsExit"));
+      main.Show();
+      Assert.Throws<ArgumentOutOfRangeException>(() => Models.GetParamNum("ContsExit", "Level").SetMin(5));
+
+      // Were the invocation left counted, the close would wait for ever: after 10 s it is let go.
+      bool closed = false, waited = false;
+      System.Threading.Tasks.Task.Delay(10000).ContinueWith(t => { if (!closed) { waited = true; Conts.ReleaseInvokation(); } });
+      main.Close();
+      closed = true;
+      Assert.False(waited);
+      Assert.Null(Conts.GetMainView());
     }
 
     private class TestState : StateBase

@@ -22,8 +22,8 @@ namespace Tests
     }
 
     /// <summary>
-    /// The selector lists the configured plug-ins; a start refused for its licence shows why
-    /// and starts nothing.
+    /// The selector lists the configured plug-ins; a start of a real plug-in class refused for
+    /// the licence the code names for it (the setting names none) shows why and starts nothing.
     /// </summary>
     [Fact]
     public void SelectorListsPlugInsAndShowsRefusal()
@@ -77,6 +77,65 @@ namespace Tests
         ScpiPackBase.Finish();
         // Later tests invoke remote commands from other threads: no selector may stay bound to this one.
         Conts.GetSelectorView().Dispose();
+      }
+    }
+
+    /// <summary>
+    /// :LTR:SEQ:AUTO:PRES runs USB6501Ctrl.exe from the current folder: the DAQ stand-in's port
+    /// log shows the timed reset once the run has ended.
+    /// </summary>
+    [Fact]
+    public void CbbResetRunsTheTool()
+    {
+      string ports = Path.GetTempFileName();
+      string dir = Directory.GetCurrentDirectory();
+      Environment.SetEnvironmentVariable("DAQMX_PORT_LOG", ports);
+      try
+      {
+        Directory.SetCurrentDirectory(Models.ExePath(null));
+        Assert.True(Conts.StartRemote(0));
+        ScpiPackBase.Finish();
+        Assert.Equal("1", ScpiTests.Talk(":LTR:SEQ:AUTO:PRES 0.1", ":LTR:SEQ:AUTO:STAT?")[0]);
+        for (int i = 0; i < 100 && ScpiTests.Talk(":LTR:SEQ:AUTO:STAT?")[0] != "0"; i++) System.Threading.Thread.Sleep(100);
+        Assert.Equal(new[] { "Dev1/port0 0x04", "Dev1/port0 0x05", "Dev1/port0 0x04" }, File.ReadAllLines(ports));
+      }
+      finally
+      {
+        Directory.SetCurrentDirectory(dir);
+        Environment.SetEnvironmentVariable("DAQMX_PORT_LOG", null);
+        File.Delete(ports);
+      }
+    }
+
+    /// <summary>
+    /// OK on Initialize Settings restores PAM4 Control's ranges that the connect narrowed
+    /// (Level2 to 125..225 on the stand-in) and their defaults, without an exception.
+    /// </summary>
+    [Fact]
+    public void InitializeSettingsRestoresNarrowedRanges()
+    {
+      ElleVan.View.FormMain main = null;
+      var answer = ElleVanDialogTests.AnswerMessageBoxes();
+      try
+      {
+        Models.StartPlugIn(Index("APAM"));
+        main = (ElleVan.View.FormMain)Conts.GetMainView();
+        main.Show();
+        main.checkBoxSQASearchEnable1.Checked = true;
+        main.buttonSearchStart.PerformClick();
+        main.comboBoxSQASelectED.SelectedIndex = 1;
+        main.buttonConnect.PerformClick();
+        Framework.Param.ParamNum level2 = Models.GetParamNum("AdjustPAM_Tx_PAM4Middle", "Level2");
+        Assert.True(level2.GetMin() > 0);
+
+        main.initToolStripMenuItem.PerformClick();
+        Assert.Equal(new[] { -10000.0, 10000.0, 0.0 }, new[] { level2.GetMin(), level2.GetMax(), level2.GetValue() });
+      }
+      finally
+      {
+        answer.Dispose();
+        Models.StopPlugIn(false);
+        while (main != null && !main.IsDisposed && main.Visible) Application.DoEvents();
       }
     }
   }

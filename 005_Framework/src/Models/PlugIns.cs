@@ -12,13 +12,24 @@ namespace Framework
     {
         /// <summary>
         /// One plug-in of the list. In the program's appSettings each has a key starting with
-        /// "PlugIn" and the value "assembly;class;title;SCPI name;licence" (licence empty when
-        /// the plug-in needs none), listed in file order.
+        /// "PlugIn" and the value "assembly;class;title;SCPI name", listed in file order.
         /// </summary>
         private class PlugInEntry
         {
-            public string Assembly, Class, Title, ScpiName, License;
+            public string Assembly, Class, Title, ScpiName;
         }
+
+        /// <summary>
+        /// The licence each plug-in class needs (the options of :SYST:OPT?); a class not named
+        /// here needs none. No setting changes it.
+        /// </summary>
+        private static readonly Dictionary<string, string> m_PlugInLicenses = new Dictionary<string, string>
+        {
+            { "DRADARA.DRADARAPlugIn", "L_DRADARA" },
+            { "TrainUSB.UsbTrainPlugIn", "L_USB_TR" },
+            { "TrainPCIe.PCIeTrainPlugIn", "L_PCIE_TR" },
+            { "SeqUSB.SeqUSBPlugIn", "L_USB" },
+        };
 
         private static List<PlugInEntry> m_PlugIns;
         private static int m_SelectedPlugIn = -1;
@@ -41,8 +52,7 @@ namespace Framework
                         if (f.Length < 4) continue;
                         list.Add(new PlugInEntry
                         {
-                            Assembly = f[0].Trim(), Class = f[1].Trim(), Title = f[2].Trim(), ScpiName = f[3].Trim(),
-                            License = (f.Length > 4) ? f[4].Trim() : ""
+                            Assembly = f[0].Trim(), Class = f[1].Trim(), Title = f[2].Trim(), ScpiName = f[3].Trim()
                         });
                     }
                     m_PlugIns = list;
@@ -104,8 +114,9 @@ namespace Framework
         public static void StartPlugIn(int i)
         {
             PlugInEntry e = PlugIns[i];
-            if (e.License != "" && !IsLicensed(e.License))
-                throw new NonLicensePlugInException(e.Title, e.License);
+            string license;
+            if (m_PlugInLicenses.TryGetValue(e.Class, out license) && !IsLicensed(license))
+                throw new NonLicensePlugInException(e.Title, license);
 
             StopPlugIn(true);
             // A main view left from a plug-in stopped by remote closes before the next one starts.

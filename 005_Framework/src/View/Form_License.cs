@@ -68,8 +68,8 @@ namespace Framework.View
                 // behind the result window already shows the new state.
                 this.UpdateLicense();
 
-                var resultForm = new Form_LicenseResult() { richTextBoxResult = { Text = result } };
-                resultForm.ShowDialog(this);
+                using (var resultForm = new Form_LicenseResult() { richTextBoxResult = { Text = result } })
+                    resultForm.ShowDialog(this);
             }
 
         }
@@ -81,8 +81,8 @@ namespace Framework.View
 
         private void buttonTransfer_Click(object sender, EventArgs e)
         {
-            var transferForm = new Form_LicenseTransfer();
-            transferForm.ShowDialog(this);
+            using (var transferForm = new Form_LicenseTransfer())
+                transferForm.ShowDialog(this);
 
             // The transfer dialog is modal, so this runs only after it closes. The list and ID are
             // reread whether or not a file was written.

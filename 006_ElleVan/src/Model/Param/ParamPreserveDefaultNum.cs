@@ -62,13 +62,15 @@ namespace ElleVan.Model.Param
             // half-restored limits.
             lock (m_Lock)
             {
-                // Limits and default are restored before base.SetDefault, so the value is reset
-                // against the original range.
-                this.SetMax(m_PreservedMaxValue);
-                this.SetMin(m_PreservedMinValue);
-                this.SetDefault(m_PreservedDefaultValue);
-                this.SetDecimals(m_PreservedDecimals);
-                this.SetStep(m_PreservedStep);
+                // Limits and default are restored together before base.SetDefault, so the value
+                // is reset against the original range, and the control is initialised once
+                // against the whole range (not against a half-restored one).
+                m_MaxValue = m_PreservedMaxValue;
+                m_MinValue = m_PreservedMinValue;
+                m_Default = m_PreservedDefaultValue;
+                m_Decimals = m_PreservedDecimals;
+                m_Step = m_PreservedStep;
+                CallResetControl();
 
                 base.SetDefault();
             }
