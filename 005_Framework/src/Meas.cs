@@ -176,7 +176,8 @@ namespace Framework
         private static State m_CurrentState = State.S_Idle;
         private static String m_CurrentMeas = null;
         private static LState m_LinkState = LState.L_None;
-        private static JState m_JtolState = JState.J_None;
+        // Idle until a jitter tolerance run starts, so that its remote start is taken from the first.
+        private static JState m_JtolState = JState.J_Idle;
         private static BState m_BerMeasState = BState.B_None;
 
         /*************************************/
@@ -458,7 +459,7 @@ namespace Framework
             m_CurrentState = State.S_Idle;
             m_CurrentMeas = null;
             m_LinkState = LState.L_None;
-            m_JtolState = JState.J_None;
+            m_JtolState = JState.J_Idle;
             m_BerMeasState = BState.B_None;
         }
     }

@@ -243,9 +243,9 @@ namespace Tests
     }
 
     /// <summary>
-    /// Jitter tolerance with the DUT's error counter, started as the Run Test button and
-    /// :SENS:MEAS:JITT:STAR do behind their L_CYLATRO check: SJ is set per step and the
-    /// Measurement program's @EC1/@ER1 judge it; the point's result goes into ElleVan's tables.
+    /// Jitter tolerance with the DUT's error counter, started by :SENS:MEAS:JITT:STAR: SJ is set
+    /// per step and the Measurement program's @EC1/@ER1 judge it; the point's result goes into
+    /// ElleVan's tables.
     /// </summary>
     [Fact]
     public void JitterToleranceJudgesEachStepByDutProgram()
@@ -263,7 +263,7 @@ namespace Tests
         ParamList table = sqa.GetParamList("CylatroTable");
         for (int r = 0; r < table.GetItemsSize(); r++) table.SetItem("CheckBox", r, (r == 0).ToString());
         table.SetItem("UpperLimit", 0, "0.5");
-        Meas.Start("Meas_CYLATRO");
+        Assert.Equal(new[] { "0,\"No error\"" }, Scpi(":SENS:MEAS:JITT:STAR", ":SYST:ERR?").ToArray());
         UntilIdle();
         ParamList detail = sqa.GetParamList("CylatroDetailData"), result = sqa.GetParamList("CylatroResultData");
         Assert.Equal(new[] { "0.500 1.0000E-03 500", "0.490 0 0" }, Enumerable.Range(0, detail.GetItemsSize())

@@ -224,9 +224,8 @@ namespace Tests
         ElleVanTests.Connect(main);
         main.tabControl1.TabPages.Add(main.tabPageReport);
         main.tabControl1.SelectedTab = main.tabPageReport;
-        // The end of a jitter tolerance run: its data saved for the report, the test idle.
+        // The end of a jitter tolerance run: its data saved for the report.
         Models.GetModel("Report").ExecuteTransaction("SaveMeasurementDataForReport");
-        Meas.SetJtolState(Meas.JState.IDLE);
         Assert.True(main.buttonMakeHTML.Enabled);
         main.buttonMakeHTML.PerformClick();
         Assert.True(main.buttonReportSave.Enabled);
@@ -238,7 +237,6 @@ namespace Tests
         string csv = File.ReadAllText(file.Replace('\\', '/') + ".csv");
         Assert.Contains("Comments,remote", csv);
         File.Delete(file.Replace('\\', '/') + ".csv");
-        Meas.SetJtolState(Meas.JState.J_None);
       });
     }
   }

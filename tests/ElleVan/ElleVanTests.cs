@@ -196,9 +196,10 @@ namespace Tests
     }
 
     /// <summary>
-    /// Jitter tolerance test, started as the Run Test button does behind its licence check:
-    /// Idle, Set and Measure step SJ on the stand-in instrument until the checked row gets its
-    /// amplitude and judgement, in the table and the graph; unchecked rows stay unmeasured.
+    /// Jitter tolerance test, started by its remote command on the first try: Idle, Set and
+    /// Measure step SJ on the stand-in instrument until the checked row gets its amplitude (in
+    /// the mask's decimals) and judgement, in the table and the graph; a second start is refused
+    /// while it runs, and an unchecked row loses its old result at the start.
     /// </summary>
     [Fact]
     public void JitterToleranceTestFillsTableAndGraph()
@@ -208,10 +209,13 @@ namespace Tests
         Connect(main);
         var table = Models.GetParamList("SetSQA", "CylatroTable");
         for (int r = 1; r < table.GetItemsSize(); r++) table.SetItem("CheckBox", r, "False");
-        Meas.Start("Meas_CYLATRO");
+        table.SetItem("Judge", 1, "PASS");
+        Assert.Equal(new[] { "0,\"No error\"" }, ScpiTests.Talk(":SENS:MEAS:JITT:STAR", ":SYST:ERR?"));
+        Pump(() => Meas.GetJtolkState() == Meas.JState.MEASURING);
+        Assert.StartsWith("-221,", ScpiTests.Talk(":SENS:MEAS:JITT:STAR", ":SYST:ERR?")[0]);
         Pump(() => Meas.GetJtolkState() == Meas.JState.IDLE, 60);
         Assert.Equal("PASS", table.GetItem("Judge", 0));
-        Assert.True(double.Parse(table.GetItem("MeasUI", 0)) > 0);
+        Assert.Matches(@"^[0-9]+\.[0-9]{3}$", table.GetItem("MeasUI", 0));
         Assert.Equal("----", table.GetItem("Judge", 1));
         Assert.Equal("Pass", Models.GetParamString("StateCylatro", "CylatroMeasAllJudge").ToString());
         Assert.Equal(1, main.zedGraphControlCylatroGraph.GraphPane.CurveList["Data"].Points.Count);

@@ -333,8 +333,9 @@ namespace ElleVan.Model.Param
         {
             double conv = RoundTo(elmNo, value);
             string str;
-            // Double columns use the Mask column's decimal count. Other columns use their own.
-            if (m_ListElm[elmNo].m_Type == ElmType.DOUBLE)
+            // Double and text columns (the measured and estimated results) use the Mask column's
+            // decimal count, as RoundTo rounds them. The frequency uses its own.
+            if (m_ListElm[elmNo].m_Type != ElmType.ULONG)
             {
                 str = conv.ToString("F" + m_ListElm[(int)ElemPointListType.Mask].m_Decimals);
             }
@@ -392,7 +393,7 @@ namespace ElleVan.Model.Param
             {
                 List<string> items = GetListItem(index);
                 _SetClearResult(ref items);
-                AddListItem(items);
+                UpdateItems(items);
             }
         }
         /// <summary>
