@@ -327,13 +327,25 @@ namespace Framework
         /*************************************/
         /* File menu                         */
         /*************************************/
-        public static void SetLoadSettingButton(ToolStripItem item) { item.Click += LoadSetting_Click; }
-        public static void SetLoadAllSettingButton(ToolStripItem item) { item.Click += LoadSetting_Click; }
-        public static void SetSaveSettingButton(ToolStripItem item) { item.Click += SaveSetting_Click; }
-        public static void SetSaveAllSettingButton(ToolStripItem item) { item.Click += SaveSetting_Click; }
-        public static void SetInitSettingButton(ToolStripItem item) { item.Click += InitSetting_Click; }
-        public static void SetInitializeSettingButton(ToolStripItem item) { item.Click += InitSetting_Click; }
-        public static void SetInitializeAllSettingButton(ToolStripItem item) { item.Click += InitSetting_Click; }
+        // The application's settings are its models' (a settings file); the whole system's add the
+        // instruments' own setup, stored and recalled on the instrument under the file's name without
+        // its extension. Initialize has no whole-system step: both items set the models' defaults,
+        // sent to the instruments as for the application.
+        public static void SetLoadSettingButton(ToolStripItem item) { ShowFileItem(item).Click += delegate { LoadSetting(false); }; }
+        public static void SetLoadAllSettingButton(ToolStripItem item) { ShowFileItem(item).Click += delegate { LoadSetting(true); }; }
+        public static void SetSaveSettingButton(ToolStripItem item) { ShowFileItem(item).Click += delegate { SaveSetting(false); }; }
+        public static void SetSaveAllSettingButton(ToolStripItem item) { ShowFileItem(item).Click += delegate { SaveSetting(true); }; }
+        public static void SetInitSettingButton(ToolStripItem item) { ShowFileItem(item).Click += InitSetting_Click; }
+        public static void SetInitializeSettingButton(ToolStripItem item) { ShowFileItem(item).Click += InitSetting_Click; }
+        public static void SetInitializeAllSettingButton(ToolStripItem item) { ShowFileItem(item).Click += InitSetting_Click; }
+        /// <summary>
+        /// The main view creates its load/save/initialize items hidden; those a plug-in binds show.
+        /// </summary>
+        private static ToolStripItem ShowFileItem(ToolStripItem item)
+        {
+            item.Visible = true;
+            return item;
+        }
         /// <summary>
         /// The service dialog for raw firmware access is added beside the version item, as it
         /// works on the modules of the running plug-in.
@@ -359,27 +371,47 @@ namespace Framework
 
         private const String SETTING_FILTER = "Setting File(*.xml)|*.xml|All Files(*.*)|*.*";
 
-        private static void LoadSetting_Click(object sender, EventArgs e)
+        private static void LoadSetting(bool wholeSystem)
         {
             OpenFileDialog dialog = new OpenFileDialog() { Filter = SETTING_FILTER, Title = "Load Setting", CheckFileExists = true, InitialDirectory = Models.GetFileDialogPath() };
             if (dialog.ShowDialog(m_MainView) != DialogResult.OK) {
                 return;
             }
             Models.SetFileDialogPath(dialog.FileName);
+            if (wholeSystem) {
+                SendUnitSetup(":SYSTem:MMEMory:QRECall \"" + System.IO.Path.ChangeExtension(dialog.FileName, null) + "\"");
+            }
             if (!Models.Load(dialog.FileName)) {
                 ShowMessageBox("Failed to load file.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
-        private static void SaveSetting_Click(object sender, EventArgs e)
+        private static void SaveSetting(bool wholeSystem)
         {
             SaveFileDialog dialog = new SaveFileDialog() { Filter = SETTING_FILTER, Title = "Save Setting", OverwritePrompt = true, InitialDirectory = Models.GetFileDialogPath() };
             if (dialog.ShowDialog(m_MainView) != DialogResult.OK) {
                 return;
             }
             Models.SetFileDialogPath(dialog.FileName);
+            if (wholeSystem) {
+                SendUnitSetup(":SYSTem:MMEMory:QSTore \"" + System.IO.Path.ChangeExtension(dialog.FileName, null) + "\",\"seup all\"");
+            }
             if (!Models.Save(dialog.FileName)) {
                 ShowMessageBox("Failed to save file.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
+        /// The instruments' setup goes through the first connected of the PPG, ED and jitter
+        /// modules, as the connect stores and recalls it; without a connection nothing is sent.
+        /// </summary>
+        private static void SendUnitSetup(string command)
+        {
+            foreach (Param.ParamBase.ModType type in new[] { Param.ParamBase.ModType.PPG, Param.ParamBase.ModType.ED, Param.ParamBase.ModType.Jitter }) {
+                if (Models.ModuleManager.GetConnectKey(type) != ModuleElements.ConnectKey.NONE) {
+                    Models.GetModels()[0].Send(command, type);
+                    return;
+                }
             }
         }
 

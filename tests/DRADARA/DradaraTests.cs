@@ -299,5 +299,87 @@ namespace Tests
         Assert.DoesNotContain("noise generator", guide.Text);
       });
     }
+
+    /// <summary>
+    /// Answers the File menu's file dialog of the title with the path, once it is up.
+    /// </summary>
+    private static void ClickWithFile(ToolStripItem item, string title, string path)
+    {
+      var answer = new Timer { Interval = 200 };
+      answer.Tick += (s, e) =>
+      {
+        Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == title && f.Visible);
+        if (dialog == null) return;
+        answer.Stop();
+        Control[] all = dialog.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(c.Controls.Cast<Control>())).ToArray();
+        all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+        all.OfType<Button>().First(b => b.Text.Replace("&", "") == title.Split(' ')[0]).PerformClick();
+      };
+      using (answer)
+      {
+        answer.Start();
+        item.PerformClick();
+      }
+    }
+
+    /// <summary>
+    /// The File menu shows the plug-in's six load/save/initialize items, not the plain three;
+    /// the whole-system Save and Load also store and recall the instruments' setup on the
+    /// instrument, the application's Save only writes the settings file.
+    /// </summary>
+    [Fact]
+    public void FileMenuWholeSystemItemsStoreAndRecallInstrumentSetup()
+    {
+      string stem = Path.Combine(Path.GetTempPath(), "dradara-whole"), app = Path.Combine(Path.GetTempPath(), "dradara-app.xml");
+      WithPlugIn(main =>
+      {
+        Assert.Equal(new[] { "Load Settings (Application)...", "Load Settings (Whole System)...", "Save Settings (Application)...",
+          "Save Settings (Whole System)...", "Initialize Settings (Application)", "Initialize Settings (Whole System)" },
+          main.loadToolStripMenuItem.Owner.Items.OfType<ToolStripMenuItem>().Where(i => i.Available).Take(6).Select(i => i.Text).ToArray());
+        Assert.Equal(new[] { "0,\"No error\"" }, Scpi(":SYST:EQU:SEAR:ENAB ON,1;:SYST:EQU:SEAR:STAR;:SYST:EQU:CONN", ":SYST:ERR?").ToArray());
+        ModelBase sqa = Models.GetModel("SetSQA");
+        ClickWithFile(main.saveWholeSystemToolStripMenuItem, "Save Setting", stem + ".xml");
+        ClickWithFile(main.saveMX183000AOnlyToolStripMenuItem, "Save Setting", app);
+        Assert.True(File.Exists(stem + ".xml") && File.Exists(app));
+        Assert.Equal("\"" + stem + "\",\"seup all\"", sqa.Query(":SYST:MMEM:QST?", ParamBase.ModType.PPG, 2000));
+        ClickWithFile(main.loadWholeSystemToolStripMenuItem, "Load Setting", stem + ".xml");
+        Assert.Equal("\"" + stem + "\"", sqa.Query(":SYST:MMEM:QREC?", ParamBase.ModType.PPG, 2000));
+      });
+      File.Delete(stem + ".xml");
+      File.Delete(app);
+    }
+
+    /// <summary>
+    /// An alarm judges its jitter tolerance step alone, whether the program ends by itself or
+    /// is ended for it (waiting on): the step is recorded at the worst rate and count, the
+    /// sweep goes on, and the next error-free step passes.
+    /// </summary>
+    [Theory]
+    [InlineData("")]
+    [InlineData(" wait=3000")]
+    public void JitterToleranceAlarmJudgesOnlyItsStep(string wait)
+    {
+      string lines = Path.GetTempFileName();
+      File.WriteAllText(lines, "@AL1=1\n@EC1=0,@ER1=0\n");
+      WithPlugIn(main =>
+      {
+        Assert.Equal(new[] { "0,\"No error\"" }, Scpi(":SYST:EQU:SEAR:ENAB ON,1;:SYST:EQU:SEAR:STAR;:SYST:EQU:CONN",
+          ":SYST:EQU:DUT:MEAS \"DutProgram.exe\",\"file=" + lines + wait + "\"", ":SYST:ERR?").ToArray());
+        ModelBase sqa = Models.GetModel("SetSQA");
+        foreach (string timer in new[] { "CylatroWaitingTimer", "CylatroSettlingTimer" }) sqa.GetParamNum(timer).SetText("1");
+        sqa.GetParamEnum("CylatroDirectionSearch").SetText("1");
+        ParamList table = sqa.GetParamList("CylatroTable");
+        for (int r = 0; r < table.GetItemsSize(); r++) table.SetItem("CheckBox", r, (r == 0).ToString());
+        table.SetItem("UpperLimit", 0, "0.5");
+        Meas.Start("Meas_CYLATRO");
+        UntilIdle();
+        ParamList detail = sqa.GetParamList("CylatroDetailData");
+        Assert.Equal(new[] { "0.500 1.0 10000000", "0.490 0 0" }, Enumerable.Range(0, detail.GetItemsSize())
+          .Select(r => detail.GetItem(1, r) + " " + detail.GetItem(3, r) + " " + detail.GetItem(4, r)).ToArray());
+        Assert.Equal("PASS", table.GetItem("Judge", 0));
+      });
+      File.Delete(lines);
+      File.Delete(lines + ".run");
+    }
   }
 }

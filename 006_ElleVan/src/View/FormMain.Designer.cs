@@ -84,11 +84,12 @@ namespace ElleVan.View
             this.manualToolStripMenuItem = new ToolStripMenuItem();
             this.exitToolStripMenuItem = new ToolStripMenuItem();
             // The load/save/initialize pairs for this application and the whole system are used
-            // by the DUT error counts plug-in instead of the single items; they start hidden.
+            // by the DUT error counts plug-in instead of the single items; all start hidden, and
+            // those a plug-in binds show (Conts).
             this.fileToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
-                MenuItem(this.loadToolStripMenuItem, "Load Settings..."),
-                MenuItem(this.saveToolStripMenuItem, "Save Settings..."),
-                MenuItem(this.initToolStripMenuItem, "Initialize Settings"),
+                MenuItem(this.loadToolStripMenuItem, "Load Settings...", false),
+                MenuItem(this.saveToolStripMenuItem, "Save Settings...", false),
+                MenuItem(this.initToolStripMenuItem, "Initialize Settings", false),
                 MenuItem(this.loadMX183000AOnlyToolStripMenuItem, "Load Settings (Application)...", false),
                 MenuItem(this.loadWholeSystemToolStripMenuItem, "Load Settings (Whole System)...", false),
                 MenuItem(this.saveMX183000AOnlyToolStripMenuItem, "Save Settings (Application)...", false),

@@ -222,18 +222,21 @@ namespace DRADARA.Measure.ECIJTL {
 
             // While the program runs, polling continues with StartGaitingTimer(500). An alarm ends
             // the program early, and the pass is judged as ALARM_OCCR.
+            bool alarmEnded = false;
             if (!this.m_PRIVILIXDriver.IsProcessCompleted()) {
                 if (!IsAlarmOccured()) {
                     Framework.Meas.StartGaitingTimer(500);
                     return;
                 }
                 this.m_PRIVILIXDriver.AbortProcess();
+                alarmEnded = true;
             }
 
             m_PRIVILIXDriver.StopReadLine();
 
-            // A non-zero exit stops the sweep without recording a result for this amplitude.
-            if (m_PRIVILIXDriver.GetExitCode() != 0) {
+            // A non-zero exit of a program that ended by itself stops the sweep without recording
+            // a result for this amplitude; the code of one ended for an alarm is its kill's.
+            if (!alarmEnded && m_PRIVILIXDriver.GetExitCode() != 0) {
                 Model_DRADARA_Log.WriteLine("ERROR! Measure program ended with code " + m_PRIVILIXDriver.GetExitCode() + ".");
                 Framework.Meas.Stop();
                 return;
@@ -269,6 +272,10 @@ namespace DRADARA.Measure.ECIJTL {
         private void doBERMeasurement() {
             string filepath = Framework.Models.GetParamString("UserControlDRADARA", "MeasurementProgram").ToString();
             string arguments = Framework.Models.GetParamString("UserControlDRADARA", "MeasurementArgument").ToString();
+            // Each run is judged by its own lines only, as the BER measurement clears its lists per run.
+            m_DUT_EC.ClearResultAll();
+            m_DUT_ER.ClearResultAll();
+            m_DUT_AL.ClearResultAll();
 
             if (this.m_PRIVILIXDriver.StartProcess(this.OutputDataReceived, filepath, arguments)) {
                 Model_DRADARA_Log.WriteLine("Measure program is started successfully.");
