@@ -1720,6 +1720,8 @@ namespace Framework
             // throwing. Callers then store "" as the value.
             Framework.ModuleElements.ConnectKey key = Framework.Models.ModuleManager.GetConnectKey(modType);
  
+            // An empty command (a parameter without one) is not queried.
+            if (command == "") return retMsg;
             if (key == Framework.ModuleElements.ConnectKey.NONE)
             {
                 Framework.Models.Log.WriteLine(_loghead, string.Format(" *** Module Not Found : [{0}] {1}", modType, command));

@@ -287,6 +287,8 @@ namespace Framework {
       }
       public virtual string GetScpiQueryCommand() {
         lock (m_Lock) {
+          // A parameter without a command has no query either.
+          if (m_ScpiCommand == "") return "";
           return (m_ScpiQueryCmdArg == null) ? m_ScpiCommand + "?" : m_ScpiCommand + "? " + m_ScpiQueryCmdArg;
         }
       }

@@ -145,6 +145,84 @@ namespace Tests
     }
 
     /// <summary>
+    /// Load Settings (what File > Load Settings runs with the chosen file) on the connected
+    /// instrument: the plug-in's load-time settings follow the file, the block reset is set again
+    /// and read back from the instrument.
+    /// </summary>
+    [Fact]
+    public void LoadSettingsAppliesLoadTimeSettings()
+    {
+      WithTrainUSB((control, main) =>
+      {
+        ModelBase m = Models.GetModel("USBLinkTraining_LTSSMConfig");
+        string file = Path.GetTempFileName();
+        try
+        {
+          m.GetParam("EpBlockReset").SetText("0");
+          Assert.True(Models.Save(file));
+          Assert.True(Models.Load(file));
+          m.GetParam("EpBlockReset").SetText("0");
+          m.SendScpiQueryCommand("EpBlockReset");
+          Assert.Equal("1", m.GetParam("EpBlockReset").ToString());
+        }
+        finally
+        {
+          File.Delete(file);
+        }
+      });
+    }
+
+    /// <summary>
+    /// Option and timeout settings reach the modules the connection gives their types: the
+    /// trigger selection (pattern generator), lane 0's SKP filter (error detector) and an LTSSM
+    /// timeout are sent, and read back from the instrument after the model is changed back.
+    /// </summary>
+    [Fact]
+    public void OptionAndTimeoutSettingsReachModules()
+    {
+      WithTrainUSB((control, main) =>
+      {
+        string Kept(string model, string key, string value)
+        {
+          ModelBase m = Models.GetModel(model);
+          string before = m.GetParam(key).ToString();
+          m.GetParam(key).SetText(value);
+          m.SendScpiCommand(key);
+          m.GetParam(key).SetText(before);
+          m.SendScpiQueryCommand(key);
+          return m.GetParam(key).ToString();
+        }
+        Assert.Equal("1,0,20", Kept("USBLinkTraining_Option", "LtssmAuxoutTrgSel", "1") + "," + Kept("USBLinkTraining_Option", "SkpFilter", "0")
+          + "," + Kept("USBLinkTraining_TimeoutSettings", "LtssmCondLfpsTx", "20"));
+      });
+    }
+
+    /// <summary>
+    /// The LTSSM log read by remote after the log dialog was opened and closed: the reading
+    /// thread updates the dialog's controls without its window, the read ends (Close enabled,
+    /// the progress bar hidden) and the program goes on.
+    /// </summary>
+    [Fact]
+    public void RemoteLogReadAfterDialogClosed()
+    {
+      WithTrainUSB((control, main) =>
+      {
+        var dialog = (TrainUSB.View.Dialog.LtssmLogDialog)Conts.GetView("LtssmLogDialog");
+        ParamList log = Models.GetParamList("USBLinkTraining_LTSSMLog", "LtssmLogTable_x1");
+        InDialog(dialog, control.buttonShowLtssmLogDialog, () =>
+        {
+          Until(() => log.GetItemsSize() == 2 && dialog.buttonClose.Enabled);
+          dialog.buttonClose.PerformClick();
+        });
+        dialog.buttonClose.Enabled = false;
+        Assert.Equal("0,\"No error\"", Scpi(":LTR:SEQ:LTSS:LOG:STAR", ":SYST:ERR?"));
+        Until(() => dialog.buttonClose.Enabled);
+        Assert.False(dialog.progressBarLtssmLog.Visible);
+        Assert.Equal(2, log.GetItemsSize());
+      });
+    }
+
+    /// <summary>
     /// Runs the GUI thread until the condition holds (at most 30 s).
     /// </summary>
     private static void Until(Func<bool> condition)

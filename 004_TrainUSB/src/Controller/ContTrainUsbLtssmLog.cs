@@ -97,15 +97,16 @@ namespace TrainUSB.Controller
 
         /// <summary>
         /// May be called from the reading thread, in which case it re-invokes itself on the UI
-        /// thread. While reading, only Stop is enabled and the progress bar is shown.
+        /// thread through the main view, as the dialog may have no window (a remote read).
+        /// While reading, only Stop is enabled and the progress bar is shown.
         /// </summary>
         public void UpdateLtssmLogReadingState(bool isReading)
         {
             var d = Conts.GetView("LtssmLogDialog") as LtssmLogDialog;
 
-            if (d.InvokeRequired)
+            if (Conts.GetMainView().InvokeRequired)
             {
-                d.Invoke(new UpdateLtssmLogReadingStateDelegate(UpdateLtssmLogReadingState), new object[] { isReading });
+                Conts.GetMainView().Invoke(new UpdateLtssmLogReadingStateDelegate(UpdateLtssmLogReadingState), new object[] { isReading });
                 return;
             }
 

@@ -176,7 +176,7 @@ namespace ElleVan.View
             this.labelBitRateUnit = Put(new Label(), page, 505, 133, 55, 18, "Gbit/s");
             this.labelCDR = Put(new Label(), page, 400, 162, 160, 18, "Input Clock");
             this.comboBoxCDR = PutCombo(new ComboBox(), page, 400, 180, 160);
-            this.buttonDelayCalibration = Put(new Button(), page, 400, 216, 160, 30, "Calibration...");
+            this.buttonDelayCalibration = Put(new Button(), eq, 10, 300, 160, 30, "Calibration...");
             this.textBoxLoopbackMonitor = Put(new TextBox(), page, 400, 252, 160, 23);
             this.textBoxLoopbackMonitor.ReadOnly = true;
             this.checkBoxSQARestore = Put(new CheckBox(), page, 400, 290, 165, 24, "Restore Settings");

@@ -105,12 +105,25 @@ namespace TrainUSB.Model.Transaction
         /// <summary>
         /// The configuration's error detector (MP1900A): its input clock, clock delays, LFPS wait
         /// and pattern loading state; and lane 1's pattern generator (PPG2: its error addition and
-        /// emphasis), the PPG's second data interface.
+        /// emphasis), the PPG's second data interface. The options' link blocks: the PPG's (USB3V2,
+        /// its lanes the PPG's data interfaces) and the ED's (USBFX3, its lanes the ED's data
+        /// interfaces); the LTSSM timeouts go to the ED's receiver (CTLE) and the PPG's LTSSM
+        /// (MONITOR, All).
         /// </summary>
         protected override void _RegisterCustomConnectKey()
         {
             Models.ModuleManager.SetConnectKey(ParamBase.ModType.MP1900A, Models.ModuleManager.GetConnectKey(ParamBase.ModType.ED));
             Models.ModuleManager.SetConnectKey(ParamBase.ModType.PPG2, Models.ModuleManager.GetConnectKey(ParamBase.ModType.PPG_DATA2));
+            foreach (ParamBase.ModType type in new[] { ParamBase.ModType.USB3V2, ParamBase.ModType.USB3V2_CH0, ParamBase.ModType.MONITOR, ParamBase.ModType.All })
+            {
+                Models.ModuleManager.SetConnectKey(type, Models.ModuleManager.GetConnectKey(ParamBase.ModType.PPG));
+            }
+            foreach (ParamBase.ModType type in new[] { ParamBase.ModType.USBFX3, ParamBase.ModType.USBFX3_CH0, ParamBase.ModType.CTLE })
+            {
+                Models.ModuleManager.SetConnectKey(type, Models.ModuleManager.GetConnectKey(ParamBase.ModType.ED));
+            }
+            Models.ModuleManager.SetConnectKey(ParamBase.ModType.USB3V2_CH1, Models.ModuleManager.GetConnectKey(ParamBase.ModType.PPG_DATA2));
+            Models.ModuleManager.SetConnectKey(ParamBase.ModType.USBFX3_CH1, Models.ModuleManager.GetConnectKey(ParamBase.ModType.ED_TR));
         }
 
         protected override void _ConnectCustomFunction()
