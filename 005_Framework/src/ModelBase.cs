@@ -2283,7 +2283,7 @@ namespace Framework
             On,             // 同期する
 
             // The models' own names for these policies.
-            None = Off, NONE = Off, No = Off, NO_SYNC = Off, Ignore = Off, IgnoreUnknown = Off,
+            None = Off, NONE = Off, No = Off, NO_SYNC = Off, IgnoreUnknown = Off,
             NotSpecified = Off, Undefined = Off, Default = Off, DEFAULT = Off, Closed = Off,
             INDEPENDENT = Off, Individual = Off, Group = Off, Queue = Off, Check = Off, REG = Off,
             IndirectAccess = Off, XitemSet = Off, GetWithoutReset_PreserveResult = Off,
@@ -2292,7 +2292,9 @@ namespace Framework
             Both = On, BOTH = On, ALWAYS = On, All = On, All_Input_Output = On, Sync = On,
             WithUnit = On, ToUnit = On, FromUnit = On, AdjustedUnit = On, UnitAndAdjustedUnit = On,
             AdjChild = On, Share = On, PowerAfter = On, TX_PARAM = On, USB_FX3 = On,
-            PollingAndExclusive = On, Async = On, BothWay = On, CommonChild = On
+            PollingAndExclusive = On, Async = On, BothWay = On, CommonChild = On,
+            // Model_SeqUSB: synced, its SyncWithUnit deriving the rates again afterwards.
+            Ignore = On
         }
     }
 

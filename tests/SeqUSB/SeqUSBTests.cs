@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using ElleVan.View;
 using Framework;
-using Framework.ModuleElements;
 using Framework.Param;
 using SeqUSB;
 using SeqUSB.View;
@@ -35,10 +34,9 @@ namespace Tests
     }
 
     /// <summary>
-    /// The plug-in refuses to start without L_USB; behind the check it runs with its sequence
-    /// tab shown and the stand-in's pattern generator as the module its model sends to (the
-    /// key a connection would set). Combination 2 sends the bitrate directly without asking
-    /// for a clock.
+    /// The plug-in refuses to start without L_USB; behind the check it searches and connects
+    /// from the Connections tab, with its sequence tab shown. Combination 2 sends the bitrate
+    /// directly without asking for a clock.
     /// </summary>
     private static void WithSeqUSB(Action<UserControlSeqUSB, ModelBase> check)
     {
@@ -48,14 +46,15 @@ namespace Tests
       {
         Models.StartPlugIn(IndexOf("USBSEQ"));
         main = (FormMain)Conts.GetMainView();
-        Assert.Equal(Remotes.RET.SUCCESS, Remotes.Connect("No.1", 0));
-        ConnectKey ppg = new ConnectKeyModule("No.1", 1, 3);
-        Models.ModuleManager.SetConnectKey(ParamBase.ModType.Main, ppg);
-        Models.ModuleManager.SetConnectKey(ParamBase.ModType.All, ppg);
-        Models.GetParamEnum("Measure", "Ppg_CombinationCondition").SetText("2");
-        Conts.GetCont("Measure").UpdateConnect(true);
-        main.tabControl1.SelectedTab = main.tabPageSequence;
         main.Show();
+        main.checkBoxSQASearchEnable1.Checked = true;
+        main.buttonSearchStart.PerformClick();
+        // The search lists the stand-in's pattern generator first.
+        main.comboBoxSQASelectPPG.SelectedIndex = 1;
+        main.buttonConnect.PerformClick();
+        Assert.True(Models.GetConnectOrDisconnect());
+        Models.GetParamEnum("Measure", "Ppg_CombinationCondition").SetText("2");
+        main.tabControl1.SelectedTab = main.tabPageSequence;
         check((UserControlSeqUSB)Conts.GetUserControl("UserControlSeqUSB"), Models.GetModel("SeqUSB"));
       }
       finally
@@ -69,7 +68,7 @@ namespace Tests
     private static string Held(string query)
     {
       string rcv = "";
-      Remotes.Query("No.1", query, ":MOD:ID 1,3;", ref rcv, 3000);
+      Remotes.Query("No.1", query, ":MOD:ID 1,3,1;", ref rcv, 3000);
       return rcv;
     }
 
@@ -127,17 +126,21 @@ namespace Tests
     }
 
     /// <summary>
-    /// Sync sends the synced settings and derives the rate selections from the held bitrate again.
+    /// Loading settings while connected syncs the model: its settings reach the instrument and
+    /// the rate selections are derived from the held bitrate again.
     /// </summary>
     [Fact]
-    public void SyncWithUnitDerivesTheRatesAgain()
+    public void LoadSyncsAndDerivesTheRatesAgain()
     {
       WithSeqUSB((control, model) =>
       {
+        string file = System.IO.Path.GetTempFileName();
         Models.GetParamEnum("Measure", "PpgClockOutputSel").SetText("1");
         model.GetParamEnum("UsbOperationBitratePpg").SetTextWithoutDependency("1");
         model.GetParamEnum("UsbPpgOutputBitrateSel").SetTextWithoutDependency("7");
-        model.SyncWithUnit();
+        Assert.True(Models.Save(file));
+        Assert.True(Models.Load(file));
+        System.IO.File.Delete(file);
         Assert.Equal("0", model.GetParamEnum("UsbPpgOutputBitrateSel").ToString());
         Assert.Equal("1", model.GetParamEnum("UsbOperationBitrate").ToString());
         Assert.Equal("1", Held(":LTR:SYST:SEL:COMP?"));
