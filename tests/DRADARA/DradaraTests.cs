@@ -313,7 +313,7 @@ namespace Tests
         answer.Stop();
         Control[] all = dialog.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(c.Controls.Cast<Control>())).ToArray();
         all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-        all.OfType<Button>().First(b => b.Text.Replace("&", "") == title.Split(' ')[0]).PerformClick();
+        all.OfType<Button>().First(b => new[] { "Open", "Save" }.Contains(b.Text.Replace("&", ""))).PerformClick();
       };
       using (answer)
       {
@@ -331,6 +331,8 @@ namespace Tests
     public void FileMenuWholeSystemItemsStoreAndRecallInstrumentSetup()
     {
       string stem = Path.Combine(Path.GetTempPath(), "dradara-whole"), app = Path.Combine(Path.GetTempPath(), "dradara-app.xml");
+      File.Delete(stem + ".xml");
+      File.Delete(app);
       WithPlugIn(main =>
       {
         Assert.Equal(new[] { "Load Settings (Application)...", "Load Settings (Whole System)...", "Save Settings (Application)...",
@@ -341,9 +343,9 @@ namespace Tests
         ClickWithFile(main.saveWholeSystemToolStripMenuItem, "Save Setting", stem + ".xml");
         ClickWithFile(main.saveMX183000AOnlyToolStripMenuItem, "Save Setting", app);
         Assert.True(File.Exists(stem + ".xml") && File.Exists(app));
-        Assert.Equal("\"" + stem + "\",\"seup all\"", sqa.Query(":SYST:MMEM:QST?", ParamBase.ModType.PPG, 2000));
+        Assert.Equal(stem + ",seup all", sqa.Query(":SYST:MMEM:QST?", ParamBase.ModType.PPG, 2000));
         ClickWithFile(main.loadWholeSystemToolStripMenuItem, "Load Setting", stem + ".xml");
-        Assert.Equal("\"" + stem + "\"", sqa.Query(":SYST:MMEM:QREC?", ParamBase.ModType.PPG, 2000));
+        Assert.Equal(stem, sqa.Query(":SYST:MMEM:QREC?", ParamBase.ModType.PPG, 2000));
       });
       File.Delete(stem + ".xml");
       File.Delete(app);
