@@ -373,7 +373,7 @@ namespace Tests
         ParamList table = sqa.GetParamList("CylatroTable");
         for (int r = 0; r < table.GetItemsSize(); r++) table.SetItem("CheckBox", r, (r == 0).ToString());
         table.SetItem("UpperLimit", 0, "0.5");
-        Meas.Start("Meas_CYLATRO");
+        Assert.Equal(new[] { "0,\"No error\"" }, Scpi(":SENS:MEAS:JITT:STAR", ":SYST:ERR?").ToArray());
         UntilIdle();
         ParamList detail = sqa.GetParamList("CylatroDetailData");
         Assert.Equal(new[] { "0.500 1.0 10000000", "0.490 0 0" }, Enumerable.Range(0, detail.GetItemsSize())
