@@ -536,7 +536,7 @@ namespace Framework {
         NRZwithDeEmphasis, ONE, PAM4, PATTERN_GEN,
         PPGa, PPGb, PPGc, PPGd, PPGe, PPGf, PattGen,
         Remote, SOURCE_PPG_MODULE_1,
-        SOURCE_PPG_MODULE_13, SQA, Total,
+        SOURCE_PPG_MODULE_13, Total,
         USB3V2, USB3V2_CH0, USB3V2_CH1, USBFX3, USBFX3_CH0, USBFX3_CH1,
         VIRTEX1E,
         // ElleVan's, TrainPCIe's and TrainUSB's own modules (named below) take their values here,
@@ -587,6 +587,8 @@ namespace Framework {
         // PPG1's data interface is the one its emphasis and skew address (DATA_IF, DataIF); the
         // ED's, as chosen, is the one auto search and measurement run on (DATAIF, DIF).
         DataIF = PPG, DATA_IF = PPG, DATAIF = ED, DIF = ED,
+        // AdjustPAM's equipment setup: the PPGs the search lists, by their place in that list.
+        SQA = PPG,
         // AdjustPAM's PPG panels 1-4: the connection sets their keys (ALLOCATION, _FAST, _EXT2,
         // _EXT3), each followed by its second data interface (panel + 1).
         ALLOCATION = PPG, AdjustPAM_PPG1 = PPG, PPG2 = ALLOCATION_FAST, PPGIF2 = PPG2,

@@ -45,9 +45,9 @@ namespace Tests
 
     /// <summary>
     /// Starts the plug-in from the configured list, selects the decoder, searches the stand-in
-    /// instrument and connects.
+    /// instrument and (after beforeConnect) connects.
     /// </summary>
-    private static void WithAdjustPAM(Action<FormMain> check)
+    private static void WithAdjustPAM(Action<FormMain> check, Action beforeConnect = null)
     {
       int i = 0;
       while (Models.GetPlugInScpiName(i) != "APAM") i++;
@@ -62,6 +62,7 @@ namespace Tests
         main.checkBoxSQASearchEnable1.Checked = true;
         main.buttonSearchStart.PerformClick();
         main.comboBoxSQASelectED.SelectedIndex = 1;
+        beforeConnect?.Invoke();
         main.buttonConnect.PerformClick();
         Assert.True(Models.GetConnectOrDisconnect());
         // The connect loads the selected PAM pattern (its sequence runs on the measure thread).
@@ -99,6 +100,7 @@ namespace Tests
         Assert.Contains(main.tabPageSequence, main.tabControl1.TabPages.Cast<TabPage>());
         Assert.Equal("PAM4 Control", main.tabPageSequence.Text);
         Assert.Equal("SN : AI14000-001", Models.GetParamEnum("AdjustPAM_G0376A", "G0376ASN").GetItemText());
+        Assert.Equal("SN : AI14000-001", ((AdjustPAM.View.UserControlAdjustPAM)Conts.GetUserControl("UserControlAdjustPAM")).textBoxG0376ASN.Text);
         // A jitter tolerance run disables the panels through the plug-in's delegates and restores them.
         ParamBase outputType = Models.GetParam("AdjustPAM_Tx", "OutputType");
         Assert.True(outputType.GetEnable());
@@ -158,10 +160,11 @@ namespace Tests
     }
 
     /// <summary>
-    /// A PAM pattern picked in PPG1's panel is loaded into the generator by the pattern sequence.
+    /// A PAM pattern picked in PPG1's panel is loaded by the pattern sequence into the generator
+    /// and into the ED the decoder feeds.
     /// </summary>
     [Fact]
-    public void PatternSelectionLoadsIntoGenerator()
+    public void PatternSelectionLoadsIntoGeneratorAndDecodersEd()
     {
       WithAdjustPAM(main =>
       {
@@ -169,6 +172,7 @@ namespace Tests
         combo.SelectedIndex = combo.Items.Cast<object>().Select(x => x.ToString()).ToList().IndexOf("USERPAM");
         Until(() => !Meas.isTaskRemain() && Meas.GetCurrentState() == Meas.State.IDLE);
         Assert.Equal("USERPAM", Models.GetModel("AdjustPAM_Pattern").Query(":SOUR:PATT:PAM:SETT?", ParamBase.ModType.PPG));
+        Assert.Equal("USERPAM", Models.GetModel("AdjustPAM_Pattern").Query(":SENS:PATT:PAM:SETT?", ParamBase.ModType.ED));
       });
     }
 
@@ -338,6 +342,85 @@ namespace Tests
         Assert.Equal("NotFinished", log.Element("endCondition").Element("SearchFinish").Value);
         Assert.Equal(new[] { "CenterSearch" }, log.Element("SubSequence").Elements().Select(e => e.Name.LocalName));
       });
+    }
+
+    /// <summary>
+    /// A search refused for too large a PPG delay (DFF auto search on) and then stopped by
+    /// remote puts the Vrefs back and enables the panels again.
+    /// </summary>
+    [Fact]
+    public void RefusedAutoSearchStoppedByRemoteEnablesPanels()
+    {
+      WithAdjustPAM(main =>
+      {
+        ModelBase g = Models.GetModel("AdjustPAM_G0376A");
+        foreach (string key in new[] { "DFF", "CTLEAutoSearch", "DFFAutoSearch" }) g.GetParamEnum(key).SetText("1");
+        ParamNum mid = g.GetParamNum("MiddleRefVolt"), skew = Models.GetParamNum("AdjustPAM_Skew", "Data1Skew");
+        mid.SetValue(0.05);
+        skew.SetValue(63500);
+        var view = (AdjustPAM.View.UserControlAdjustPAM)Conts.GetUserControl("UserControlAdjustPAM");
+        try
+        {
+          ScpiTests.Talk(":SENS:ASE:MODE COAR;:SENS:ASE:STAR;:SENS:ASE:STAT?");
+          Until(() => Meas.GetCurrentState() == Meas.State.SETTING && mid.GetValue() == 0 && !view.buttonShowResult.Enabled);
+          ScpiTests.Talk(":SENS:ASE:STOP;:SENS:ASE:STAT?");
+          Until(() => Meas.GetCurrentState() == Meas.State.IDLE && view.buttonShowResult.Enabled);
+        }
+        finally
+        {
+          skew.SetValue(0);
+          ScpiPackBase.SetLocal(false);
+        }
+        Assert.Equal(0.05, mid.GetValue(), 3);
+        Assert.True(Models.GetParam("AdjustPAM_Tx", "OutputType").GetEnable());
+      });
+    }
+
+    /// <summary>
+    /// With a four-interface PPG and two decoders, the search pairs the PPG's Data1,2 with its
+    /// Data3,4, so PPG2 connects there and its panel reaches the instrument; a PPG that can
+    /// feed a noise generator offers it and the recommended attenuation. The test's own
+    /// instrument data file holds those modules.
+    /// </summary>
+    [Fact]
+    public void FourInterfacePpgPairsForPpg2AndOffersNoiseGenerator()
+    {
+      string data = Path.GetTempFileName();
+      File.WriteAllText(data, File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(DecoderStandIn).Assembly.Location), "Remote.instrument.txt"))
+        .Replace("MU195020A,0000000013", "MU183021A,0000000013")
+        .Replace(":SYSTem:MODule? 5 = NONE", ":SYSTem:MODule? 5 = MU195020A,0000000015,1.00,OPT011,OPT020")
+        .Replace(":SYSTem:MODule? 6 = NONE", ":SYSTem:MODule? 6 = MU195050A,0000000016,1.00"));
+      Environment.SetEnvironmentVariable("REMOTE_INSTRUMENT", data);
+      Environment.SetEnvironmentVariable("REMOTE_DEVICES", "PAM4 four interfaces");
+      try
+      {
+        WithAdjustPAM(main =>
+        {
+          var ppg2 = Assert.IsType<Framework.ModuleElements.ConnectKeyDataIFModule>(Models.ModuleManager.GetConnectKey(ParamBase.ModType.PPG2));
+          Assert.Equal(new uint[] { 3, 3 }, new[] { ppg2.SlotNo, ppg2.DataIF });
+          main.tabControl1.SelectedTab = main.tabPageSequence;
+          var tx = ((AdjustPAM.View.UserControlAdjustPAM)Conts.GetUserControl("UserControlAdjustPAM")).TxControlPPG2;
+          ((AdjustPAM.View.SubControls.TxPAM4Middle)tx.PAM4MiddleAmplitudeControl).NumericUpDownTotalAmp.Value = 800;
+          Until(() => Models.GetParamNum("AdjustPAM_Tx_PAM4MiddlePPG2", "TotalAmplitude").GetValue() == 800);
+          ModelBase conv = Models.GetModel("AdjustPAM_PAM4ConverterPPG2");
+          Assert.Equal((conv.GetParamNum("Data1Amplitude").GetValue() / 1000).ToString(), conv.Query(":OUTP:DATA:AMPL? DATA", ParamBase.ModType.PPG2));
+        }, () =>
+        {
+          ModelBase eq = Models.GetModel("AdjustPAM_EquipmentSetup");
+          Models.GetParamEnum("Measure", "SQASelectPPG").SetText("3");
+          Assert.True(eq.GetParamEnum("UseNoiseGenerator").GetEnable());
+          Assert.Equal("6dB recommended", eq.GetParamString("RecommendedExternalAtt").ToString());
+          eq.GetParamEnum("NumberOfG0375A").SetText("1");
+          Assert.Equal("1", Models.GetParamEnum("Measure", "SQASelectPPG").ToString());
+          Assert.Equal("2", eq.GetParamEnum("PPGSelectLinearInput34").ToString());
+        });
+      }
+      finally
+      {
+        Environment.SetEnvironmentVariable("REMOTE_INSTRUMENT", null);
+        Environment.SetEnvironmentVariable("REMOTE_DEVICES", null);
+        File.Delete(data);
+      }
     }
 
     /// <summary>

@@ -32,8 +32,8 @@ namespace AdjustPAM.Controller
             AssignControlToParamKey("EnlargeEye", m_TxControl.ComboBoxPAM4EnlargeEye);
             SetStateCtrl(m_TxControl.ComboBoxPAM4EnlargeEye, () => m_Model.GetParam("EnlargeEye").GetEnable());
 
-            // The output switch drives the system data output of the measure model.
-            m_TxControl.CheckBoxOutputSW.Checked = Models.GetParamEnum("Measure", "SystemDataOutputONOFF").ToString() == "1";
+            // The output switch shows and drives the system data output of the measure model.
+            AssignControlToParamKey("OutputSW", m_TxControl.CheckBoxOutputSW);
             m_TxControl.CheckBoxOutputSW.Click += CheckBoxOutputSW_Click;
             m_TxControl.ButtonDefault.Click += (s, e) => m_Model.ExecuteTransaction("SetDefault");
             ShowAmplitudeControl(m_Model.GetParamEnum("OutputSignal").ToString());

@@ -301,7 +301,7 @@ namespace AdjustPAM.Controller
 
 			// 別のコンボボックスに同じGUIを表示させない
 			if( indexL == indexR )
-				m_Model.GetParam("GUIChangerLeft").SetText( m_Model.GetParam("GUIChangerRight").ToString() );
+				m_Model.GetParam("GUIChangerLeft").SetText( prevSelected("GUIChangerRight", m_UCtrlAdjustPAM.comboBoxGUIChangerRight) );
 
 
 			// The chosen panel is brought to front so it covers whichever panel last shared the
@@ -368,7 +368,7 @@ namespace AdjustPAM.Controller
 
 			// 別のコンボボックスに同じGUIを表示させない
 			if( indexL == indexR )
-				m_Model.GetParam("GUIChangerRight").SetText( m_Model.GetParam("GUIChangerLeft").ToString() );
+				m_Model.GetParam("GUIChangerRight").SetText( prevSelected("GUIChangerLeft", m_UCtrlAdjustPAM.comboBoxGUIChangerLeft) );
 
 
 			// The chosen panel is brought to front so it covers whichever panel last shared the
@@ -397,7 +397,22 @@ namespace AdjustPAM.Controller
 			m_UCtrlAdjustPAM.panelLeftGui.BringToFront();
 		}
 
-
+		//----------------------------------------------------------------
+		/// <summary> The panel a changer showed before the change its combo box now shows: the
+		/// model's value, or its previous one once the model has taken the change (a remote set,
+		/// or the view's handler ran first), so the other side takes it.
+		/// </summary>
+		private string prevSelected( string key, ComboBox combo )
+		{
+			Framework.Param.ParamEnum param = m_Model.GetParamEnum( key );
+			var item = combo.SelectedItem as Framework.Param.ParamEnum.ITEM;
+			if( item == null || param.ToString() != item.ItemIndex.ToString() )
+				return param.ToString();
+			for( int i = INDEX_RX; i <= INDEX_TX4; i++ )
+				if( param.IsPrevSelected( i ) )
+					return i.ToString();
+			return param.ToString();
+		}
 
     }//class ContAdjustPAM_View
 }

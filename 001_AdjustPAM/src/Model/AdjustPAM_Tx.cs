@@ -147,6 +147,24 @@ namespace AdjustPAM.Model
 
             this.Add(outputSignal);
 
+            // The panel's output switch shows the system data output of the measure model, which
+            // the output type and eye changes above turn off. It is neither saved nor initialized.
+            ParamEnum outputSW = new ParamEnum("OutputSW", int.Parse(Models.GetParamEnum("Measure", "SystemDataOutputONOFF").ToString()));
+            outputSW.AddItem("OFF");
+            outputSW.AddItem("ON");
+            outputSW.SetIgnoreDecode(true);
+            outputSW.SetIgnoreInitialize(true);
+            outputSW.SetDependentParamChanged(delegate(ParamBase pb, string modelName, string keyName, string text)
+            {
+                if (modelName == "Measure" && keyName == "SystemDataOutputONOFF")
+                {
+                    pb.SetText(text);
+                    return true;
+                }
+                return false;
+            });
+            this.Add(outputSW);
+
             // Holds the computed shared default. It is disabled, so only SetDefaultAmplitudes
             // writes it.
             ParamNum totalAmplitudeDef = new ParamLong("TotalAmplitudeDef", 0, 10000, 0, 1);

@@ -154,7 +154,7 @@ namespace ElleVan.View
             this.comboBoxSQASelectJitter = PutCombo(new ComboBox(), eq, 10, 38, 360);
             this.labelSQASelectPPG = Put(new Label(), eq, 10, 68, 360, 18, "PPG");
             this.comboBoxSQASelectPPG = PutCombo(new ComboBox(), eq, 10, 86, 360);
-            this.labelSQASelectED = Put(new Label(), eq, 10, 116, 360, 18, "ED");
+            this.labelSQASelectED = Put(new Label(), eq, 10, 116, 30, 18, "ED");
             this.comboBoxSQASelectED = PutCombo(new ComboBox(), eq, 10, 134, 360);
             this.labelSQASelectNoise = Put(new Label(), eq, 10, 164, 360, 18, "Noise");
             this.comboBoxSQASelectNoise = PutCombo(new ComboBox(), eq, 10, 182, 360);

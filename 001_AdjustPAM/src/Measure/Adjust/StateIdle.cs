@@ -85,11 +85,14 @@ namespace AdjustPAM.Measure.Adjust
 
         /// <summary>
         /// Puts back the Vrefs and global skew from the Initial* results before ending the
-        /// measurement. These are values from this run only if GaitingTimer has already run.
+        /// measurement, and enables the panels again as the end of a search does. These are values
+        /// from this run only if GaitingTimer has already run.
         /// </summary>
         public override void Stop()
         {
             SetInitialSetting();
+            RecallEnable();
+            ((Controller.ContAdjustPAM)Conts.GetCont("AdjustPAM")).SetEnableforPamAutoSearch(true);
 
             base.Stop();
         }

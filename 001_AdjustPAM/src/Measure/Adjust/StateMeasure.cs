@@ -953,7 +953,7 @@ namespace AdjustPAM.Measure.Adjust
                 start.AppendChild(bitrate);
 
                 XmlElement pattern = document.CreateElement("Pattern");
-                pattern.InnerText = Models.GetParamEnum("PAMSet", "PAMPatternSelect").GetItemText();
+                pattern.InnerText = Models.GetParamEnum("AdjustPAM_Pattern", "PAMPatternSelect").GetItemText();
                 start.AppendChild(pattern);
 
                 XmlElement inCond = document.CreateElement("InputCondition");
@@ -968,22 +968,22 @@ namespace AdjustPAM.Measure.Adjust
                 gain.InnerText = Models.GetParamNum("AdjustPAM_G0376A", "CTLEGain").GetValue().ToString();
                 start.AppendChild(gain);
 
-                // The start DataDelay comes from InitialGlobalSkew. The end condition reads the
-                // live GlobalSkew instead.
+                // The start DataDelay and Vrefs come from the Initial* values kept before the
+                // search zeroed the Vrefs. The end condition reads the live values instead.
                 XmlElement skew = document.CreateElement("DataDelay");
                 skew.InnerText = Models.GetParamNum("AdjustPAM_SearchResult", "InitialGlobalSkew").GetValue().ToString();
                 start.AppendChild(skew);
 
                 XmlElement uv = document.CreateElement("UpperRefVolt");
-                uv.InnerText = Models.GetParamNum("AdjustPAM_G0376A", "UpperRefVolt").GetValue().ToString();
+                uv.InnerText = Models.GetParamNum("AdjustPAM_SearchResult", "InitialUpperVref").GetValue().ToString();
                 start.AppendChild(uv);
 
                 XmlElement mv = document.CreateElement("MiddleRefVolt");
-                mv.InnerText = Models.GetParamNum("AdjustPAM_G0376A", "MiddleRefVolt").GetValue().ToString();
+                mv.InnerText = Models.GetParamNum("AdjustPAM_SearchResult", "InitialMiddleVref").GetValue().ToString();
                 start.AppendChild(mv);
 
                 XmlElement lv = document.CreateElement("LowerRefVolt");
-                lv.InnerText = Models.GetParamNum("AdjustPAM_G0376A", "LowerRefVolt").GetValue().ToString();
+                lv.InnerText = Models.GetParamNum("AdjustPAM_SearchResult", "InitialLowerVref").GetValue().ToString();
                 start.AppendChild(lv);
 
                 XmlElement edMsbDelay = document.CreateElement("EDMSBDelay");

@@ -168,6 +168,8 @@ namespace AdjustPAM.Model.Transaction
             Models.GetModel("AdjustPAM_EquipmentSetup").ExecuteTransaction("SaveSearchSettingFunction");
             // ED
             Models.ModuleManager.SetConnectKey(ParamBase.ModType.ED, selectEDModule ?? selectEDCtrl);
+            // The decoder feeds that ED: the decoder's pattern and measurement are set there.
+            Models.ModuleManager.SetConnectKey(ParamBase.ModType.G0376A, selectEDModule ?? selectEDCtrl);
         }
         
         /// <summary>
@@ -483,6 +485,7 @@ namespace AdjustPAM.Model.Transaction
             {
                 paramGUI0376ASN.AddItem("SN : ");
             }
+            ((ContAdjustPAM_G0376A)Conts.GetCont("AdjustPAM_G0376A")).UpdateSNView(paramGUI0376ASN.GetItemText());
 
             //アサイン-SQA
             //  オンライン設定の非同期サーチをONにする
