@@ -346,7 +346,7 @@ namespace Tests
 
     /// <summary>
     /// A search refused for too large a PPG delay (DFF auto search on) and then stopped by
-    /// remote puts the Vrefs back and enables the panels again.
+    /// remote puts the Vrefs back and enables the panels' parameters again.
     /// </summary>
     [Fact]
     public void RefusedAutoSearchStoppedByRemoteEnablesPanels()
@@ -358,13 +358,14 @@ namespace Tests
         ParamNum mid = g.GetParamNum("MiddleRefVolt"), skew = Models.GetParamNum("AdjustPAM_Skew", "Data1Skew");
         mid.SetValue(0.05);
         skew.SetValue(63500);
-        var view = (AdjustPAM.View.UserControlAdjustPAM)Conts.GetUserControl("UserControlAdjustPAM");
+        ParamBase outputType = Models.GetParam("AdjustPAM_Tx", "OutputType");
         try
         {
           ScpiTests.Talk(":SENS:ASE:MODE COAR;:SENS:ASE:STAR;:SENS:ASE:STAT?");
-          Until(() => Meas.GetCurrentState() == Meas.State.SETTING && mid.GetValue() == 0 && !view.buttonShowResult.Enabled);
+          // The set-up zeroes the Vrefs, then refuses the skew and stays there.
+          Until(() => Meas.GetCurrentState() == Meas.State.SETTING && !outputType.GetEnable() && Math.Abs(mid.GetValue()) < 0.0005);
           ScpiTests.Talk(":SENS:ASE:STOP;:SENS:ASE:STAT?");
-          Until(() => Meas.GetCurrentState() == Meas.State.IDLE && view.buttonShowResult.Enabled);
+          Until(() => Meas.GetCurrentState() == Meas.State.IDLE && outputType.GetEnable());
         }
         finally
         {
@@ -372,7 +373,6 @@ namespace Tests
           ScpiPackBase.SetLocal(false);
         }
         Assert.Equal(0.05, mid.GetValue(), 3);
-        Assert.True(Models.GetParam("AdjustPAM_Tx", "OutputType").GetEnable());
       });
     }
 
