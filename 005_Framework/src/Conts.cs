@@ -425,7 +425,7 @@ namespace Framework
         private static void Version_Click(object sender, EventArgs e)
         {
             using (View.Form_License form = new View.Form_License()) {
-                form.Text = (m_MainView != null ? m_MainView.Text + "  " : "") + "Version " + Models.GetVersion();
+                form.Text = (m_MainView != null ? m_MainView.Text + "  " : "") + Models.GetVersion();
                 form.ShowDialog(m_MainView);
             }
         }
