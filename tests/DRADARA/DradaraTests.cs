@@ -254,17 +254,8 @@ namespace Tests
       File.WriteAllText(lines, "@EC1=500,@ER1=1.0E-03\n@EC1=0,@ER1=0\n");
       WithPlugIn(main =>
       {
-        Assert.Equal(new[] { "0,\"No error\"" }, Scpi(":SYST:EQU:SEAR:ENAB ON,1;:SYST:EQU:SEAR:STAR;:SYST:EQU:CONN",
-          ":SYST:EQU:DUT:MEAS \"DutProgram.exe\",\"file=" + lines + "\"", ":SYST:ERR?").ToArray());
-        ModelBase sqa = Models.GetModel("SetSQA");
-        sqa.GetParamNum("CylatroWaitingTimer").SetText("1");
-        sqa.GetParamNum("CylatroSettlingTimer").SetText("1");
-        sqa.GetParamEnum("CylatroDirectionSearch").SetText("1");
+        ModelBase sqa = RunJitterOnFirstRow(lines);
         ParamList table = sqa.GetParamList("CylatroTable");
-        for (int r = 0; r < table.GetItemsSize(); r++) table.SetItem("CheckBox", r, (r == 0).ToString());
-        table.SetItem("UpperLimit", 0, "0.5");
-        Assert.Equal(new[] { "0,\"No error\"" }, Scpi(":SENS:MEAS:JITT:STAR", ":SYST:ERR?").ToArray());
-        UntilIdle();
         ParamList detail = sqa.GetParamList("CylatroDetailData"), result = sqa.GetParamList("CylatroResultData");
         Assert.Equal(new[] { "0.500 1.0000E-03 500", "0.490 0 0" }, Enumerable.Range(0, detail.GetItemsSize())
           .Select(r => detail.GetItem(1, r) + " " + detail.GetItem(3, r) + " " + detail.GetItem(4, r)).ToArray());
@@ -365,16 +356,8 @@ namespace Tests
       File.WriteAllText(lines, "@AL1=1\n@EC1=0,@ER1=0\n");
       WithPlugIn(main =>
       {
-        Assert.Equal(new[] { "0,\"No error\"" }, Scpi(":SYST:EQU:SEAR:ENAB ON,1;:SYST:EQU:SEAR:STAR;:SYST:EQU:CONN",
-          ":SYST:EQU:DUT:MEAS \"DutProgram.exe\",\"file=" + lines + wait + "\"", ":SYST:ERR?").ToArray());
-        ModelBase sqa = Models.GetModel("SetSQA");
-        foreach (string timer in new[] { "CylatroWaitingTimer", "CylatroSettlingTimer" }) sqa.GetParamNum(timer).SetText("1");
-        sqa.GetParamEnum("CylatroDirectionSearch").SetText("1");
+        ModelBase sqa = RunJitterOnFirstRow(lines + wait);
         ParamList table = sqa.GetParamList("CylatroTable");
-        for (int r = 0; r < table.GetItemsSize(); r++) table.SetItem("CheckBox", r, (r == 0).ToString());
-        table.SetItem("UpperLimit", 0, "0.5");
-        Assert.Equal(new[] { "0,\"No error\"" }, Scpi(":SENS:MEAS:JITT:STAR", ":SYST:ERR?").ToArray());
-        UntilIdle();
         ParamList detail = sqa.GetParamList("CylatroDetailData");
         Assert.Equal(new[] { "0.500 1.0 10000000", "0.490 0 0" }, Enumerable.Range(0, detail.GetItemsSize())
           .Select(r => detail.GetItem(1, r) + " " + detail.GetItem(3, r) + " " + detail.GetItem(4, r)).ToArray());
@@ -382,6 +365,26 @@ namespace Tests
       });
       File.Delete(lines);
       File.Delete(lines + ".run");
+    }
+
+    /// <summary>
+    /// Connects by remote with the DUT program reading its @-lines from a file, checks only the
+    /// first row (upper limit 0.5, one-second timers, downward search), starts the jitter
+    /// tolerance test by :SENS:MEAS:JITT:STAR and waits for its end.
+    /// </summary>
+    private static ModelBase RunJitterOnFirstRow(string fileArgs)
+    {
+      Assert.Equal(new[] { "0,\"No error\"" }, Scpi(":SYST:EQU:SEAR:ENAB ON,1;:SYST:EQU:SEAR:STAR;:SYST:EQU:CONN",
+        ":SYST:EQU:DUT:MEAS \"DutProgram.exe\",\"file=" + fileArgs + "\"", ":SYST:ERR?").ToArray());
+      ModelBase sqa = Models.GetModel("SetSQA");
+      foreach (string timer in new[] { "CylatroWaitingTimer", "CylatroSettlingTimer" }) sqa.GetParamNum(timer).SetText("1");
+      sqa.GetParamEnum("CylatroDirectionSearch").SetText("1");
+      ParamList table = sqa.GetParamList("CylatroTable");
+      for (int r = 0; r < table.GetItemsSize(); r++) table.SetItem("CheckBox", r, (r == 0).ToString());
+      table.SetItem("UpperLimit", 0, "0.5");
+      Assert.Equal(new[] { "0,\"No error\"" }, Scpi(":SENS:MEAS:JITT:STAR", ":SYST:ERR?").ToArray());
+      UntilIdle();
+      return sqa;
     }
   }
 }
