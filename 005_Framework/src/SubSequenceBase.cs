@@ -35,7 +35,7 @@ namespace Framework {
 			FAIL = FAILED,
 			Error = FAILED,
 			RUN_STATUS_FAILED = FAILED,
-			ABORTED = ABORT,
+			ABORTED = FAILED,
 			TERMINATED = ABORT,
 		}
 

@@ -59,8 +59,9 @@ namespace ElleVan
             // First type that gets the Run Test, Graph and Report tabs
             Measure = Maybe_Tolerance,
             Cylatro_SQA = Use_Tolerance,
-            // First type that reads the PAM4 pattern list on connect
-            Use_PAM4 = 4,
+            // First type that reads the PAM4 pattern list on connect; it needs the jitter
+            // tolerance test as Must_Tolerance does
+            Use_PAM4 = Must_Tolerance,
             REQUIRED_ALWAYS = Use_PAM4,
             BOTH = Use_PAM4,
         }

@@ -99,6 +99,8 @@ namespace Tests
         Assert.Contains(main.tabPageSequence, main.tabControl1.TabPages.Cast<TabPage>());
         Assert.Equal("PAM4 Control", main.tabPageSequence.Text);
         Assert.Equal("SN : AI14000-001", Models.GetParamEnum("AdjustPAM_G0376A", "G0376ASN").GetItemText());
+        // The plug-in needs the jitter tolerance test: its connect leaves the test enabled.
+        Assert.True(Meas.GetMeasEnable("Meas_CYLATRO"));
         // A jitter tolerance run disables the panels through the plug-in's delegates and restores them.
         ParamBase outputType = Models.GetParam("AdjustPAM_Tx", "OutputType");
         Assert.True(outputType.GetEnable());
@@ -390,6 +392,28 @@ namespace Tests
         ScpiPackBase.SetLocal(false);
       }
       return XDocument.Load("PAMAutoSearchLog_0.xml").Root;
+    }
+
+    /// <summary>
+    /// A settings file stored by remote recalls by remote: the plug-in's models load and sync
+    /// what the store wrote, and the plug-in keeps running.
+    /// </summary>
+    [Fact]
+    public void RemoteStoreAndRecallReloadsSettings()
+    {
+      WithAdjustPAM(main =>
+      {
+        string file = Path.GetTempPath() + "\\adjustpam";
+        ParamNum gain = Models.GetParamNum("AdjustPAM_G0376A", "CTLEGain");
+        double stored = gain.GetValue();
+        var replies = ScpiTests.Talk(":SYST:MMEM:SETT:STOR \"" + file + "\"", ":SYST:ERR?");
+        gain.SetValue(stored - 2);
+        replies.AddRange(ScpiTests.Talk(":SYST:MMEM:SETT:REC \"" + file + "\"", ":SYST:ERR?"));
+        File.Delete(file.Replace('\\', '/') + ".xml");
+        Assert.Equal(new[] { "0,\"No error\"", "0,\"No error\"" }, replies);
+        Assert.Equal(stored, gain.GetValue());
+        Assert.Same(main, Conts.GetMainView());
+      });
     }
 
     /// <summary>

@@ -219,6 +219,79 @@ namespace Tests
     }
 
     /// <summary>
+    /// A point at which every amplitude fails ends judged under range at its lower limit, and
+    /// the test goes on to its end.
+    /// </summary>
+    [Fact]
+    public void JitterToleranceTestEndsWhenEveryAmplitudeFails()
+    {
+      WithShell(main =>
+      {
+        Connect(main);
+        ModelBase m = Models.GetModel("SetSQA");
+        var table = m.GetParamList("CylatroTable");
+        for (int r = 1; r < table.GetItemsSize(); r++) table.SetItem("CheckBox", r, "False");
+        foreach (string key in new[] { "CylatroWaitingTimer", "CylatroSettlingTimer" }) m.GetParamNum(key).SetValue(1);
+        m.Send(":CALC:DATA:EAL \"CURR:ER:TOT\",1.0000E-03;:CALC:DATA:EAL \"CURR:EC:TOT\",1000", Framework.Param.ParamBase.ModType.ED);
+        try
+        {
+          Meas.Start("Meas_CYLATRO");
+          Pump(() => Meas.GetJtolkState() == Meas.JState.IDLE, 120);
+        }
+        finally
+        {
+          m.Send("*RST", Framework.Param.ParamBase.ModType.ED);
+        }
+        Assert.Equal("FAIL", table.GetItem("Judge", 0));
+        Assert.Equal("UNF", table.GetItem("Flow", 0));
+        Assert.Equal("Fail", Models.GetParamString("StateCylatro", "CylatroMeasAllJudge").ToString());
+      });
+    }
+
+    /// <summary>
+    /// An SJ frequency entered in its control goes to the jitter module rounded to its step.
+    /// </summary>
+    [Fact]
+    public void SjFrequencyReachesInstrument()
+    {
+      WithShell(main =>
+      {
+        Connect(main);
+        main.tabControl1.SelectedTab = main.tabPageSignalSetup;
+        main.buttonSJ1.PerformClick();
+        main.numericUpDownSjFrequency1.Value = 1234567;
+        ModelBase m = Models.GetModel("SetSQA");
+        Pump(() => m.GetParamNum("SjFrequency1").GetValue() == 1235000);
+        Assert.Equal("1235000", m.Query(":SOUR:JITT:SJ:FREQ?", Framework.Param.ParamBase.ModType.Cylatro, 3000));
+      });
+    }
+
+    /// <summary>
+    /// The PPG output, error addition and BER input settings of Signal Setup go to their
+    /// modules, offset and threshold in V.
+    /// </summary>
+    [Fact]
+    public void SignalSetupSendsOutputAndInputSettings()
+    {
+      WithShell(main =>
+      {
+        Connect(main);
+        main.tabControl1.SelectedTab = main.tabPageSignalSetup;
+        ModelBase m = Models.GetModel("SetSQA");
+        main.comboBoxTxLogic.SelectedIndex = 1;
+        main.comboBoxErrAddRate.SelectedIndex = 2;
+        main.numericUpDownDataOffset.Value = 100;
+        main.numericUpDownMeasBerVthSngl.Value = -20;
+        Pump(() => m.GetParamNum("DataOffset").GetValue() == 100 && m.GetParamNum("MeasBerVthSngl").GetValue() == -20);
+        var ppg = Framework.Param.ParamBase.ModType.PPG;
+        Assert.Equal("NEG", m.Query(":SOUR:PATT:LOG?", ppg, 3000));
+        Assert.Equal("E_5", m.Query(":SOUR:PATT:EADD:RATE?", ppg, 3000));
+        Assert.Equal(0.1, double.Parse(m.Query(":OUTP:DATA:OFFS? DATA", ppg, 3000)));
+        Assert.Equal(-0.02, double.Parse(m.Query(":INP:DATA:THR? DATA", Framework.Param.ParamBase.ModType.ED, 3000)));
+      });
+    }
+
+    /// <summary>
     /// The BER monitor polls the error detector while it is open, Single Error Add sends one
     /// error to the PPG, which the error addition state puts back to 0, and the adjust state
     /// runs the auto adjust before it polls.

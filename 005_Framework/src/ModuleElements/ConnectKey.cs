@@ -34,7 +34,7 @@ namespace Framework.ModuleElements
 
         public override string ToString()
         {
-            return (this == NONE) ? "None" : ConnectUnit + ":" + UnitNo;
+            return (this == NONE) ? "None" : ConnectUnit + ":Unit" + UnitNo;
         }
     }
 
@@ -75,7 +75,7 @@ namespace Framework.ModuleElements
 
         public override string ToString()
         {
-            return base.ToString() + ":" + SlotNo;
+            return base.ToString() + ":Slot" + SlotNo;
         }
     }
 
@@ -104,7 +104,7 @@ namespace Framework.ModuleElements
 
         public override string ToString()
         {
-            return base.ToString() + ":" + DataIF;
+            return base.ToString() + ":Data" + DataIF;
         }
     }
 

@@ -103,9 +103,14 @@ namespace Framework.Param
       base.SetScpiSetCommandFormat(rtype, mod, f);
       return this;
     }
+    // A reply that is no number (none from a module not connected) is left to SetText to refuse.
     public void SetScpiQueryCommandArgFormat(Func<double, string> format)
     {
-      SetScpiQueryCommandArgFormat(text => format(double.Parse(text, NumberStyles.Float, CultureInfo.InvariantCulture)));
+      SetScpiQueryCommandArgFormat(text =>
+      {
+        double v;
+        return double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out v) ? format(v) : text;
+      });
     }
 
     public new double GetValue()

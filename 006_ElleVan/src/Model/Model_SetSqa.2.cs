@@ -62,6 +62,12 @@ namespace ElleVan.Model
             ParamString outputUnitMonitor = new ParamString("CylatroMeasUnitLabel", "Bit Rate");
             Add(outputUnitMonitor);
 
+            ParamString jitterUnit = new ParamString(ParameterId.MultiLane.OutputUnit.Name, ConstMeasUnit.UI);
+            Add(jitterUnit);
+
+            ParamString jitterUnitLabel = new ParamString(ParameterId.MultiLane.OutputUnitLabel.Name, ConstMeasUnit.UILabel);
+            Add(jitterUnitLabel);
+
             ParamDouble outputBitrate = new ParamDouble("PpgOpeBitrate", 16d, 64.2, 2.4, 6, 1e-06);
             outputBitrate.SetScpiSetCommandFormat(
                 ParamBase.ScpiCmdType.Standard,
@@ -233,11 +239,19 @@ namespace ElleVan.Model
             ParamEnum errorAdd = new ParamEnum("ErrAdd", 0);
             errorAdd.AddItem("OFF");
             errorAdd.AddItem("ON");
+            errorAdd.SetScpiSetCommandFormat(
+                ParamBase.ScpiCmdType.Standard,
+                ParamBase.ModType.Ppg,
+                ":SOUR:PATT:EADD:SET");
             Add(errorAdd);
 
             ParamEnum errAddVariation = new ParamEnum("ErrAddVariation", 0);
             errAddVariation.AddItem("Repeat", "REP");
             errAddVariation.AddItem("Single", "SING");
+            errAddVariation.SetScpiSetCommandFormat(
+                ParamBase.ScpiCmdType.Standard,
+                ParamBase.ModType.Ppg,
+                ":SOUR:PATT:EADD:VAR");
             Add(errAddVariation);
 
             ParamEnum errAddRate = new ParamEnum("ErrAddRate", 0);
@@ -251,11 +265,19 @@ namespace ElleVan.Model
             errAddRate.AddItem("1E-10", "E_10");
             errAddRate.AddItem("1E-11", "E_11");
             errAddRate.AddItem("1E-12", "E_12");
+            errAddRate.SetScpiSetCommandFormat(
+                ParamBase.ScpiCmdType.Standard,
+                ParamBase.ModType.Ppg,
+                ":SOUR:PATT:EADD:RATE");
             Add(errAddRate);
 
             ParamEnum txLogic = new ParamEnum("TxLogic", 0);
             txLogic.AddItem("POS", "POS");
             txLogic.AddItem("NEG", "NEG");
+            txLogic.SetScpiSetCommandFormat(
+                ParamBase.ScpiCmdType.Standard,
+                ParamBase.ModType.Ppg,
+                ":SOUR:PATT:LOG");
             Add(txLogic);
 
             ParamEnum dataAcOnOff = new ParamEnum("DataAcOnOff", 0);
@@ -264,6 +286,14 @@ namespace ElleVan.Model
             Add(dataAcOnOff);
 
             ParamLong dataOffset = new ParamLong("DataOffset", 0L, 1000L, -1000L, 2L);
+            dataOffset.SetScpiSetCommandFormat(
+                ParamBase.ScpiCmdType.Standard,
+                ParamBase.ModType.Ppg,
+                ":OUTP:DATA:OFFS");
+            // The offset is set in mV; the instrument takes V.
+            dataOffset.SetScpiSetCommandArgFormat((double value) => "DATA," + ((decimal)value / 1000));
+            dataOffset.SetScpiQueryCommandArg("DATA");
+            dataOffset.SetScpiQueryCommandArgFormat((double value) => ((decimal)value * 1000).ToString());
             Add(dataOffset);
 
             ParamEnum emphasisType = new ParamEnum("EmphasisType", 1);
@@ -302,6 +332,12 @@ namespace ElleVan.Model
                     ParamDouble db = GetParamDouble(ParameterId.MultiLane.ApplyAmplitudeLimit.Name);
                     db.SetMax(dataAmplitude.GetValueString());
                 });
+            dataAmplitude.SetScpiSetCommandFormat(
+                ParamBase.ScpiCmdType.Standard,
+                ParamBase.ModType.Ppg,
+                ":OUTP:DATA:AMPL");
+            dataAmplitude.SetScpiSetCommandArgFormat((double value) => "DATA," + value);
+            dataAmplitude.SetScpiQueryCommandArg("DATA");
             Add(dataAmplitude);
 
             ParamEnum presetRfSetting = new ParamEnum("PresetRfSetting", 4);
@@ -316,13 +352,25 @@ namespace ElleVan.Model
             presetRfSetting.AddItem("P8", "P8");
             presetRfSetting.AddItem("P9", "P9");
             presetRfSetting.AddItem("P10", "P10");
+            presetRfSetting.SetScpiSetCommandFormat(
+                ParamBase.ScpiCmdType.Standard,
+                ParamBase.ModType.Ppg,
+                ":SOUR:EMPH:PRES");
             Add(presetRfSetting);
 
             Param_EmphasisLmt preshoot = new Param_EmphasisLmt("Preshoot", 0d, 12d, 0d, 1, 0.1);
+            preshoot.SetScpiSetCommandFormat(
+                ParamBase.ScpiCmdType.Standard,
+                ParamBase.ModType.Ppg,
+                ":SOUR:EMPH:PRE:CURS1");
             Add(preshoot);
 
             Param_EmphasisLmt deemphasis = new Param_EmphasisLmt("Deemphasis", 0d, 0d, -12d, 1, 0.1);
             deemphasis.SetDependentParamChanged(DeemphasisChanged);
+            deemphasis.SetScpiSetCommandFormat(
+                ParamBase.ScpiCmdType.Standard,
+                ParamBase.ModType.Ppg,
+                ":SOUR:EMPH:POST:CURS1");
             Add(deemphasis);
 
             ParamLong dataEyeHeigth = new ParamLong("DataEyeHeigth", 50L, 1200L, 0L, 1L);
@@ -983,6 +1031,10 @@ namespace ElleVan.Model
             cylatroMeasureBerInput.AddItem("Single", "SING");
             cylatroMeasureBerInput.AddItem("Diff 50", "DIF50");
             cylatroMeasureBerInput.AddItem("Diff 100", "DIF100");
+            cylatroMeasureBerInput.SetScpiSetCommandFormat(
+                ParamBase.ScpiCmdType.Standard,
+                ParamBase.ModType.Ed,
+                ":INP:DATA:INT");
             Add(cylatroMeasureBerInput);
 
             ParamEnum cylatroMeasureBerInputDiff = new ParamEnum("MeasBerInputDiff", 2);
@@ -992,6 +1044,10 @@ namespace ElleVan.Model
                 "Tracking", "TRAC");
             cylatroMeasureBerInputDiff.AddItem(
                 "Alternate", "ALT");
+            cylatroMeasureBerInputDiff.SetScpiSetCommandFormat(
+                ParamBase.ScpiCmdType.Standard,
+                ParamBase.ModType.Ed,
+                ":INP:DATA:DIFF");
             Add(cylatroMeasureBerInputDiff);
 
             ParamLong cylatroMeasureCh2Phase = new ParamLong("MeasBerPhase", 0L, 1000L, -1000L, 2L);

@@ -117,6 +117,14 @@ namespace ElleVan.Model
             Add(judgeMethod);
 
             ParamLong measBerVthSngl = new ParamLong("MeasBerVthSngl", 0L, 1000L, -1000L, 1L);
+            measBerVthSngl.SetScpiSetCommandFormat(
+                ParamBase.ScpiCmdType.Standard,
+                ParamBase.ModType.Ed,
+                ":INP:DATA:THR");
+            // The threshold is set in mV; the instrument takes V.
+            measBerVthSngl.SetScpiSetCommandArgFormat((double value) => "DATA," + ((decimal)value / 1000));
+            measBerVthSngl.SetScpiQueryCommandArg("DATA");
+            measBerVthSngl.SetScpiQueryCommandArgFormat((double value) => ((decimal)value * 1000).ToString());
             Add(measBerVthSngl);
 
             // The PPG data output, switched on by the adjust state.

@@ -32,8 +32,9 @@ namespace ElleVan.Model
 
             // Keys of the SetSQA parameters that Model_SetSqa reaches through these names.
             public static class ModulationType { public const string Name = "ModulationType"; }
-            public static class OutputUnit { public const string Name = "CylatroMeasUnit"; public const string NameCylatro = Name; }
-            public static class OutputUnitLabel { public const string Name = "CylatroMeasUnitLabel"; public const string NameCylatro = Name; }
+            // The unit of the jitter amplitudes (UI or ps) and its label.
+            public static class OutputUnit { public const string Name = "JitterAmplitudeUnit"; public const string NameCylatro = Name; }
+            public static class OutputUnitLabel { public const string Name = "JitterAmplitudeUnitLabel"; public const string NameCylatro = Name; }
             public static class OutputBitrateMonitor { public const string NameCylatro = "PpgOpeBitrateMonitor"; }
             public static class PatternList { public const string NamePpg = "Ppg_SelectTestPattern"; }
             public static class PpgOutputBitrateSelectBase { public const string NameNrz = "PpgOpeBitrate"; public const string NamePam4 = "Pam4PpgOpeBitrate"; }

@@ -10,18 +10,11 @@ namespace ElleVan.Model.Param
         }
 
         /// <summary>
-        /// The step grows with the value, from GetStepSjFreq. m_Text is refreshed under the same
-        /// lock so it matches m_Value.
+        /// The step grows with the value, from GetStepSjFreq; nothing is stored.
         /// </summary>
         public override double RoundTo( double val )
         {
-            lock( m_Lock )
-            {
-                m_Value = ParamNum.RoundTo( val, 250000000, 10, 0, GetStepSjFreq( val ) );
-
-                this.m_Text = m_Value.ToString( "F" + m_Decimals );
-                return m_Value;
-            }
+            return ParamNum.RoundTo( val, 250000000, 10, 0, GetStepSjFreq( val ) );
         }
 
         /// <summary>
