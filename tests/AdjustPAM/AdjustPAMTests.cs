@@ -101,6 +101,8 @@ namespace Tests
         Assert.Equal("PAM4 Control", main.tabPageSequence.Text);
         Assert.Equal("SN : AI14000-001", Models.GetParamEnum("AdjustPAM_G0376A", "G0376ASN").GetItemText());
         Assert.Equal("SN : AI14000-001", ((AdjustPAM.View.UserControlAdjustPAM)Conts.GetUserControl("UserControlAdjustPAM")).textBoxG0376ASN.Text);
+        // The plug-in needs the jitter tolerance test: its connect leaves the test enabled.
+        Assert.True(Meas.GetMeasEnable("Meas_CYLATRO"));
         // A jitter tolerance run disables the panels through the plug-in's delegates and restores them.
         ParamBase outputType = Models.GetParam("AdjustPAM_Tx", "OutputType");
         Assert.True(outputType.GetEnable());
