@@ -239,7 +239,8 @@ namespace Tests
         m.Send(":CALC:DATA:EAL \"CURR:ER:TOT\",1.0000E-03;:CALC:DATA:EAL \"CURR:EC:TOT\",1000", Framework.Param.ParamBase.ModType.ED);
         try
         {
-          Meas.Start("Meas_CYLATRO");
+          Assert.Equal(new[] { "0,\"No error\"" }, ScpiTests.Talk(":SENS:MEAS:JITT:STAR", ":SYST:ERR?"));
+          Pump(() => Meas.GetJtolkState() == Meas.JState.MEASURING);
           Pump(() => Meas.GetJtolkState() == Meas.JState.IDLE, 120);
         }
         finally
