@@ -478,6 +478,28 @@ namespace Tests
     }
 
     /// <summary>
+    /// A settings file stored by remote recalls by remote: the plug-in's models load and sync
+    /// what the store wrote, and the plug-in keeps running.
+    /// </summary>
+    [Fact]
+    public void RemoteStoreAndRecallReloadsSettings()
+    {
+      WithAdjustPAM(main =>
+      {
+        string file = Path.GetTempPath() + "\\adjustpam";
+        ParamNum gain = Models.GetParamNum("AdjustPAM_G0376A", "CTLEGain");
+        double stored = gain.GetValue();
+        var replies = ScpiTests.Talk(":SYST:MMEM:SETT:STOR \"" + file + "\"", ":SYST:ERR?");
+        gain.SetValue(stored - 2);
+        replies.AddRange(ScpiTests.Talk(":SYST:MMEM:SETT:REC \"" + file + "\"", ":SYST:ERR?"));
+        File.Delete(file.Replace('\\', '/') + ".xml");
+        Assert.Equal(new[] { "0,\"No error\"", "0,\"No error\"" }, replies);
+        Assert.Equal(stored, gain.GetValue());
+        Assert.Same(main, Conts.GetMainView());
+      });
+    }
+
+    /// <summary>
     /// The "AdjustPAM" commands answer on the remote server: the view size takes any half and
     /// reads back HALF; the auto search reports it is not running.
     /// </summary>
