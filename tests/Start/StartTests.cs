@@ -109,7 +109,8 @@ namespace Tests
 
     /// <summary>
     /// OK on Initialize Settings restores PAM4 Control's ranges that the connect narrowed
-    /// (Level2 to 125..225 on the stand-in) and their defaults, without an exception.
+    /// (Level2 to 125..225 on the stand-in) and their defaults, without an exception; the sync
+    /// with the connected PPG then narrows Level2 again to what the default amplitudes give.
     /// </summary>
     [Fact]
     public void InitializeSettingsRestoresNarrowedRanges()
@@ -129,7 +130,7 @@ namespace Tests
         Assert.True(level2.GetMin() > 0);
 
         main.initToolStripMenuItem.PerformClick();
-        Assert.Equal(new[] { -10000.0, 10000.0, 0.0 }, new[] { level2.GetMin(), level2.GetMax(), level2.GetValue() });
+        Assert.Equal(new[] { 98.0, 163.0, 98.0 }, new[] { level2.GetMin(), level2.GetMax(), level2.GetValue() });
       }
       finally
       {
