@@ -39,6 +39,8 @@ namespace Framework
             MEAS_READY = S_Idle,
             // MatrixSearch sets it and then starts "Meas_TrainPCIe", which must begin at its idle state.
             LinkTraining = S_Idle,
+            // A BER measurement ends under it, ready to run again; :AHJ reads it as a CBB step ended.
+            RUN = S_Idle,
 
             Measure = S_Measure,
             MEASURE = S_Measure,
@@ -46,7 +48,6 @@ namespace Framework
             MEASURING = S_Measure,
             Measuring = S_Measure,
             MEASUREMENT = S_Measure,
-            RUN = S_Measure,
             RUNNING = S_Measure,
             MEAS_RUN = S_Measure,
             PLAY = S_Measure,
