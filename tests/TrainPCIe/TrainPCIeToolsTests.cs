@@ -86,6 +86,21 @@ namespace Tests
     }
 
     /// <summary>
+    /// With no ED to answer the log count, the read ends with the log's no-data row.
+    /// </summary>
+    [Fact]
+    public void LtssmLogWithoutAnswerEndsWithNoDataRow()
+    {
+      WithTools(main =>
+      {
+        Models.ModuleManager.SetConnectKey(ParamBase.ModType.ED, ConnectKey.NONE);
+        List<string> replies = ScpiTests.Talk(":LTR:SEQ:LTSS:LOG:STAR", ":LTR:SEQ:LTSS:LOG:NUMB?", ":LTR:SEQ:LTSS:LOG:ACQ? 0");
+        Assert.Equal("1", replies[0]);
+        Assert.StartsWith("0,0,----,----,", replies[1]);
+      });
+    }
+
+    /// <summary>
     /// A remote timeout setting reaches the model and the timeout dialog; INIT restores the
     /// defaults without the dialog's confirmation box.
     /// </summary>

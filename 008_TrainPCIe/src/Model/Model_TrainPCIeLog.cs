@@ -164,10 +164,18 @@ namespace TrainPCIe.Model
             Cont_TrainPCIeLog cont = (Cont_TrainPCIeLog)Conts.GetCont( "TrainPCIeLog" );
             cont.UpdateLogButton();
             //Send query
-            string respose = Query( ":LTR:STAT:LOGC?", ParamBase.ModType.PCIe, 30 * 1000 );
+            string respose = "";
+            try
+            {
+                respose = Query( ":LTR:STAT:LOGC?", ParamBase.ModType.PCIe, 30 * 1000 );
+            }
+            catch ( Remotes.RemoteElementException )
+            {
+            }
             // Only entries not yet in the table are fetched. For example, 120 on the instrument
-            // with 100 rows shown leaves 20. The reply must be a plain integer for int.Parse.
-            int validLogCountInSQA = int.Parse( respose );
+            // with 100 rows shown leaves 20. No reply, or none from an ED, counts as no log.
+            int validLogCountInSQA;
+            int.TryParse( respose, out validLogCountInSQA );
             int currentLogCount = LtssmLogTable.GetItemsSize();
             if ( currentLogCount > 0 )
             {
