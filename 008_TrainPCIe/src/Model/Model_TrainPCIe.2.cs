@@ -2148,6 +2148,16 @@ namespace TrainPCIe.Model
                         return;
                     }
                 );
+                // The DUT role chosen on the Connections tab is the one the training sends.
+                param2.SetDependentParamChanged(
+                    (pb, m, k, t) => {
+                        if (m == "TrainPCIe_EquipmentSetup" && k == "LinkLaneLinkLtssmUpstream" && pb.ToString() != t) {
+                            pb.SetText(t);
+                            return true;
+                        }
+                        return false;
+                    }
+                );
                 Add(param);
             }
             {
