@@ -19,10 +19,12 @@ namespace TrainPCIe.Controller
         private Form_TrainPCIeOption m_FormOption;
 
         /// <summary>
-        /// The starting preset of each LEQ test, in tab order, held per generation ("...Gen3") by
-        /// the settings models.
+        /// LEQ test keys, each held per generation ("...Gen3") by the settings models.
         /// </summary>
-        private static readonly string[] m_LeqStartingPresetKeys = { "StartingPresetRxLeq", "StartingPresetInitTxLeq", "StartingPresetTxLeqResponse" };
+        private static readonly string[] m_LeqTestKeys = {
+            "StartingPresetRxLeq", "PresetHintTxRxLeq", "ChangePresetRxLeq", "UsePresetRxLeq",
+            "StartingPresetInitTxLeq", "PresetHintTxInitTxLeq",
+            "StartingPresetTxLeqResponse", "PresetHintTxTxLeqResponse", "ChangePresetTxLeqResponse", "UsePresetTxLeqResponse" };
 
         /// <summary>
         /// Names of the LEQ test tabs, in tab order.
@@ -173,17 +175,18 @@ namespace TrainPCIe.Controller
         public void buttonTestApplyGen5() { ApplyLeqTest(5, m_UCtrlPCIe.userControlLEQTestGen5); }
 
         /// <summary>
-        /// Sets the test's starting preset as the transmit preset the link training sends, and
-        /// names the applied test. The RX test starts the instrument's transmitter at it, the TX
-        /// tests the DUT's; Host is the instrument's side when the DUT is an endpoint.
+        /// Copies the generation's LEQ test presets into the "TrainPCIe" model, which the link
+        /// training sends, and names the applied test.
         /// </summary>
         private void ApplyLeqTest(int gen, UserControlLEQTestGenx leq)
         {
             string settingModel = "TrainPCIeSettingLinkGen" + gen;
-            int tab = Math.Max(leq.tabControlTestSetting.SelectedIndex, 0);
-            bool host = (m_Model.GetParamEnum("LinkLaneLinkLtssmUpstream").ToString() == "0") == (tab == 0);
-            Models.GetParam(settingModel, (host ? "Host" : "DUT") + "TxPresetGen" + gen).SetText(Models.GetParam(settingModel, m_LeqStartingPresetKeys[tab] + "Gen" + gen).ToString());
-            m_Model.GetParam("testSetting").SetText("Gen" + gen + " " + m_LeqTestNames[tab]);
+            foreach (string key in m_LeqTestKeys)
+            {
+                m_Model.GetParam(key).SetText(Models.GetParam(settingModel, key + "Gen" + gen).ToString());
+            }
+            int tab = leq.tabControlTestSetting.SelectedIndex;
+            m_Model.GetParam("testSetting").SetText("Gen" + gen + " " + m_LeqTestNames[tab < 0 ? 0 : tab]);
             m_UCtrlPCIe.buttonTestApply.Enabled = false;
             UpdateView();
         }
