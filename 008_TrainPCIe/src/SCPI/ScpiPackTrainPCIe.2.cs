@@ -194,8 +194,8 @@ namespace TrainPCIe.SCPI
                         Unlink("Meas_TrainPCIe");
                         return CmdBase.RET.NOERROR;
                     }
-                    if (GetLinkState() == LState.LMEAS) {    // Link測定完了を待たずに停止
-                        Meas.Stop();
+                    if (GetLinkState() == LState.LMEAS) {    // リンク中: 現在の測定がBERでもLink測定を解放
+                        Unlink("Meas_TrainPCIe");
                         return CmdBase.RET.NOERROR;
                     }
                     return CmdBase.RET.ERR_221;     // BERTの状態がBERTリンク中でない
