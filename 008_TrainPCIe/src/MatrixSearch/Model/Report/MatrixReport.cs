@@ -188,7 +188,7 @@ namespace TrainPCIe.MatrixSearch.Model.Report {
 				// fields silently fall back to OMIT.
 				if (s64 == "3.0/3.1(8.0 GT/s)" || s64 == "4.0(16.0 GT/s)" || s64 == "5.0(32.0 GT/s)" || s64 == "6.0(64.0 GT/s)") {
 					dic["PARAM_PCIEAICTESTSSC"] = getParamText("SetSQA", "Jitter_PCIeAICTestSSC");
-					dic["PARAM_DEVIATION"] = getParamText("SetSQA", "Jitter_Deviation");
+					dic["PARAM_DEVIATION"] = getParamText("SetSQA", "SscDeviation");
 				}
 				else {
 					dic["PARAM_PCIEAICTESTSSC"] = OMIT;
@@ -528,20 +528,20 @@ namespace TrainPCIe.MatrixSearch.Model.Report {
 			Dictionary<string, string> dic = new Dictionary<string, string>();
 
 			dic["PARAM_INPUTCONDITION"] = getParamText("SetSQA", "Inputcondition");
-			dic["PARAM_CTLE"] = getParamText("SetSQA", "CTLE");
+			dic["PARAM_CTLE"] = getParamText("SetSQA", "CtleEqualizerSetting");
 			dic["PARAM_CTLEAMPLITUDE"] = getParamText("SetSQA", "CtleAmplitude");
 
 			dic["PARAM_INPUTCLOCKSECTION"] = getParamText("SetSQA", "InputClockSelection");
 
 			// The loop bandwidth does not apply to an external clock, so it is omitted there.
 			if (Framework.Models.GetParamEnum("SetSQA", "InputClockSelection").GetItemText() != "External Clock") {
-				dic["PARAM_LBW"] = getParamText("SetSQA", "Lbw");
+				dic["PARAM_LBW"] = getParamText("SetSQA", "EDLoopBandWidthDivideRatio");
 			} else {
 				dic["PARAM_LBW"] = OMIT;
 			}
 
 			// The amplitude from above is replaced by OMIT when CTLE reads "OFF".
-			if (getParamText("SetSQA", "CTLE") == "OFF") {
+			if (getParamText("SetSQA", "CtleEqualizerSetting") == "OFF") {
 				dic["PARAM_CTLEAMPLITUDE"] = OMIT;
 			} else { 
 				dic["PARAM_CTLEAMPLITUDE"] = getParamText("SetSQA", "CtleAmplitude");
