@@ -71,7 +71,7 @@ namespace Tests
         {
         using (TcpClient client = new TcpClient("127.0.0.1", port))
         {
-          client.ReceiveTimeout = 10000;
+          client.ReceiveTimeout = 30000;
           NetworkStream stream = client.GetStream();
           StreamWriter writer = new StreamWriter(stream) { NewLine = "\n", AutoFlush = true };
           StreamReader reader = new StreamReader(stream);
