@@ -19,12 +19,13 @@ namespace TrainPCIe.Controller
         private Form_TrainPCIeOption m_FormOption;
 
         /// <summary>
-        /// LEQ test keys, each held per generation ("...Gen3") by the settings models.
+        /// Presets of each LEQ test, in tab order, held per generation ("...Gen3") by the settings
+        /// models: the PPG's starting preset and the DUT's initial preset (Preset Hint Tx).
         /// </summary>
-        private static readonly string[] m_LeqTestKeys = {
-            "StartingPresetRxLeq", "PresetHintTxRxLeq", "ChangePresetRxLeq", "UsePresetRxLeq",
-            "StartingPresetInitTxLeq", "PresetHintTxInitTxLeq",
-            "StartingPresetTxLeqResponse", "PresetHintTxTxLeqResponse", "ChangePresetTxLeqResponse", "UsePresetTxLeqResponse" };
+        private static readonly string[,] m_LeqTestPresetKeys = {
+            { "StartingPresetRxLeq", "PresetHintTxRxLeq" },
+            { "StartingPresetInitTxLeq", "PresetHintTxInitTxLeq" },
+            { "StartingPresetTxLeqResponse", "PresetHintTxTxLeqResponse" } };
 
         /// <summary>
         /// Names of the LEQ test tabs, in tab order.
@@ -175,18 +176,21 @@ namespace TrainPCIe.Controller
         public void buttonTestApplyGen5() { ApplyLeqTest(5, m_UCtrlPCIe.userControlLEQTestGen5); }
 
         /// <summary>
-        /// Copies the generation's LEQ test presets into the "TrainPCIe" model, which the link
-        /// training sends, and names the applied test.
+        /// Sets the test's presets as the transmit presets the link training sends, the PPG's
+        /// (Host's when the DUT is an endpoint, as getStartingPreset reads it) and the DUT's, and
+        /// names the applied test.
         /// </summary>
         private void ApplyLeqTest(int gen, UserControlLEQTestGenx leq)
         {
             string settingModel = "TrainPCIeSettingLinkGen" + gen;
-            foreach (string key in m_LeqTestKeys)
+            int tab = Math.Max(leq.tabControlTestSetting.SelectedIndex, 0);
+            bool endpoint = m_Model.GetParamEnum("LinkLaneLinkLtssmUpstream").ToString() == "0";
+            string[] sent = { endpoint ? "HostTxPreset" : "DUTTxPreset", endpoint ? "DUTTxPreset" : "HostTxPreset" };
+            for (int i = 0; i < sent.Length; i++)
             {
-                m_Model.GetParam(key).SetText(Models.GetParam(settingModel, key + "Gen" + gen).ToString());
+                Models.GetParam(settingModel, sent[i] + "Gen" + gen).SetText(Models.GetParam(settingModel, m_LeqTestPresetKeys[tab, i] + "Gen" + gen).ToString());
             }
-            int tab = leq.tabControlTestSetting.SelectedIndex;
-            m_Model.GetParam("testSetting").SetText("Gen" + gen + " " + m_LeqTestNames[tab < 0 ? 0 : tab]);
+            m_Model.GetParam("testSetting").SetText("Gen" + gen + " " + m_LeqTestNames[tab]);
             m_UCtrlPCIe.buttonTestApply.Enabled = false;
             UpdateView();
         }
