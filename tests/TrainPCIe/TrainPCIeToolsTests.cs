@@ -203,6 +203,11 @@ namespace Tests
         Assert.Equal(new[] { "\"3\"", "\"2.5E-12\"", "\"-----\"", "100", "0,\"No error\"" }, replies);
         Assert.DoesNotContain("@{", File.ReadAllText(file + ".csv"));
         Assert.DoesNotContain("@{", File.ReadAllText(file + ".html"));
+        // With a starting preset the report adds the PPG and ED conditions of the settings model.
+        replies = ScpiTests.Talk(":LTR:SEQ:BMAT:BTR OFF;:LTR:SEQ:BMAT:PSEL OFF,OFF,OFF,OFF,OFF,OFF,OFF,ON,OFF,OFF,OFF",
+          ":LTR:SEQ:BMAT:EXP \"" + file + ".csv\",CSV", ":SYST:ERR?");
+        Assert.Equal("0,\"No error\"", replies[0]);
+        Assert.Contains("\"Post Cursor1[dB]\",\"0.0\"", File.ReadAllText(file + ".csv"));
         File.Delete(file + ".csv");
         File.Delete(file + ".html");
         Conts.GetView("Form_MatrixSearch").Hide();

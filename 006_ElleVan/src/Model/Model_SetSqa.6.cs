@@ -134,6 +134,35 @@ namespace ElleVan.Model
             dataOutput.SetScpiSetCommandFormat(ParamBase.ScpiCmdType.Standard, ParamBase.ModType.Ppg, ":OUTP:DATA:OUTP");
             Add(dataOutput);
 
+            // The PPG and ED settings the PCIe matrix search report prints that no panel here sets.
+            foreach (string key in new[] { "ChannelEmulator", "ISI_OnOff", "Jitter_PCIeAICTestSSC" })
+            {
+                ParamEnum onOff = new ParamEnum(key, 0);
+                onOff.AddItem("OFF", "0");
+                onOff.AddItem("ON", "1");
+                Add(onOff);
+            }
+            foreach (string key in new[] { "Emphasis_Standard", "ChannelEmulator_Filename", "ChannelEmulator_Response",
+                "ISI_Standard", "ISI_Channel", "ISI_BordType" })
+            {
+                Add(new ParamString(key, string.Empty));
+            }
+            foreach (string key in new[] { "C_3", "C_2", "C_1", "C0", "C1", "C2", "C3", "C4", "C5", "C6" })
+            {
+                Add(new ParamDouble(key, 0d, 1d, -1d, 3, 0.001));
+            }
+            foreach (string key in new[] { "Pre_Cursor3", "Pre_Cursor2", "Post_Cursor2", "Post_Cursor3", "Post_Cursor4",
+                "Post_Cursor5", "Post_Cursor6", "ISI_Nf", "ISI_Half_Nf" })
+            {
+                Add(new ParamDouble(key, 0d, 12d, -12d, 1, 0.1));
+            }
+            // The ED input of a single-ended threshold: DATA or XDAT.
+            ParamEnum inputOption = new ParamEnum("Inputcondition_Option", 0);
+            inputOption.AddItem("DATA");
+            inputOption.AddItem("XDAT");
+            Add(inputOption);
+            Add(new ParamLong("XDATA_Threshold", 0L, 1000L, -1000L, 1L));
+
             // Handlers of the other parts, on the parameters they are written for.
             GetParam("PpgOpeBitrate").SetDependentParamChanged(UpdateBitrateOpe_PTOut);
             GetParam("DataAmplitude").SetDependentParamChanged(cEmphasisLimit);

@@ -490,7 +490,7 @@ namespace TrainPCIe.MatrixSearch.Model.Report {
 			dic["PARAM_DATAOFFSET"] = getParamText("SetSQA", "DataOffset");
 			dic["PARAM_EMPHASIS_ONOFF"] = getParamText("SetSQA", "EmphasisOnOff");
 			dic["PARAM_EMPHASIS_STANDARD"] = getParamText("SetSQA", "Emphasis_Standard");
-			dic["PARAM_EMPHASIS_PRESET"] = getParamText("SetSQA", "Emphasis_Preset");
+			dic["PARAM_EMPHASIS_PRESET"] = getParamText("SetSQA", "PresetRfSetting");
 			dic["PARAM_EMPHASIS_TYPE"] = getParamText("SetSQA", "EmphasisType");
 			dic["PARAM_CHANNELEMULATOR"] = getParamText("SetSQA", "ChannelEmulator");
 			dic["PARAM_CHANNELEMULATOR_FILENAME"] = getParamText("SetSQA", "ChannelEmulator_Filename");
@@ -511,13 +511,13 @@ namespace TrainPCIe.MatrixSearch.Model.Report {
 			dic["PARAM_C4"] = getParamText("SetSQA", "C4");
 			dic["PARAM_C5"] = getParamText("SetSQA", "C5");
 			dic["PARAM_C6"] = getParamText("SetSQA", "C6");
-			dic["PARAM_POST_CURSOR1"] = getParamText("SetSQA", "Post_Cursor1");
+			dic["PARAM_POST_CURSOR1"] = getParamText("SetSQA", "Deemphasis");
 			dic["PARAM_POST_CURSOR2"] = getParamText("SetSQA", "Post_Cursor2");
 			dic["PARAM_POST_CURSOR3"] = getParamText("SetSQA", "Post_Cursor3");
 			dic["PARAM_POST_CURSOR4"] = getParamText("SetSQA", "Post_Cursor4");
 			dic["PARAM_POST_CURSOR5"] = getParamText("SetSQA", "Post_Cursor5");
 			dic["PARAM_POST_CURSOR6"] = getParamText("SetSQA", "Post_Cursor6");
-			dic["PARAM_PRE_CURSOR1"] = getParamText("SetSQA", "Pre_Cursor1");
+			dic["PARAM_PRE_CURSOR1"] = getParamText("SetSQA", "Preshoot");
 			dic["PARAM_PRE_CURSOR2"] = getParamText("SetSQA", "Pre_Cursor2");
 			dic["PARAM_PRE_CURSOR3"] = getParamText("SetSQA", "Pre_Cursor3");
 
@@ -527,7 +527,7 @@ namespace TrainPCIe.MatrixSearch.Model.Report {
 		protected Dictionary<string, string> GetReplacementsEDCondition() {
 			Dictionary<string, string> dic = new Dictionary<string, string>();
 
-			dic["PARAM_INPUTCONDITION"] = getParamText("SetSQA", "Inputcondition");
+			dic["PARAM_INPUTCONDITION"] = getParamText("SetSQA", "MeasBerInput");
 			dic["PARAM_CTLE"] = getParamText("SetSQA", "CtleEqualizerSetting");
 			dic["PARAM_CTLEAMPLITUDE"] = getParamText("SetSQA", "CtleAmplitude");
 
@@ -554,12 +554,12 @@ namespace TrainPCIe.MatrixSearch.Model.Report {
 					dic["PARAM_DATA_THRESHOLD"] = OMIT;
 					break;
 			    case "DATA":
-					dic["PARAM_DATA_THRESHOLD"] = getParamText("SetSQA", "DATA_Threshold");
+					dic["PARAM_DATA_THRESHOLD"] = getParamText("SetSQA", "MeasBerVthSngl");
 					dic["PARAM_XDATA_THRESHOLD"] = OMIT;
 					break;
 			    default:
 					dic["PARAM_XDATA_THRESHOLD"] = getParamText("SetSQA", "XDATA_Threshold");
-					dic["PARAM_DATA_THRESHOLD"] = getParamText("SetSQA", "DATA_Threshold");
+					dic["PARAM_DATA_THRESHOLD"] = getParamText("SetSQA", "MeasBerVthSngl");
 					break;
 			}
 
