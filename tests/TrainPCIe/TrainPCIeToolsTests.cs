@@ -213,5 +213,28 @@ namespace Tests
         Conts.GetView("Form_MatrixSearch").Hide();
       });
     }
+
+    /// <summary>
+    /// OK on the matrix search's DUT-reset prompt ends the prompt and leaves the matrix window
+    /// usable (Report, Close).
+    /// </summary>
+    [Fact]
+    public void MatrixSearchResetPromptOkLeavesTheWindowUsable()
+    {
+      TrainPCIeTests.WithPCIe(main =>
+      {
+        object cont = Conts.GetCont("MatrixSearchParameters");
+        cont.GetType().GetMethod("ShowMatrixSearch").Invoke(cont, null);
+        var prompt = (TrainPCIe.MatrixSearch.View.Form_Prompt)Conts.GetView("Form_Prompt");
+        using (var ok = new System.Windows.Forms.Timer { Interval = 200 })
+        {
+          ok.Tick += (s, e) => { if (prompt.Visible) prompt.BeginInvoke((Action)prompt.buttonOK.PerformClick); };
+          ok.Start();
+          Assert.True((bool)cont.GetType().GetMethod("ShowPromptMessage").Invoke(cont, new object[] { "Matrix Scan", "Reset", null }));
+        }
+        Assert.True(Conts.GetView("Form_MatrixSearch").Enabled);
+        Conts.GetView("Form_MatrixSearch").Hide();
+      }, false);
+    }
   }
 }

@@ -280,7 +280,9 @@ namespace TrainPCIe.MatrixSearch.Controller
 
         private void formPrompt_Closing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
-            if(e.CloseReason == System.Windows.Forms.CloseReason.UserClosing)
+            // The hide of ClosePromptMessage closes the prompt too: that close is let through (the
+            // close box's one the view's keeping has already cancelled), so the dialog ends.
+            if(e.CloseReason == System.Windows.Forms.CloseReason.UserClosing && e.Cancel)
             {
                 // The close box hides the prompt and runs the callback through the same path as
                 // the buttons, but it leaves m_OK_Cancel unchanged.
