@@ -203,10 +203,38 @@ namespace Tests
         Assert.Equal(new[] { "\"3\"", "\"2.5E-12\"", "\"-----\"", "100", "0,\"No error\"" }, replies);
         Assert.DoesNotContain("@{", File.ReadAllText(file + ".csv"));
         Assert.DoesNotContain("@{", File.ReadAllText(file + ".html"));
+        // With a starting preset the report adds the PPG and ED conditions of the settings model.
+        replies = ScpiTests.Talk(":LTR:SEQ:BMAT:BTR OFF;:LTR:SEQ:BMAT:PSEL OFF,OFF,OFF,OFF,OFF,OFF,OFF,ON,OFF,OFF,OFF",
+          ":LTR:SEQ:BMAT:EXP \"" + file + ".csv\",CSV", ":SYST:ERR?");
+        Assert.Equal("0,\"No error\"", replies[0]);
+        Assert.Contains("\"Post Cursor1[dB]\",\"0.0\"", File.ReadAllText(file + ".csv"));
         File.Delete(file + ".csv");
         File.Delete(file + ".html");
         Conts.GetView("Form_MatrixSearch").Hide();
       });
+    }
+
+    /// <summary>
+    /// OK on the matrix search's DUT-reset prompt ends the prompt and leaves the matrix window
+    /// usable (Report, Close).
+    /// </summary>
+    [Fact]
+    public void MatrixSearchResetPromptOkLeavesTheWindowUsable()
+    {
+      TrainPCIeTests.WithPCIe(main =>
+      {
+        object cont = Conts.GetCont("MatrixSearchParameters");
+        cont.GetType().GetMethod("ShowMatrixSearch").Invoke(cont, null);
+        var prompt = (TrainPCIe.MatrixSearch.View.Form_Prompt)Conts.GetView("Form_Prompt");
+        using (var ok = new System.Windows.Forms.Timer { Interval = 200 })
+        {
+          ok.Tick += (s, e) => { if (prompt.Visible) prompt.BeginInvoke((Action)prompt.buttonOK.PerformClick); };
+          ok.Start();
+          Assert.True((bool)cont.GetType().GetMethod("ShowPromptMessage").Invoke(cont, new object[] { "Matrix Scan", "Reset", null }));
+        }
+        Assert.True(Conts.GetView("Form_MatrixSearch").Enabled);
+        Conts.GetView("Form_MatrixSearch").Hide();
+      }, false);
     }
   }
 }
