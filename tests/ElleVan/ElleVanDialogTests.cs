@@ -203,6 +203,11 @@ namespace Tests
           while ((Models.GetConnectOrDisconnect() || !main.Enabled) && DateTime.Now < until) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
           Assert.False(Models.GetConnectOrDisconnect());
           Assert.Equal("Complete", System.Xml.Linq.XDocument.Load(file).Root.Element("DelayCalibration").Attribute("State").Value);
+          // The calibration leaves the PPG on its own clock: back to the instrument's power-on state
+          // for the tests that follow.
+          Assert.Equal(Remotes.RET.SUCCESS, Remotes.Connect("No.1", 0));
+          Remotes.Send("No.1", "*RST", "", 3000);
+          Remotes.Disconnect("No.1");
         });
       }
       finally
