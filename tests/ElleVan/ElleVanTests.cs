@@ -224,7 +224,7 @@ namespace Tests
 
     /// <summary>
     /// A point at which every amplitude fails ends judged under range at its lower limit, and
-    /// the test goes on to its end.
+    /// the test goes on to its end; a passing run before it leaves none of its data to judge by.
     /// </summary>
     [Fact]
     public void JitterToleranceTestEndsWhenEveryAmplitudeFails()
@@ -236,6 +236,10 @@ namespace Tests
         var table = m.GetParamList("CylatroTable");
         for (int r = 1; r < table.GetItemsSize(); r++) table.SetItem("CheckBox", r, "False");
         foreach (string key in new[] { "CylatroWaitingTimer", "CylatroSettlingTimer" }) m.GetParamNum(key).SetValue(1);
+        ScpiTests.Talk(":SENS:MEAS:JITT:STAR", ":SYST:ERR?");
+        Pump(() => Meas.GetJtolkState() == Meas.JState.MEASURING);
+        Pump(() => Meas.GetJtolkState() == Meas.JState.IDLE, 60);
+        Assert.Equal("PASS", table.GetItem("Judge", 0));
         m.Send(":CALC:DATA:EAL \"CURR:ER:TOT\",1.0000E-03;:CALC:DATA:EAL \"CURR:EC:TOT\",1000", Framework.Param.ParamBase.ModType.ED);
         try
         {

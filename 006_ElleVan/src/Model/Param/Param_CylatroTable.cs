@@ -382,13 +382,15 @@ namespace ElleVan.Model.Param
         #endregion
 
         /// <summary>
-        /// Resets the result columns of every row while keeping the frequency, mask, limits and
-        /// check state.
+        /// Resets the result columns of every row, with the rows' result data and total BER, while
+        /// keeping the frequency, mask, limits and check state.
         /// </summary>
         public void ClearResultAll()
         {
             // JTL測定領域全てのリザルトをクリアする
             Models.Log.WriteLine("CylatroTable", "ClearResultAll...");
+            m_Model.GetParamList("CylatroResultData").RemoveAllItems();
+            m_Model.GetParamList("Lst_TotalBERList").RemoveAllItems();
             for (int index = 0; index < GetItemsSize(); index++)
             {
                 List<string> items = GetListItem(index);
