@@ -39,12 +39,14 @@ namespace Tests
 
     /// <summary>
     /// The plug-in refuses to start without L_USB_TR; behind the check it runs with FormMain and
-    /// its main control shown.
+    /// its main control shown. Message boxes are answered (a local connect with no delay
+    /// calibration shows a caution).
     /// </summary>
     private static void WithTrainUSB(Action<UserControlTrainUsb, FormMain> check)
     {
       Assert.Throws<Models.NonLicensePlugInException>(() => Models.StartPlugIn(IndexOf("USBT")));
       FormMain main = null;
+      var answer = ElleVanDialogTests.AnswerMessageBoxes();
       try
       {
         Models.StartPlugIn(IndexOf("USBTT"));
@@ -66,8 +68,9 @@ namespace Tests
         Until(() => Meas.GetCurrentState() == Meas.State.Idle);
         for (int i = 0; i < 50; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
         Models.StopPlugIn(false);
-        while (main != null && !main.IsDisposed && main.Visible) Application.DoEvents();
+        Until(() => main == null || main.IsDisposed || !main.Visible);
         Remotes.Disconnect("No.1");
+        answer.Dispose();
       }
     }
 
@@ -93,7 +96,6 @@ namespace Tests
       {
         ModelBase config = Models.GetModel("USBLinkTraining_Config");
         ScpiPackBase.SetLocal(true);
-        var answer = ElleVanDialogTests.AnswerMessageBoxes();
         try
         {
           control.comboBoxUsb31Gen.SelectedIndex = 1;
@@ -109,7 +111,6 @@ namespace Tests
         finally
         {
           control.comboBoxUsb31Gen.SelectedIndex = 0;
-          answer.Dispose();
         }
       });
     }
@@ -220,6 +221,22 @@ namespace Tests
         Assert.False(dialog.progressBarLtssmLog.Visible);
         Assert.Equal(2, log.GetItemsSize());
       });
+    }
+
+    /// <summary>
+    /// A remote log read that outlives File > Exit ends its reading state from its thread, with
+    /// no main view left.
+    /// </summary>
+    [Fact]
+    public void LogReadingStateEndsAfterExit()
+    {
+      ContBase cont = null;
+      WithTrainUSB((control, main) =>
+      {
+        cont = Conts.GetCont("USBLinkTraining_LTSSMLog");
+        main.exitToolStripMenuItem.PerformClick();
+      });
+      Task.Run(() => cont.GetType().GetMethod("UpdateLtssmLogReadingState").Invoke(cont, new object[] { false })).Wait();
     }
 
     /// <summary>
@@ -421,7 +438,7 @@ namespace Tests
             dialog.comboBoxLtssmAuxoutTrgSel.SelectedIndex = 1;
             dialog.comboBoxLfpsVdiffppSelect.SelectedIndex = 1;
             edited = Values();
-            using (ElleVanDialogTests.AnswerMessageBoxes()) dialog.buttonReset.PerformClick();
+            dialog.buttonReset.PerformClick();
             reset = Values();
           }
           finally { dialog.buttonClose.PerformClick(); }
@@ -513,7 +530,7 @@ namespace Tests
             Until(() => lfpsTx.ToString() == "20");
             gen1x1.comboBoxLtssmTransitionDelayEnable.SelectedIndex = 1;
             edited = lfpsTx + "," + Models.GetParam("USBLinkTraining_Option", "LtssmUSBDelayEnable");
-            using (ElleVanDialogTests.AnswerMessageBoxes()) gen1x1.buttonReset.PerformClick();
+            gen1x1.buttonReset.PerformClick();
           }
           finally { gen1x1.buttonClose.PerformClick(); }
         });
@@ -524,7 +541,6 @@ namespace Tests
         // Gen1x2 (x2 set on the model, as it needs a licence) and Gen2 open their own; Close hides
         // each. Locally a specification change asks for the clock: the box is answered OK.
         ParamBase spec = Models.GetParam("USBLinkTraining_Config", "Usb31Specification");
-        var answer = ElleVanDialogTests.AnswerMessageBoxes();
         string opened = "";
         void Opens(string specification, Form dialog, Button close)
         {
@@ -543,7 +559,6 @@ namespace Tests
         finally
         {
           spec.SetText("0");
-          answer.Dispose();
         }
       });
     }

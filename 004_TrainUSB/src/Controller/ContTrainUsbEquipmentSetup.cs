@@ -63,6 +63,9 @@ namespace TrainUSB.Controller
       m_FormMain.comboBoxSQASelectNoise.Show();
 
       m_FormMain.buttonDelayCalibration.Location = new System.Drawing.Point(m_FormMain.comboBoxSQASelectNoise.Left, m_FormMain.comboBoxSQASelectNoise.Top + 40);
+      // No emphasis module is used: its label and combo box would cover the button.
+      m_FormMain.labelSQASelectEmphasis.Hide();
+      m_FormMain.comboBoxSQASelectEmphasis.Hide();
     }
 
     /// <summary>

@@ -102,18 +102,33 @@ namespace TrainUSB.Controller
         /// </summary>
         public void UpdateLtssmLogReadingState(bool isReading)
         {
-            var d = Conts.GetView("LtssmLogDialog") as LtssmLogDialog;
-
-            if (Conts.GetMainView().InvokeRequired)
+            // After Exit there is no main view, and while the plug-in stops nothing is invoked.
+            if (Conts.RequestInvokation() == false)
             {
-                Conts.GetMainView().Invoke(new UpdateLtssmLogReadingStateDelegate(UpdateLtssmLogReadingState), new object[] { isReading });
                 return;
             }
+            try
+            {
+                var d = Conts.GetView("LtssmLogDialog") as LtssmLogDialog;
 
-            d.buttonExportCsv.Enabled = !isReading;
-            d.buttonStop.Enabled = isReading;
-            d.buttonClose.Enabled = !isReading;
-            d.progressBarLtssmLog.Visible = isReading;
+                if (Conts.GetMainView().InvokeRequired)
+                {
+                    if (Models.GetStoppingPlugIn() == false)
+                    {
+                        Conts.GetMainView().Invoke(new UpdateLtssmLogReadingStateDelegate(UpdateLtssmLogReadingState), new object[] { isReading });
+                    }
+                    return;
+                }
+
+                d.buttonExportCsv.Enabled = !isReading;
+                d.buttonStop.Enabled = isReading;
+                d.buttonClose.Enabled = !isReading;
+                d.progressBarLtssmLog.Visible = isReading;
+            }
+            finally
+            {
+                Conts.ReleaseInvokation();
+            }
         }
 
         /// <summary>
