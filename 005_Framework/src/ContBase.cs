@@ -380,7 +380,7 @@ namespace Framework
         //----------------------------------------
         protected void SetDefaultSettingsWithDependency()
         {
-            this.m_Model.SetDefaultSettingsWithDependency();
+            Models.Edit(this.m_Model.SetDefaultSettingsWithDependency);
             this.UpdateViewPrivate();
         }
 

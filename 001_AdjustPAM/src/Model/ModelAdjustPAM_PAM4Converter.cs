@@ -820,7 +820,7 @@ namespace AdjustPAM.Model
             {
                 try
                 {
-                    this.m_pnum.SetValue(this.m_newAmpVal);
+                    Models.Edit(() => this.m_pnum.SetValue(this.m_newAmpVal));
                 }
                 catch (Exception)
                 {

@@ -92,7 +92,7 @@ namespace TrainUSB.Controller
             DialogResult result = Conts.ShowMessageBox("OK to initialize Option settings?", "warning", MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2);
             if (result == DialogResult.OK)
             {
-                ((ModelTrainUsbOption)m_Model).ResetSettings();
+                Models.Edit(((ModelTrainUsbOption)m_Model).ResetSettings);
                 UpdateView();
             }
         }

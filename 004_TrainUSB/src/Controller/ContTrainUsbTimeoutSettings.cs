@@ -197,8 +197,8 @@ namespace TrainUSB.Controller
                 // parameters of USBLinkTraining_Option. This happens whichever generation's dialog
                 // raised the click.
                 SetDefaultSettingsWithDependency();
-                Framework.Models.GetParamEnum("USBLinkTraining_Option", "LtssmUSBDelayEnable").SetDefault();
-                Framework.Models.GetParamNum("USBLinkTraining_Option", "LtssmUSBDelayValue").SetDefault();
+                Framework.Models.Edit(Framework.Models.GetParamEnum("USBLinkTraining_Option", "LtssmUSBDelayEnable").SetDefault);
+                Framework.Models.Edit(Framework.Models.GetParamNum("USBLinkTraining_Option", "LtssmUSBDelayValue").SetDefault);
             }
         }
 

@@ -21,7 +21,7 @@ namespace Framework
         private static bool m_Initializing;
         private static bool m_DisableDependency;
         private static bool m_Synchronizing;
-        // Raised while a control's edit or a remote set command runs (ContBase.UpdateModel, CmdBase).
+        // Raised while a control's edit or a remote set command runs (ContBase.UpdateModel, CmdBase, Edit).
         [ThreadStatic] internal static bool m_Editing;
         private static string m_NortifyModelKey = "";
         private static string m_NortifyParamKey = "";
@@ -155,6 +155,18 @@ namespace Framework
         public static void SetDisableDependency(bool disable) { m_DisableDependency = disable; }
         public static bool IsInitializing() { return m_Initializing; }
         public static void SetInitializingState(bool init) { m_Initializing = init; }
+        /// <summary>
+        /// Runs changes of the models as a control's edit (ContBase.UpdateModel): while connected,
+        /// each goes to the instrument, in a sync too.
+        /// </summary>
+        public static void Edit(Action edit)
+        {
+            bool editing = m_Editing, sync = m_Synchronizing;
+            m_Editing = true;
+            m_Synchronizing = false;
+            try { edit(); }
+            finally { m_Editing = editing; m_Synchronizing = sync; }
+        }
         public static bool IsSynchronizingModelWithUnit() { return m_Synchronizing; }
         public static void SetSynchronizingModelWithUnitState(bool sync) { m_Synchronizing = sync; }
         #endregion
