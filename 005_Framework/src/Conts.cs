@@ -259,6 +259,10 @@ namespace Framework
         {
             Application.EnableVisualStyles();
             Form selector = GetSelectorView();
+            // The remote commands are run on the selector's thread, so its window is made before the
+            // server starts, and the server stops when it closes.
+            IntPtr handle = selector.Handle;
+            selector.FormClosed += delegate { ScpiPackBase.Finish(); };
             StartRemote(ushort.Parse(Models.GetAppConfigValue("Remote Port")));
             if (Models.Log.IsLoggingOn()) {
                 View.Form_Log log = new View.Form_Log();
@@ -267,7 +271,6 @@ namespace Framework
             }
             Application.Run(selector);
             Models.StopPlugIn(true);
-            ScpiPackBase.Finish();
         }
 
         /// <summary>

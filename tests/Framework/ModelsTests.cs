@@ -146,6 +146,19 @@ namespace Tests
       Assert.Equal("NONE", Models.GetCurrentScpiMode());
     }
 
+    /// <summary>
+    /// The licence follows the class loaded: an escaped spelling of a licensed class's name is
+    /// refused too.
+    /// </summary>
+    [Fact]
+    public void EscapedClassNameNeedsLicence()
+    {
+      int i = 0;
+      while (i < Models.GetPlugInCount() && Models.GetPlugInScpiName(i) != "TESC") i++;
+      Assert.Throws<Models.NonLicensePlugInException>(() => Models.StartPlugIn(i));
+      Assert.Equal("NONE", Models.GetCurrentScpiMode());
+    }
+
     public class FreePlugIn : PlugInInterface
     {
       public static string State = "";

@@ -114,8 +114,11 @@ namespace Framework
         public static void StartPlugIn(int i)
         {
             PlugInEntry e = PlugIns[i];
+            // The plug-in comes from the program's folder, and the licence is that of the class
+            // loaded, whatever spelling of its name the setting has.
+            Type type = Assembly.LoadFrom(ExePath(Path.GetFileName(e.Assembly) + ".dll")).GetType(e.Class, true);
             string license;
-            if (m_PlugInLicenses.TryGetValue(e.Class, out license) && !IsLicensed(license))
+            if (m_PlugInLicenses.TryGetValue(type.FullName, out license) && !IsLicensed(license))
                 throw new NonLicensePlugInException(e.Title, license);
 
             StopPlugIn(true);
@@ -123,7 +126,6 @@ namespace Framework
             Form old = Conts.GetMainView();
             if (old != null && !old.IsDisposed) old.Close();
 
-            Type type = Assembly.LoadFrom(ExePath(e.Assembly + ".dll")).GetType(e.Class, true);
             PlugInInterface plugIn = (PlugInInterface)Activator.CreateInstance(type, true);
             m_SystemScpiPacks = GetScpiPacks().Count;
             m_SelectedPlugIn = i;
