@@ -28,6 +28,14 @@ namespace TrainPCIe.Controller
             { "StartingPresetTxLeqResponse", "PresetHintTxTxLeqResponse" } };
 
         /// <summary>
+        /// The DUT's phase 3 preset choice (item 1 "Change Preset") and preset of Gen3, 4 and 5.
+        /// </summary>
+        private static readonly string[,] m_LeqTestEqp3Keys = {
+            { TrainPCIeParameter.TrainPCIeSettingLinkGen3.DUTUseEQP3PresetGen3, TrainPCIeParameter.TrainPCIeSettingLinkGen3.DUTTxEQP3PresetGen3 },
+            { TrainPCIeParameter.TrainPCIeSettingLinkGen4.DUTUseEQP3PresetGen4, TrainPCIeParameter.TrainPCIeSettingLinkGen4.DUTTxEQP3PresetGen4 },
+            { TrainPCIeParameter.TrainPCIeSettingLinkGen5.DUTUseEQP3PresetGen5, TrainPCIeParameter.TrainPCIeSettingLinkGen5.DUTTxEQP3PresetGen5 } };
+
+        /// <summary>
         /// Names of the LEQ test tabs, in tab order.
         /// </summary>
         private static readonly string[] m_LeqTestNames = { "RX Link Equalization", "TX Initial Equalization", "TX Link Equalization Response" };
@@ -177,8 +185,8 @@ namespace TrainPCIe.Controller
 
         /// <summary>
         /// Sets the test's presets as the transmit presets the link training sends, the PPG's
-        /// (Host's when the DUT is an endpoint, as getStartingPreset reads it) and the DUT's, and
-        /// names the applied test.
+        /// (Host's when the DUT is an endpoint, as getStartingPreset reads it) and the DUT's, its
+        /// Link EQ and DUT target preset where it has them, and names the applied test.
         /// </summary>
         private void ApplyLeqTest(int gen, UserControlLEQTestGenx leq)
         {
@@ -189,6 +197,16 @@ namespace TrainPCIe.Controller
             for (int i = 0; i < sent.Length; i++)
             {
                 Models.GetParam(settingModel, sent[i] + "Gen" + gen).SetText(Models.GetParam(settingModel, m_LeqTestPresetKeys[tab, i] + "Gen" + gen).ToString());
+            }
+            // The RX LEQ and TX response tests also set the Link EQ (the first three items of
+            // DUTUsePreset) and the DUT target preset: Change Preset, to the DUT's phase 3 preset
+            // for an endpoint, the Host's phase 2 preset for a root complex.
+            if (tab != 1)
+            {
+                string test = m_LeqTestPresetKeys[tab, 0].Replace("StartingPreset", "") + "Gen" + gen;
+                Models.GetParam(settingModel, "DUTUsePresetGen" + gen).SetText(Models.GetParam(settingModel, "UsePreset" + test).ToString());
+                Models.GetParam(settingModel, m_LeqTestEqp3Keys[gen - 3, 0]).SetText("1");
+                Models.GetParam(settingModel, endpoint ? m_LeqTestEqp3Keys[gen - 3, 1] : "HostTxEQP2PresetGen" + gen).SetText(Models.GetParam(settingModel, "ChangePreset" + test).ToString());
             }
             m_Model.GetParam("testSetting").SetText("Gen" + gen + " " + m_LeqTestNames[tab]);
             m_UCtrlPCIe.buttonTestApply.Enabled = false;

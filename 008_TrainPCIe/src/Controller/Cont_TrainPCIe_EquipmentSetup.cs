@@ -64,6 +64,15 @@ namespace TrainPCIe.Controller
         }
 
         /// <summary>
+        /// This model is not saved: the DUT role loaded with the link training is the one shown,
+        /// so that connect does not copy a stale role back into the training.
+        /// </summary>
+        public override void AfterLoadSettingFile(UPDATE_ALLPARAMS_EVENT upEvent)
+        {
+            m_Model.GetParam("LinkLaneLinkLtssmUpstream").SetText(Models.GetParam("TrainPCIe", "LinkLaneLinkLtssmUpstream").ToString());
+        }
+
+        /// <summary>
         /// Uses the same generator test as PPGComboBox_TextChanged. Keep the two in step so that a
         /// role change and a generator change pick the same diagram set.
         /// </summary>
