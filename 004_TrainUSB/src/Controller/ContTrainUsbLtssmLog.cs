@@ -96,39 +96,22 @@ namespace TrainUSB.Controller
         }
 
         /// <summary>
-        /// May be called from the reading thread, in which case it re-invokes itself on the UI
-        /// thread through the main view, as the dialog may have no window (a remote read).
+        /// May be called from the reading thread, in which case it runs on the UI thread through
+        /// the main view (RequestInvoke: dropped after Exit and while the plug-in stops), as the
+        /// dialog may have no window (a remote read).
         /// While reading, only Stop is enabled and the progress bar is shown.
         /// </summary>
         public void UpdateLtssmLogReadingState(bool isReading)
         {
-            // After Exit there is no main view, and while the plug-in stops nothing is invoked.
-            if (Conts.RequestInvokation() == false)
-            {
-                return;
-            }
-            try
+            RequestInvoke(delegate
             {
                 var d = Conts.GetView("LtssmLogDialog") as LtssmLogDialog;
-
-                if (Conts.GetMainView().InvokeRequired)
-                {
-                    if (Models.GetStoppingPlugIn() == false)
-                    {
-                        Conts.GetMainView().Invoke(new UpdateLtssmLogReadingStateDelegate(UpdateLtssmLogReadingState), new object[] { isReading });
-                    }
-                    return;
-                }
 
                 d.buttonExportCsv.Enabled = !isReading;
                 d.buttonStop.Enabled = isReading;
                 d.buttonClose.Enabled = !isReading;
                 d.progressBarLtssmLog.Visible = isReading;
-            }
-            finally
-            {
-                Conts.ReleaseInvokation();
-            }
+            });
         }
 
         /// <summary>
@@ -181,7 +164,5 @@ namespace TrainUSB.Controller
             bool result = Models.SaveCsvParamList(fileName, "USBLinkTraining_LTSSMLog", table, appVersion);
             return result;
         }
-
-        private delegate void UpdateLtssmLogReadingStateDelegate(bool isReading);
     }
 }
