@@ -402,8 +402,11 @@ namespace Tests
           Assert.Equal(new uint[] { 3, 3 }, new[] { ppg2.SlotNo, ppg2.DataIF });
           main.tabControl1.SelectedTab = main.tabPageSequence;
           var tx = ((AdjustPAM.View.UserControlAdjustPAM)Conts.GetUserControl("UserControlAdjustPAM")).TxControlPPG2;
-          ((AdjustPAM.View.SubControls.TxPAM4Middle)tx.PAM4MiddleAmplitudeControl).NumericUpDownTotalAmp.Value = 800;
-          Until(() => Models.GetParamNum("AdjustPAM_Tx_PAM4MiddlePPG2", "TotalAmplitude").GetValue() == 800);
+          // A total within the range that the connect's sync gives PPG2's calculator.
+          ModelBase mid = Models.GetModel("AdjustPAM_Tx_PAM4MiddlePPG2");
+          decimal total = Math.Round((decimal)(mid.GetParamNum("TotalAmplitudeMin").GetValue() + mid.GetParamNum("TotalAmplitudeMax").GetValue()) / 2);
+          ((AdjustPAM.View.SubControls.TxPAM4Middle)tx.PAM4MiddleAmplitudeControl).NumericUpDownTotalAmp.Value = total;
+          Until(() => (decimal)mid.GetParamNum("TotalAmplitude").GetValue() == total);
           ModelBase conv = Models.GetModel("AdjustPAM_PAM4ConverterPPG2");
           Assert.Equal((conv.GetParamNum("Data1Amplitude").GetValue() / 1000).ToString(), conv.Query(":OUTP:DATA:AMPL? DATA", ParamBase.ModType.PPG2));
         }, () =>

@@ -292,6 +292,24 @@ namespace Tests
     }
 
     /// <summary>
+    /// The connect's own settings step takes the DUT fields' suspended decoding, so the first
+    /// recall after a connect sets them.
+    /// </summary>
+    [Fact]
+    public void FirstRecallAfterConnectSetsDutFields()
+    {
+      string file = Path.GetTempPath() + "\\dradara-rec";
+      WithPlugIn(main =>
+      {
+        Assert.Equal(new[] { "0,\"No error\"" }, Scpi(":SYST:EQU:SEAR:ENAB ON,1;:SYST:EQU:SEAR:STAR;:SYST:EQU:CONN",
+          ":SYST:EQU:DUT:MEAS \"DutProgram.exe\",\"errors=1\"", ":SYST:MMEM:SETT:STOR \"" + file + "\"",
+          ":SYST:EQU:DUT:MEAS \"Other.exe\",\"\"", ":SYST:MMEM:SETT:REC \"" + file + "\"", ":SYST:ERR?").ToArray());
+        Assert.Equal("DutProgram.exe", Models.GetParamString("UserControlDRADARA", "MeasurementProgram").ToString());
+      });
+      File.Delete(file.Replace('\\', '/') + ".xml");
+    }
+
+    /// <summary>
     /// Answers the File menu's file dialog of the title with the path, once it is up.
     /// </summary>
     private static void ClickWithFile(ToolStripItem item, string title, string path)

@@ -174,13 +174,15 @@ namespace Framework
         #region Connection_Adjust
         public static bool GetConnectOrDisconnect() { return m_Connect; }
         /// <summary>
-        /// Publishes the connection to every controller's UpdateConnect. The plug-in's connect
-        /// action is not run from here: it runs the connect transaction that publishes here.
+        /// Publishes the connection to every controller's UpdateConnect; a connect then takes its
+        /// settings step (SyncAllParams). The plug-in's connect action is not run from here: it
+        /// runs the connect transaction that publishes here.
         /// </summary>
         public static void SetConnectOrDisconnect(bool connect)
         {
             m_Connect = connect;
             Conts.UpdateConnect(connect);
+            if (connect) SyncAllParams();
         }
         public static bool GetAdjustMode() { return m_AdjustMode; }
         public static void SetAdjustMode(bool adjust) { m_AdjustMode = adjust; }

@@ -108,6 +108,17 @@ namespace Framework
         }
 
         /// <summary>
+        /// The connect's settings step: the models synchronized with the instrument just connected,
+        /// and the controllers told as for a load (REMOTE_SETTING).
+        /// </summary>
+        private static void SyncAllParams()
+        {
+            ForEachCont(c => c.BeforeLoadSettingFile(UPDATE_ALLPARAMS_EVENT.REMOTE_SETTING));
+            SyncAllWithUnit(false);
+            ForEachCont(c => c.UpdateAllParams(UPDATE_ALLPARAMS_EVENT.REMOTE_SETTING));
+        }
+
+        /// <summary>
         /// Sends the models' settings to the instrument as their SyncType says (init: after
         /// defaults), with the adjusted-unit hooks around it. False when a send failed.
         /// </summary>
