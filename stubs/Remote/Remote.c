@@ -10,8 +10,7 @@
  *   ';' joins commands, a header without a leading ':' continues the previous path, a
  *   ":NoCondCheck" node addresses the same setting as the header without it, and the
  *   headers ending in ":ID" (module-ID headers) select the module later settings belong to;
- * - *CLS empties the error queue, *RST brings back the seeded state, :SYST:ERR? reads the queue,
- *   *OPC? answers 1 (each command has completed when the next is read);
+ * - *CLS empties the error queue, *RST brings back the seeded state, :SYST:ERR? reads the queue;
  *   a query it holds no value for gets no reply and queues -113.
  * Return codes follow Remotes.RET: 0 success, 1 more data follows, 2 timeout, 3 nothing to receive.
  */
@@ -296,8 +295,6 @@ static void run(Inst *in, Link *l, const char *msg, const char *answer)
     char qh[1100];
     if (strcmp(hdr, ":SYST:ERR") == 0) {
       val = in->errors ? in->errors->val : "0,\"No error\"";
-    } else if (strcmp(hdr, "*OPC") == 0) {
-      val = "1";
     } else if (is_id(hdr)) {
       Entry **e = find(&in->route, hdr);
       val = e ? (*e)->val : NULL;
