@@ -349,12 +349,14 @@ namespace Tests
           main.loadToolStripMenuItem.Owner.Items.OfType<ToolStripMenuItem>().Where(i => i.Available).Take(6).Select(i => i.Text).ToArray());
         Assert.Equal(new[] { "0,\"No error\"" }, Scpi(":SYST:EQU:SEAR:ENAB ON,1;:SYST:EQU:SEAR:STAR;:SYST:EQU:CONN", ":SYST:ERR?").ToArray());
         ModelBase sqa = Models.GetModel("SetSQA");
+        sqa.Send(":OUTP:DATA:OUTP 1", ParamBase.ModType.PPG);
         ClickWithFile(main.saveWholeSystemToolStripMenuItem, "Save Setting", stem + ".xml");
         ClickWithFile(main.saveMX183000AOnlyToolStripMenuItem, "Save Setting", app);
         Assert.True(File.Exists(stem + ".xml") && File.Exists(app));
         Assert.Equal(stem + ",seup all", sqa.Query(":SYST:MMEM:QST?", ParamBase.ModType.PPG, 2000));
         ClickWithFile(main.loadWholeSystemToolStripMenuItem, "Load Setting", stem + ".xml");
         Assert.Equal(stem, sqa.Query(":SYST:MMEM:QREC?", ParamBase.ModType.PPG, 2000));
+        Assert.Equal("1", sqa.Query(":OUTP:DATA:OUTP?", ParamBase.ModType.PPG, 2000));
       });
       File.Delete(stem + ".xml");
       File.Delete(app);

@@ -127,8 +127,9 @@ namespace ElleVan.Model
             measBerVthSngl.SetScpiQueryCommandArgFormat((double value) => ((decimal)value * 1000).ToString());
             Add(measBerVthSngl);
 
-            // The PPG data output, switched on by the adjust state.
+            // The PPG data output, switched on by the adjust state; a sync leaves it as it is.
             ParamEnum dataOutput = new ParamEnum("DataOutputOnOff", 0);
+            dataOutput.SetSyncEnabled(false);
             dataOutput.AddItem("OFF", "0");
             dataOutput.AddItem("ON", "1");
             dataOutput.SetScpiSetCommandFormat(ParamBase.ScpiCmdType.Standard, ParamBase.ModType.Ppg, ":OUTP:DATA:OUTP");
