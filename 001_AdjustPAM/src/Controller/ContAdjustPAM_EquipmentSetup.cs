@@ -67,8 +67,8 @@ namespace AdjustPAM.Controller
             this.AssignControlToParamKey("LinearSelect", m_FormMain.comboBoxEquipmentOtherSelect);
             this.AssignControlToParamKey("NumberOfG0375A", m_FormMain.comboBoxNumberOfG0375A);
             m_FormMain.comboBoxEquipmentOtherSelect.Show();
-            // Layout and diagram are only recomputed from this handler; the constructor itself
-            // does not call them.
+            // Layout and diagram are recomputed from this handler, and once at the end of the
+            // constructor.
             m_FormMain.comboBoxEquipmentOtherSelect.SelectedIndexChanged += LinearSelect_SelectedIndexChanged;
             m_FormMain.comboBoxEquipmentOtherSelect.Size = new Size(155, 27);
             m_FormMain.comboBoxNumberOfG0375A.Show();
@@ -159,6 +159,9 @@ namespace AdjustPAM.Controller
             // The group box height follows the last panel; a panel added below it must update
             // this.
             m_FormMain.groupBoxEquipment.Height = panelAdditionalModules.Bottom + 5;
+
+            calcCoordinate();
+            ChangeConnectionDiagram();
         }//public ContAdjustPAM_EquipmentSetup() : base()
 
         #endregion
