@@ -59,7 +59,7 @@ namespace AdjustPAM.Measure.Adjust
             // earlier run.
             isDisplayFailDialog = true;
             UpdateMeasStatus("Setting system...");
-            Meas.StartFourthTimer(1);
+            Meas.StartWaitingTimer(1);
         }
 
         public override void Stop()
