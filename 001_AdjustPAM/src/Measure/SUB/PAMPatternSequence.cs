@@ -266,11 +266,12 @@ namespace AdjustPAM.Measure.SUB
 
             string patternName = null;
 
-            // OPT3 and OPT4 share the PPG2 pattern. Targets with no case here, such as OPT2, leave
-            // both values null and take the named-pattern branch.
+            // OPT1 and OPT2 share the first pattern, and OPT3 and OPT4 share the PPG2 pattern.
+            // Targets with no case here leave both values null and take the named-pattern branch.
             switch (target)
             {
                 case ParamBase.ModType.OPT1:
+                case ParamBase.ModType.OPT2:
                     pam4Pattern = m_PAM4SpecificPattern;
                     patternName = m_PAMPatternName;
                     break;
