@@ -293,6 +293,11 @@ namespace AdjustPAM.Measure.SubAdjust
                     {
                         isFindA = true;
                         tempPointA = this.getCTLEGain();
+                        if (tempPointA - CoarseStep < CTLE_GAIN_MIN - Epsilon)
+                        {
+                            m_currentmode = mode.SEARCH_AFTER_ERROR_FREE;
+                            tempPointB = tempPointA + DetailedStep;
+                        }
                         Meas.StartWaitingTimer(1);
                     }
                     else
@@ -551,6 +556,7 @@ namespace AdjustPAM.Measure.SubAdjust
         {
             // Resets the search state. This runs first in OnStart, so every start begins in INIT.
             m_currentmode = mode.INIT;
+            currentSearchTimes = 0;
 
             isFindA = false;
             tempPointA = 0.0;
