@@ -44,6 +44,7 @@ namespace AdjustPAM.Measure.SubAdjust
             CheckTargetEdDelayCondition();
             m_StartEdDelay = GetTargetEdDelay();
             m_EdDelay = m_StartEdDelay;
+            m_currentdirection = diretion.DOWN;
             StartBerMeasurement();
             initializeLog();
             Framework.Meas.StartWaitingTimer(200);
