@@ -469,6 +469,9 @@ namespace AdjustPAM.Measure.SubAdjust
 
             bool isErrorFree = false;
 
+            m_LeftBERItemDictionary.Clear();
+            m_RightBERItemDictionary.Clear();
+
 
 
             // A sorted copy, so the first and last error-free keys found are the lowest and
