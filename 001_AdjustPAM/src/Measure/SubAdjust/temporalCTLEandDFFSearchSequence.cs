@@ -43,7 +43,7 @@ namespace AdjustPAM.Measure.SubAdjust
         /// </summary>
         protected override void OnStart()
         {
-            // The suffix selects which skew parameter group the log reads. Any other value leaves
+            // The suffix selects which skew parameter group the search steps and the log reads. Any other value leaves
             // m_ppgKey as it was.
             switch (Models.GetParamEnum("AdjustPAM_G0376A", "PairPpg").ToString())
             {
@@ -99,21 +99,22 @@ namespace AdjustPAM.Measure.SubAdjust
             if (getCTLEGain() <= CTLE_GAIN_MIN)
             {
                 // The cast drops any fraction of the delay before it is compared and written back.
-                int tempPPGDelay = (int)Models.GetParamNum("AdjustPAM_Skew", "GlobalSkew").GetValue();
-                Models.GetParamNum("AdjustPAM_Skew", "GlobalSkew").SetValue(tempPPGDelay);
+                int tempPPGDelay = (int)Models.GetParamNum("AdjustPAM_Skew" + m_ppgKey, "GlobalSkew").GetValue();
+                Models.GetParamNum("AdjustPAM_Skew" + m_ppgKey, "GlobalSkew").SetValue(tempPPGDelay);
                 if (tempPPGDelay == 900)
                 {
                     setCTLEGain(CTLE_GAIN_MAX);
-                    Models.GetParamNum("AdjustPAM_Skew", "GlobalSkew").SetValue(50);
+                    Models.GetParamNum("AdjustPAM_Skew" + m_ppgKey, "GlobalSkew").SetValue(50);
                 }
                 else if (tempPPGDelay == 950)
                 {
                     FinishSequence(false);
+                    return;
                 }
                 else
                 {
                     setCTLEGain(CTLE_GAIN_MAX);
-                    Models.GetParamNum("AdjustPAM_Skew", "GlobalSkew").SetValue(tempPPGDelay + 100);
+                    Models.GetParamNum("AdjustPAM_Skew" + m_ppgKey, "GlobalSkew").SetValue(tempPPGDelay + 100);
                 }
             }
             else
