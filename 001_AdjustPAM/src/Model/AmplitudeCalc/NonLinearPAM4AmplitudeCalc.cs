@@ -278,7 +278,7 @@ namespace AdjustPAM.Model.AmplitudeCalc
         {
             get
             {
-                return Convert.ToInt32(Math.Floor(new double[] { TotalAmplitude * 0.35, Data1AmplitudeMax - Data3AmplitudeMin, TotalAmplitude - EnlargeEyeAmplitudeMin - ReduceEyeAmplitudeMin }.Min()));
+                return Convert.ToInt32(Math.Floor(new double[] { TotalAmplitude * 0.35, Data1AmplitudeMax - Data2AmplitudeMin, TotalAmplitude - EnlargeEyeAmplitudeMin - ReduceEyeAmplitudeMin }.Min()));
             }
         }
 
@@ -288,7 +288,7 @@ namespace AdjustPAM.Model.AmplitudeCalc
             {
                 // Data2AmplitudeMax is a double, so * 9 / 5 is a true 1.8 factor with no integer
                 // truncation.
-                return Convert.ToInt32(Math.Ceiling(new double[] { TotalAmplitude * 0.45 > Data2AmplitudeMax * 9 / 5 ? Math.Floor(TotalAmplitude * 0.22) : TotalAmplitude * 0.2, Data2AmplitudeMin, EnlargeEyeAmplitudeMin - Data2AmplitudeMax }.Max()));
+                return Convert.ToInt32(Math.Ceiling(new double[] { TotalAmplitude * 0.45 > Data2AmplitudeMax * 9 / 5 ? Math.Floor(TotalAmplitude * 0.22) : TotalAmplitude * 0.2, Data2AmplitudeMin, EnlargeEyeAmplitudeMin - Data3AmplitudeMax }.Max()));
 
             }
         }
