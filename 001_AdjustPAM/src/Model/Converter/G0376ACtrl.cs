@@ -255,7 +255,11 @@ namespace AdjustPAM.Model.Converter
         {
             get
             {
-                CTLEControlVoltage_ = Double.Parse(SendQuery("vcontp?"));
+                var res = SendQuery("vcontp?");
+                if (res != null)
+                {
+                    CTLEControlVoltage_ = Double.Parse(res);
+                }
                 return CTLEControlVoltage_;
             }
             set
@@ -277,7 +281,11 @@ namespace AdjustPAM.Model.Converter
         {
             get
             {
-                CTLEControlVoltageNegative_ = Double.Parse(SendQuery("vcontn?"));
+                var res = SendQuery("vcontn?");
+                if (res != null)
+                {
+                    CTLEControlVoltageNegative_ = Double.Parse(res);
+                }
                 return CTLEControlVoltageNegative_;
             }
             set
@@ -296,7 +304,11 @@ namespace AdjustPAM.Model.Converter
         {
             get
             {
-                UpperRefVoltage_ = Double.Parse(SendQuery("vh?"));
+                var res = SendQuery("vh?");
+                if (res != null)
+                {
+                    UpperRefVoltage_ = Double.Parse(res);
+                }
                 return UpperRefVoltage_;
             }
             set
@@ -315,7 +327,11 @@ namespace AdjustPAM.Model.Converter
         {
             get
             {
-                MiddleRefVoltage_ = Double.Parse(SendQuery("vm?"));
+                var res = SendQuery("vm?");
+                if (res != null)
+                {
+                    MiddleRefVoltage_ = Double.Parse(res);
+                }
                 return MiddleRefVoltage_;
             }
             set
@@ -334,7 +350,11 @@ namespace AdjustPAM.Model.Converter
         {
             get
             {
-                LowerRefVoltage_ = Double.Parse(SendQuery("vl?"));
+                var res = SendQuery("vl?");
+                if (res != null)
+                {
+                    LowerRefVoltage_ = Double.Parse(res);
+                }
                 return LowerRefVoltage_;
             }
             set
@@ -354,7 +374,7 @@ namespace AdjustPAM.Model.Converter
             get
             {
                 // Any reply other than "on", in any letter case, reads as false.
-                DFF_ = SendQuery("dff?").Equals("on", StringComparison.OrdinalIgnoreCase);
+                DFF_ = string.Equals(SendQuery("dff?"), "on", StringComparison.OrdinalIgnoreCase);
                 return DFF_;
             }
             set
