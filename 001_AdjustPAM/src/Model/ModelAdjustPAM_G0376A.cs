@@ -470,7 +470,8 @@ namespace AdjustPAM.Model
                     }
                     return true;
                 }
-                return false;
+                return checkG0376ASelected(param17, modelName, keyName,
+                    () => GetParam("DFF").ToString() != "0" );
             });
             Add(param16);
 
