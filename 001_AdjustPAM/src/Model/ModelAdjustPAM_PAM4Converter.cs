@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Timers;
 using System.IO;
+using System.Globalization;
 
 using Framework;
 using Framework.Param;
@@ -95,7 +96,7 @@ namespace AdjustPAM.Model
                 // The model holds millivolts and the instrument takes volts. 1500 is sent as
                 // "DATA,1.5" and 1234 as "DATA,1.234". Going through decimal keeps binary float
                 // digits out of the text.
-                return "DATA," + ((decimal)(double)x / 1000).ToString();
+                return "DATA," + ((decimal)(double)x / 1000).ToString(CultureInfo.InvariantCulture);
             } );
             target.SetScpiQueryCommandArg("DATA");
             ((ParamNum)target).SetScpiQueryCommandArgFormat( (double x) =>
@@ -111,7 +112,7 @@ namespace AdjustPAM.Model
             target2.SetScpiSetCommandFormat(ParamBase.ScpiCmdType.Level, this.m_ppgtype + 1, ":OUTPut:DATA:AMPLitude");
             ((ParamNum)target2).SetScpiSetCommandArgFormat((double x) =>
             {
-                return "DATA," + ((decimal)(double)x / 1000).ToString();
+                return "DATA," + ((decimal)(double)x / 1000).ToString(CultureInfo.InvariantCulture);
             });
             target2.SetScpiQueryCommandArg("DATA");
             ((ParamNum)target2).SetScpiQueryCommandArgFormat((double x) =>
@@ -125,7 +126,7 @@ namespace AdjustPAM.Model
             target3.SetScpiSetCommandFormat(ParamBase.ScpiCmdType.Level, ParamBase.ModType.PPG3, ":OUTPut:DATA:AMPLitude");
             ((ParamNum)target3).SetScpiSetCommandArgFormat((double x) =>
             {
-                return "DATA," + ((decimal)(double)x / 1000).ToString();
+                return "DATA," + ((decimal)(double)x / 1000).ToString(CultureInfo.InvariantCulture);
             });
             target3.SetScpiQueryCommandArg("DATA");
             ((ParamNum)target3).SetScpiQueryCommandArgFormat((double x) =>
@@ -251,7 +252,7 @@ namespace AdjustPAM.Model
                 InitAmplitude(targettype);
 
                 InitEmphasis(targettype);
-                isExecCalibration = InitCalibration(targettype);
+                isExecCalibration |= InitCalibration(targettype);
                 SetUseNoise(targettype, false);
                 
             }
@@ -284,7 +285,7 @@ namespace AdjustPAM.Model
             {
                 InitAmplitude(targettype);
 
-                isExecCalibration = InitCalibration(targettype);
+                isExecCalibration |= InitCalibration(targettype);
                 SetUseNoise(targettype, false);
             }
 
