@@ -216,6 +216,15 @@ namespace AdjustPAM.Model
                     pn.SetValue(newvalue);
                     return true;
                 }
+                // Reapplies the current value when OutputSignal leaves "1" or "3", the states in
+                // which the send condition above withholds it.
+                if (m == "AdjustPAM_Tx" + m_ppgKey && k == "OutputSignal" && t != "1" && t != "3")
+                {
+                    ParamNum pn = (ParamNum)pb;
+                    double currentvalue = pn.GetValue();
+                    pn.SetValue(currentvalue);
+                    return true;
+                }
                 return false;
             });
             Add(Data3Skew);
