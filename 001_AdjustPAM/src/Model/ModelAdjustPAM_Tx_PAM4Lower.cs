@@ -419,14 +419,14 @@ namespace AdjustPAM.Model
         /// </summary>
         public virtual void SetPPGEmaphasisLimitOver()
         {
-            ParamEnum Data1EmphasisOutputLimitState = Models.GetParamEnum("AdjustPAM_PAM4Converter", "Data1EmphasisOutputLimitState");
-            ParamEnum Data2EmphasisOutputLimitState = Models.GetParamEnum("AdjustPAM_PAM4Converter", "Data2EmphasisOutputLimitState");
-            ParamEnum Data3EmphasisOutputLimitState = Models.GetParamEnum("AdjustPAM_PAM4Converter", "Data3EmphasisOutputLimitState");
+            ParamEnum Data1EmphasisOutputLimitState = Models.GetParamEnum("AdjustPAM_PAM4Converter" + m_ppgKey, "Data1EmphasisOutputLimitState");
+            ParamEnum Data2EmphasisOutputLimitState = Models.GetParamEnum("AdjustPAM_PAM4Converter" + m_ppgKey, "Data2EmphasisOutputLimitState");
+            ParamEnum Data3EmphasisOutputLimitState = Models.GetParamEnum("AdjustPAM_PAM4Converter" + m_ppgKey, "Data3EmphasisOutputLimitState");
 
            
             
                 var cont = Conts.GetCont(
-                            "AdjustPAM_Tx_PAM4Lower")
+                            "AdjustPAM_Tx_PAM4Lower" + m_ppgKey)
                             as AdjustPAM.Controller.ContAdjustPAM_Tx_PAM4Lower;
                 // Without the controller nothing is changed, so the previous limit state stays.
                 if (cont != null)
