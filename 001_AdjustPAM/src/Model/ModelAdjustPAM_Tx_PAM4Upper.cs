@@ -509,11 +509,11 @@ namespace AdjustPAM.Model
         /// </summary>
         public virtual void SetPPGEmaphasisLimitOver()
         {
-            var p1Limit = Models.GetParamEnum("AdjustPAM_PAM4Converter", "Data1EmphasisOutputLimitState");
-            var p2Limit = Models.GetParamEnum("AdjustPAM_PAM4Converter", "Data2EmphasisOutputLimitState");
-            var p3Limit = Models.GetParamEnum("AdjustPAM_PAM4Converter", "Data3EmphasisOutputLimitState");
+            var p1Limit = Models.GetParamEnum("AdjustPAM_PAM4Converter" + m_ppgKey, "Data1EmphasisOutputLimitState");
+            var p2Limit = Models.GetParamEnum("AdjustPAM_PAM4Converter" + m_ppgKey, "Data2EmphasisOutputLimitState");
+            var p3Limit = Models.GetParamEnum("AdjustPAM_PAM4Converter" + m_ppgKey, "Data3EmphasisOutputLimitState");
 
-            var cont = Conts.GetCont("AdjustPAM_Tx_PAM4Upper") as Controller.ContAdjustPAM_Tx_PAM4Upper;
+            var cont = Conts.GetCont("AdjustPAM_Tx_PAM4Upper" + m_ppgKey) as Controller.ContAdjustPAM_Tx_PAM4Upper;
             if (cont != null)
             {
                 if (p1Limit.GetItemText() != "PASS"
