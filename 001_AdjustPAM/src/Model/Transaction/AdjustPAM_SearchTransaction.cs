@@ -62,7 +62,7 @@ namespace AdjustPAM.Model.Transaction
                     }
                     else
                     {
-                        if (moduleElement.GetModuleType() == ParamBase.ModType.DA2M48G55_TR55G)
+                        if (index == 1U && moduleElement.GetModuleType() == ParamBase.ModType.DA2M48G55_TR55G)
                             base._SetDataIFConnectKey(moduleKey, moduleElement);
                     }
                 }
