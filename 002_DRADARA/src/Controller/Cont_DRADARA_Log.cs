@@ -335,16 +335,21 @@ namespace DRADARA.Controller
         public static void WriteLogView(String logtext, Boolean isClear = false)
         {
             List<String> logbuf;
-            if (logbuf_flag)
+            bool flush;
+            lock (logbuf_lock)
             {
-                logbuf = m_logbuf_a;
+                if (logbuf_flag)
+                {
+                    logbuf = m_logbuf_a;
+                }
+                else
+                {
+                    logbuf = m_logbuf_b;
+                }
+                logbuf.Add(logtext);
+                flush = isClear || logbuf.Count > BUF_LINES;
             }
-            else
-            {
-                logbuf = m_logbuf_b;
-            }
-            logbuf.Add(logtext);
-            if (logbuf.Count > BUF_LINES)
+            if (flush)
             {
                 Form f = _Instance().m_ViewLog;
                 if (f != null && f.InvokeRequired)
@@ -358,7 +363,10 @@ namespace DRADARA.Controller
                 {
                     _Instance()._RefreshLogView(isClear);
                 }
-                logbuf.Clear();
+                lock (logbuf_lock)
+                {
+                    logbuf.Clear();
+                }
             }
         }
 
@@ -384,6 +392,8 @@ namespace DRADARA.Controller
         /// </summary>
         private void _RefreshLogView(bool isClear)
         {
+            lock (logbuf_lock)
+            {
             List<String> logbuf;
             if (logbuf_flag)
             {
@@ -430,12 +440,14 @@ namespace DRADARA.Controller
                     }
                 }
             }
+            }
         }
 
         /// <summary>
         /// BUF_LINES and MAX_LINES count lines; LOG_REFRESH_INTERVAL is in milliseconds.
         /// </summary>
         private static Boolean logbuf_flag = true;
+        private static readonly object logbuf_lock = new object();
         private const int BUF_LINES = 500;
         private const int MAX_LINES = 3000;
         private const int LOG_REFRESH_INTERVAL = 300;
