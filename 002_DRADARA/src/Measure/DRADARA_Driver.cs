@@ -216,7 +216,7 @@ namespace DRADARA.Measure
 
                 if (!IsProcessCompleted())
                 {
-                    AbortProcess();
+                    RetryAbort(trycount);
                 }
             }
             catch (InvalidOperationException)
