@@ -115,6 +115,7 @@ namespace DRADARA.Measure.ECIJTL
             if (cylatroTable.Find(i => cylatroTable.IsEnabledMeasureLine(i)) < 0)
             {
                 this.UpdateMeasStatus("No measurement points.");
+                this.m_SjEnabledBackup = null;
                 FinishMeasurement();
                 return;
             }
@@ -177,11 +178,14 @@ namespace DRADARA.Measure.ECIJTL
         public override void FinishMeasurement()
         {
             // SJ 設定を元に戻す
-            ToleranceSequencePRIVILIX restoreSequence = new ToleranceSequencePRIVILIX(this);
-            restoreSequence.SetSJAmplitude(0M, true);
-            Send(":SOUR:JITT:SJ:FREQ " + this.m_SjFreqBackup.ToString(), ParamBase.ModType.EXE, 30000);
-            restoreSequence.SetSJAmplitude((decimal)this.m_SjAmpBackup, true);
-            Send(":SOUR:JITT:SJ:ENAB " + this.m_SjEnabledBackup, ParamBase.ModType.EXE, 30000);
+            if (this.m_SjEnabledBackup != null)
+            {
+                ToleranceSequencePRIVILIX restoreSequence = new ToleranceSequencePRIVILIX(this);
+                restoreSequence.SetSJAmplitude(0M, true);
+                Send(":SOUR:JITT:SJ:FREQ " + this.m_SjFreqBackup.ToString(), ParamBase.ModType.EXE, 30000);
+                restoreSequence.SetSJAmplitude((decimal)this.m_SjAmpBackup, true);
+                Send(":SOUR:JITT:SJ:ENAB " + this.m_SjEnabledBackup, ParamBase.ModType.EXE, 30000);
+            }
 
             Models.GetModel("Report").ExecuteTransaction("SaveMeasurementDataForReport");
             base.FinishMeasurement();
