@@ -249,13 +249,16 @@ namespace DRADARA.Measure.ECIJTL {
             BERResult result = judgeError();
 
             doJTResultCheck(result);
-            // TEST_CONTINUE goes back to WaitingTimer for the next amplitude. Every status other
-            // than ESTIMATION_STOP marks the sequence failed.
+            // TEST_CONTINUE goes back to WaitingTimer for the next amplitude. ESTIMATION_STOP and
+            // TEST_FINISH complete the sequence; every other status marks it failed.
             switch (this.m_ToleranceCalculator.LastStatus) {
                 case ToleranceCalculator.TOLERANCE_STATUS.TEST_CONTINUE:
                     Framework.Meas.StartWaitingTimer(1);
                     break;
                 case ToleranceCalculator.TOLERANCE_STATUS.ESTIMATION_STOP:
+                    this.SetCompleted();
+                    break;
+                case ToleranceCalculator.TOLERANCE_STATUS.TEST_FINISH:
                     this.SetCompleted();
                     break;
                 case ToleranceCalculator.TOLERANCE_STATUS.TEST_NG:
