@@ -125,6 +125,7 @@ namespace TrainUSB.Controller
 			// Other components read the x2 availability from here, and OnDisconnected uses it to
 			// decide whether lane 1 was backed up. If the parameter is missing, nothing is
 			// published.
+			m_X2ModeAvailable = flag;
 			ParamEnum paramEnum2 = Models.GetParamEnum("Measure", "isX2ModeAvailable");
 			if (paramEnum2 != null)
 			{
@@ -189,7 +190,8 @@ namespace TrainUSB.Controller
 			// auto-sync on/off state.
 			m_Model.Send(":SENS:PATT:SYNC:THR " + m_AutoSyncThresholdBackup_Data1, ParamBase.ModType.BitErrorRate_Lane0, 30000U);
 			m_Model.Send(":SENS:PATT:SYNC:ASYN " + m_AutoSyncOnOffBackup_Data1, ParamBase.ModType.BitErrorRate_Lane0, 30000U);
-			bool flag = Models.GetParamEnum("Measure", "isX2ModeAvailable").ToString() != "0";
+			ParamEnum paramEnum = Models.GetParamEnum("Measure", "isX2ModeAvailable");
+			bool flag = paramEnum != null ? paramEnum.ToString() != "0" : m_X2ModeAvailable;
 			if (flag)
 			{
 				m_Model.Send(":SENS:PATT:SYNC:THR " + m_AutoSyncThresholdBackup_Data2, ParamBase.ModType.BitErrorRate_Lane1, 30000U);
@@ -340,5 +342,7 @@ namespace TrainUSB.Controller
 		private string m_AutoSyncOnOffBackup_Data2 = string.Empty;
 
 		private string m_AutoSyncThresholdBackup_Data2 = string.Empty;
+
+		private bool m_X2ModeAvailable;
 	}
 }
