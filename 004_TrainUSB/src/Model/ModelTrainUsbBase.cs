@@ -48,7 +48,7 @@ namespace TrainUSB.Model
     /// <summary>
     /// 小数を含み10倍して整数扱いしている数値から firmware 向けパラメータ文字列への変換
     /// </summary>
-    protected readonly System.Func<uint, string> ToStringFirmParam_double = (uint value) => { return ((double)value).ToString("F1"); };
+    protected readonly System.Func<uint, string> ToStringFirmParam_double = (uint value) => { return ((double)value / 10).ToString("F1"); };
     /// <summary>
     /// _appからの文字列を uint に変換する
     /// </summary>
