@@ -210,7 +210,7 @@ namespace TrainUSB.Model
 
             paramStr = new ParamString("BerMeasurementResult_Lane1", INVALID_RESULT);
             paramStr.SetBackgroundColor(System.Drawing.SystemColors.Control);
-            paramStr.SetScpiSetCommandFormat(ParamBase.ScpiCmdType.QUERY_WITH_NO_SETTING, ParamBase.ModType.MT1810A, ":DISP:RES:EAL:CALC PROG; :CALC:DATA:EAL");
+            paramStr.SetScpiSetCommandFormat(ParamBase.ScpiCmdType.QUERY_WITH_NO_SETTING, ParamBase.ModType.MT1811A, ":DISP:RES:EAL:CALC PROG; :CALC:DATA:EAL");
             paramStr.SetScpiQueryCommandArg("\"CURR:ER:TOT\"");
             paramStr.SetScpiQueryCommandCondition(isLane1BerEnabledCondition);
             paramStr.SetDependentParamChanged((ParamBase param, string modelName, string paramName, string newText) =>
@@ -255,7 +255,7 @@ namespace TrainUSB.Model
 
             paramStr = new ParamString("BerMeasurementErrorCount_Lane1", INVALID_RESULT);
             paramStr.SetBackgroundColor(System.Drawing.SystemColors.Control);
-            paramStr.SetScpiSetCommandFormat(ParamBase.ScpiCmdType.QUERY_WITH_NO_SETTING, ParamBase.ModType.MT1810A, ":DISP:RES:EAL:CALC PROG; :CALC:DATA:EAL");
+            paramStr.SetScpiSetCommandFormat(ParamBase.ScpiCmdType.QUERY_WITH_NO_SETTING, ParamBase.ModType.MT1811A, ":DISP:RES:EAL:CALC PROG; :CALC:DATA:EAL");
             paramStr.SetScpiQueryCommandArg("\"CURR:EC:TOT\"");
             paramStr.SetScpiQueryCommandCondition(isLane1BerEnabledCondition);
             paramStr.SetDependentParamChanged((ParamBase param, string modelName, string paramName, string newText) =>
@@ -299,7 +299,7 @@ namespace TrainUSB.Model
 
             paramStr = new ParamString("BerMeasurementTotalBits_Lane1", INVALID_RESULT);
             paramStr.SetBackgroundColor(System.Drawing.SystemColors.Control);
-            paramStr.SetScpiSetCommandFormat(ParamBase.ScpiCmdType.QUERY_WITH_NO_SETTING, ParamBase.ModType.MT1810A, ":DISP:RES:EAL:CALC PROG; :CALC:DATA:EAL");
+            paramStr.SetScpiSetCommandFormat(ParamBase.ScpiCmdType.QUERY_WITH_NO_SETTING, ParamBase.ModType.MT1811A, ":DISP:RES:EAL:CALC PROG; :CALC:DATA:EAL");
             paramStr.SetScpiQueryCommandArg("\"CURR:CC:TOT\"");
             paramStr.SetScpiQueryCommandCondition(isLane1BerEnabledCondition);
             paramStr.SetDependentParamChanged((ParamBase param, string modelName, string paramName, string newText) =>
