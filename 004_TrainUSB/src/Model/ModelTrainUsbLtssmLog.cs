@@ -78,6 +78,16 @@ namespace TrainUSB.Model
             if (null != m_LtssmLogReadingThread)
             {
                 StopLtssmLogReading();
+                // The old thread may be waiting for the UI thread to update the view, so the UI
+                // thread handles its messages while it waits for the old thread to end.
+                System.Windows.Forms.Form mainView = Conts.GetMainView();
+                while (!m_LtssmLogReadingThread.Join(1))
+                {
+                    if (mainView != null && !mainView.InvokeRequired)
+                    {
+                        System.Windows.Forms.Application.DoEvents();
+                    }
+                }
             }
 
             // Clears a stop request left from an earlier run before the new thread starts.
@@ -157,8 +167,8 @@ namespace TrainUSB.Model
                     string rep1 = Query(string.Format(":LTR:STAT:LOGL? {0},{1}", 1, logPosition1), MOD_SCPI_LTSSM_LOG, 30000u);
                     string rep2 = Query(string.Format(":LTR:STAT:LOGL? {0},{1}", 2, logPosition2), MOD_SCPI_LTSSM_LOG, 30000u);
 
-                    long time1 = long.Parse(rep1.Substring(0, rep1.IndexOf(',')));
-                    long time2 = long.Parse(rep2.Substring(0, rep2.IndexOf(',')));
+                    long time1 = ParseLogTime(rep1);
+                    long time2 = ParseLogTime(rep2);
                     // Timestamps are compared raw, before weighting, and the lane with the smaller
                     // one is taken. Only that lane's position moves on.
                     if (time1 > time2)
@@ -278,6 +288,16 @@ namespace TrainUSB.Model
         }
 
         /// <summary>
+        /// Raw timestamp of a reply, or -1 when the first field is missing or not a number.
+        /// </summary>
+        private static long ParseLogTime(string rep)
+        {
+            int comma = rep.IndexOf(',');
+            long t;
+            return (comma >= 0 && long.TryParse(rep.Substring(0, comma), out t)) ? t : -1;
+        }
+
+        /// <summary>
         /// One table row. Time and DeltaTime hold ulong.MaxValue for an unparsable reply.
         /// </summary>
         private class LtssmLogFileEntry
@@ -310,9 +330,10 @@ namespace TrainUSB.Model
             {
                 LtssmLogFileEntry ret;
                 string[] item = logEntry.Split(new char[] {','});
-                // A reply with fewer than four comma-separated fields becomes a placeholder row
-                // with MaxValue times and dash strings.
-                if (item.Length < 4)
+                // A reply with fewer than four comma-separated fields, or with a first field that
+                // is not a number, becomes a placeholder row with MaxValue times and dash strings.
+                ulong rawTime;
+                if (item.Length < 4 || !ulong.TryParse(item[0], out rawTime))
                 {
                     ret = new LtssmLogFileEntry()
                     {
@@ -329,7 +350,7 @@ namespace TrainUSB.Model
                 {
                     ret = new LtssmLogFileEntry()
                     {
-                        Time = ulong.Parse(item[0]) * TIMESTAMP_WEIGHTING,
+                        Time = rawTime * TIMESTAMP_WEIGHTING,
                         DeltaTime = 0,
                         Lane0State = item[1],
                         Lane1State = string.Empty,
