@@ -364,10 +364,10 @@ namespace TrainUSB.Model
             Timeout_PollingLBPM_parm.SetEnable(false);
 
             // The register holds tenths away from 12, with the sign in bit 6 (64). Example: 11.5
-            // gives -5, stored as 5 | 64 = 69; reading 69 gives -0.5 + 12 = 11.5. The cast
-            // truncates toward zero rather than rounding.
+            // gives -5, stored as 5 | 64 = 69; reading 69 gives -0.5 + 12 = 11.5. The tenths
+            // are rounded to the nearest integer before the cast.
             var x_Timeout_PollingLBPM = new DirectModuleAccess_Int("USB_TOUT_TOL_POLL_LBPM",
-                (text) => ToFpgaValue((long)((double.Parse(text) - 12) * 10), 6),
+                (text) => ToFpgaValue((long)Math.Round((double.Parse(text) - 12) * 10), 6),
                 (value) => ((ToAppValue(value, 6) / 10d) + 12).ToString("F1"));
             Timeout_PollingLBPM_parm.SetDirectModuleAccess(ModType.CTLE, x_Timeout_PollingLBPM);
             Timeout_PollingLBPM_parm.SetDirectModuleAccess(ModType.MONITOR, x_Timeout_PollingLBPM);
