@@ -1581,9 +1581,11 @@ namespace Framework
                     }
                 }
             }
-            // Grouping by module is what lets Compaction merge commands. List.Sort is not a stable
-            // sort, so commands for the same module may not keep parameter order once sorted.
-            commandList.Sort((x, y) => x.ModuleType.CompareTo(y.ModuleType));
+            // Grouping by module is what lets Compaction merge commands. OrderBy is a stable
+            // sort, so commands for the same module keep parameter order once sorted.
+            var sortedCommands = commandList.OrderBy(x => x.ModuleType).ToList();
+            commandList.Clear();
+            commandList.AddRange(sortedCommands);
             commandList.Compaction();
 
             foreach (var command in commandList)
