@@ -247,12 +247,16 @@ namespace Framework.Param
                     LfRC = true;
                 }
                 // Drops surplus lists before the loop so indexes past the source's count are never
-                // touched. When this instance has fewer lists than the source, the loop below
-                // indexes past the end and throws.
+                // touched. When this instance has fewer lists than the source, empty lists are
+                // added so the loop below stays in range.
                 if (this.m_Items.Count > p.m_Items.Count) {
                         this.m_Items.RemoveRange(p.m_Items.Count, this.m_Items.Count - p.m_Items.Count);
                         LfRC = true;
                     }
+                while (this.m_Items.Count < p.m_Items.Count) {
+                    this.m_Items.Add(new List<ITEM>());
+                    LfRC = true;
+                }
                 for (int i = 0; i < p.m_Items.Count; i++) {
                     if (this.m_Items[i].Count != p.m_Items[i].Count) {
                         LfRC = true;
@@ -647,10 +651,10 @@ namespace Framework.Param
         public override void SetDefault() {
             if (m_IgnoreInitialize) return;
             Models.Log.WriteLine("ParamEnum#SetDefault()", "Initialize: " + GetParamKey());
-            // The value is set before the list is switched, so the default index is looked up in
-            // whichever list was active.
-            SetText(m_Defval.ToString());
+            // The list is switched before the value is set, so the default index is looked up in
+            // the default list.
             this.SetIndexOfMultiEnum(m_DefMultival);
+            SetText(m_Defval.ToString());
         }
         public void SetDefault(int def)
         {
