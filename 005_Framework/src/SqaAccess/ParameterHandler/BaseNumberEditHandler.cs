@@ -49,6 +49,7 @@ namespace Framework.SqaAccess.ParameterHandler {
 		/// in one send.
 		/// </summary>
 		void onValueChange(object sender, EventArgs e) {
+			if (SuppressEvents) return;
 			m_Timer.Stop();
 			m_Timer.Start();
 		}
