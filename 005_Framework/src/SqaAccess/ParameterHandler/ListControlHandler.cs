@@ -95,7 +95,7 @@ namespace Framework.SqaAccess.ParameterHandler
       {
         ListControl = listcontrol;
       }
-      public bool HasValue { get { return ListControl.SelectedIndex >= 0; } }
+      public bool HasValue { get { return ListControl.SelectedIndex >= 0 && !object.Equals(ListControl.SelectedValue, -1); } }
       public void SetItemList(IEnumerable<Parameter.ListItem> item_list)
       {
         List<ItemObject> items = new List<ItemObject>();
