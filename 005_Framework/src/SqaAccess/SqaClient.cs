@@ -1771,7 +1771,10 @@ namespace Framework.SqaAccess
         private static byte[] bytesFromPointer(IntPtr data_ptr, int data_size)
         {
             byte[] bytes = new byte[data_size];
-            System.Runtime.InteropServices.Marshal.Copy(data_ptr, bytes, 0, data_size);
+            if (data_size > 0)
+            {
+                System.Runtime.InteropServices.Marshal.Copy(data_ptr, bytes, 0, data_size);
+            }
             return bytes;
         }
 
