@@ -352,7 +352,7 @@ namespace Framework
             //STOP中コマンドを発行すると自動調整にエラーがおこるため確認後にstopコマンド発行
             if (AutoAdjustState == "1")
             {
-                Send(":SENSe:MEASure:AADJust32:STOP", ParamBase.ModType.ED);
+                Send(":SENSe:MEASure:AADJust32:STOP", ParamBase.ModType.MEASUREMENT);
             }
             
             //一部モジュールの初期化に時間がかかるので1秒待つ
