@@ -166,8 +166,7 @@ namespace Framework.View
 
 
 		/// <summary>
-		/// The accessor takes a 16-bit ID. Convert.ToUInt16 throws OverflowException for any ID
-		/// above FFFF.
+		/// The accessor takes a 16-bit ID, so the box goes up to FFFF only.
 		/// </summary>
 		private DirectModuleAccess getXItemAccessor()
 		{
@@ -303,7 +302,7 @@ namespace Framework.View
       this.numericUpDownRegId.Hexadecimal = true;
       this.numericUpDownRegId.Location = new System.Drawing.Point(98, 211);
       this.numericUpDownRegId.Maximum = new decimal(new int[] {
-            -1,
+            65535,
             0,
             0,
             0});
