@@ -117,7 +117,7 @@ namespace ElleVan.Controller
                          return true;
                      }
                      
-                     return true;
+                     return false;
                   };
             AssignControlToMeasure( buttonName1, button1, button1Text1, button1Text2, specialState1 );
             SetLinkCtrl( m_FormMain.menuStripMain   , null );
