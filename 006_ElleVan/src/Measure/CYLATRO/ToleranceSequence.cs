@@ -708,8 +708,8 @@ namespace ElleVan.Measure.CYLATRO
                 // FECが有効
                 if (m_ErrUnit == ErrUnit.RATE_UCW || m_ErrUnit == ErrUnit.COUNT_UCW)
                 {
-                    ucwRateBER = Query(":CALCulate:DATA:EALarm? \"CURRent:FEC:UCW:ER:TOTal\"", ParamBase.ModType.ED, 30000);
-                    ucwErrorRateCount = Query(":CALCulate:DATA:EALarm? \"CURRent:FEC:UCW:EC:TOTal\"", ParamBase.ModType.ED, 30000);
+                    ucwRateBER = Query(":CALCulate:DATA:EALarm? \"CURRent:FEC:UCW:ER:TOTal\"", edModType, 30000);
+                    ucwErrorRateCount = Query(":CALCulate:DATA:EALarm? \"CURRent:FEC:UCW:EC:TOTal\"", edModType, 30000);
                     lstCWRatgeBER = QueryCW();
 
                     SetCWValue(lstCWRatgeBER);
@@ -895,7 +895,8 @@ namespace ElleVan.Measure.CYLATRO
                     // PPGのOpeBitRateとEDのCapture Freqと6000ppmを比較する
                     double ppgOpebitrate = Models.GetParamNum("SetSQA", "PpgOpeBitrate").GetValue();
                     string freqCount = Query(":CALCulate:DATA:EALarm? \"CURRent:FREQuency\"", GetEdModType(), 30000);
-                    double edFreqCount = double.Parse(freqCount);
+                    double edFreqCount = ((freqCount == ERROR_BER) || (freqCount == ERROR_BER_CORBA))
+                        ? 0.0 : double.Parse(freqCount);
                     // PpgOpeBitrate is in Gbit/s. rate * 6000 equals 6000 ppm of rate * 1e6, and
                     // both are in the kHz named in the logs. Example: at 32 Gbit/s the rate
                     // becomes 32,000,000 and the limit 192,000. An ED reading of 31,800,000
