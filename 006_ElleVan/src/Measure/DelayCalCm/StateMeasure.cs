@@ -548,7 +548,7 @@ namespace ElleVan.Measure.DelayCalCm
             Send(":EMPH:PRES:SWIT:TAP6 1", Framework.Param.ParamBase.ModType.DATA_A);
 
             //The dcal_standard list is different between lane
-            string dcal_t = m_DelayCalList[m_DelayCalResultList[m_Lane].Count].ToString();
+            string dcal_t = m_DelayCalList[m_DelayCalResultList[m_Lane].Count].ToString(CultureInfo.InvariantCulture);
             string dcal_std = m_DelayCalListPPG[m_DelayCalResultList[m_Lane].Count];
 
             // The double 5 formats as "5", so only the 5 Gb/s entry selects DEL2; every other rate
@@ -839,6 +839,7 @@ namespace ElleVan.Measure.DelayCalCm
                     Send(":SOURce:JITTer:SSC:ENABle " + m_SscBackup, Framework.Param.ParamBase.ModType.JIT);
                     Send(":SOURce:JITTer:RJ:ENABle " + m_RjBackup, Framework.Param.ParamBase.ModType.JIT);
                     Send(":SOURce:JITTer:EXTJ:ENABle " + m_ExtBackup, Framework.Param.ParamBase.ModType.JIT);
+                }
 
                     SendPPGBitrateStandard(m_PPGBitrateSpecBackup, Framework.Param.ParamBase.ModType.DATA_A);
 
@@ -865,6 +866,8 @@ namespace ElleVan.Measure.DelayCalCm
                     }
                     catch (Framework.Remotes.ScpiCommandException) { }
 
+                if (m_JitterKey.ToString() != "None")
+                {
                     try
                     {
                         Send(":SOURce:JITTer:SJ2:ENABle " + m_Sj2Backup, Framework.Param.ParamBase.ModType.JIT);
