@@ -292,9 +292,9 @@ namespace ElleVan.Measure.SUB
                     break;
             }
 
-            // The direct cast requires the DATAIF key to be a ConnectKeyDataIFModule; any other
-            // type throws here instead of reaching the check below.
-            ConnectKeyDataIFModule ConnectDataIFModule = (ConnectKeyDataIFModule)Models.ModuleManager.GetConnectKey(Param.ParamBase.ModType.DATAIF);
+            // Null unless the DATAIF key is a ConnectKeyDataIFModule; the check below then reports
+            // the search as disabled.
+            ConnectKeyDataIFModule ConnectDataIFModule = Models.ModuleManager.GetConnectKey(Param.ParamBase.ModType.DATAIF) as ConnectKeyDataIFModule;
 
             // Null unless the DataIF module is a PAM4 module; used only for the message text.
             ConnectKeyPAM4Module ConnectPAM4Module = ConnectDataIFModule as ConnectKeyPAM4Module;
