@@ -91,6 +91,11 @@ namespace ElleVan.Measure.SUB
             m_LeastMeasCount = 0;
             // BER測定モードの設定
             SetCtleBerMeas();
+            if (m_isStart == false)
+            {
+                SetCompleted();
+                return;
+            }
 
             // サブシーケンス個別処理移行
             Meas.StartWaitingTimer(500);    // 500はJTL側との整合性
