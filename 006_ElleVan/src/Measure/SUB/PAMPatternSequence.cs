@@ -140,6 +140,7 @@ namespace ElleVan.Measure.SUB
                                               MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1, null);
                         }
                         Stop();
+                        return;
                     }
                 }
                 else
