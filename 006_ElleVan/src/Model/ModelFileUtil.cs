@@ -389,9 +389,9 @@ namespace ElleVan.Model
                 //  ※約数は0以上の値を持つ
                 double omit3Itemsts = (Math.Log((double)freq10 / 1000) / Math.Log(10));
                 long val2;
-                if (!omit3Itemsts.ToString().Contains("."))
+                if (!omit3Itemsts.ToString(System.Globalization.CultureInfo.InvariantCulture).Contains("."))
                 {
-                    val2 = long.Parse(omit3Itemsts.ToString());
+                    val2 = long.Parse(omit3Itemsts.ToString(System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else
                 {
