@@ -984,8 +984,8 @@ namespace ElleVan.Model
         }
 
         /// <summary>
-        /// Writes one eye's display values to the unit through the common set parameters. It
-        /// returns false if a SCPI command fails.
+        /// Writes one eye's display values to the unit through the common or per-eye set
+        /// parameters. It returns false if a SCPI command fails.
         /// </summary>
         public bool SetPAMVthDelay(ED_PAMType pamtype)
         {
@@ -1004,9 +1004,14 @@ namespace ElleVan.Model
                 string srcDataKey;
                 string srcXdataKey;
                 string srcDelayKey;
-                // The common set keys are used, so every eye writes through the same
-                // DATA/XDATA/delay commands.
+                // The common set keys are used, except that modulation type "1" writes DATA/XDATA
+                // through the per-eye commands. The delay always uses the common set command.
                 GetPAMVthDelayParamKey(PARAM_SCPIType.SET_COMMAND, out srcDataKey, out srcXdataKey, out srcDelayKey);
+                if (Models.GetParamEnum("SetSQA", "ModulationType").ToString() == "1")
+                {
+                    string eyeDelayKey;
+                    GetPAMVthDelayParamKey(PARAM_SCPIType.SET_COMMAND, pamtype, out srcDataKey, out srcXdataKey, out eyeDelayKey);
+                }
                 // Over 1 Voltage(DATA) Set
                 // Is site enable --> default value set
                 GetParamEnum("PAMSetAmplifiersDifferential").SetTextWithoutDependency("");
