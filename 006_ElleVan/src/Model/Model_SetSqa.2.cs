@@ -544,7 +544,7 @@ namespace ElleVan.Model
                 (p) =>
                 {
                     // Calculate BER 10^(-12) Random jitter coefficient
-                    double bitRate = outputBitrateMonitor.GetDefault(); /* Gbit/s unit */
+                    double bitRate = outputBitrateMonitor.GetValueDouble(); /* Gbit/s unit */
                     double bitPeriod = (1000.0 / bitRate); /* [ps] */
                     double ui = rjAmplitudePsSigma.GetValueDouble() / bitPeriod;
                     rjAmplitude.SetValue(ui * 14.069);
@@ -2255,7 +2255,7 @@ namespace ElleVan.Model
             paramPatternPrbsLengthPpg.SetSyncEnabled(false);
             paramPatternPrbsLengthPpg.SetScpiSetCommandFormat(
                 ParamBase.ScpiCmdType.SystemDefine,
-                ParamBase.ModType.Ed,
+                ParamBase.ModType.Ppg,
                 ":SOURce:PATTern:PRBS:LENGth");
             List<string> ppgPrbsLengthList = new List<string> { "7",
                 "9", "10",
@@ -2264,7 +2264,7 @@ namespace ElleVan.Model
                 "23", "31" };
 
             paramPatternPrbsLengthPpg.SetDirectModuleAccess(
-                ParamBase.ModType.Ed,
+                ParamBase.ModType.Ppg,
                 new DirectModuleAccess_Int(
                     "PTN_PRBS_LEN",
                     (value) => ppgPrbsLengthList.IndexOf(value),
