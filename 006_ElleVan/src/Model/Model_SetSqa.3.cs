@@ -324,6 +324,8 @@ namespace ElleVan.Model
             // simply to false, so a caller that had them disabled keeps that setting.
             bool bSave = Models.GetDisableDependency();
             Models.SetDisableDependency(true);
+            try
+            {
             //G0588A : Operation Bitrate
             //G0587A : Data Pattern Generator
 
@@ -356,7 +358,11 @@ namespace ElleVan.Model
                 if (bitrate != operation_bitrate)
                     SendScpiCommand("InputClockRate");
             }
-            Models.SetDisableDependency(bSave);
+            }
+            finally
+            {
+                Models.SetDisableDependency(bSave);
+            }
 
 
             // These queries run after dependencies are restored, so their dependents update
