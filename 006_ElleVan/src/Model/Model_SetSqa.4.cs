@@ -850,8 +850,8 @@ namespace ElleVan.Model
                     string modulationType = Models.GetParamEnum("SetSQA", "ModulationType").ToString();
                     
                     // Modulation "1" takes priority whatever the mode. Normal layout needs both
-                    // mode and modulation at "0". Otherwise the PAM layout is chosen only when the
-                    // changed value is "1". Any other case keeps the current layout.
+                    // mode and modulation at "0". Otherwise the PAM layout is chosen when the
+                    // changed value is "1" or the mode is "1". Any other case keeps the current layout.
                     if (modulationType == "1")
                     {
                         ((Cont_SetSqa)Conts.GetCont("SetSQA")).CallCylatroTable_Setup_ModlationPAM4();
@@ -866,7 +866,7 @@ namespace ElleVan.Model
                         pd.SetDisplayListMaker(new Framework.Param.ParamList.DisplayListMaker(Param_CylatroTable.DisplayListMakeFuncForNormal));
                         Models.GetParamList("SetSQA", "CylatroTable").SetDisplayListMaker(new Framework.Param.ParamList.DisplayListMaker(Param_CylatroTable.DisplayListMakeFuncForNormal));
                     }
-                    else if (t == "1")
+                    else if (t == "1" || measTypeSelect == "1")
                     {
                         ((Cont_SetSqa)Conts.GetCont("SetSQA")).CallCylatroTable_Setup_PAM();
                         pd.SetDisplayListMaker(new Framework.Param.ParamList.DisplayListMaker(Param_CylatroTable.DisplayListMakeFuncForPAM4));
