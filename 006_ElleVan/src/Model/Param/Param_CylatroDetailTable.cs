@@ -286,12 +286,13 @@ namespace ElleVan.Model.Param
 
                         // Sync Loss is detected in one of two ways, chosen by the
                         // CylatroDetectionUnitBackup setting. When it is "1", the formatted text is
-                        // compared with the text of the CylatroErrorCount maximum. Otherwise the raw
-                        // value is compared with ERROR_RATE_MAX (10). In either UCW mode,
-                        // errorValue holds the UCW value while error_Rase holds the formatted
-                        // Error_Rate, so the two tests look at different quantities.
+                        // compared with the text of the CylatroErrorCount maximum. Otherwise a rate
+                        // is compared with ERROR_RATE_MAX (10): the raw value in rate modes, and
+                        // Error_Rate in count modes. In UCW_Rate mode, errorValue holds the UCW
+                        // value while error_Rase holds the formatted Error_Rate, so the two tests
+                        // look at different quantities.
                         if ((error_Rase == Models.GetParamNum("SetSQA", "CylatroErrorCount").GetMax().ToString() && Models.GetParamEnum("SetSQA", "CylatroDetectionUnitBackup").ToString() == "1")
-                            || (errorValue == ERROR_RATE_MAX && Models.GetParamEnum("SetSQA", "CylatroDetectionUnitBackup").ToString() != "1"))
+                            || (((position == Param_CalcTotalBERList.BER_POSITION.Error_Count || position == Param_CalcTotalBERList.BER_POSITION.UCW_Count) ? berItem.GetBER(Param_CalcTotalBERList.BER_POSITION.Error_Rate) : errorValue) == ERROR_RATE_MAX && Models.GetParamEnum("SetSQA", "CylatroDetectionUnitBackup").ToString() != "1"))
                         {
                             // エラーの時
                             detialList = new List<string>() {
