@@ -776,7 +776,7 @@ namespace ElleVan.Model.Param
                 dispElementList.Add(new DisplayList.DisplayElement("LowerLimit"));
                 dispElementList.Add(new DisplayList.DisplayElement("MeasUI"));
                 dispElementList.Add(new DisplayList.DisplayElement("Judge"));
-                dispElementList.Add(new DisplayList.DisplayElement("MeasUI"));
+                dispElementList.Add(new DisplayList.DisplayElement("Item"));
                 dispElementList.Add(new DisplayList.DisplayElement("EstimateUI"));
                 dispElementList.Add(new DisplayList.DisplayElement("EstimateR2"));
                 dispElementList.Add(new DisplayList.DisplayElement("EstimateJudge"));
