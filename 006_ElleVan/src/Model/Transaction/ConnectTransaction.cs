@@ -276,6 +276,12 @@ namespace ElleVan.Model.Transaction
                         Models.Log.WriteLine("SqaCorba", ex.Message);
                     }
                 }
+                catch (Exception)
+                {
+                    // Operate MP1900A control inhibition Release
+                    MP1900AConts.UpdateViewInhibit(false);
+                    throw;
+                }
 
                 // Connected is published only after the plug-in connect and the SQA attempt,
                 // whether or not SQA succeeded.
@@ -1045,7 +1051,7 @@ namespace ElleVan.Model.Transaction
             ModType type = ModType.ED;
             ConnectKey connectKey = ModuleManager.GetConnectKey(type);
             ConnectKey connectkeyEdModule = ModuleManager.GetConnectKey(ModType.ED);
-            ConnectKeyDataIFModule connectKeyModule = connectkeyEdModule as ConnectKeyDataIFModule;
+            ConnectKeyModule connectKeyModule = connectkeyEdModule as ConnectKeyModule;
             String cmd = string.Format(":SYST:MOD? {0}", connectKeyModule.SlotNo);
             String version = Models.GetModel("SetSQA").Query(cmd, type, 30000);
 
