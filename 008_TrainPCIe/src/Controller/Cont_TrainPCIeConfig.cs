@@ -117,6 +117,7 @@ namespace TrainPCIe.Controller
 					Meas.SetBerMeasState(Meas.BState.BERS_WAITSTART);
 					m_UCtrlPCIe.buttonBerMeasStart.Show();
 					m_UCtrlPCIe.checkBoxResultMore.Show();
+					m_UCtrlPCIe.checkBoxBerMonitor.Show();
 					Models.GetParamEnum("TrainPCIeConfig", "BerMonitor").SetEnable(true);
 				}
 
