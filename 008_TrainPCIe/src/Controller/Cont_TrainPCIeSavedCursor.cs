@@ -50,8 +50,8 @@ namespace TrainPCIe.Controller
         }
 
         /// <summary>
-        /// Closing the form, by its button or any other way, is the only place where form edits are
-        /// written back to the model.
+        /// Closing the form, by its button or any other way, writes form edits back to the model,
+        /// as Save does before it writes the file.
         /// </summary>
         void _FormClose(object sender, EventArgs e)
         {
@@ -286,8 +286,12 @@ namespace TrainPCIe.Controller
                     var filename = sfd.FileName;
                     Model_TrainPCIeSavedCursor model = (Model_TrainPCIeSavedCursor)m_Model;
 
-                    // Writes what the model holds. Edits still in the open form reach the model
-                    // only when the form closes.
+                    // Writes what the model holds. Edits in the open form are copied to the model
+                    // first.
+                    if (m_FormSavedCursor.Visible)
+                    {
+                        updateSavedCursorViewtoModel();
+                    }
                     if (model.SaveCursorTable(filename))
                     {
                         Models.SetFileDialogPath(filename);
