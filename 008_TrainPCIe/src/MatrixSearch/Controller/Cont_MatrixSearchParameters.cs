@@ -12,7 +12,7 @@ namespace TrainPCIe.MatrixSearch.Controller
 
         private View.Form_Prompt m_FormPrompt;
         /// <summary>
-        /// Holds the operator's last prompt answer: true after OK, false after Abort.
+        /// Holds the operator's last prompt answer: true after OK, false after Abort or the close box.
         /// ShowPromptMessage returns it.
         /// </summary>
         private bool m_OK_Cancel;
@@ -228,6 +228,7 @@ namespace TrainPCIe.MatrixSearch.Controller
 
         private void _ShowPromptMessage(string title, string message, System.Action callback)
         {
+            m_OK_Cancel = false;
             m_FormPrompt.Title = title;
             m_FormPrompt.Message = message;
             // The callback is kept in Tag and run by _ClosePromptMessage after the prompt is
@@ -285,7 +286,7 @@ namespace TrainPCIe.MatrixSearch.Controller
             if(e.CloseReason == System.Windows.Forms.CloseReason.UserClosing && e.Cancel)
             {
                 // The close box hides the prompt and runs the callback through the same path as
-                // the buttons, but it leaves m_OK_Cancel unchanged.
+                // the buttons, but it leaves m_OK_Cancel at the false set when the prompt was shown.
                 e.Cancel = true;
                 ClosePromptMessage();
             }
