@@ -26,6 +26,7 @@ namespace TrainPCIe.MatrixSearch.Measure.SUB
         int m_CurrentX;
         int m_CurrentY;
         int m_BerMeasRemain;
+        bool m_NoCellLeft;
 
         public MatrixSequence(StateBase parent)
             : base(parent)
@@ -35,8 +36,9 @@ namespace TrainPCIe.MatrixSearch.Measure.SUB
         protected override void OnStart()
         {
             // With no cell left to measure, the counter and instrument setup are skipped, but the
-            // waiting timer still starts so the sequence moves on through WaitingTimer.
-            if (!SetStartingCellPosition()) {
+            // waiting timer still starts so the sequence moves on through WaitingTimer, which completes it.
+            m_NoCellLeft = !SetStartingCellPosition();
+            if (m_NoCellLeft) {
                 Meas.StartWaitingTimer(1);
                 return;
             }
@@ -60,6 +62,11 @@ namespace TrainPCIe.MatrixSearch.Measure.SUB
 
         public override void WaitingTimer()
         {
+            if (m_NoCellLeft) {
+                SetCompleted();
+                return;
+            }
+
             UpdateProgress();
 
             P params_ = StateUtil.GetMeasuringMatrixParam();
