@@ -300,7 +300,7 @@ namespace TrainPCIe.MatrixSearch.View {
         scroll.Minimum = 0;
         scroll.Maximum = total_size - 1;
         scroll.SmallChange = 1;
-        scroll.LargeChange = page_size;
+        scroll.LargeChange = Math.Max(page_size, 0);
       }
     }
 
