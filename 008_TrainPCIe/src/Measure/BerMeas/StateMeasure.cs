@@ -187,6 +187,7 @@ namespace TrainPCIe.Measure.BerMeas
       {
         // Any failure while writing the period ends this run with no result.
         this._FailedToConnectFinish();
+        return;
       }
       // --- Setting the Add Error Button as Enable
       ((Controller.Cont_TrainPCIe)Framework.Conts.GetCont(Param.ParamGroupMenu.TrainPCIe)).SetEnableforAddErrorButtons(true);
