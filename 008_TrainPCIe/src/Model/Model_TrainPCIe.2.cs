@@ -523,7 +523,7 @@ namespace TrainPCIe.Model
                 param.AddItem("Loopback", "LPBK");
                 // The item argument is appended to the REQ command. Every state except Loopback
                 // therefore also sends a second command that turns loopback through off.
-                param.AddItem("L0", "LPBK;:LTR:STAT:LPBK:THRU OFF");
+                param.AddItem("L0", "L0;:LTR:STAT:LPBK:THRU OFF");
                 param.AddItem("HotReset", "HOTR;:LTR:STAT:LPBK:THRU OFF");
                 param.AddItem("Disabled", "DIS;:LTR:STAT:LPBK:THRU OFF");
                 param.AddItem("PollingComliance", "PCOM;:LTR:STAT:LPBK:THRU OFF");
