@@ -177,6 +177,12 @@ namespace TrainPCIe.Model
             int validLogCountInSQA;
             int.TryParse( respose, out validLogCountInSQA );
             int currentLogCount = LtssmLogTable.GetItemsSize();
+            // A lone placeholder row stands for an empty log and is not counted as an entry.
+            if ( ( currentLogCount == 1 ) && ( LtssmLogTable.GetItem( 0, 0 ) == "0" ) && ( LtssmLogTable.GetItem( 2, 0 ) == NO_ERROR ) )
+            {
+                ClearListItems( "LtssmLogTable" );
+                currentLogCount = 0;
+            }
             if ( currentLogCount > 0 )
             {
                 validLogCountInSQA -= currentLogCount;
