@@ -84,7 +84,7 @@ namespace TrainPCIe.Model
                 param_LtssmStateRxResult.SetScpiSetCommandFormat(ParamBase.ScpiCmdType.DIRECT, ParamBase.ModType.ANT_TRAIN_PCIE, TrainPCIeParameter.LinkCommon.CurrentLtssmStateRx.RemoteComannd);
                 this.Add(param_LtssmStateRxResult);
                 var e = new DirectModuleAccess_XItem(TrainPCIeParameter.LinkCommon.CurrentLtssmStateRx.CorbaKey, null
-                    , (uint number) => param_LtssmStateRxResult.GetItems().Find(item => item.ScpiArg == number.ToString()).ItemIndex.ToString());
+                    , (uint number) => param_LtssmStateRxResult.GetItems().Find(item => item.ScpiArg == number.ToString())?.ItemIndex.ToString() ?? "0");
                 param_LtssmStateRxResult.SetDirectModuleQuery(ParamBase.ModType.ANT_TRAIN_PCIE, e);
             }
         }
