@@ -128,9 +128,9 @@ namespace TrainPCIe.Model
             ParamDouble p_Model_TrainPCIeTimeout_6 = new ParamDouble("CfgCompleteTimeout", 2, 3, 1, 1, 0.1);
             p_Model_TrainPCIeTimeout_6.SetScpiSetCommandFormat(ParamBase.ScpiCmdType.ChSet, ParamBase.ModType.DPM, ":LTR:TIM:CFG:COMP");
             p_Model_TrainPCIeTimeout_6.SetScpiSetCommandArgFormat(delegate (double x) { return (10 * (x - 2)).ToString("F0"); });
-            // Only this parameter also sets a query argument format, and its arithmetic differs
-            // from the set delegate above it.
-            p_Model_TrainPCIeTimeout_6.SetScpiQueryCommandArgFormat(delegate (double x) { return (10 * (x + 2)).ToString("F0"); });
+            // Only this parameter also sets a query argument format: it turns the register value of
+            // a query reply back into seconds, the inverse of the set delegate above it.
+            p_Model_TrainPCIeTimeout_6.SetScpiQueryCommandArgFormat(delegate (double x) { return (x / 10 + 2).ToString("F1", System.Globalization.CultureInfo.InvariantCulture); });
             Converter converter_Model_TrainPCIeTimeout_6 = new Converter(p_Model_TrainPCIeTimeout_6);
             DirectModuleAccess_XItem da_Model_TrainPCIeTimeout_6 = new DirectModuleAccess_XItem(3285, converter_Model_TrainPCIeTimeout_6.toFirmValueFunc(), converter_Model_TrainPCIeTimeout_6.toAppValueFunc());
             p_Model_TrainPCIeTimeout_6.SetDirectModuleAccess(ParamBase.ModType.DPM, da_Model_TrainPCIeTimeout_6);
