@@ -837,7 +837,8 @@ namespace TrainPCIe.SCPI
                 delegate(List<string> arg)
                 {
                     if (arg.Count != 1) { return CmdBase.RET.ERR_108; }
-                    float Num = float.Parse(arg[0]);
+                    float Num;
+                    if (!float.TryParse(arg[0], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out Num)) { return CmdBase.RET.ERR_220; }
                     if(Num == -6.0 || Num == -3.5){
                         ParamEnum pe = GetParamEnum("TrainPCIe", "DeemphasisForGen2");
                         if (pe.GetEnable() == false) { return CmdBase.RET.ERR_221; }
@@ -1852,6 +1853,8 @@ namespace TrainPCIe.SCPI
                     {
                         return CmdBase.RET.ERR_221;
                     }
+                    int c1, c2, c3;
+                    if(!int.TryParse(arg[1],out c1) || !int.TryParse(arg[2],out c2) || !int.TryParse(arg[3],out c3)){return(CmdBase.RET.ERR_108);}
                     if(int.Parse(arg[1])<0 ||24<int.Parse(arg[1])){return(CmdBase.RET.ERR_108);}
                     if(int.Parse(arg[2])<12 ||63<int.Parse(arg[2])){return(CmdBase.RET.ERR_108);}
                     if(int.Parse(arg[3])<0 ||24<int.Parse(arg[3])){return(CmdBase.RET.ERR_108);}
