@@ -128,8 +128,12 @@ namespace TrainPCIe.SCPI
                 return CmdBase.RET.ERR221;
             }
             ParamEnum upstream_du = Models.GetParamEnum("TrainPCIe", "LinkLaneLinkLtssmUpstream");
+            if (arg.Count == 0)
+            {
+                return CmdBase.RET.SYNTAX_ERR108;
+            }
             // TXIN is refused while the upstream LTSSM setting is "1", matching the check in
-            // LeqQuery. arg[0] is read here before any argument count is checked.
+            // LeqQuery. arg[0] is read here once at least one argument is known to exist.
             if (upstream_du.ToString() == "1" && arg[0] == "TXIN")
             {
                 return CmdBase.RET.ERR221;
