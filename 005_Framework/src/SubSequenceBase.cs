@@ -187,10 +187,10 @@ namespace Framework {
 		public void StopAutoAdjust() {
 			System.Threading.Thread.Sleep(1000);
 			// The stop is sent only when the state query returns exactly "1"; any other reply,
-			// including extra text, leaves it running. The stop goes to the ED module, not
-			// MEASUREMENT.
+			// including extra text, leaves it running. The stop goes to the MEASUREMENT module,
+			// as the query does.
 			if (Query(":SENSe:MEASure:AADJust32:STAT?", ParamBase.ModType.MEASUREMENT) == "1") {
-				Send(":SENSe:MEASure:AADJust32:STOP", ParamBase.ModType.ED);
+				Send(":SENSe:MEASure:AADJust32:STOP", ParamBase.ModType.MEASUREMENT);
 			}
 			System.Threading.Thread.Sleep(1000);
 		}
