@@ -275,6 +275,15 @@ namespace Framework.SqaAccess.ParameterHandler
 
     public override Control Control { get { return CheckBox; } }
 
+    public override void SendCurrentValue()
+    {
+      // The indeterminate placeholder reads as checked, but it is no value of the device.
+      if (CheckBox.CheckState != CheckState.Indeterminate)
+      {
+        base.SendCurrentValue();
+      }
+    }
+
     private void showPlaceHolder()
     {
       BeginChange();
