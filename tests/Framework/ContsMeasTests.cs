@@ -78,6 +78,25 @@ namespace Tests
       Assert.Null(Conts.GetMainView());
     }
 
+    /// <summary>
+    /// The firmware dialog's register ID takes 16 bits: an ID typed above FFFF is held at FFFF,
+    /// and Read goes on without a module chosen.
+    /// </summary>
+    [Fact]
+    public void FirmAccessRegisterIdStaysIn16Bits()
+    {
+      using (Form form = new Framework.View.Form_FirmAccess())
+      {
+        form.Show();
+        NumericUpDown id = (NumericUpDown)form.Controls.Find("numericUpDownRegId", true)[0];
+        id.Text = "10000";
+        // As when the user leaves the box for the button.
+        typeof(UpDownBase).GetMethod("ValidateEditText", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(id, null);
+        ((Button)form.Controls.Find("buttonReadReg", true)[0]).PerformClick();
+        Assert.Equal(0xFFFF, id.Value);
+      }
+    }
+
     private class TestState : StateBase
     {
       public static List<string> Log = new List<string>();

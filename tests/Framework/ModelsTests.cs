@@ -102,6 +102,24 @@ namespace Tests
     }
 
     /// <summary>
+    /// Initialising goes back to the default item list and to the default item there, one
+    /// that the list in use lacks.
+    /// </summary>
+    [Fact]
+    public void EnumDefaultComesFromItsDefaultList()
+    {
+      ModelBase model = new TestModel("ModelsEnum");
+      ParamEnum mode = new ParamEnum("Mode", 2).SetNumberOfMultiEnum(2, 0);
+      mode.AddItem("A").AddItem("B").AddItem("C");
+      mode.SetIndexOfMultiEnum(1).AddItem("A").AddItem("B");
+      model.Add(mode);
+      mode.SetText("1");
+      model.SetDefaultSettings();
+      Assert.Equal(0, mode.GetIndexOfMultiEnum());
+      Assert.Equal("C", mode.GetItemText());
+    }
+
+    /// <summary>
     /// A licence file for this PC is read and refused, and the licence stays off.
     /// </summary>
     [Fact]
