@@ -121,6 +121,22 @@ namespace Tests
         Assert.Equal(mask * 3, double.Parse(table.GetItem("UpperLimit", row)), 3);
       });
     }
+
+    /// <summary>
+    /// The RJ amplitude in UI follows its ps rms value at the monitored bit rate, not at the
+    /// default one.
+    /// </summary>
+    [Fact]
+    public void RjAmplitudeFollowsPsAtMonitoredBitRate()
+    {
+      WithShell(main =>
+      {
+        ModelBase m = Models.GetModel("SetSQA");
+        m.GetParamDouble("PpgOpeBitrateMonitor").SetValue(32);
+        m.GetParamDouble("RjAmplPsRms").SetValue(1);
+        Assert.Equal(1 / (1000.0 / 32) * 14.069, m.GetParamDouble("RjAmplitude").GetValue(), 2);
+      });
+    }
   
     /// <summary>
     /// Search Start finds the stand-in instrument's modules on unit 1, Connect connects to the
