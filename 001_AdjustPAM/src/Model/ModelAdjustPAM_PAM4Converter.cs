@@ -737,19 +737,21 @@ namespace AdjustPAM.Model
             ParamEnum lstate1 = Models.GetParamEnum(this.GetModelName(), "Data1EmphasisOutputLimitState");
             ParamEnum lstate2 = Models.GetParamEnum(this.GetModelName(), "Data2EmphasisOutputLimitState");
             ParamEnum lstate3 = Models.GetParamEnum(this.GetModelName(), "Data3EmphasisOutputLimitState");
-            ContAdjustPAM_PAM4Converter contPam4Converter = Conts.GetCont("AdjustPAM_PAM4Converter") as ContAdjustPAM_PAM4Converter;
-            ContAdjustPAM_Tx_NRZ contNrz = Conts.GetCont("AdjustPAM_Tx_NRZ") as ContAdjustPAM_Tx_NRZ;
-            ParamEnum param = Models.GetParamEnum("AdjustPAM_Tx", "EnlargeEye");
+            // The PPG2 to PPG4 converters are named with their PPG's key after the PPG1 name.
+            string ppgKey = this.GetModelName().Substring("AdjustPAM_PAM4Converter".Length);
+            ContAdjustPAM_PAM4Converter contPam4Converter = Conts.GetCont("AdjustPAM_PAM4Converter" + ppgKey) as ContAdjustPAM_PAM4Converter;
+            ContAdjustPAM_Tx_NRZ contNrz = Conts.GetCont("AdjustPAM_Tx_NRZ" + ppgKey) as ContAdjustPAM_Tx_NRZ;
+            ParamEnum param = Models.GetParamEnum("AdjustPAM_Tx" + ppgKey, "EnlargeEye");
             // An enlarged lower or upper eye is handed to that model's own limit handling first.
             // Any other EnlargeEye choice skips this step.
             if (param.GetItemText() == "Enlarge Lower Eye")
             {
-                ModelAdjustPAM_Tx_PAM4Lower model = Models.GetModel("AdjustPAM_Tx_PAM4Lower") as ModelAdjustPAM_Tx_PAM4Lower;
+                ModelAdjustPAM_Tx_PAM4Lower model = Models.GetModel("AdjustPAM_Tx_PAM4Lower" + ppgKey) as ModelAdjustPAM_Tx_PAM4Lower;
                 model.SetPPGEmaphasisLimitOver();
             }
             else if (param.GetItemText()== "Enlarge Upper Eye")
             {
-                ModelAdjustPAM_Tx_PAM4Upper model = Models.GetModel("AdjustPAM_Tx_PAM4Upper") as ModelAdjustPAM_Tx_PAM4Upper;
+                ModelAdjustPAM_Tx_PAM4Upper model = Models.GetModel("AdjustPAM_Tx_PAM4Upper" + ppgKey) as ModelAdjustPAM_Tx_PAM4Upper;
                 model.SetPPGEmaphasisLimitOver();
             }
 
