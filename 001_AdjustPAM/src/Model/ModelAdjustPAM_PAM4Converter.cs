@@ -102,7 +102,7 @@ namespace AdjustPAM.Model
             ((ParamNum)target).SetScpiQueryCommandArgFormat( (double x) =>
             {
                 // The reply is in volts and is scaled back to millivolts, so 1.5 becomes 1500.
-                return ((decimal)(double)x * 1000).ToString();
+                return ((decimal)(double)x * 1000).ToString(CultureInfo.InvariantCulture);
             } );
             this.Add(target);
 
@@ -117,7 +117,7 @@ namespace AdjustPAM.Model
             target2.SetScpiQueryCommandArg("DATA");
             ((ParamNum)target2).SetScpiQueryCommandArgFormat((double x) =>
             {
-                return ((decimal)(double)x * 1000).ToString();
+                return ((decimal)(double)x * 1000).ToString(CultureInfo.InvariantCulture);
             });
             this.Add(target2);
 
@@ -131,7 +131,7 @@ namespace AdjustPAM.Model
             target3.SetScpiQueryCommandArg("DATA");
             ((ParamNum)target3).SetScpiQueryCommandArgFormat((double x) =>
             {
-                return ((decimal)(double)x * 1000).ToString();
+                return ((decimal)(double)x * 1000).ToString(CultureInfo.InvariantCulture);
             });
             this.Add(target3);
 
