@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO.Ports;
+using System.Globalization;
 
 using Framework;
 
@@ -268,7 +269,7 @@ namespace AdjustPAM.Model.Converter
                 // The value is sent with three decimals: 0.12345 becomes "vcontp 0.123". The
                 // backing field keeps the unrounded value, and the read-back reply below is not
                 // stored.
-                var res = SendQuery(string.Format("vcontp {0:0.000}", CTLEControlVoltage_));
+                var res = SendQuery(string.Format(CultureInfo.InvariantCulture, "vcontp {0:0.000}", CTLEControlVoltage_));
                 if (res != null)
                 {
                     SendQuery("vcontp?");
@@ -291,7 +292,7 @@ namespace AdjustPAM.Model.Converter
             set
             {
                 CTLEControlVoltageNegative_ = value;
-                var res = SendQuery(string.Format("vcontn {0:0.000}", CTLEControlVoltageNegative_));
+                var res = SendQuery(string.Format(CultureInfo.InvariantCulture, "vcontn {0:0.000}", CTLEControlVoltageNegative_));
                 if (res != null)
                 {
                     SendQuery("vcontn?");
@@ -314,7 +315,7 @@ namespace AdjustPAM.Model.Converter
             set
             {
                 UpperRefVoltage_ = value;
-                var res = SendQuery(string.Format("vh {0:0.000}", UpperRefVoltage_));
+                var res = SendQuery(string.Format(CultureInfo.InvariantCulture, "vh {0:0.000}", UpperRefVoltage_));
                 if (res != null)
                 {
                     SendQuery("vh?");
@@ -337,7 +338,7 @@ namespace AdjustPAM.Model.Converter
             set
             {
                 MiddleRefVoltage_ = value;
-                var res = SendQuery(string.Format("vm {0:0.000}", MiddleRefVoltage_));
+                var res = SendQuery(string.Format(CultureInfo.InvariantCulture, "vm {0:0.000}", MiddleRefVoltage_));
                 if (res != null)
                 {
                     SendQuery("vm?");
@@ -360,7 +361,7 @@ namespace AdjustPAM.Model.Converter
             set
             {
                 LowerRefVoltage_ = value;
-                var res = SendQuery(string.Format("vl {0:0.000}", LowerRefVoltage_));
+                var res = SendQuery(string.Format(CultureInfo.InvariantCulture, "vl {0:0.000}", LowerRefVoltage_));
                 if(res != null)
                 {
                     SendQuery("vl?");
