@@ -162,6 +162,32 @@ namespace Tests
     }
 
     /// <summary>
+    /// Where the regional settings write numbers with a decimal comma, the data amplitudes still
+    /// reach the instrument in volts with a point.
+    /// </summary>
+    [Fact]
+    public void TxAmplitudeReachesInstrumentUnderDecimalComma()
+    {
+      WithAdjustPAM(main =>
+      {
+        ModelBase conv = Models.GetModel("AdjustPAM_PAM4Converter");
+        ParamNum amp = conv.GetParamNum("Data1Amplitude");
+        System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        try
+        {
+          amp.SetValue(amp.GetValue() == 1234 ? 1236 : 1234);
+          conv.SendScpiCommand("Data1Amplitude");
+        }
+        finally
+        {
+          System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+        }
+        Assert.Equal((amp.GetValue() / 1000).ToString(), conv.Query(":OUTP:DATA:AMPL? DATA", amp.GetModuleType()));
+      });
+    }
+
+    /// <summary>
     /// A PAM pattern picked in PPG1's panel is loaded by the pattern sequence into the generator
     /// and into the ED the decoder feeds.
     /// </summary>
@@ -273,6 +299,42 @@ namespace Tests
         XElement log = RunAutoSearch(":SENS:ASE:MODE FINE;:INP:VREF:TRAC ON;:SENS:ASE:STAR");
         Assert.Equal("Finished", log.Element("endCondition").Element("SearchFinish").Value);
         Assert.Equal(new[] { "CenterSearch", "LSBCoarseSearch", "OptinumVrefSearch", "OptinumVrefSearch", "AutoSearch" },
+          log.Element("SubSequence").Elements().Select(e => e.Name.LocalName));
+      });
+    }
+
+    /// <summary>
+    /// A CTLE search whose first error-free gain is the decoder's minimum ends there and the
+    /// search goes on to the Vrefs.
+    /// </summary>
+    [Fact]
+    public void AutoSearchCtleErrorFreeOnlyAtMinimumGain()
+    {
+      WithAdjustPAM(main =>
+      {
+        ModelBase g = Models.GetModel("AdjustPAM_G0376A");
+        g.GetParamEnum("CTLEAutoSearch").SetText("1");
+        g.GetParamEnum("DFFAutoSearch").SetText("0");
+        ParamNum gain = g.GetParamNum("CTLEGain");
+        string rate = "";
+        Action errors = () =>
+        {
+          string r = gain.GetValue() <= gain.GetMin() ? "0" : "1E-3";
+          if (r != rate) g.Send(":CALC:DATA:EAL \"CURR:ER:TOT\"," + (rate = r), ParamBase.ModType.ED);
+        };
+        XElement log;
+        try
+        {
+          errors();
+          log = RunAutoSearch(":SENS:ASE:MODE COAR;:INP:VREF:TRAC ON;:SENS:ASE:STAR", errors);
+        }
+        finally
+        {
+          g.Send("*RST", ParamBase.ModType.ED);
+        }
+        Assert.Equal("Finished", log.Element("endCondition").Element("SearchFinish").Value);
+        Assert.Equal(gain.GetMin(), gain.GetValue());
+        Assert.Equal(new[] { "CTLESearch", "CenterSearch", "LSBCoarseSearch" },
           log.Element("SubSequence").Elements().Select(e => e.Name.LocalName));
       });
     }
