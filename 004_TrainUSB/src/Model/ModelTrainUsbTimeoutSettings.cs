@@ -418,7 +418,7 @@ namespace TrainUSB.Model
             // gives (25 - 24) * 10 = 10; otherwise 11.0 gives -10, stored as 10 | 64 = 74. The
             // remote command argument always subtracts 12, whatever the mode.
             var x1_Timeout_PollingActive = new DirectModuleAccess_Int("USB_TOUT_TOL_POLL_ACTV",
-                (text) => ToFpgaValue((long)((double.Parse(text) - (isX2Mode() ? 24 : 12))  * 10), 6),
+                (text) => ToFpgaValue((long)Math.Round((double.Parse(text) - (isX2Mode() ? 24 : 12))  * 10), 6),
                 (value) => ((ToAppValue(value, 6) / 10d) + (isX2Mode() ? 24 : 12)).ToString("F1"));
             Timeout_PollingActive_parm.SetDirectModuleAccess(ModType.CTLE, x1_Timeout_PollingActive);
             Timeout_PollingActive_parm.SetDirectModuleAccess(ModType.MONITOR, x1_Timeout_PollingActive);
@@ -458,7 +458,7 @@ namespace TrainUSB.Model
             // Same conversion and mode-dependent centre as Timeout_PollingActive, applied to the
             // configuration register.
             var x1_Timeout_PollingConfiguration = new DirectModuleAccess_Int("USB_TOUT_TOL_POLL_CFG",
-               (text) => ToFpgaValue((long)((double.Parse(text) - (isX2Mode() ? 24 : 12)) * 10), 6),
+               (text) => ToFpgaValue((long)Math.Round((double.Parse(text) - (isX2Mode() ? 24 : 12)) * 10), 6),
                (value) => ((ToAppValue(value, 6) / 10d) + (isX2Mode() ? 24 : 12)).ToString("F1"));
             Timeout_PollingConfiguration_parm.SetDirectModuleAccess(ModType.CTLE, x1_Timeout_PollingConfiguration);
             Timeout_PollingConfiguration_parm.SetDirectModuleAccess(ModType.MONITOR, x1_Timeout_PollingConfiguration);
@@ -473,7 +473,7 @@ namespace TrainUSB.Model
             // Tenths away from 2, with the sign in bit 4 (16). The 1..3 range gives -10..+10,
             // which fits below 16. Example: 1.5 gives -5, stored as 5 | 16 = 21.
             var x_Timeout_PollingIdle = new DirectModuleAccess_Int("USB_TOUT_TOL_POLL_IDLE",
-                (text) => ToFpgaValue((long)((double.Parse(text) - 2) * 10), 4),
+                (text) => ToFpgaValue((long)Math.Round((double.Parse(text) - 2) * 10), 4),
                 (value) => ((ToAppValue(value, 4) / 10d) + 2).ToString("F1"));
             Timeout_PollingIdle_parm.SetDirectModuleAccess(ModType.CTLE, x_Timeout_PollingIdle);
             Timeout_PollingIdle_parm.SetDirectModuleAccess(ModType.MONITOR, x_Timeout_PollingIdle);
@@ -489,7 +489,7 @@ namespace TrainUSB.Model
             // Same encoding as the polling idle register: tenths away from 2, sign in bit 4.
             // Example: 2.7 gives 7.
             var x_Timeout_LoopbackExit = new DirectModuleAccess_Int("USB_TOUT_TOL_POLL_EXIT",
-                (text) => ToFpgaValue((long)((double.Parse(text) - 2) * 10), 4),
+                (text) => ToFpgaValue((long)Math.Round((double.Parse(text) - 2) * 10), 4),
                 (value) => ((ToAppValue(value, 4) / 10d) + 2).ToString("F1"));
             Timeout_LoopbackExit_parm.SetDirectModuleAccess(ModType.CTLE, x_Timeout_LoopbackExit);
             Timeout_LoopbackExit_parm.SetDirectModuleAccess(ModType.MONITOR, x_Timeout_LoopbackExit);
