@@ -388,6 +388,26 @@ namespace Tests
     }
 
     /// <summary>
+    /// A jitter tolerance start with no checked row ends at once and leaves the instrument's SJ
+    /// settings as they were.
+    /// </summary>
+    [Fact]
+    public void JitterToleranceWithoutPointsKeepsSjSettings()
+    {
+      WithPlugIn(main =>
+      {
+        Assert.Equal(new[] { "0,\"No error\"" }, Scpi(":SYST:EQU:SEAR:ENAB ON,1;:SYST:EQU:SEAR:STAR;:SYST:EQU:CONN", ":SYST:ERR?").ToArray());
+        ModelBase sqa = Models.GetModel("SetSQA");
+        sqa.Send(":SOUR:JITT:SJ:FREQ 1000000;:SOUR:JITT:SJ:ENAB 0", ParamBase.ModType.EXE);
+        ParamList table = sqa.GetParamList("CylatroTable");
+        for (int r = 0; r < table.GetItemsSize(); r++) table.SetItem("CheckBox", r, "False");
+        Scpi(":SENS:MEAS:JITT:STAR");
+        UntilIdle();
+        Assert.Equal("1000000 0", sqa.Query(":SOUR:JITT:SJ:FREQ?", ParamBase.ModType.EXE, 2000) + " " + sqa.Query(":SOUR:JITT:SJ:ENAB?", ParamBase.ModType.EXE, 2000));
+      });
+    }
+
+    /// <summary>
     /// Connects by remote with the DUT program reading its @-lines from a file, checks only the
     /// first row (upper limit 0.5, one-second timers, downward search), starts the jitter
     /// tolerance test by :SENS:MEAS:JITT:STAR and waits for its end.
