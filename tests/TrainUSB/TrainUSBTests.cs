@@ -199,6 +199,25 @@ namespace Tests
     }
 
     /// <summary>
+    /// A tenths timeout whose offset from its centre is not exact in binary (14.1 is 2.1 above
+    /// 12) is sent to the module and read back as set.
+    /// </summary>
+    [Fact]
+    public void TenthsTimeoutReadsBackAsSet()
+    {
+      WithTrainUSB((control, main) =>
+      {
+        ModelBase m = Models.GetModel("USBLinkTraining_TimeoutSettings");
+        ParamBase lbpm = m.GetParam("Timeout_PollingLBPM");
+        lbpm.SetText("14.1");
+        m.SendScpiCommand("Timeout_PollingLBPM");
+        lbpm.SetText("12");
+        m.SendScpiQueryCommand("Timeout_PollingLBPM");
+        Assert.Equal("14.1", lbpm.ToString());
+      });
+    }
+
+    /// <summary>
     /// The LTSSM log read by remote after the log dialog was opened and closed: the reading
     /// thread updates the dialog's controls without its window, the read ends (Close enabled,
     /// the progress bar hidden) and the program goes on.
