@@ -1876,6 +1876,8 @@ namespace TrainPCIe.SCPI
                 delegate(List<string> arg){
                     if(arg.Count != 4 ){return CmdBase.RET.ERR_108;}
                     if (GetLinkState() == LState.CONNECT || GetLinkState() == LState.LMEAS) {return CmdBase.RET.ERR_221;}
+                    int c1, c2, c3;
+                    if(!int.TryParse(arg[1],out c1) || !int.TryParse(arg[2],out c2) || !int.TryParse(arg[3],out c3)){return(CmdBase.RET.ERR_108);}
                     if(int.Parse(arg[1])<0 ||24<int.Parse(arg[1])){return(CmdBase.RET.ERR_108);}
                     if(int.Parse(arg[2])<12 ||63<int.Parse(arg[2])){return(CmdBase.RET.ERR_108);}
                     if(int.Parse(arg[3])<0 ||24<int.Parse(arg[3])){return(CmdBase.RET.ERR_108);}
@@ -1897,6 +1899,8 @@ namespace TrainPCIe.SCPI
                 delegate(List<string> arg){
                     if(arg.Count != 4 ){return CmdBase.RET.ERR_108;}
                     if (GetLinkState() == LState.CONNECT || GetLinkState() == LState.LMEAS) {return CmdBase.RET.ERR_221;}
+                    int c1, c2, c3;
+                    if(!int.TryParse(arg[1],out c1) || !int.TryParse(arg[2],out c2) || !int.TryParse(arg[3],out c3)){return(CmdBase.RET.ERR_108);}
                     if(int.Parse(arg[1])<0 ||24<int.Parse(arg[1])){return(CmdBase.RET.ERR_108);}
                     if(int.Parse(arg[2])<12 ||63<int.Parse(arg[2])){return(CmdBase.RET.ERR_108);}
                     if(int.Parse(arg[3])<0 ||24<int.Parse(arg[3])){return(CmdBase.RET.ERR_108);}
