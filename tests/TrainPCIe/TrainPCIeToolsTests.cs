@@ -101,6 +101,50 @@ namespace Tests
     }
 
     /// <summary>
+    /// A log read while the ED had none leaves its no-data row; the next read, with entries,
+    /// replaces that row with all of them.
+    /// </summary>
+    [Fact]
+    public void LtssmLogAfterAnEmptyOneReadsAllEntries()
+    {
+      WithTools(main =>
+      {
+        ConnectKey ed = Models.ModuleManager.GetConnectKey(ParamBase.ModType.ED);
+        Models.ModuleManager.SetConnectKey(ParamBase.ModType.ED, ConnectKey.NONE);
+        Assert.Equal("1", ScpiTests.Talk(":LTR:SEQ:LTSS:LOG:STAR", ":LTR:SEQ:LTSS:LOG:NUMB?")[0]);
+        Models.ModuleManager.SetConnectKey(ParamBase.ModType.ED, ed);
+        List<string> replies = ScpiTests.Talk(":LTR:SEQ:LTSS:LOG:STAR", ":LTR:SEQ:LTSS:LOG:NUMB?", ":LTR:SEQ:LTSS:LOG:ACQ? 0");
+        Assert.Equal("3", replies[0]);
+        Assert.StartsWith("1000,2000,DETECT_ACTIVE,", replies[1]);
+      });
+    }
+
+    /// <summary>
+    /// A timeout read back from the ED shows the value its register holds, not the raw register.
+    /// </summary>
+    [Fact]
+    public void TimeoutIsReadBackFromTheEd()
+    {
+      WithTools(main =>
+      {
+        Models.ModuleManager.SetConnectKey(ParamBase.ModType.DPM, new ConnectKeyModule("No.1", 1, 4));
+        try
+        {
+          ParamNum timeout = Models.GetParamNum("TrainPCIeTimeout", "CfgCompleteTimeout");
+          timeout.SetValue(2.5);
+          Models.GetModel("TrainPCIeTimeout").SendScpiCommand("CfgCompleteTimeout");
+          timeout.SetValue(2);
+          Models.GetModel("TrainPCIeTimeout").SendScpiQueryCommand("CfgCompleteTimeout");
+          Assert.Equal(2.5, timeout.GetValue());
+        }
+        finally
+        {
+          Models.ModuleManager.SetConnectKey(ParamBase.ModType.DPM, ConnectKey.NONE);
+        }
+      });
+    }
+
+    /// <summary>
     /// A remote timeout setting reaches the model and the timeout dialog; INIT restores the
     /// defaults without the dialog's confirmation box.
     /// </summary>
@@ -174,6 +218,21 @@ namespace Tests
         Assert.Equal("30", form.m_SavedCursorLabelListGen5[7][1].Text);
         File.Delete(file + ".sc3");
         File.Delete(file + ".scall");
+      });
+    }
+
+    /// <summary>
+    /// A saved cursor whose cursor is no integer is refused with an error, and the plug-in goes on.
+    /// </summary>
+    [Fact]
+    public void SavedCursorThatIsNoIntegerIsRefused()
+    {
+      WithTools(main =>
+      {
+        foreach (string gen in new[] { "3", "4", "5" })
+        {
+          Assert.StartsWith("-108,", ScpiTests.Talk(":LTR:SEQ:SCUR:REV" + gen + " P4,3,4X,5", ":SYST:ERR?")[0]);
+        }
       });
     }
 
