@@ -849,11 +849,11 @@ namespace AdjustPAM.Measure.Adjust
         /// </summary>
         private void EndProcessing()
         {
-            // The stop command is sent only when the status query reports "1". The query goes to
-            // DCA and the stop command goes to DIF.
+            // The stop command is sent only when the status query reports "1", to the module that
+            // was queried.
             if (this.Query(":SENSe:MEASure:AADJust32:STAT?", ParamBase.ModType.DCA, 30000) == "1")
             {
-                Send(":SENSe:MEASure:AADJust32:STOP", ParamBase.ModType.DIF, 30000);
+                Send(":SENSe:MEASure:AADJust32:STOP", ParamBase.ModType.DCA, 30000);
             }
 
             // A fixed one-second pause after the stop request, before the next commands are sent.
