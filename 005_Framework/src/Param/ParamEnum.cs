@@ -228,7 +228,7 @@ namespace Framework.Param
 
 #region IConcrete Method
         internal override void Copy(ParamBase src) {
-            bool LfRC = false;	//Local flag for ResetContg
+            bool resetControl = false;
 
             // The base copy runs first, so the text and flags it copies are in place before the
             // choice state below is overwritten.
@@ -244,26 +244,26 @@ namespace Framework.Param
                 if (this.m_ListIndex != p.m_ListIndex)
                 {
                     this.m_ListIndex = p.m_ListIndex;
-                    LfRC = true;
+                    resetControl = true;
                 }
                 // Drops surplus lists before the loop so indexes past the source's count are never
                 // touched. When this instance has fewer lists than the source, empty lists are
                 // added so the loop below stays in range.
                 if (this.m_Items.Count > p.m_Items.Count) {
                         this.m_Items.RemoveRange(p.m_Items.Count, this.m_Items.Count - p.m_Items.Count);
-                        LfRC = true;
+                        resetControl = true;
                     }
                 while (this.m_Items.Count < p.m_Items.Count) {
                     this.m_Items.Add(new List<ITEM>());
-                    LfRC = true;
+                    resetControl = true;
                 }
                 for (int i = 0; i < p.m_Items.Count; i++) {
                     if (this.m_Items[i].Count != p.m_Items[i].Count) {
-                        LfRC = true;
+                        resetControl = true;
                     } else {
                         foreach (ITEM item in p.m_Items[i]) {
                             if (!this.m_Items[i].Contains(item)) {
-                                LfRC = true;
+                                resetControl = true;
                                 break;
                             }
                         }
@@ -276,7 +276,7 @@ namespace Framework.Param
             }
             // The control is reset after the lock is released, and only when the active list or
             // its items differ, so an unchanged copy does not rebuild the control.
-            if (LfRC) {
+            if (resetControl) {
                 CallResetControl();
             }
         }
