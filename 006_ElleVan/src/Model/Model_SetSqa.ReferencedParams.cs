@@ -10,8 +10,8 @@ using System.Windows.Forms;
 
 namespace ElleVan.Model
 {
-    // Members that the constructor in Model_SetSqa.2.cs calls and no other file holds, the
-    // parameters its handlers reach, and the joins of the handlers written in .3 to .5.
+    // Members that the constructor in Model_SetSqa.Parameters.cs calls and no other file holds, the
+    // parameters its handlers reach, and the joins of the handlers in the other Model_SetSqa files.
     public partial class Model_SetSqa : ModelBase
     {
         /// <summary>
@@ -39,8 +39,8 @@ namespace ElleVan.Model
         private readonly Label explainLabel = new Label();
 
         /// <summary>
-        /// The query transactions of .3 and .5 come first, so ExecuteTransaction finds them
-        /// before the constructor's own ones of the same key.
+        /// The query transactions of UnitSync and DetailTableAndConverters come first, so
+        /// ExecuteTransaction finds them before the constructor's own ones of the same key.
         /// </summary>
         private void AddQueryTransactions()
         {
