@@ -1264,7 +1264,6 @@ namespace ElleVan.Measure.DelayCalCm
         private String getEDModuleSerialNumber()
         {
             Framework.Param.ParamBase.ModType modType = Framework.Param.ParamBase.ModType.CED;
-            Framework.Models.ModuleManager.GetConnectKey(modType);
             string command = string.Format(":SYST:MOD? {0}", m_EdDataIFKey.SlotNo);
             string retdata = "";
             try

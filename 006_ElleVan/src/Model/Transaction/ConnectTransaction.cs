@@ -1049,7 +1049,6 @@ namespace ElleVan.Model.Transaction
         private String getEDModuleSerialNumber()
         {
             ModType type = ModType.ED;
-            ConnectKey connectKey = ModuleManager.GetConnectKey(type);
             ConnectKey connectkeyEdModule = ModuleManager.GetConnectKey(ModType.ED);
             ConnectKeyModule connectKeyModule = connectkeyEdModule as ConnectKeyModule;
             String cmd = string.Format(":SYST:MOD? {0}", connectKeyModule.SlotNo);
