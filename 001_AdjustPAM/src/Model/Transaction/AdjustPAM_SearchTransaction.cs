@@ -51,14 +51,14 @@ namespace AdjustPAM.Model.Transaction
                 // Keys are made in pairs on even indices and named by the odd index below, so a
                 // GetMaxDataIF of 4 gives "Data1,2" and "Data3,4". With 0 no keys are made. For
                 // PPG an odd maximum leaves the last Data without a key.
-                for (uint index = 1; index <= (uint)moduleElement.GetMaxDataIF(); ++index)
+                for (uint index = 1; index <= moduleElement.GetMaxDataIF(); ++index)
                 {
                     if (index % 2U == 0U)
                     {
-                        ConnectKeyDataIFModule key = new ConnectKeyDataIFModule(((ConnectKey)moduleKey).ConnectUnit, ((ConnectKeyUnit)moduleKey).UnitNo, moduleKey.SlotNo, index - 1U);
+                        ConnectKeyDataIFModule key = new ConnectKeyDataIFModule(moduleKey.ConnectUnit, moduleKey.UnitNo, moduleKey.SlotNo, index - 1U);
                         // For example, "<ModuleName> Data1,2(<ConnectUnit>:Unit1:Slot2)".
-                        string description = string.Format("{0} Data{1},{2}({3}:Unit{4}:Slot{5})", (object)moduleElement.ModuleName, (object)(index - 1U), (object)index, (object)((ConnectKey)key).ConnectUnit, (object)((ConnectKeyUnit)key).UnitNo, (object)((ConnectKeyModule)key).SlotNo);
-                        this._addConnectKey(moduleElement.GetModuleType(), (ConnectKey)key, description);
+                        string description = string.Format("{0} Data{1},{2}({3}:Unit{4}:Slot{5})", moduleElement.ModuleName, index - 1U, index, key.ConnectUnit, key.UnitNo, key.SlotNo);
+                        this._addConnectKey(moduleElement.GetModuleType(), key, description);
                     }
                     else
                     {
