@@ -22,7 +22,7 @@ namespace AdjustPAM.Measure.Adjust
         /// Base name of the XML log file. The files are written as PAMAutoSearchLog_0.xml,
         /// PAMAutoSearchLog_1.xml and so on.
         /// </summary>
-        protected const string LogFineName = "PAMAutoSearchLog";
+        protected const string LogFileName = "PAMAutoSearchLog";
         /// <summary>
         /// Upper bound on log file suffixes. Once PAMAutoSearchLog_0.xml to
         /// PAMAutoSearchLog_255.xml all exist, terminateLog saves nothing.
@@ -1058,7 +1058,7 @@ namespace AdjustPAM.Measure.Adjust
                 // never overwritten.
                 for (int i = 0; i < MAX_FILE_COUNT; i++)
                 {
-                    filePath = LogFineName + "_" + i + ".xml";
+                    filePath = LogFileName + "_" + i + ".xml";
                     if (!File.Exists(filePath))
                     {
                         document.Save(filePath);
