@@ -365,7 +365,7 @@ namespace DRADARA.Measure.ECIJTL {
 
         private void _SetInvalidData() {
             m_ErrRate = 10E-1m;
-            m_ErrCount = (decimal)(double)Framework.Models.GetParamNum("SetSQA", "CylatroErrorCount").GetMax();
+            m_ErrCount = (decimal)Framework.Models.GetParamNum("SetSQA", "CylatroErrorCount").GetMax();
         }
 
         private decimal _parseErrorRate(string src) {
@@ -376,7 +376,7 @@ namespace DRADARA.Measure.ECIJTL {
             if (src == NA_BER)
                 result = 10E-1m;
             else
-                result = (decimal)(double)double.Parse(src);
+                result = (decimal)double.Parse(src);
 
             return result;
         }
@@ -386,9 +386,9 @@ namespace DRADARA.Measure.ECIJTL {
 
             // NA_BER reads as the maximum of CylatroErrorCount, matching the count used for alarms.
             if (src == NA_BER)
-                result = (decimal)(double)Framework.Models.GetParamNum("SetSQA", "CylatroErrorCount").GetMax();
+                result = (decimal)Framework.Models.GetParamNum("SetSQA", "CylatroErrorCount").GetMax();
             else
-                result = (decimal)(double)double.Parse(src);
+                result = (decimal)double.Parse(src);
 
             return result;
         }
