@@ -273,7 +273,7 @@ namespace TrainPCIe.SCPI
             cmdBase05.AddArgConvert("BRECovery", "BREC");
             cmdBase05.AddArgConvert("FREC", "FREC");
             cmdBase05.AddArgConvert("FRECovery", "FREC"); 
-            cmdBase05.Set_QueryCallBack(aev);
+            cmdBase05.Set_QueryCallBack(LoopbackThroughQuery);
             cmdBase05.Set_SetCallBack(
                 delegate(List<string> arg)
                 {
@@ -319,7 +319,7 @@ namespace TrainPCIe.SCPI
             #region コマンド（パターン タイプ） :SOURce:PATTern:TYPE
             CmdBase cmdBase06 = new CmdBase(":SOUR:PATT:TYPE");
             cmdBase06.AddArgConvert("COMPliance", "COMP");
-            cmdBase06.Set_QueryCallBack(aex);
+            cmdBase06.Set_QueryCallBack(PatternTypeQuery);
             cmdBase06.Set_SetCallBack(
                 delegate(List<string> arg)
                 {
@@ -361,7 +361,7 @@ namespace TrainPCIe.SCPI
             CmdBase cmdBase10 = new CmdBase(":DISP:RES:BER");
             cmdBase10.AddArgConvert("OFF", "0");
             cmdBase10.AddArgConvert("ON", "1");
-            cmdBase10.Set_QueryCallBack(aez);
+            cmdBase10.Set_QueryCallBack(DisplayResultBerQuery);
             cmdBase10.Set_SetCallBack(
                 delegate(List<string> arg)
                 {
@@ -390,7 +390,7 @@ namespace TrainPCIe.SCPI
             CmdBase cmdBase15 = new CmdBase(":DISP:SETT:LEQ");
             cmdBase15.AddArgConvert("OFF", "0");
             cmdBase15.AddArgConvert("ON", "1");
-            cmdBase15.Set_QueryCallBack(afb);
+            cmdBase15.Set_QueryCallBack(DisplaySettingLeqQuery);
             cmdBase15.Set_SetCallBack(
                 delegate(List<string> arg)
                 {
@@ -419,7 +419,7 @@ namespace TrainPCIe.SCPI
             cmdBase16.AddArgConvert("\"JUDGe\"", "\"JUDG\"");
             cmdBase16.AddArgConvert("\"PSLoss\"", "\"PSL\"");
             cmdBase16.AddArgConvert("\"CLOSs\"", "\"CLOS\"");
-            cmdBase16.Set_QueryCallBack(afd);
+            cmdBase16.Set_QueryCallBack(EAlarmQuery);
             this.AddCommand(cmdBase16);
             #endregion
 
@@ -442,13 +442,13 @@ namespace TrainPCIe.SCPI
             #region コマンド（状態取得） :SENSe:MEASure:BER:STATe
             CmdBase cmdBase13 = new CmdBase(":SENS:MEAS:BER:STAT");
             cmdBase13.SetAdjustingAccept(true);
-            cmdBase13.Set_QueryCallBack(afe);
+            cmdBase13.Set_QueryCallBack(BerMeasStateQuery);
             this.AddCommand(cmdBase13);
             #endregion
 
             #region コマンド（BER測定時間設定） :SENSe:MEASure:BER:TIMe
             CmdBase cmdBase14 = new CmdBase(":SENS:MEAS:BER:TIM");
-            cmdBase14.Set_QueryCallBack(aff);
+            cmdBase14.Set_QueryCallBack(BerMeasTimeQuery);
             cmdBase14.Set_SetCallBack(
                 delegate(List<string> arg)
                 {
@@ -567,7 +567,7 @@ namespace TrainPCIe.SCPI
 
             #region コマンド（Spread Spectrum ClockingのSSC変調設定） :LTR:SEQuence:SSC:DEViation
             CmdBase cmdBase39 = new CmdBase(":LTR:SEQ:SSC:DEV");
-            cmdBase39.Set_QueryCallBack(afh);
+            cmdBase39.Set_QueryCallBack(SscDeviationQuery);
             cmdBase39.Set_SetCallBack(
                 delegate(List<string> arg)
                 {
@@ -1188,7 +1188,7 @@ namespace TrainPCIe.SCPI
 
             #region コマンド（Current DUT Tx Preset Setting(gen5 DUT Tx Preset)) :LTReining:SEQuence:REV5:DSTReam:UCURsor
             CmdBase cmdBase98 = new CmdBase(":LTR:SEQ:REV5:DSTR:UCUR");
-            cmdBase98.Set_QueryCallBack(agc);
+            cmdBase98.Set_QueryCallBack(HostCtlePresetQuery);
             cmdBase98.Set_SetCallBack(
                 delegate(List<string> arg)
                 {
@@ -1211,7 +1211,7 @@ namespace TrainPCIe.SCPI
 
             #region コマンド（Current DUT Tx Preset Setting(gen5 DUT Tx Preset)) :LTReining:SEQuence:REV5:USTReam:UCURsor
             CmdBase cmdBase99 = new CmdBase(":LTR:SEQ:REV5:USTR:UCUR");
-            cmdBase99.Set_QueryCallBack(age);
+            cmdBase99.Set_QueryCallBack(DutCtlePresetQuery);
             cmdBase99.Set_SetCallBack(
                 delegate(List<string> arg)
                 {
@@ -1234,7 +1234,7 @@ namespace TrainPCIe.SCPI
 
             #region コマンド（Current DUT Tx Preset Setting(gen5 PHASE 2 HOST TXEQP2)) :LTReining:SEQuence:REV5:DSTReam:REC:UCURsor
             CmdBase cmdBase100 = new CmdBase(":LTR:SEQ:REV5:DSTR:REC:UCUR");
-            cmdBase100.Set_QueryCallBack(agg);
+            cmdBase100.Set_QueryCallBack(HostCtlePresetEqp2Query);
             cmdBase100.Set_SetCallBack(
                 delegate(List<string> arg)
                 {
@@ -1257,7 +1257,7 @@ namespace TrainPCIe.SCPI
 
             #region コマンド（Current DUT Tx Preset Setting(gen5 PHASE 2 DUT TXEQP3)) :LTReining:SEQuence:REV5:USTReam:REC:UCURsor
             CmdBase cmdBase101 = new CmdBase(":LTR:SEQ:REV5:USTR:REC:UCUR");
-            cmdBase101.Set_QueryCallBack(agi);
+            cmdBase101.Set_QueryCallBack(DutCtlePresetEqp3Query);
             cmdBase101.Set_SetCallBack(
                 delegate(List<string> arg)
                 {
@@ -1666,7 +1666,7 @@ namespace TrainPCIe.SCPI
 
             #region コマンド（LTSSm:LOG:サーバ動作状態） :LTR:SEQ:LTSS:LOG:STATe
             CmdBase cmdBase145 = new CmdBase(":LTR:SEQ:LTSS:LOG:STAT");
-            cmdBase145.Set_QueryCallBack(agt);
+            cmdBase145.Set_QueryCallBack(LtssmLogStateQuery);
             this.AddCommand(cmdBase145);
             #endregion
 
@@ -1715,13 +1715,13 @@ namespace TrainPCIe.SCPI
 
             #region コマンド（LTSSm:LOG:測定データ取得数）       :LTR:SEQ:LTSS:LOG:NUMB
             CmdBase cmdBase149 = new CmdBase(":LTR:SEQ:LTSS:LOG:NUMB");
-            cmdBase149.Set_QueryCallBack(agv);
+            cmdBase149.Set_QueryCallBack(LtssmLogNumberQuery);
             this.AddCommand(cmdBase149);
             #endregion
 
             #region コマンド（LTSSm:LOG:観測対象状態遷移の総数） :LTR:SEQ:LTSS:LOG:ACQuire
             CmdBase cmdBase150 = new CmdBase(":LTR:SEQ:LTSS:LOG:ACQ");
-            cmdBase150.Set_QueryCallBack(agw);
+            cmdBase150.Set_QueryCallBack(LtssmLogAcquireQuery);
             this.AddCommand(cmdBase150);
             #endregion
 
@@ -1747,7 +1747,7 @@ namespace TrainPCIe.SCPI
 
             #region コマンド（送信振幅選択）    :INPut:DATA:EQualizer:AMPLitude
             CmdBase cmdBase27 = new CmdBase(":INP:DATA:EQU:AMPL");
-            cmdBase27.Set_QueryCallBack(agy);
+            cmdBase27.Set_QueryCallBack(EqualizerAmplitudeQuery);
             cmdBase27.Set_SetCallBack(
                 delegate(List<string> arg)
                 {
@@ -1845,7 +1845,7 @@ namespace TrainPCIe.SCPI
 
             #region コマンド（Preset Value or Cursor Value受信  by Gen3）:LTReining:SEQuence:SCURsor:REV3
             CmdBase cmdBase129 = new CmdBase(":LTR:SEQ:SCUR:REV3");
-            cmdBase129.Set_QueryCallBack(aha);
+            cmdBase129.Set_QueryCallBack(SavedCursorGen3Query);
             cmdBase129.Set_SetCallBack(
                 delegate(List<string> arg){
                     if(arg.Count != 4 ){return CmdBase.RET.ERR_108;}
@@ -1871,7 +1871,7 @@ namespace TrainPCIe.SCPI
 
             #region コマンド（Preset Value or Cursor Value受信  by Gen4）:LTReining:SEQuence:SCURsor:REV4
             CmdBase cmdBase130 = new CmdBase(":LTR:SEQ:SCUR:REV4");
-            cmdBase130.Set_QueryCallBack(ahc);
+            cmdBase130.Set_QueryCallBack(SavedCursorGen4Query);
             cmdBase130.Set_SetCallBack(
                 delegate(List<string> arg){
                     if(arg.Count != 4 ){return CmdBase.RET.ERR_108;}
@@ -1894,7 +1894,7 @@ namespace TrainPCIe.SCPI
 
             #region コマンド（Preset Value or Cursor Value受信  by Gen5）:LTReining:SEQuence:SCURsor:REV5
             CmdBase cmdBase131 = new CmdBase(":LTR:SEQ:SCUR:REV5");
-            cmdBase131.Set_QueryCallBack(ahe);
+            cmdBase131.Set_QueryCallBack(SavedCursorGen5Query);
             cmdBase131.Set_SetCallBack(
                 delegate(List<string> arg){
                     if(arg.Count != 4 ){return CmdBase.RET.ERR_108;}
@@ -1969,7 +1969,7 @@ namespace TrainPCIe.SCPI
                     return CmdBase.RET.NOERROR;
                 }
             );
-            cmdBase135.Set_QueryCallBack(ahi);
+            cmdBase135.Set_QueryCallBack(TxCursorQuery);
             this.AddCommand(cmdBase135);
             #endregion
 
@@ -1985,7 +1985,7 @@ namespace TrainPCIe.SCPI
 
             #region コマンド（測定動作状態取得）                           :LTR:SEQ:AUTO:STATe
             CmdBase cmdBase138 = new CmdBase(":LTR:SEQ:AUTO:STAT");
-            cmdBase138.Set_QueryCallBack(ahj);
+            cmdBase138.Set_QueryCallBack(AutoStateQuery);
             this.AddCommand(cmdBase138);
             #endregion
 
@@ -2006,14 +2006,14 @@ namespace TrainPCIe.SCPI
             cmdBase1401.AddRepConvert("1", "01");
             cmdBase1401.AddRepConvert("2", "10");
             cmdBase1401.AddRepConvert("3", "11");
-            cmdBase1401.Set_QueryCallBack(ahl);
+            cmdBase1401.Set_QueryCallBack(ResultElbcQuery);
             this.AddCommand(cmdBase1401);
             #endregion
 
             #region コマンド（ポーリングを行ったかどうかを表示） :LTR:SEQ:RES:PCOD
             CmdBase cmdBase1402 = new CmdBase(":LTR:SEQ:RES:PCOD");
             cmdBase1402.AddArgConvert("REQuest", "REQ");
-            cmdBase1402.Set_QueryCallBack(ahm);
+            cmdBase1402.Set_QueryCallBack(ResultPcodQuery);
             this.AddCommand(cmdBase1402);
             #endregion
 
@@ -2023,7 +2023,7 @@ namespace TrainPCIe.SCPI
             cmdBase1403.AddArgConvert("PARity", "PAR");
             cmdBase1403.AddArgConvert("USAGe", "USAG");
             cmdBase1403.AddArgConvert("VENDer", "VEND");
-            cmdBase1403.Set_QueryCallBack(ahn);
+            cmdBase1403.Set_QueryCallBack(ResultMtsQuery);
             this.AddCommand(cmdBase1403);
             #endregion
 
@@ -2178,7 +2178,7 @@ namespace TrainPCIe.SCPI
             cmdBase1202.SetJtolLimit(CmdBase.J_LIM.UnderBER);
             cmdBase1202.SetLinkLimit(CmdBase.L_LIM.ErrSIG);
             cmdBase1202.SetBERMeasLimit(CmdBase.B_LIM.NotInStop);
-            cmdBase1202.Set_QueryCallBack(aht);
+            cmdBase1202.Set_QueryCallBack(ClockDelayQuery);
             cmdBase1202.Set_SetCallBack(
                 delegate(List<string> arg)
                 {

@@ -310,7 +310,7 @@ namespace TrainPCIe.SCPI
                 return CmdBase.RET.ERR310;
             }
         }
-        private static CmdBase.RET aev(List<string> arg, out string reply)
+        private static CmdBase.RET LoopbackThroughQuery(List<string> arg, out string reply)
         {// .LBACk:THROugh?
             // ARGコマンドチェック
             if (arg.Count != 0) { reply = ""; return CmdBase.RET.SYNTAX_ERR108; }
@@ -323,7 +323,7 @@ namespace TrainPCIe.SCPI
 
             return CmdBase.RET.OK;
         }
-        private static CmdBase.RET aex(List<string> arg, out string reply)
+        private static CmdBase.RET PatternTypeQuery(List<string> arg, out string reply)
         {// .LBAC:TEST?
             // ARGコマンドチェック
             if (arg.Count != 0) { reply = ""; return CmdBase.RET.SYNTAX_ERR108; }
@@ -335,7 +335,7 @@ namespace TrainPCIe.SCPI
             }
             return CmdBase.RET.OK;
         }
-        private static CmdBase.RET aez(List<string> arg, out string reply)
+        private static CmdBase.RET DisplayResultBerQuery(List<string> arg, out string reply)
         {//JudgeTool.BER.BMODe?
 
             if (arg.Count != 0) { reply = ""; return CmdBase.RET.SYNTAX_ERR108; }
@@ -356,7 +356,7 @@ namespace TrainPCIe.SCPI
 
             return CmdBase.RET.OK;
         }
-        private static CmdBase.RET afb(List<string> arg, out string reply)
+        private static CmdBase.RET DisplaySettingLeqQuery(List<string> arg, out string reply)
         {//JudgeTool.BER.PATH?
             if (arg.Count != 0) { reply = ""; return CmdBase.RET.SYNTAX_ERR108; }
             Cont_TrainPCIeConfig conttrainConfig = (Cont_TrainPCIeConfig)Conts.GetCont("TrainPCIeConfig");
@@ -373,7 +373,7 @@ namespace TrainPCIe.SCPI
 
             return CmdBase.RET.OK;
         }
-        private static CmdBase.RET afd(List<string> arg, out string reply)
+        private static CmdBase.RET EAlarmQuery(List<string> arg, out string reply)
         {//JudgeTool.BER.JUDG?
             if (arg.Count != 1) { reply = ""; return CmdBase.RET.SYNTAX_ERR108; }
 
@@ -424,7 +424,7 @@ namespace TrainPCIe.SCPI
             reply = "\"" + reply + "\"";
             return CmdBase.RET.OK;
         }
-        private static CmdBase.RET afe(List<string> arg, out string reply)
+        private static CmdBase.RET BerMeasStateQuery(List<string> arg, out string reply)
         {//JudgeTool.BER.STATe?
             // The JudgeTool connection is checked before the argument count. With no module
             // connected, even a malformed call returns ERR221 rather than a syntax error.
@@ -454,7 +454,7 @@ namespace TrainPCIe.SCPI
                 return CmdBase.RET.ERR310;
             }
         }
-        private static CmdBase.RET aff(List<string> arg, out string reply)
+        private static CmdBase.RET BerMeasTimeQuery(List<string> arg, out string reply)
         {//JudgeTool.BER.TIME?
             if (arg.Count != 0) { reply = ""; return CmdBase.RET.SYNTAX_ERR108; }
             // Unlike the LEQ handlers, codes 0..3 map one-to-one to Gen1..Gen4 here. Every other
@@ -481,7 +481,7 @@ namespace TrainPCIe.SCPI
             }
             return CmdBase.RET.OK;
         }
-        private static CmdBase.RET afh(List<string> arg, out string reply)
+        private static CmdBase.RET SscDeviationQuery(List<string> arg, out string reply)
         {//OUTPut:SSC:DEViation?
             if (arg.Count != 0) { reply = ""; return CmdBase.RET.SYNTAX_ERR108; }
 

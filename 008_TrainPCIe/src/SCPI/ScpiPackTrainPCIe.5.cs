@@ -10,8 +10,8 @@ namespace TrainPCIe.SCPI
 {
     partial class ScpiPackTrainPCIe : ScpiPackBase
     {
-        // :AGC:{FS|C-1|C0|C+1}? - Host CTLE preset value(Gen5 only)
-        private static CmdBase.RET agc(List<string> arg, out string reply)
+        // :LTR:SEQ:REV5:DSTR:UCUR:{FS|C-1|C0|C+1}? - Host CTLE preset value(Gen5 only)
+        private static CmdBase.RET HostCtlePresetQuery(List<string> arg, out string reply)
         {
             Param.ParamNum param;
             reply = "";
@@ -46,8 +46,8 @@ namespace TrainPCIe.SCPI
             return CmdBase.RET.OK;
         }
 
-        // :AGE:{FS|C-1|C0|C+1}? - DUT CTLE preset value(Gen5 only)
-        private static CmdBase.RET age(List<string> arg, out string reply)
+        // :LTR:SEQ:REV5:USTR:UCUR:{FS|C-1|C0|C+1}? - DUT CTLE preset value(Gen5 only)
+        private static CmdBase.RET DutCtlePresetQuery(List<string> arg, out string reply)
         {
             Param.ParamNum param;
             reply = "";
@@ -80,8 +80,8 @@ namespace TrainPCIe.SCPI
             return CmdBase.RET.OK;
         }
 
-        // :AGG:{FS|C-1|C0|C+1}? - EQP2 Host CTLE preset value(Gen5 only)
-        private static CmdBase.RET agg(List<string> arg, out string reply)
+        // :LTR:SEQ:REV5:DSTR:REC:UCUR:{FS|C-1|C0|C+1}? - EQP2 Host CTLE preset value(Gen5 only)
+        private static CmdBase.RET HostCtlePresetEqp2Query(List<string> arg, out string reply)
         {
             Param.ParamNum param;
             reply = "";
@@ -114,8 +114,8 @@ namespace TrainPCIe.SCPI
             return CmdBase.RET.OK;
         }
 
-        // :AGI:{FS|C-1|C0|C+1}? - EQP3 DUT CTLE preset value(Gen5 only)
-        private static CmdBase.RET agi(List<string> arg, out string reply)
+        // :LTR:SEQ:REV5:USTR:REC:UCUR:{FS|C-1|C0|C+1}? - EQP3 DUT CTLE preset value(Gen5 only)
+        private static CmdBase.RET DutCtlePresetEqp3Query(List<string> arg, out string reply)
         {
             Param.ParamNum param;
             reply = "";
@@ -176,8 +176,8 @@ namespace TrainPCIe.SCPI
 
         }
 
-        // :AGT - LTSSM log progressbar
-        private static CmdBase.RET agt(List<string> arg, out string reply)
+        // :LTR:SEQ:LTSS:LOG:STAT - LTSSM log progressbar
+        private static CmdBase.RET LtssmLogStateQuery(List<string> arg, out string reply)
         {
             reply = "";
 
@@ -205,8 +205,8 @@ namespace TrainPCIe.SCPI
 
 
 
-        // :AGV - get LTSSM Log's line size
-        private static CmdBase.RET agv(List<string> arg, out string reply)
+        // :LTR:SEQ:LTSS:LOG:NUMB - get LTSSM Log's line size
+        private static CmdBase.RET LtssmLogNumberQuery(List<string> arg, out string reply)
         {
             if (arg.Count != 0)
             {
@@ -227,8 +227,8 @@ namespace TrainPCIe.SCPI
             return CmdBase.RET.OK;
         }
 
-        // :AGW - get LTSSM Log by specified line number
-        private static CmdBase.RET agw(List<string> arg, out string reply)
+        // :LTR:SEQ:LTSS:LOG:ACQ - get LTSSM Log by specified line number
+        private static CmdBase.RET LtssmLogAcquireQuery(List<string> arg, out string reply)
         {
             if (arg.Count != 1)
             {
@@ -268,8 +268,8 @@ namespace TrainPCIe.SCPI
 
             return CmdBase.RET.OK;
         }
-        // :AGY?  - get the present result of CTLE(gen5 execution, external TX only )
-        private static CmdBase.RET agy(List<string> arg, out string reply)
+        // :INP:DATA:EQU:AMPL?  - get the present result of CTLE(gen5 execution, external TX only )
+        private static CmdBase.RET EqualizerAmplitudeQuery(List<string> arg, out string reply)
         {
             if (arg.Count != 0)
             {
@@ -284,8 +284,8 @@ namespace TrainPCIe.SCPI
 
         }
 
-        // :AHA:{PRn|CUR}? - get the saved gen3 cursor value
-        private CmdBase.RET aha(List<string> arg, out string reply)
+        // :LTR:SEQ:SCUR:REV3:{PRn|CUR}? - get the saved gen3 cursor value
+        private CmdBase.RET SavedCursorGen3Query(List<string> arg, out string reply)
         {
             reply = "";
             // The model is fetched before the argument count is checked, so it is looked up even
@@ -317,8 +317,8 @@ namespace TrainPCIe.SCPI
             return CmdBase.RET.OK;
         }
 
-        // :AHC:{PRn|CUR}? - get the saved gen4 cursor value
-        private CmdBase.RET ahc(List<string> arg, out string reply)
+        // :LTR:SEQ:SCUR:REV4:{PRn|CUR}? - get the saved gen4 cursor value
+        private CmdBase.RET SavedCursorGen4Query(List<string> arg, out string reply)
         {
             reply = "";
             Model_TrainPCIeSavedCursor mdl_cursor = (Model_TrainPCIeSavedCursor)Models.GetModel("TrainPCIeSavedCursor");
@@ -345,8 +345,8 @@ namespace TrainPCIe.SCPI
             return CmdBase.RET.OK;
         }
 
-        // :AHE:{PRn|CUR}? - get the saved gen5 cursor value
-        private CmdBase.RET ahe(List<string> arg, out string reply)
+        // :LTR:SEQ:SCUR:REV5:{PRn|CUR}? - get the saved gen5 cursor value
+        private CmdBase.RET SavedCursorGen5Query(List<string> arg, out string reply)
         {
             reply = "";
             Model_TrainPCIeSavedCursor mdl_cursor = (Model_TrainPCIeSavedCursor)Models.GetModel("TrainPCIeSavedCursor");
@@ -372,8 +372,8 @@ namespace TrainPCIe.SCPI
             return CmdBase.RET.OK;
         }
 
-        // :AHI:{C-1|C+1}? 
-        private static CmdBase.RET ahi(List<string> arg, out string reply)
+        // :LTR:SEQ:TXC:{C-1|C+1}? 
+        private static CmdBase.RET TxCursorQuery(List<string> arg, out string reply)
         {
             Param.ParamNum param = null;
             reply = "";
@@ -405,8 +405,8 @@ namespace TrainPCIe.SCPI
             return CmdBase.RET.OK;
         }
 
-        // :AHJ - HALT or START completes
-        private static CmdBase.RET ahj(List<string> arg, out string reply)
+        // :LTR:SEQ:AUTO:STAT - HALT or START completes
+        private static CmdBase.RET AutoStateQuery(List<string> arg, out string reply)
         {
             if (arg.Count != 0)
             {
@@ -443,8 +443,8 @@ namespace TrainPCIe.SCPI
 
         }
 
-        // :AHL? - Output the REL in enhanced link mode
-        private static CmdBase.RET ahl(List<string> arg, out string reply)
+        // :LTR:SEQ:RES:ELBC? - Output the REL in enhanced link mode
+        private static CmdBase.RET ResultElbcQuery(List<string> arg, out string reply)
         {
             if (arg.Count != 0)
             {
@@ -468,8 +468,8 @@ namespace TrainPCIe.SCPI
 
         }
 
-        // :AHM:{<target>}? - get the PDFE message  Target is REQ or DATA
-        private static CmdBase.RET ahm(List<string> arg, out string reply)
+        // :LTR:SEQ:RES:PCOD:{<target>}? - get the PDFE message  Target is REQ or DATA
+        private static CmdBase.RET ResultPcodQuery(List<string> arg, out string reply)
         {
             if (arg.Count != 1)
             {
@@ -493,8 +493,8 @@ namespace TrainPCIe.SCPI
 
             return CmdBase.RET.OK;
         }
-        // :AHN:{<target>}? - get the REL check result
-        private static CmdBase.RET ahn(List<string> arg, out string reply)
+        // :LTR:SEQ:RES:MTS:{<target>}? - get the REL check result
+        private static CmdBase.RET ResultMtsQuery(List<string> arg, out string reply)
         {
             if (arg.Count != 1)
             {
@@ -567,8 +567,8 @@ namespace TrainPCIe.SCPI
             return CmdBase.RET.OK;
         }
 
-        // :AHT:{1|2|3|4|5} - get clock delay of specify PCIe Transmitter
-        private static CmdBase.RET aht(List<string> arg, out string reply)
+        // :INP:CLOC:DEL:{1|2|3|4|5} - get clock delay of specify PCIe Transmitter
+        private static CmdBase.RET ClockDelayQuery(List<string> arg, out string reply)
         {
             if (arg.Count != 1)
             {
