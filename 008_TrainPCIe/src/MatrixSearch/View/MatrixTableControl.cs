@@ -85,7 +85,7 @@ namespace TrainPCIe.MatrixSearch.View {
     /// Gets or sets the horizontal scroll bar.
     /// </summary>
     [DefaultValue(null)]
-    public ScrollBar HoizontalScrollBar {
+    public ScrollBar HorizontalScrollBar {
       get { return m_HScroll; }
       // The old bar is unhooked first; otherwise it would still repaint this control when
       // scrolled. The new bar is configured immediately.
