@@ -114,15 +114,16 @@ namespace DRADARA.Controller
         }
 
         /// <summary>
-        /// System.Timers.Timer raises Elapsed on a thread-pool thread every 300 ms, and
-        /// RefreshLogView invokes onto the window's thread when the window exists.
+        /// System.Timers.Timer raises Elapsed on a thread-pool thread 300 ms after the last refresh
+        /// ended, and RefreshLogView invokes onto the window's thread when the window exists.
         /// </summary>
         private Cont_DRADARA_Log()
         {
             m_ViewLog = null;
 
             timer = new System.Timers.Timer(LOG_REFRESH_INTERVAL);
-            timer.Elapsed += (s, e) => { RefreshLogView(false); };
+            timer.AutoReset = false;
+            timer.Elapsed += (s, e) => { RefreshLogView(false); timer.Start(); };
             timer.Start();
         }
 
