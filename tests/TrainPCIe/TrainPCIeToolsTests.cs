@@ -267,6 +267,13 @@ namespace Tests
           ":LTR:SEQ:BMAT:EXP \"" + file + ".csv\",CSV", ":SYST:ERR?");
         Assert.Equal("0,\"No error\"", replies[0]);
         Assert.Contains("\"Post Cursor1[dB]\",\"0.0\"", File.ReadAllText(file + ".csv"));
+        // With two, each condition block stands once per preset, every row on a line of its own.
+        replies = ScpiTests.Talk(":LTR:SEQ:BMAT:PSEL OFF,OFF,OFF,OFF,OFF,OFF,OFF,ON,ON,OFF,OFF",
+          ":LTR:SEQ:BMAT:EXP \"" + file + ".csv\",CSV", ":SYST:ERR?");
+        Assert.Equal("0,\"No error\"", replies[0]);
+        string[] lines = File.ReadAllLines(file + ".csv");
+        Assert.Equal(2, lines.Count(l => l.StartsWith("\"Amplitude[Vpp]\",")));
+        Assert.Equal(2, lines.Count(l => l.StartsWith("\"Input Condition\",")));
         File.Delete(file + ".csv");
         File.Delete(file + ".html");
         Conts.GetView("Form_MatrixSearch").Hide();

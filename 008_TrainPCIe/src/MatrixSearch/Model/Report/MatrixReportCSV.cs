@@ -117,12 +117,15 @@ namespace TrainPCIe.MatrixSearch.Model.Report
             using (TextWriter writer = new StringWriter())
             {
                 // The same rows, filled from the same replacements, are written once per starting
-                // preset; if the enumeration is empty the fragment is empty.
+                // preset, each copy after the first closing the last field of the one before and
+                // opening its own first field; if the enumeration is empty the fragment is empty.
+                string separator = "";
                 foreach (int i in EnumStartingPresets())
                 {
                     TemplateReader replacer = new CSVTemplateReader();
                     replacer.SetKeywords(GetReplacementsPPGCondition());
-                    writer.Write(replacer.Replace(ppg_item));
+                    writer.Write(separator + replacer.Replace(ppg_item));
+                    separator = "\"\r\n\"";
                 }
 
                 result = writer.ToString();
@@ -147,11 +150,13 @@ namespace TrainPCIe.MatrixSearch.Model.Report
             string result;
             using (TextWriter writer = new StringWriter())
             {
+                string separator = "";
                 foreach (int i in EnumStartingPresets())
                 {
                     TemplateReader replacer = new CSVTemplateReader();
                     replacer.SetKeywords(GetReplacementsEDCondition());
-                    writer.Write(replacer.Replace(ed_item));
+                    writer.Write(separator + replacer.Replace(ed_item));
+                    separator = "\"\r\n\"";
                 }
 
                 result = writer.ToString();
