@@ -159,6 +159,12 @@ namespace Tests
         status.SetText("Done");
         model.GetParam("UsbOperationBitratePpg").SetText("1");
         Assert.Equal("---", status.ToString());
+        // So it does with no row of the table checked.
+        ParamList table = Models.GetParamList("SetSQA", "CylatroTable");
+        for (int r = 0; r < table.GetItemsSize(); r++) table.SetItem("CheckBox", r, "False");
+        status.SetText("Done");
+        model.GetParam("UsbOperationBitratePpg").SetText("0");
+        Assert.Equal("---", status.ToString());
       });
     }
   }

@@ -178,9 +178,9 @@ namespace ElleVan.Measure.CYLATRO
 					this.m_NextMeasureList.Add(i);
 			});
 			this.m_NextMeasureIndex = 0;
-			// Requires at least one enabled measure line. With none, indexing the empty list
-			// throws, which is why Start checks first.
-			this.m_iTblcnt = this.m_NextMeasureList[this.m_NextMeasureIndex];
+			// With no enabled measure line (a public clear; Start checks first) the row stays.
+			if (this.m_NextMeasureList.Count > 0)
+				this.m_iTblcnt = this.m_NextMeasureList[this.m_NextMeasureIndex];
 
 			//Report Module
 			Model_Report model = Models.GetModel("Report") as Model_Report;
