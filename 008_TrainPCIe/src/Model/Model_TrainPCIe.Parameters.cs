@@ -2203,7 +2203,9 @@ namespace TrainPCIe.Model
                 getter = new DirectModuleAccess_XItem(param.ItemCode, (paramText) => {
                     // The ERR stores this value in tenths, offset by 20. For example, 2.5 is sent
                     // as 25 - 20 = 5, and 5 reads back as (5 + 20) / 10 = "2.5". 3.0 maps to 10.
-                    return (UInt32)(double.Parse(paramText) * 10.0 - 20.0);
+                    // Below 2.0 the offset is negative and goes as two's complement (1.8 as
+                    // 0xFFFFFFFE), which the unsigned addition of 20 undoes on reading.
+                    return (UInt32)(Int32)(double.Parse(paramText) * 10.0 - 20.0);
                 }, (paramUint) => {
                     return ((paramUint + 20) / 10.0).ToString("F1");
                 });
@@ -2222,7 +2224,7 @@ namespace TrainPCIe.Model
                 DirectModuleAccess_XItem getter;
                 getter = new DirectModuleAccess_XItem(param.ItemCode, (paramText) => {
                     // Same tenths-minus-20 encoding as the Phase2 timeout.
-                    return (UInt32)(double.Parse(paramText) * 10.0 - 20.0);
+                    return (UInt32)(Int32)(double.Parse(paramText) * 10.0 - 20.0);
                 }, (paramUint) => {
                     return ((paramUint + 20) / 10.0).ToString("F1");
                 });
