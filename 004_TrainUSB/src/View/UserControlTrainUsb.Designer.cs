@@ -151,7 +151,7 @@ namespace TrainUSB.View
             Lanes(berRes, "Total Bits", this.textBoxBerTotalBits_Lane0, this.textBoxBerTotalBits_Lane1, 118);
             this.textBoxBerCurrentBer_Lane0 = new TextBox();
             this.textBoxBerCurrentBer_Lane1 = new TextBox();
-            Lanes(berRes, "Current Error Count", this.textBoxBerCurrentBer_Lane0, this.textBoxBerCurrentBer_Lane1, 144);
+            Lanes(berRes, "Current BER", this.textBoxBerCurrentBer_Lane0, this.textBoxBerCurrentBer_Lane1, 144);
             this.pictureBoxBerSyncLoss_Lane0 = Lamp();
             this.pictureBoxBerSyncLoss_Lane1 = Lamp();
             Lanes(berRes, "Sync Loss", this.pictureBoxBerSyncLoss_Lane0, this.pictureBoxBerSyncLoss_Lane1, 172);
